@@ -540,6 +540,7 @@ namespace Nota
                         pax.Fum = fum;
                     pax.sdgfum = sdgTextbox.Text;
                     pax.Sdgusg = sdguTextbox.Text;
+                    pax.Padecimiento = paTextbox.Text;
                 }
 
                     using (SQLiteConnection conn = new SQLiteConnection(App.databasePath, true))
@@ -662,6 +663,7 @@ namespace Nota
                             Temp = TempTextbox.Text,
                             So2 = SatTextbox.Text,
                             Pa = paTextbox.Text,
+                            Ap = ap,
                             Ef = ef,
                             Analisis = AnalisisTextbox.Text,
                             Manejo = ManejoTextbox.Text,
@@ -718,6 +720,7 @@ namespace Nota
                             conn.CreateTable<Bconsulta>();
                             conn.Insert(con);
                         }
+                        Leerconsulta();
                         MessageBox.Show("Consulta almacenada");
                     }
                    
@@ -867,7 +870,7 @@ namespace Nota
 
             using (SQLiteConnection conn = new SQLiteConnection(App.databasePath, true))
             {
-                conn.CreateTable<Bdiagnostico>();
+                conn.CreateTable<Bmedicamento>();
                 conn.Insert(b);
                 MessageBox.Show("Medicamento almacenado");
                 Leermedicamento();
@@ -917,7 +920,6 @@ namespace Nota
                         conn.CreateTable<Bmedicamento>();
                         conn.Delete(b);
                     }
-                    else { this.Close(); }
                     Leermedicamento();
                 }
             }
@@ -990,8 +992,8 @@ namespace Nota
 
 
 
-                double imagewidth = image0.PixelWidth * 72 / image0.HorizontalResolution;
-                double imageheight = image0.PixelHeight * 72 / image0.HorizontalResolution;
+                double imagewidth = image.PixelWidth * 72 / image.HorizontalResolution;
+                double imageheight = image.PixelHeight * 72 / image.VerticalResolution;
 
                 gfx.DrawImage(image, (1000 - imagewidth) / 2, (100 - imageheight) / 2, imagewidth, imageheight);
 

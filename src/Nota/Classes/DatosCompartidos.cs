@@ -36,9 +36,7 @@ namespace Nota.Classes
             set
             {
                 _Nombre = value;
-                // Raises "Lab", not "Nombre", so a binding to Nombre does not refresh when it
-                // changes.
-                OnPropertyChanged("Lab");
+                OnPropertyChanged("Nombre");
             }
         }
         public string Incap
@@ -47,9 +45,7 @@ namespace Nota.Classes
             set
             {
                 _Incap = value;
-                // The event name "incapacidad" differs from the property name Incap, so a binding
-                // to Incap does not refresh.
-                OnPropertyChanged("incapacidad");
+                OnPropertyChanged("Incap");
             }
         }
 

@@ -1,0 +1,30 @@
+using System.Configuration;
+
+namespace Mestre.Properties
+{
+    /// <summary>
+    /// Configurações do programa (App.config): empresa, usuário, CNPJ e certificado da NF-e.
+    /// </summary>
+    [SettingsProvider(typeof(ArquivoConfiguracaoProvider))]
+    public sealed partial class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default { get { return defaultInstance; } }
+
+        [UserScopedSetting, DefaultSettingValue("1")]
+        public int SettingEmpresa { get { return (int)this["SettingEmpresa"]; } set { this["SettingEmpresa"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string SettingUsuario { get { return (string)this["SettingUsuario"]; } set { this["SettingUsuario"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string SettingCnpj { get { return (string)this["SettingCnpj"]; } set { this["SettingCnpj"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string certificado_nfe { get { return (string)this["certificado_nfe"]; } set { this["certificado_nfe"] = value; } }
+
+        // String de conexão do PostgreSQL (connectionStrings do App.config).
+        public string conexao { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace nota.Tests
+{
+    /// <summary>
+    /// Roda o corpo de um teste numa thread STA com a cultura pt-BR e a pasta de trabalho dos
+    /// assemblies (a janela principal carrega "nota.dll" dali), como o programa roda.
+    /// </summary>
+    public static class Tela
+    {
+        public static void Roda(Action corpo)
+        {
+            Exception erro = null;
+            Thread t = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+                Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
+                try { corpo(); }
+                catch (Exception e) { erro = e; }
+                finally { foreach (Form f in new List<Form>(FormsAbertas())) f.Dispose(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (erro != null) throw new Exception(erro.Message, erro);
+        }
+
+        public static IEnumerable<Form> FormsAbertas()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>
+        /// Faz a ação (um clique) fechando cada caixa de mensagem modal que ela abrir; devolve o
+        /// título e o texto de cada uma.
+        /// </summary>
+        public static List<string> FechandoMensagens(Action acao)
+        {
+            List<string> vistas = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(FormsAbertas()))
+                    if (f.Modal && f.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        vistas.Add(f.Text + ": " + texto?.GetValue(f));
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { acao(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistas;
+        }
+
+        public static void Eventos()
+        {
+            for (int i = 0; i < 5; i++) Application.DoEvents();
+        }
+    }
+}
