@@ -27,6 +27,7 @@ namespace Mestre
         {
             mestre = this;
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1200, 850);
             WindowState = FormWindowState.Maximized;
             menu = new MenuStrip();
             menu_modulos = new ToolStripMenuItem("Módulos");

@@ -172,5 +172,23 @@ namespace nota.Tests
                 }
             });
         }
+        [Fact]
+        public void VisualizadorAntigoGe_84_20MontaORelatorioDoTipoComEmpresaEUsuarioDoBanco()
+        {
+            Tela.Roda(() =>
+            {
+                Ge_84_00 filtro = AbreTela();
+                filtro.dateTimePicker_inicial.Value = new DateTime(2020, 1, 1);
+                Ge_84_20 tela = new Ge_84_20("CANCELADAS");
+                tela.Show();
+                Tela.Eventos();
+                ReportClass rel = (ReportClass)Campo<CrystalReportViewer>(tela, "crv").ReportSource;
+                Assert.IsType<Ge_84_30>(rel);
+                Assert.Same(filtro.dts3, rel.DataSourceObject);
+                Assert.Equal("EMPRESA TESTE LTDA", Parametro(rel, "nome_empresa"));
+                Assert.Equal("ADMIN", Parametro(rel, "usuario"));
+                Assert.Equal(new DateTime(2020, 1, 1), Parametro(rel, "data_inicial"));
+            });
+        }
     }
 }
