@@ -55,3 +55,93 @@ CREATE TABLE caixa_movimento (
   uso integer,
   vencimento date
 );
+
+-- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
+CREATE TABLE empresa_parametro (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  item integer NOT NULL,
+  campo_valor numeric(15,4) DEFAULT 0,
+  campo_string text DEFAULT '',
+  status boolean DEFAULT false
+);
+
+CREATE TABLE diversos_enderecos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_endereco integer NOT NULL DEFAULT 1,
+  cep varchar(9) DEFAULT '',
+  endereco varchar(100) DEFAULT '',
+  numero_imovel varchar(20) DEFAULT '',
+  complemento varchar(60) DEFAULT '',
+  bairro varchar(60) DEFAULT '',
+  cidade varchar(60) DEFAULT '',
+  estado varchar(2) DEFAULT ''
+);
+
+CREATE TABLE diversos_juridica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  inscricao_estadual varchar(20) DEFAULT '',
+  inscricao_municipal varchar(20) DEFAULT '',
+  suframa varchar(20) DEFAULT '',
+  cnae_fiscal varchar(10) DEFAULT '',
+  tipo_empresa integer,
+  contribuinte integer,
+  atividade_id integer
+);
+
+CREATE TABLE diversos_contatos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo integer NOT NULL,
+  local integer DEFAULT 1,
+  descricao varchar(100) DEFAULT ''
+);
+
+CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer);
+CREATE TABLE pais (record_id serial PRIMARY KEY, nome varchar(60) NOT NULL);
+CREATE TABLE cidades (
+  record_id serial PRIMARY KEY,
+  estado_id integer,
+  nome_cidade varchar(60) NOT NULL,
+  codigo_municipio integer,
+  sistema_nfse integer
+);
+
+CREATE TABLE empresa_clientes (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  cliente_id integer NOT NULL,
+  plano_pagamento integer,
+  transportadora_id integer,
+  observacao2 text DEFAULT '',
+  tipo_cadastro integer
+);
+
+CREATE TABLE log_erros (
+  record_id serial PRIMARY KEY,
+  empresa_id integer,
+  usuario varchar(30),
+  formulario varchar(60),
+  mensagem text,
+  metodo varchar(100),
+  pilha text,
+  data timestamp DEFAULT now()
+);
+
+CREATE TABLE log_empresa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer,
+  usuario varchar(30),
+  programa varchar(60),
+  tabela varchar(60),
+  chave varchar(100),
+  campo varchar(60),
+  valor_anterior text,
+  valor_novo text,
+  data timestamp DEFAULT now()
+);
+
+CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
+CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
