@@ -22,6 +22,7 @@ namespace Mestre
 
         public MenuStrip menu;
         public ToolStripMenuItem menu_modulos;
+        public StatusStrip barra_status = new StatusStrip();
 
         public Ge_00_00()
         {
@@ -34,6 +35,7 @@ namespace Mestre
             menu.Items.Add(menu_modulos);
             MainMenuStrip = menu;
             Controls.Add(menu);
+            Controls.Add(barra_status);
             CarregaDados();
         }
 
@@ -55,6 +57,7 @@ namespace Mestre
                 new NpgsqlDataAdapter(cmd).Fill(dt_menus_itens);
             }
             Text = nome_empresa + " - " + usuario;
+            barra_status.Items.Add(Text);
             foreach (DataRow dr in dt_menus_itens.Rows)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(dr["descricao"].ToString()) { Tag = dr };

@@ -25,6 +25,7 @@ namespace nota.Tests
                 Assert.Same(janela, Ge_00_00.mestre);
                 Assert.Equal("EMPRESA TESTE LTDA", janela.nome_empresa);
                 Assert.Contains("EMPRESA TESTE LTDA", janela.Text);
+                Assert.Equal(janela.Text, janela.barra_status.Items[0].Text);
                 List<string> menu = new List<string>();
                 foreach (ToolStripItem item in janela.menu_modulos.DropDownItems) menu.Add(item.Text);
                 Assert.Equal(esperado, menu);
