@@ -18,7 +18,7 @@ namespace Mestre
         public string primeira_entrada_caixa;
         // Tipo do item de menu aberto por último; as telas leem para saber o documento a tratar.
         public int Tipo;
-        public DataTable dt_menus_itens = new DataTable();
+        public DataTable dt_menus_itens;
 
         public MenuStrip menu;
         public ToolStripMenuItem menu_modulos;
@@ -44,18 +44,12 @@ namespace Mestre
         {
             int empresa = Properties.Settings.Default.SettingEmpresa;
             string usuario = Properties.Settings.Default.SettingUsuario;
-            using (NpgsqlConnection conexao = new NpgsqlConnection(Properties.Settings.Default.conexao))
-            {
-                conexao.Open();
-                NpgsqlCommand cmd = new NpgsqlCommand("SELECT nome FROM diversos WHERE record_id = @empresa", conexao);
-                cmd.Parameters.AddWithValue("empresa", empresa);
-                nome_empresa = Convert.ToString(cmd.ExecuteScalar());
-
-                cmd = new NpgsqlCommand("SELECT programa, tipo, descricao FROM menus_itens WHERE empresa_id = @empresa AND usuario = @usuario ORDER BY descricao", conexao);
-                cmd.Parameters.AddWithValue("empresa", empresa);
-                cmd.Parameters.AddWithValue("usuario", usuario);
-                new NpgsqlDataAdapter(cmd).Fill(dt_menus_itens);
-            }
+            classes.comandos_sql sql_ = new classes.comandos_sql();
+            DataTable empresa_ = sql_.RetornaDataSet("SELECT nome FROM diversos WHERE record_id = @empresa",
+                new NpgsqlParameter("empresa", empresa)).Tables[0];
+            nome_empresa = empresa_.Rows.Count > 0 ? empresa_.Rows[0]["nome"].ToString() : "";
+            dt_menus_itens = sql_.RetornaDataSet("SELECT programa, tipo, descricao FROM menus_itens WHERE empresa_id = @empresa AND usuario = @usuario ORDER BY descricao",
+                new NpgsqlParameter("empresa", empresa), new NpgsqlParameter("usuario", usuario)).Tables[0];
             Text = nome_empresa + " - " + usuario;
             barra_status.Items.Add(Text);
             foreach (DataRow dr in dt_menus_itens.Rows)
