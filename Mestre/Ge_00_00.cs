@@ -22,7 +22,6 @@ namespace Mestre
 
         public MenuStrip menu;
         public ToolStripMenuItem menu_modulos;
-        public StatusStrip barra_status = new StatusStrip();
 
         public Ge_00_00()
         {
@@ -35,7 +34,6 @@ namespace Mestre
             menu.Items.Add(menu_modulos);
             MainMenuStrip = menu;
             Controls.Add(menu);
-            Controls.Add(barra_status);
             CarregaDados();
         }
 
@@ -51,7 +49,6 @@ namespace Mestre
             dt_menus_itens = sql_.RetornaDataSet("SELECT programa, tipo, descricao FROM menus_itens WHERE empresa_id = @empresa AND usuario = @usuario ORDER BY descricao",
                 new NpgsqlParameter("empresa", empresa), new NpgsqlParameter("usuario", usuario)).Tables[0];
             Text = nome_empresa + " - " + usuario;
-            barra_status.Items.Add(Text);
             foreach (DataRow dr in dt_menus_itens.Rows)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(dr["descricao"].ToString()) { Tag = dr };

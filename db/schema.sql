@@ -32,11 +32,11 @@ CREATE TABLE nota (
   cliente_id integer,
   transportadora integer,
   local_embarque varchar(100) DEFAULT '',
-  chave_nfe varchar(44) DEFAULT '',
+  nfe_chave_acesso varchar(44) DEFAULT '',
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  valor_total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (

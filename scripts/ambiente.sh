@@ -11,16 +11,20 @@ if ! locale -a | grep -qi '^pt_BR.utf8$'; then
   sed -i 's/^# *pt_BR.UTF-8 UTF-8/pt_BR.UTF-8 UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 fi
 
-# PostgreSQL 15 em 127.0.0.1
+# PostgreSQL em 127.0.0.1: o cluster "main" da versão mais nova instalada; banco, usuário e senha
+# lidos da connection string do App.config, banco recriado do zero
+conexao=$(grep -o 'connectionString="[^"]*"' Mestre/App.config | head -1)
+campo() { echo "$conexao" | grep -o "$1=[^;\"]*" | cut -d= -f2; }
+banco=$(campo Database); usuario=$(campo Username); senha=$(campo Password)
 ver=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$ver main" || pg_createcluster "$ver" main >/dev/null
 pg_ctlcluster "$ver" main start >/dev/null 2>&1 || true
 for i in $(seq 30); do su postgres -c "psql -qtAc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
-su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='erp'\"" | grep -q 1 || su postgres -c "psql -qc \"create role erp login password 'erp'\""
-su postgres -c "psql -qc 'drop database if exists erp'" >/dev/null
-su postgres -c "psql -qc 'create database erp owner erp'" >/dev/null
-su postgres -c "psql -qc \"alter database erp set datestyle to 'ISO, DMY'\"" >/dev/null
-PGPASSWORD=erp psql -q -h 127.0.0.1 -U erp -d erp -v ON_ERROR_STOP=1 -f db/schema.sql -f db/dados.sql >/dev/null
+su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='$usuario'\"" | grep -q 1 || su postgres -c "psql -qc \"create role $usuario login password '$senha'\""
+su postgres -c "psql -qc 'drop database if exists $banco'" >/dev/null
+su postgres -c "psql -qc 'create database $banco owner $usuario'" >/dev/null
+su postgres -c "psql -qc \"alter database $banco set datestyle to 'ISO, DMY'\"" >/dev/null
+PGPASSWORD=$senha psql -q -h 127.0.0.1 -U "$usuario" -d "$banco" -v ON_ERROR_STOP=1 -f db/schema.sql -f db/dados.sql >/dev/null
 
 # Certificado de teste (autoassinado) do CNPJ da empresa, no repositório My do Mono
 cnpj=$(grep -A1 '"SettingCnpj"' Mestre/App.config | grep -o '[0-9]\{14\}')
@@ -28,7 +32,10 @@ dir=$(mktemp -d)
 openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=EMPRESA TESTE LTDA:$cnpj" \
   -keyout "$dir/chave.pem" -out "$dir/cert.pem" 2>/dev/null
 openssl pkcs12 -export -inkey "$dir/chave.pem" -in "$dir/cert.pem" -out "$dir/cert.pfx" -passout pass:1234 -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 2>/dev/null
-rm -rf ~/.mono/certs/My
+# troca só o certificado de teste de uma preparação anterior (mesmo assunto), nada mais do repositório
+for hash in $(certmgr -list -c My 2>/dev/null | awk -v s="CN=EMPRESA TESTE LTDA:$cnpj" '/Subject Name:/ {n = $0; sub(/^ *Subject Name: */, "", n)} /Unique Hash:/ && n == s {print $3}'); do
+  certmgr -del -c My "$hash" >/dev/null
+done
 openssl x509 -in "$dir/cert.pem" -outform DER -out "$dir/cert.cer"
 certmgr -add -c My "$dir/cert.cer" >/dev/null
 certmgr -importKey -c -p 1234 My "$dir/cert.pfx" >/dev/null

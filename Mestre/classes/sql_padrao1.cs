@@ -13,7 +13,8 @@ namespace Mestre.classes
     /// </summary>
     public class sql_padrao1
     {
-        //item de empresa_parametro que liga o log de alterações (status)
+        //item de empresa_parametro que liga o log de alterações (status). Nenhum arquivo do módulo dá o
+        //número (Ge_81_00 chama gera_log() sem item): 130 é o número escolhido aqui, e db/dados.sql não o liga.
         public const int item_gera_log = 130;
 
         comandos_sql sql_ = new comandos_sql();

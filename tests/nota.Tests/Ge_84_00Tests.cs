@@ -23,7 +23,7 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM caixa_movimento WHERE nota BETWEEN 9001 AND 9099");
             Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (201, 'CLIENTE A', '12345678909'), (202, 'TRANSPORTES B', '98765432000198') ON CONFLICT DO NOTHING");
             Banco.Executa(@"INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, hora_saida, cliente_id, transportadora, protocolo_nfe, motivo_erro_retorno_nfe, lote_nfe, local_embarque) VALUES
-                (1, 9001, 9, 6, true,  '2020-01-10', '08:30', 201, 202,  '135200000000001', '', 0, 'PORTO'),
+                (1, 9001, 9, 6, true,  '2020-01-10', '08:30', 201, 202,  '135200000000001', '', 5, 'PORTO'),
                 (1, 9002, 9, 6, false, '2020-01-11', '09:00', 201, null, '135200000000002', '', 0, ''),
                 (1, 9003, 9, 6, true,  '2020-01-12', '10:00', 201, null, '135200000000003', 'Rejeicao 204', 7, ''),
                 (1, 9004, 9, 6, true,  '2020-01-13', '11:00', 201, null, '', 'Rejeicao 539', 0, ''),
@@ -76,7 +76,7 @@ namespace nota.Tests
         [InlineData("radioButton_enviadas", typeof(Ge_84_10), new[] { 9001, 9003 })]
         [InlineData("radioButton_canceladas", typeof(Ge_84_30), new[] { 9002 })]
         [InlineData("radioButton_erros", typeof(Ge_84_40), new[] { 9003 })]
-        [InlineData("radioButton_lote", typeof(Ge_84_50), new[] { 9003 })]
+        [InlineData("radioButton_lote", typeof(Ge_84_50), new[] { 9001, 9003 })]
         public void CadaTipoDeRelatorioLevaSuasNotasDoPeriodoEOsParametros(string radio, Type relatorio, int[] notas)
         {
             Tela.Roda(() =>
