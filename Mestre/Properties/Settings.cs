@@ -24,6 +24,11 @@ namespace Mestre.Properties
         [UserScopedSetting, DefaultSettingValue("")]
         public string certificado_nfe { get { return (string)this["certificado_nfe"]; } set { this["certificado_nfe"] = value; } }
 
+        // Servidor substituto desta máquina (SEFAZ, prefeituras, serviço nacional de NFS-e): os clientes
+        // trocam esquema e host dos endereços do código por este.
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string servidor_substituto { get { return (string)this["servidor_substituto"]; } set { this["servidor_substituto"] = value; } }
+
         // String de conexão do PostgreSQL (connectionStrings do App.config).
         public string conexao { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
     }
