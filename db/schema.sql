@@ -36,7 +36,8 @@ CREATE TABLE nota (
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0,
+  peso_bruto numeric(15,3) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -116,7 +117,8 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -145,3 +147,16 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- Cálculos e documentos guardados em XML (MDF-e: tipo_nota 11 configuração, 12 manifestos).
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer NOT NULL,
+  numero integer NOT NULL,
+  nome_calculo text DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
+);

@@ -1,7 +1,5 @@
 using Mestre.classes;
 using MessagingToolkit.QRCode.Codec;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 using padrao;
 using System;
 using System.Collections.Generic;

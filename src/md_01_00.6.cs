@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 using Meus_Controles;
-using nota.dataset;
 using padrao;
 using System.Collections.Generic;
 using Npgsql;
@@ -72,7 +71,7 @@ namespace nota
                                 // A stored send error is shown as a notice next to the reverse
                                 // button, so the user sees why the last send failed.
                                 if (!string.IsNullOrEmpty(ErroEnvio))
-                                    InserirAvisos(ErroEnvio, tbrEstornarMDFe, tabNF);
+                                    InserirAvisos(ErroEnvio, tbrEstornarMDFe, tabNF, null, null);
                             }
                             cbCidadeEncerramento.Enabled = true;
                         }

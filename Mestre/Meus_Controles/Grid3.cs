@@ -12,7 +12,9 @@ namespace Meus_Controles
     /// valor em pt-BR com duas casas ("1.234,50") e só aceitam números e vírgula; as de
     /// colunas_numerico só aceitam números; com texto_maiusculo o texto digitado vai em maiúsculas.
     /// Tamanho() ajusta a altura para mostrar até Max_de_linhas linhas. As cores de cabeçalho e de
-    /// linha alternada são aplicadas como cores simples dos estilos.
+    /// linha alternada são aplicadas como cores simples dos estilos. Colunas ligadas por
+    /// DataPropertyName a uma tabela que só ganha colunas depois da ligação (telas que criam as
+    /// colunas no construtor) são religadas, o que o DataGridView do Mono não faz sozinho.
     /// </summary>
     public class Grid3 : DataGridView
     {
@@ -28,6 +30,8 @@ namespace Meus_Controles
         public bool texto_maiusculo { get; set; }
 
         private System.Windows.Forms.TextBox controle_edicao;
+        private IBindingList lista_ligada;
+        private bool religar;
 
         public void BeginInit()
         {
@@ -60,6 +64,35 @@ namespace Meus_Controles
             if (!ColumnHeaderCor_Inicial.IsEmpty) ColumnHeadersDefaultCellStyle.BackColor = ColumnHeaderCor_Inicial;
             if (!ColumnHeaderForeColor.IsEmpty) ColumnHeadersDefaultCellStyle.ForeColor = ColumnHeaderForeColor;
             if (!RowHeaderCor_Inicial.IsEmpty) RowHeadersDefaultCellStyle.BackColor = RowHeaderCor_Inicial;
+        }
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (lista_ligada != null) lista_ligada.ListChanged -= lista_ligada_ListChanged;
+            lista_ligada = DataSource as IBindingList;
+            if (lista_ligada != null) lista_ligada.ListChanged += lista_ligada_ListChanged;
+            base.OnDataSourceChanged(e);
+        }
+
+        private void lista_ligada_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.PropertyDescriptorAdded) return;
+            if (IsHandleCreated) Religa();
+            else religar = true;
+        }
+
+        private void Religa()
+        {
+            religar = false;
+            object fonte = DataSource;
+            DataSource = null;
+            DataSource = fonte;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (religar) Religa();
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
