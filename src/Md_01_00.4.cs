@@ -583,7 +583,8 @@ namespace nota
 					// default "0" gives -1, which clears the selection.
 					cbOrientacao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfigRegraXML, "parametros", "orientacao", "0")) - 1;
 					txtEmailContador.Text = VerificaCampo(dsConfigRegraXML, "parametros", "emailContador", "");
-					txtApoliceSeguro.Text = txtRNTRCPadrao.Text = VerificaCampo(dsConfigRegraXML, "parametros", "RNTRCPadrao", "");
+					txtApoliceSeguro.Text = VerificaCampo(dsConfigRegraXML, "parametros", "apoliceSeguro", "");
+					txtRNTRCPadrao.Text = VerificaCampo(dsConfigRegraXML, "parametros", "RNTRCPadrao", "");
 					ckQRCode.Checked = Convert.ToBoolean(VerificaCampo(dsConfigRegraXML, "parametros", "ImprimeQRCode","false"));
 					// A missing ambiente defaults to homologation ("2"). Any other value selects
 					// production.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -11,26 +12,138 @@ namespace nota.Tests
 {
     /// <summary>
     /// MDF-e (Md_01_00) aberto pelo menu da janela principal, em homologação como a verificação de
-    /// contrato (empresa_clientes.contratado = false) deixa.
+    /// contrato (empresa_clientes.contratado = false) deixa; os serviços do SEFAZ são os do servidor
+    /// substituto.
     /// </summary>
     public class Md_01_00Tests
     {
+        const string configuracao = "<?xml version=\"1.0\" encoding=\"utf-16\"?><configuracoes><parametros><versao>2</versao><ambiente>2</ambiente>" +
+            "<tipo_emit>2 - Transportador de carga própria</tipo_emit><serie>1</serie><cbModalConfig>Rodoviário</cbModalConfig>" +
+            "<condutor_padrao>52998224725 - JOAO DA SILVA</condutor_padrao><cod_interno_padrao>7</cod_interno_padrao><placa_padrao>ABC1234</placa_padrao>" +
+            "<tara_padrao>5000</tara_padrao><capkg_padrao>15000</capkg_padrao><capm3_padrao>50</capm3_padrao><orientacao>1 </orientacao>" +
+            "<emailContador></emailContador><tpTransp>0 - Nenhum</tpTransp><apoliceSeguro></apoliceSeguro><RNTRCPadrao>12345678</RNTRCPadrao>" +
+            "<ImprimeQRCode>True</ImprimeQRCode></parametros></configuracoes>";
+
+        public Md_01_00Tests()
+        {
+            Banco.Executa("DELETE FROM nota_calculos WHERE empresa_id = 1 AND (tipo_nota = 12 OR (tipo_nota = 11 AND numero = 51))");
+            Banco.Executa("UPDATE empresa_parametro SET campo_valor = 0 WHERE empresa_id = 1 AND item = 1");
+        }
+
+        static void Configura()
+        {
+            Banco.Executa("INSERT INTO nota_calculos(empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 11, 'CONFIG_MDFE', true, 0, 51, true, @p0)", configuracao);
+        }
+
         static T Campo<T>(object tela, string nome)
         {
             return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
+        }
+
+        static void Evento(object tela, string metodo, EventArgs e, object remetente = null)
+        {
+            tela.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(tela, new object[] { remetente ?? tela, e });
+        }
+
+        // o clique no botão (os das abas não visíveis não aceitam PerformClick)
+        static void Clica(object tela, string botao) { Evento(tela, botao + "_Click", EventArgs.Empty); }
+
+        static void ClicaBarra(object tela, string botao) { Campo<ToolStripButton>(tela, botao).PerformClick(); }
+
+        // Faz a ação respondendo às perguntas (Sim ou Não) e fechando os avisos; devolve o texto de cada caixa.
+        static List<string> Responde(Action acao, bool sim = true)
+        {
+            List<string> vistas = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Tela.FormsAbertas().ToList())
+                    if (f.Modal && f.GetType().Name == "MessageBoxForm")
+                    {
+                        vistas.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                        Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == (sim ? "Yes" : "No") || x.Text == (sim ? "Sim" : "Não"));
+                        if (b != null) b.PerformClick(); else f.Close();
+                    }
+            };
+            timer.Start();
+            try { acao(); Tela.Eventos(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistas;
         }
 
         static Md_01_00 AbreTela(List<string> mensagens = null)
         {
             Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
             janela.Show();
-            List<string> vistas = Tela.FechandoMensagens(() =>
-            {
-                janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Manifesto eletrônico (MDF-e)").PerformClick();
-                Tela.Eventos();
-            });
+            List<string> vistas = Responde(() => janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Manifesto eletrônico (MDF-e)").PerformClick());
             if (mensagens != null) mensagens.AddRange(vistas);
             return (Md_01_00)janela.MdiChildren.Last(f => f is Md_01_00);
+        }
+
+        static void Valida(Md_01_00 tela)
+        {
+            tela.ChamandoValidacao_Validating(tela, new CancelEventArgs());
+            Tela.Eventos();
+        }
+
+        // Município de descarga de um documento pelo seletor de cidades (coluna de município da grade).
+        static void EscolheCidade(Md_01_00 tela, DataGridView grade, string coluna, int linha, string cidade)
+        {
+            grade.CurrentCell = grade.Rows[linha].Cells[coluna];
+            Evento(tela, "gridLocCarr_CellClick", new DataGridViewCellEventArgs(grade.Columns[coluna].Index, linha), grade);
+            DataGridView cidades = tela.gridCidadeEstado;
+            DataGridViewRow r = cidades.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["dataGridViewTextBoxColumn70"].Value.ToString() == cidade);
+            cidades.CurrentCell = r.Cells[1];
+            Evento(tela, "gridCidadeEstado_CellClick", new DataGridViewCellEventArgs(1, r.Index), cidades);
+        }
+
+        // MDF-e rodoviário de São Paulo para Belo Horizonte e Uberlândia (MG): condutor padrão, um reboque,
+        // as NF-e 1001 e 1002 digitadas pelo número.
+        static void Preenche(Md_01_00 tela, string placa = "ABC1234", int[] notas = null)
+        {
+            Responde(() =>
+            {
+                tela.cbTipoEmitente.SelectedIndex = 1;
+                // a aba NF-e, como o usuário a escolhe (no Mono a página que herda a posição da aba
+                // removida só aparece quando escolhida)
+                TabControl documentos = Campo<TabControl>(tela, "tabDocumentos");
+                documentos.SelectedIndex = 1;
+                documentos.SelectedTab = Campo<TabPage>(tela, "tabNF");
+                Tela.Eventos();
+                Clica(tela, "btnAddLocPercurso");
+                tela.cbUFDesc.Text = "MG";
+                foreach (string cidade in new[] { "Belo Horizonte", "Uberlândia" })
+                {
+                    Evento(tela, "cbCidadeDesc_Click", EventArgs.Empty);
+                    tela.cbCidadeDesc.Text = cidade;
+                    Clica(tela, "btnAddLocDesc");
+                }
+                tela.cbUFEncerramento.Text = "MG";
+                Evento(tela, "cbCidadeEncerramento_Click", EventArgs.Empty);
+                tela.cbCidadeEncerramento.Text = "Uberlândia";
+                tela.txtPlacaRodo.Text = placa;
+                Clica(tela, "btnAddReboque");
+                DataRow reboque = tela.dtReboque.Rows[0];
+                reboque["placa"] = "XYZ9876";
+                reboque["tara"] = 4000;
+                reboque["capKG"] = 20000;
+                reboque["capM3"] = 60;
+                int i = 0;
+                foreach (int nota in notas ?? new[] { 1001, 1002 })
+                {
+                    Clica(tela, "btnAddNF");
+                    Tela.Eventos();
+                    tela.gridNFe.CurrentCell = tela.gridNFe.Rows[i].Cells["nNota"];
+                    tela.gridNFe.Rows[i].Cells["nNota"].Value = nota;
+                    Evento(tela, "grid_CellValidating", (EventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                        BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { 1, i, nota }, null), tela.gridNFe);
+                    EscolheCidade(tela, tela.gridNFe, "colCidadeNFe", i, i == 0 ? "Belo Horizonte" : "Uberlândia");
+                    i++;
+                }
+                tela.txtTotalValMerc.Text = "4000,00";
+                tela.txtPesoBruto.Text = "430,50";
+                Valida(tela);
+            });
         }
 
         [Fact]
@@ -38,11 +151,29 @@ namespace nota.Tests
         {
             Tela.Roda(() =>
             {
-                List<string> msgs = new List<string>();
-                Md_01_00 tela = AbreTela(msgs);
-                Console.WriteLine(string.Join("\n", msgs));
+                Configura();
+                Md_01_00 tela = AbreTela();
                 Assert.True(tela.rbHomo.Checked);
                 Assert.False(tela.rbProd.Enabled);
+                Assert.False(tela.rbHomo.Enabled);
+                Assert.Equal("GERAR MDF-e(Homologação)", tela.label_Controles.Text);
+            });
+        }
+
+        [Fact]
+        public void SalvaEEstorna()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Assert.Empty(tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Console.WriteLine(string.Join("\n", msgs));
+                DataTable dt = Banco.Consulta("SELECT numero, percentual, descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 12");
+                Console.WriteLine(dt.Rows[0]["descricao"]);
+                Assert.Equal(1, dt.Rows.Count);
             });
         }
     }
