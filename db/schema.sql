@@ -36,7 +36,9 @@ CREATE TABLE nota (
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0,
+  pedido integer DEFAULT 0,
+  estornada boolean DEFAULT false
 );
 
 CREATE TABLE tabelasitens (
@@ -53,7 +55,9 @@ CREATE TABLE caixa_movimento (
   nota integer,
   modelo_nota integer,
   uso integer,
-  vencimento date
+  vencimento date,
+  caixa_id integer,
+  pedido integer DEFAULT 0
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -145,3 +149,43 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- Caixa do dia (Pa_08_00) e lançamentos que o estorno desfaz (Mestre.classes.estorno).
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  usuario varchar(30) DEFAULT 'CAIXA',
+  abertura_dia date,
+  status boolean DEFAULT true
+);
+
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  situacao boolean DEFAULT false,
+  possui_nota boolean DEFAULT false,
+  em_uso boolean DEFAULT false
+);
+
+CREATE TABLE corrente (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
+  baixas integer DEFAULT 0
+);

@@ -43,7 +43,8 @@ namespace Mestre.classes
 
         //cadastro + endereços dos tipos pedidos (uma linha por endereço), com jurídica, contatos,
         //cidade/país e o vínculo com a empresa; filtro: texto SQL do chamador sobre o alias d
-        public DataTable CarregaDiversos(string filtro, List<string> tipos_endereco)
+        //(e seus parâmetros, quando o filtro os usa)
+        public DataTable CarregaDiversos(string filtro, List<string> tipos_endereco, params NpgsqlParameter[] parametros)
         {
             string sql = "SELECT d.record_id, de.tipo_endereco, d.cgc_cic, d.nome, " +
                 " dj.inscricao_estadual, dj.inscricao_municipal, dj.suframa, dj.cnae_fiscal, dj.tipo_empresa, dj.contribuinte, dj.atividade_id, " +
@@ -63,7 +64,9 @@ namespace Mestre.classes
                 " WHERE de.tipo_endereco = ANY(@tipos) " + filtro +
                 " ORDER BY d.record_id, de.tipo_endereco";
             int[] tipos = (tipos_endereco ?? new List<string>()).Select(t => Convert.ToInt32(t)).ToArray();
-            return sql_.RetornaDataSet(sql, new NpgsqlParameter("empresa", Empresa), new NpgsqlParameter("tipos", tipos)).Tables[0];
+            List<NpgsqlParameter> todos = new List<NpgsqlParameter> { new NpgsqlParameter("empresa", Empresa), new NpgsqlParameter("tipos", tipos) };
+            todos.AddRange(parametros);
+            return sql_.RetornaDataSet(sql, todos.ToArray()).Tables[0];
         }
 
         //garante as linhas das sequências do financeiro (19 lançamentos, 31 títulos), que as telas só atualizam
