@@ -1,10 +1,11 @@
 #!/usr/bin/env bash
-# Compila tudo e roda todos os testes (PostgreSQL e banco novos, Mono sob Xvfb).
+# Compila tudo e roda todos os testes (PostgreSQL e banco novos, servidor substituto, Mono sob Xvfb).
 # Imprime no fim "N passed, N failed" e sai com erro se algum teste falhar.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/ambiente.sh
 dotnet build nota.slnx -nologo -v q
+source scripts/servidor.sh
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe | tail -1)
 mkdir -p TestResults
 cd bin
