@@ -8,8 +8,12 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
 
--- MDF-e: endereço e IE da empresa, o módulo não contratado (homologação), sequência (1), logotipo (48),
--- SMTP (58), um proprietário de veículo, um condutor, duas NF-e da empresa e cidades de SP e MG.
+-- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
+INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
+  (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+
+-- MDF-e: endereço e IE da empresa, o módulo não contratado (homologação), sequência (1), logotipo (48), um
+-- proprietário de veículo, um condutor, duas NF-e da empresa e cidades de SP e MG.
 INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
 INSERT INTO estados (record_id, uf, pais_id) VALUES (26, 'SP', 31), (13, 'MG', 31);
 INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
@@ -23,8 +27,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
   (302, 1, '30110000', 'RUA DOS MOTORISTAS', '10', 'CENTRO', 'Belo Horizonte', 'MG');
 INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (1, '111222333444'), (301, '244555666777');
 INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado) VALUES (1, 1, false);
-INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
-  (1, 1, 0, ''), (1, 48, 0, ''), (1, 58, 0, '127.0.0.1|2525|false|empresa@teste.com.br|');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES (1, 1, 0, ''), (1, 48, 0, '');
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
   (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
   (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
