@@ -26,7 +26,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
   (301, 1, '13010000', 'RUA DAS TRANSPORTADORAS', '50', 'CENTRO', 'Campinas', 'SP'),
   (302, 1, '30110000', 'RUA DOS MOTORISTAS', '10', 'CENTRO', 'Belo Horizonte', 'MG');
 INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (1, '111222333444'), (301, '244555666777');
-INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado) VALUES (1, 1, false);
+INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 1, false, NULL), (1, 301, false, 3), (1, 302, false, 3);
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES (1, 1, 0, ''), (1, 48, 0, '');
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
   (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),

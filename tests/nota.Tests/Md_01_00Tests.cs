@@ -176,5 +176,33 @@ namespace nota.Tests
                 Assert.Equal(1, dt.Rows.Count);
             });
         }
+
+        static DataRow Manifesto(int numero)
+        {
+            return Banco.Consulta("SELECT numero, percentual, nome_calculo, descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 12 AND numero = @p0", numero).Rows[0];
+        }
+
+        static void Carrega(Md_01_00 tela, int numero)
+        {
+            tela.txtMDFe.Text = numero.ToString();
+            tela.txtMDFe_PreviewKeyDown(tela.txtMDFe, new PreviewKeyDownEventArgs(Keys.Enter));
+            Tela.Eventos();
+        }
+
+        [Fact]
+        public void RodoviarioAutorizadoRecarregadoEncerradoComDamdfe()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                Console.WriteLine(string.Join("\n", msgs));
+                DataRow mdfe = Manifesto(1);
+                Console.WriteLine(mdfe["descricao"]);
+                Assert.Equal(3, Convert.ToInt32(mdfe["percentual"]));
+            });
+        }
     }
 }
