@@ -30,7 +30,7 @@ namespace nota
             lstArquivos.Items.Clear();
             txtArquivo.Clear();
             string chave = Md_01_00.md_01_00 == null ? "" : Md_01_00.md_01_00.chave_mdfe;
-            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe");
+            string pasta = AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe";
             if (arquivos && chave != "" && Directory.Exists(pasta))
                 foreach (string arq in Directory.GetFiles(pasta, chave + "*.xml", SearchOption.AllDirectories).OrderBy(a => File.GetLastWriteTime(a)))
                     lstArquivos.Items.Add(arq.Substring(pasta.Length + 1));
@@ -39,7 +39,7 @@ namespace nota
         private void lstArquivos_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lstArquivos.SelectedItem != null)
-                txtArquivo.Text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe", lstArquivos.SelectedItem.ToString()));
+                txtArquivo.Text = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\" + lstArquivos.SelectedItem);
         }
     }
 }

@@ -198,10 +198,55 @@ namespace nota.Tests
                 Md_01_00 tela = AbreTela();
                 Preenche(tela);
                 List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
-                Console.WriteLine(string.Join("\n", msgs));
+                Assert.Contains(msgs, m => m.Contains("MDF-e Enviado com sucesso!"));
                 DataRow mdfe = Manifesto(1);
-                Console.WriteLine(mdfe["descricao"]);
                 Assert.Equal(3, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("<cStat>100</cStat>", mdfe["descricao"].ToString());
+                Assert.Equal(1, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 1").Rows[0][0]));
+
+                // de novo pelo número: documentos, municípios, veículo e condutor do XML guardado
+                Responde(() => ClicaBarra(tela, "tbrNovo"));
+                Carrega(tela, 1);
+                Assert.Equal("Enviado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.Equal(new[] { "35240111222333000181550010000010011079269196", "35240111222333000181550010000010021079348387" },
+                    tela.dtNF.Rows.Cast<DataRow>().Select(r => r["chNFe"].ToString()));
+                Assert.Equal(new[] { "Belo Horizonte/MG", "Uberlandia/MG" }, tela.dtNF.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
+                Assert.Equal(new[] { "Sao Paulo" }, tela.dtLocCarr.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
+                Assert.Equal(2, tela.dtLocDesc.Rows.Count);
+                Assert.Equal("52998224725", tela.dtCondutor.Rows[0]["CPF"]);
+                Assert.Equal("XYZ9876", tela.dtReboque.Rows[0]["placa"]);
+                Assert.Equal("ABC1234", tela.txtPlacaRodo.Text);
+                Assert.False(string.IsNullOrEmpty(tela.protocolo_mdfe));
+                Assert.True(Campo<ToolStripButton>(tela, "tbrEncerrarMDFe").Visible);
+
+                // DAMDFE na aba de impressão
+                tela.tabMae.SelectedTab = tela.tabDanfe;
+                Tela.Eventos();
+                var damdfe = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Campo<CrystalDecisions.Windows.Forms.CrystalReportViewer>(tela, "crPre").ReportSource;
+                Assert.IsType<Md_01_20>(damdfe);
+                string texto = damdfe.Texto();
+                Assert.Contains("protocolo = " + tela.protocolo_mdfe, texto);
+                Assert.Contains("ABC1234 / XYZ9876", texto);
+                Assert.Contains("NF-e;35240111222333000181550010000010021079348387;Uberlandia/MG", texto);
+                Assert.Contains("SEM VALOR FISCAL", texto);
+                tela.tabMae.SelectedTab = tela.tabMDFe;
+
+                // encerramento em Uberlândia
+                tela.cbUFEncerramento.Text = "MG";
+                Evento(tela, "cbCidadeEncerramento_Click", EventArgs.Empty);
+                tela.cbCidadeEncerramento.Text = "Uberlândia";
+                msgs = Responde(() => ClicaBarra(tela, "tbrEncerrarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDF-e encerrado com sucesso!"));
+                mdfe = Manifesto(1);
+                Assert.Equal(4, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("|MG|Uberlândia|", mdfe["nome_calculo"].ToString());
+                Assert.Equal("Encerrado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                string chave = tela.chave_mdfe;
+                Assert.Contains("<cMun>3170206</cMun>", System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\encerrados\\" + chave + "-110112-procEventoMDFe.xml"));
+
+                // a situação no SEFAZ
+                msgs = Responde(() => tela.btnPesquisaSefaz_Click(tela, EventArgs.Empty));
+                Assert.Contains(msgs, m => m.Contains("Status: 132 - Encerramento de MDF-e homologado"));
             });
         }
     }

@@ -55,9 +55,10 @@ namespace Mestre.classes
 
         Md_01_00 md { get { return Md_01_00.md_01_00; } }
 
-        string Pasta(string sub)
+        //pastas de trabalho como a tela as monta (mdfe\envio\, mdfe\retorno\ ...)
+        static string Pasta(string sub)
         {
-            string p = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe", sub);
+            string p = AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\" + sub + "\\";
             Directory.CreateDirectory(p);
             return p;
         }
@@ -211,7 +212,7 @@ namespace Mestre.classes
                 tela.chave_mdfe = chave;
                 tela.txtChaveMDFE.Text = chave;
                 tela.MeuXML = xml.Declaration + xml.ToString(SaveOptions.DisableFormatting);
-                path_arq = Path.Combine(Pasta(cria_arquivo ? "envio" : Path.Combine("envio", "temp")), chave + "-mdfe.xml");
+                path_arq = Pasta(cria_arquivo ? "envio" : "envio\\temp") + chave + "-mdfe.xml";
                 File.WriteAllText(path_arq, tela.MeuXML, new UTF8Encoding(false));
                 return path_arq;
             }
@@ -226,7 +227,7 @@ namespace Mestre.classes
         //esquema do leiaute, quando os arquivos de esquema foram baixados para mdfe\schemas_mdfe300
         void Valida(Md_01_00 tela, XDocument xml)
         {
-            string esquema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe", "schemas_mdfe300", "mdfe_v3.00.xsd");
+            string esquema = AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\schemas_mdfe300\\mdfe_v3.00.xsd";
             if (!File.Exists(esquema))
                 return;
             XmlSchemaSet esquemas = new XmlSchemaSet();
@@ -432,13 +433,13 @@ namespace Mestre.classes
                 doc.LoadXml(xml);
                 string chave = doc.DocumentElement.SelectSingleNode("*[local-name()='infMDFe']").Attributes["Id"].Value.Replace("MDFe", "");
                 int cUF = Convert.ToInt32(chave.Substring(0, 2));
-                string arquivo = Path.Combine(Pasta("envio"), chave + "-mdfe.xml");
+                string arquivo = Pasta("envio") + chave + "-mdfe.xml";
                 File.WriteAllText(arquivo, SemDeclaracao(xml), new UTF8Encoding(false));
                 string assinado = Assina(arquivo, "infMDFe");
 
                 string lote = tela.numero_mdfe.ToString().PadLeft(15, '0');
                 string envio = "<enviMDFe xmlns=\"" + ns + "\" versao=\"3.00\"><idLote>" + Convert.ToInt64(lote) + "</idLote>" + assinado + "</enviMDFe>";
-                File.WriteAllText(Path.Combine(Pasta("lotes"), lote + "-env-lot.xml"), envio, new UTF8Encoding(false));
+                File.WriteAllText(Pasta("lotes") + lote + "-env-lot.xml", envio, new UTF8Encoding(false));
                 XmlDocument ret = Servico("MDFeRecepcao", "mdfeRecepcaoLote", envio, cUF, Ambiente);
                 if (Campo(ret, "cStat") != "103")
                     return Rejeita(chave, ret.OuterXml, Campo(ret, "cStat") + " - " + Campo(ret, "xMotivo"));
@@ -453,7 +454,7 @@ namespace Mestre.classes
                     if (Campo(recibo, "cStat") != "105")
                         break;
                 }
-                File.WriteAllText(Path.Combine(Pasta("retorno"), tela.recibo_mdfe + "-pro-rec.xml"), recibo.OuterXml, new UTF8Encoding(false));
+                File.WriteAllText(Pasta("retorno") + tela.recibo_mdfe + "-pro-rec.xml", recibo.OuterXml, new UTF8Encoding(false));
                 XmlNode prot = recibo.SelectSingleNode("//*[local-name()='protMDFe']");
                 if (Campo(recibo, "cStat") != "104" || prot == null)
                     return Rejeita(chave, recibo.OuterXml, Campo(recibo, "cStat") + " - " + Campo(recibo, "xMotivo"));
@@ -464,7 +465,7 @@ namespace Mestre.classes
                 tela.protocolo_mdfe = Campo(prot, "nProt");
                 tela.ErroEnvio = "";
                 string proc = "<?xml version=\"1.0\" encoding=\"utf-8\"?><mdfeProc xmlns=\"" + ns + "\" versao=\"3.00\">" + assinado + prot.OuterXml + "</mdfeProc>";
-                File.WriteAllText(Path.Combine(Pasta("enviados"), chave + "-procMDFe.xml"), proc, new UTF8Encoding(false));
+                File.WriteAllText(Pasta("enviados") + chave + "-procMDFe.xml", proc, new UTF8Encoding(false));
                 tela.ConsultaSQL.RetornaUpdate(AtualizaManifesto(proc, 3));
                 return true;
             }
@@ -479,7 +480,7 @@ namespace Mestre.classes
         bool Rejeita(string chave, string retorno, string motivo)
         {
             md.ErroEnvio = motivo;
-            File.WriteAllText(Path.Combine(Pasta("erros"), chave + "-erro.xml"), retorno, new UTF8Encoding(false));
+            File.WriteAllText(Pasta("erros") + chave + "-erro.xml", retorno, new UTF8Encoding(false));
             md.ConsultaSQL.RetornaUpdate(AtualizaManifesto(null, null));
             Aviso("MDF-e não autorizado pelo SEFAZ!\n" + motivo, MessageBoxIcon.Error);
             return false;
@@ -493,7 +494,7 @@ namespace Mestre.classes
                 XmlDocument ret = Servico("MDFeConsulta", "mdfeConsultaMDF",
                     "<consSitMDFe xmlns=\"" + ns + "\" versao=\"3.00\"><tpAmb>" + Ambiente + "</tpAmb><xServ>CONSULTAR</xServ><chMDFe>" + chave + "</chMDFe></consSitMDFe>",
                     Convert.ToInt32(chave.Substring(0, 2)), Ambiente);
-                File.WriteAllText(Path.Combine(Pasta("retorno"), chave.PadLeft(15, '0') + "-sit.xml"), ret.OuterXml, new UTF8Encoding(false));
+                File.WriteAllText(Pasta("retorno") + chave.PadLeft(15, '0') + "-sit.xml", ret.OuterXml, new UTF8Encoding(false));
             }
             catch (Exception ex)
             {
@@ -518,7 +519,7 @@ namespace Mestre.classes
                 "<tpAmb>" + Ambiente + "</tpAmb><CNPJ>" + chave.Substring(6, 14) + "</CNPJ><chMDFe>" + chave + "</chMDFe>" +
                 "<dhEvento>" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz") + "</dhEvento><tpEvento>" + tpEvento + "</tpEvento>" +
                 "<nSeqEvento>" + nSeq + "</nSeqEvento><detEvento versaoEvento=\"3.00\">" + detalhe + "</detEvento></infEvento></eventoMDFe>";
-            string arquivo = Path.Combine(Pasta(pasta), chave + "-" + tpEvento + "-ped-eve.xml");
+            string arquivo = Pasta(pasta) + chave + "-" + tpEvento + "-ped-eve.xml";
             File.WriteAllText(arquivo, evento, new UTF8Encoding(false));
             string assinado = Assina(arquivo, "infEvento");
             XmlDocument ret = Servico("MDFeRecepcaoEvento", "mdfeRecepcaoEvento", assinado, Convert.ToInt32(chave.Substring(0, 2)), Ambiente);
@@ -528,7 +529,7 @@ namespace Mestre.classes
                 Aviso("Evento não registrado pelo SEFAZ!\n" + cStat + " - " + Campo(ret, "xMotivo"), MessageBoxIcon.Error);
                 return false;
             }
-            File.WriteAllText(Path.Combine(Pasta(pasta), chave + "-" + tpEvento + "-procEventoMDFe.xml"),
+            File.WriteAllText(Pasta(pasta) + chave + "-" + tpEvento + "-procEventoMDFe.xml",
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoMDFe xmlns=\"" + ns + "\" versao=\"3.00\">" + assinado + ret.DocumentElement.OuterXml + "</procEventoMDFe>",
                 new UTF8Encoding(false));
             return true;
