@@ -3,6 +3,26 @@ INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (1, 'EMPRESA TESTE LTDA',
 SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario) VALUES (1, 'ADMIN');
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
-  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
+  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Casas decimais do preço unitário (parâmetro 29).
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor)
+  SELECT 1, 29, 2 WHERE NOT EXISTS (SELECT 1 FROM empresa_parametro WHERE empresa_id = 1 AND item = 29);
+-- Duas regras de tributação (Ge_79_50): venda tributada normal e venda com substituição tributária.
+INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_pis, cst_cofins, icms, redBaseICMS, MVA, aliqInterna,
+    ipi, pis, cofins, CFOP_incluir, CFOP_excluir, NCM_incluir, NCM_excluir, estados, cenq, mensagem,
+    icms_base_ipi, frete_icms, seguro_icms, outras_icms, frete_ipi, frete_pis, frete_cofins) VALUES
+  (1, 1, '0', '00', '50', '01', '01', 18, 0, 0, 0, 5, 1.65, 7.6, '5102|6102', '', '', '', '', '999', '',
+    true, true, false, false, true, true, true),
+  (1, 2, '0', '10', '53', '04', '04', 12, 0, 40, 18, 0, 0, 0, '5405|6404', '', '22030000|22021000', '', 'SP|MG', '999',
+    'ICMS retido por substituição tributária', false, false, false, false, false, false, false);
+-- CFOP que as regras aceitam nas listas.
+INSERT INTO cfo (codigo, descricao) VALUES
+  ('5102', 'Venda de mercadoria adquirida ou recebida de terceiros'),
+  ('5405', 'Venda de mercadoria com ST, na condição de contribuinte substituído'),
+  ('5910', 'Remessa em bonificação, doação ou brinde'),
+  ('6102', 'Venda de mercadoria adquirida ou recebida de terceiros'),
+  ('6108', 'Venda de mercadoria a não contribuinte'),
+  ('6404', 'Venda de mercadoria sujeita a ST, cujo imposto já tenha sido retido');

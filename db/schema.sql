@@ -145,3 +145,37 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
+-- de CFOP, NCM e estados separadas por "|".
+CREATE TABLE regras (
+  empresa_id integer NOT NULL,
+  numero integer NOT NULL,
+  cst_icms_origem varchar(1) DEFAULT '0',
+  cst_icms varchar(3) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '',
+  icms numeric(7,4) DEFAULT 0,
+  redBaseICMS numeric(7,4) DEFAULT 0,
+  MVA numeric(7,4) DEFAULT 0,
+  aliqInterna numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  pis numeric(7,4) DEFAULT 0,
+  cofins numeric(7,4) DEFAULT 0,
+  CFOP_incluir text DEFAULT '',
+  CFOP_excluir text DEFAULT '',
+  NCM_incluir text DEFAULT '',
+  NCM_excluir text DEFAULT '',
+  estados text DEFAULT '',
+  cenq varchar(3) DEFAULT '',
+  mensagem text DEFAULT '',
+  icms_base_ipi boolean DEFAULT false,
+  frete_icms boolean DEFAULT false, seguro_icms boolean DEFAULT false, outras_icms boolean DEFAULT false,
+  frete_ipi boolean DEFAULT false, seguro_ipi boolean DEFAULT false, outras_ipi boolean DEFAULT false,
+  frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
+  frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
+  PRIMARY KEY (empresa_id, numero)
+);
+
+CREATE TABLE cfo (record_id serial PRIMARY KEY, codigo varchar(4) NOT NULL, descricao varchar(150) DEFAULT '');

@@ -5,8 +5,6 @@ using dataset;
 using Meus_Controles;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace nota
 

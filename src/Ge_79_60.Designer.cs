@@ -191,7 +191,7 @@ namespace nota
                     gridItens.EndEdit();
                     break;
                 case "txtpCredPresZFM":
-                    this.gridItens.CurrentRow.Cells["vCredPresIBSZFM"].Value = this.txtpCredPresZFM.Text.Trim();
+                    this.gridItens.CurrentRow.Cells["pCredPresZFM"].Value = this.txtpCredPresZFM.Text.Trim();
                     gridItens.EndEdit();
                     break;
                 case "txtvCredPresIBSZFM":

@@ -2,12 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using FormasDePagamento;
-using Ean_universal;
-using Fogo;
-using impressao;
 using dataset;
-using pegar;
 using Meus_Controles;
 
 namespace nota

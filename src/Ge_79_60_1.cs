@@ -2,9 +2,7 @@ using System;
 using padrao;
 using System.Windows.Forms;
 using System.Drawing;
-using nfe_EnvioSinc.Estruturas;
 using financeiro;
-using nfe_efd;
 
 namespace nota
 {

@@ -14,7 +14,6 @@ using dataset;
 
 using MessagingToolkit.QRCode.Codec;
 using MessagingToolkit.QRCode.Codec.Data;
-using Newtonsoft.Json;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
@@ -23,6 +22,46 @@ namespace nota
 {
     public partial class Ge_79_50 : Form_pai2
     {
+        //tela que abriu a formação de preço e recebe o preço calculado (Ge_23_24, Ge_23_23, Ge_31_00)
+        public string Formulario = "";
+        public bool fechar_tela;
+        //1 = Simples Nacional (CSOSN); outro valor, regime normal (CST)
+        public int TipoRegime;
+        public int casas_decimais_unitario = 2;
+        comandos_sql ConsultaSQL = new comandos_sql();
+        //regras de tributação da empresa (tabela regras)
+        DataTable dtTabela = new DataTable();
+
+        public Ge_79_50()
+        {
+            InitializeComponent();
+            //regime pelo cadastro da empresa (tipo_empresa 4 = Simples Nacional), casas decimais do unitário pelo parâmetro 29
+            DataSet ds = ConsultaSQL.RetornaDataSet(
+                "SELECT tipo_empresa FROM diversos_juridica WHERE empresa_id = @empresa; " +
+                "SELECT campo_valor FROM empresa_parametro WHERE empresa_id = @empresa AND item = 29",
+                new Npgsql.NpgsqlParameter("empresa", Mestre.Properties.Settings.Default.SettingEmpresa));
+            TipoRegime = ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0]["tipo_empresa"].ToString() == "4" ? 1 : 3;
+            if (ds.Tables[1].Rows.Count > 0) casas_decimais_unitario = Convert.ToInt32(ds.Tables[1].Rows[0]["campo_valor"]);
+
+            if (TipoRegime == 1)
+                cbSTICMS.Items.AddRange(new object[] { "101 - Tributada com permissão de crédito", "102 - Tributada sem permissão de crédito",
+                    "103 - Isenção do ICMS para faixa de receita bruta", "201 - Tributada com permissão de crédito e com cobrança do ICMS por ST",
+                    "202 - Tributada sem permissão de crédito e com cobrança do ICMS por ST", "203 - Isenção do ICMS para faixa de receita bruta e com cobrança do ICMS por ST",
+                    "300 - Imune", "400 - Não tributada", "500 - ICMS cobrado anteriormente por ST ou por antecipação", "900 - Outros" });
+            else
+                cbSTICMS.Items.AddRange(new object[] { "00 - Tributada integralmente", "10 - Tributada e com cobrança do ICMS por ST",
+                    "20 - Com redução de base de cálculo", "30 - Isenta ou não tributada e com cobrança do ICMS por ST", "40 - Isenta",
+                    "41 - Não tributada", "50 - Suspensão", "51 - Diferimento", "60 - ICMS cobrado anteriormente por ST",
+                    "70 - Com redução de base de cálculo e cobrança do ICMS por ST", "90 - Outras" });
+            CarregaRegras();
+        }
+
+        private void CarregaRegras()
+        {
+            dtTabela = ConsultaSQL.RetornaDataSet("SELECT * FROM regras WHERE empresa_id = @empresa ORDER BY numero",
+                new Npgsql.NpgsqlParameter("empresa", Mestre.Properties.Settings.Default.SettingEmpresa)).Tables[0];
+        }
+
         private void cbCST_PIS_SelectedIndexChanged(object sender, EventArgs e)
         {
             var ListaCstPi = new List<string>() { "04", "06", "07", "08", "09" };
@@ -658,6 +697,84 @@ namespace nota
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void txtNumeroRegra_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                try
+                {
+                    if (!utilitarios.IsNumeric(txtNumeroRegra.Text.Trim())) throw new Exception("Digite o número da regra!");
+                    CarregaRegraNumero(Convert.ToInt32(txtNumeroRegra.Text.Trim()), false);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Mostra a regra numero. Ao clonar, a regra é gravada como cópia com o número que está em
+        /// txtNumeroRegra, e a cópia é mostrada.
+        /// </summary>
+        public void CarregaRegraNumero(int numero, bool clonar)
+        {
+            DataRow[] dr = dtTabela.Select("numero = " + numero);
+            if (dr.Length == 0) throw new Exception("Número de regra não encontrado!");
+
+            if (clonar)
+            {
+                int nova = Convert.ToInt32(txtNumeroRegra.Text.Trim());
+                if (dtTabela.Select("numero = " + nova).Length != 0) throw new Exception("Regra " + nova + " já existente!");
+                string colunas = string.Join(", ", dtTabela.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "numero").Select(c => c.ColumnName));
+                Npgsql.NpgsqlCommand cmd = new Npgsql.NpgsqlCommand("INSERT INTO regras (numero, " + colunas + ") SELECT @nova, " + colunas +
+                    " FROM regras WHERE empresa_id = @empresa AND numero = @numero");
+                cmd.Parameters.AddWithValue("nova", nova);
+                cmd.Parameters.AddWithValue("empresa", Mestre.Properties.Settings.Default.SettingEmpresa);
+                cmd.Parameters.AddWithValue("numero", numero);
+                ConsultaSQL.RetornaUpdate(new List<Npgsql.NpgsqlCommand> { cmd });
+                CarregaRegras();
+                dr = dtTabela.Select("numero = " + nova);
+            }
+            DataRow regra = dr[0];
+            txtNumeroRegra.Text = regra["numero"].ToString();
+
+            //as situações tributárias primeiro: ao mudar, travam e zeram os campos que não usam
+            foreach (ComboBox cb in new ComboBox[] { cbSTICMS, cbCST_IPI, cbCST_PIS, cbCST_Cofins })
+            {
+                string codigo = regra[cb == cbSTICMS ? "cst_icms" : cb == cbCST_IPI ? "cst_ipi" : cb == cbCST_PIS ? "cst_pis" : "cst_cofins"].ToString().Trim();
+                int indice = cb.FindString(codigo + " -");
+                if (codigo != "" && indice >= 0) cb.SelectedIndex = indice;
+            }
+            txtICMS.Text = Convert.ToDecimal(regra["icms"]).ToString("n2");
+            txtRedBaseICMS.Text = Convert.ToDecimal(regra["redBaseICMS"]).ToString("n2");
+            txtMVA.Text = Convert.ToDecimal(regra["MVA"]).ToString("n2");
+            txtAliqInterna.Text = Convert.ToDecimal(regra["aliqInterna"]).ToString("n2");
+            txtIPI.Text = Convert.ToDecimal(regra["ipi"]).ToString("n2");
+            txtPis.Text = Convert.ToDecimal(regra["pis"]).ToString("n2");
+            txtCOFINS.Text = Convert.ToDecimal(regra["cofins"]).ToString("n2");
+            ckICMSIPIbASEicms.Checked = Convert.ToBoolean(regra["icms_base_ipi"]);
+            ckFreteICMS.Checked = Convert.ToBoolean(regra["frete_icms"]);
+            ckSeguroICMS.Checked = Convert.ToBoolean(regra["seguro_icms"]);
+            ckOutrasICMS.Checked = Convert.ToBoolean(regra["outras_icms"]);
+            ckFretePis.Checked = Convert.ToBoolean(regra["frete_pis"]);
+            ckSeguroPis.Checked = Convert.ToBoolean(regra["seguro_pis"]);
+            ckOutrasPis.Checked = Convert.ToBoolean(regra["outras_pis"]);
+            ckFreteCofins.Checked = Convert.ToBoolean(regra["frete_cofins"]);
+            ckSeguroCofins.Checked = Convert.ToBoolean(regra["seguro_cofins"]);
+            ckOutraCofins.Checked = Convert.ToBoolean(regra["outras_cofins"]);
+
+            //listas gravadas como "5102|6102"
+            foreach (KeyValuePair<DataTable, string> lista in new Dictionary<DataTable, string> { { dtCFOPInclui, "CFOP_incluir" },
+                { dtCFOPExclui, "CFOP_excluir" }, { dtNCMInclui, "NCM_incluir" }, { dtNCMExclui, "NCM_excluir" }, { dtEstados, "estados" } })
+            {
+                lista.Key.Rows.Clear();
+                foreach (string item in regra[lista.Value].ToString().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                    lista.Key.Rows.Add(item.Trim());
+                lista.Key.AcceptChanges();
             }
         }
     }

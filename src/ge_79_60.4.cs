@@ -640,6 +640,7 @@ public partial class Ge_79_60 : Meus_Controles.Form_pai3
         this.txtIBSApur.TabIndex = 12;
         this.txtIBSApur.Text = "0,00";
         this.txtIBSApur.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.txtIBSApur.Validating += new System.ComponentModel.CancelEventHandler(this.txtvBCUFDest_Validating);
         this.toolTip1.SetToolTip(this.txtIBSApur, "Percentual adicional inserido na alíquota interna da UF de destino, relativo ao Fundo de Combate à Pobreza (FCP) naquela UF.");
 
         this.label85.AutoSize = true;
@@ -664,6 +665,7 @@ public partial class Ge_79_60 : Meus_Controles.Form_pai3
         this.txtCBSApur.TabIndex = 13;
         this.txtCBSApur.Text = "0,0000";
         this.txtCBSApur.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.txtCBSApur.Validating += new System.ComponentModel.CancelEventHandler(this.txtvBCUFDest_Validating);
         this.toolTip1.SetToolTip(this.txtCBSApur, "Percentual adicional inserido na alíquota interna da UF de destino, relativo ao Fundo de Combate à Pobreza (FCP) naquela UF.");
 
         this.label86.AutoSize = true;
@@ -693,6 +695,7 @@ public partial class Ge_79_60 : Meus_Controles.Form_pai3
         this.txtCompApur.Name = "txtCompApur";
         this.txtCompApur.Size = new System.Drawing.Size(117, 21);
         this.txtCompApur.TabIndex = 501;
+        this.txtCompApur.Validating += new System.ComponentModel.CancelEventHandler(this.txtvBCUFDest_Validating);
 
         this.label89.AutoSize = true;
         this.label89.BackColor = System.Drawing.Color.Transparent;
