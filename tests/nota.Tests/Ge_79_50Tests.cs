@@ -57,6 +57,32 @@ namespace nota.Tests
             return Tela.FechandoMensagens(() => Campo<Button>(tela, botao).PerformClick());
         }
 
+        // Clica em Clonar e responde a caixa de entrada com o número da regra a copiar.
+        static List<string> Clona(Ge_79_50 tela, string regra)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form caixa = Tela.FormsAbertas().FirstOrDefault(f => f.Modal && f is Mestre.classes.InputBox);
+                if (caixa == null) return;
+                timer.Stop();
+                Controles(caixa).OfType<TextBox>().First().Text = regra;
+                caixa.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            try { return Clica(tela, "btnClona"); }
+            finally { timer.Dispose(); }
+        }
+
+        static IEnumerable<Control> Controles(Control pai)
+        {
+            foreach (Control c in pai.Controls)
+            {
+                yield return c;
+                foreach (Control f in Controles(c)) yield return f;
+            }
+        }
+
         static string[] Lista(Ge_79_50 tela, string tabela)
         {
             return Campo<DataTable>(tela, tabela).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
@@ -172,6 +198,26 @@ namespace nota.Tests
                 Campo<ComboBox>(tela, "cbEstados").SelectedItem = "RJ";
                 Clica(tela, "btnEstados");
                 Assert.Equal(new[] { "SP", "MG", "RJ" }, Lista(tela, "dtEstados"));
+            });
+        }
+
+        [Fact]
+        public void RegraClonadaGanhaONumeroNovoComOsValoresDaOriginal()
+        {
+            Tela.Roda(() =>
+            {
+                Ge_79_50 tela = AbreTela();
+                Campo<TextBox>(tela, "txtNumeroRegra").Text = "7";
+                Assert.Empty(Clona(tela, "2"));
+                Assert.Equal("7", Texto(tela, "txtNumeroRegra"));
+                Assert.Equal("40,00", Texto(tela, "txtMVA"));
+                Assert.Equal(new[] { "SP", "MG" }, Lista(tela, "dtEstados"));
+                DataTable regra = Banco.Consulta("SELECT cst_icms, mva, ncm_incluir, mensagem FROM regras WHERE empresa_id = 1 AND numero = 7");
+                Assert.Equal(new object[] { "10", 40m, "22030000|22021000", "ICMS retido por substituição tributária" }, regra.Rows[0].ItemArray);
+
+                Campo<TextBox>(tela, "txtNumeroRegra").Text = "1";
+                Assert.Equal(new[] { "Atenção!: Regra 1 já existente!" }, Clona(tela, "2"));
+                Assert.Equal(3, Banco.Consulta("SELECT numero FROM regras WHERE empresa_id = 1").Rows.Count);
             });
         }
 
