@@ -1,8 +1,20 @@
 -- Dados de uma instalação nova: a empresa (um registro de diversos), o usuário e seus menus.
 INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (1, 'EMPRESA TESTE LTDA', '11222333000181');
 SELECT setval('diversos_record_id_seq', 100);
-INSERT INTO empresa_senhas (empresa_id, usuario) VALUES (1, 'ADMIN');
+INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
+INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
+  (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5101', 'Venda de produção do estabelecimento', 'VENDA DE PRODUCAO'),
+  ('5102', 'Venda de mercadoria adquirida ou recebida de terceiros', 'VENDA DE MERCADORIA'),
+  ('5405', 'Venda de mercadoria adquirida ou recebida de terceiros em operação com mercadoria sujeita ao regime de substituição tributária, na condição de contribuinte substituído', 'VENDA DE MERCADORIA ST'),
+  ('5933', 'Prestação de serviço tributado pelo ISSQN', 'PRESTACAO DE SERVICO'),
+  ('5949', 'Outra saída de mercadoria ou prestação de serviço não especificado', 'OUTRA SAIDA'),
+  ('6101', 'Venda de produção do estabelecimento', 'VENDA DE PRODUCAO'),
+  ('6102', 'Venda de mercadoria adquirida ou recebida de terceiros', 'VENDA DE MERCADORIA'),
+  ('6949', 'Outra saída de mercadoria ou prestação de serviço não especificado', 'OUTRA SAIDA');

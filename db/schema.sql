@@ -17,7 +17,9 @@ CREATE TABLE menus_itens (
 CREATE TABLE empresa_senhas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  usuario varchar(30) NOT NULL
+  usuario varchar(30) NOT NULL,
+  senha varchar(30) DEFAULT '',
+  tipo integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -164,9 +166,28 @@ CREATE TABLE pedido (
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
+  cliente_id integer,
+  emissao date,
+  total_pedido numeric(15,2) DEFAULT 0,
+  itens integer DEFAULT 0,
+  vendedor integer,
+  observacao text DEFAULT '',
+  caixa boolean DEFAULT false,
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
   em_uso boolean DEFAULT false
+);
+
+CREATE TABLE pedido_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  item integer,
+  codigo varchar(20) DEFAULT '',
+  produto varchar(120) DEFAULT '',
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0
 );
 
 CREATE TABLE corrente (
@@ -188,4 +209,38 @@ CREATE TABLE titulos (
   modelo_nota integer,
   situacao boolean DEFAULT true,
   baixas integer DEFAULT 0
+);
+
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(20) NOT NULL,
+  nome varchar(120) DEFAULT '',
+  tipo integer DEFAULT 0,
+  nbs varchar(20) DEFAULT '',
+  codigo_servico varchar(10) DEFAULT ''
+);
+
+CREATE TABLE cfo (
+  record_id serial PRIMARY KEY,
+  codigo varchar(4) NOT NULL,
+  descricao text DEFAULT '',
+  abreviado varchar(60) DEFAULT ''
+);
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer NOT NULL,
+  descricao varchar(100) DEFAULT ''
+);
+
+CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
+
+CREATE TABLE mensagens_prontas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
 );

@@ -32,6 +32,7 @@ namespace padrao
             // label_Controles
             // 
             this.label_Controles.Text = "PESQUISA CADASTROS";
+            this.checkBox_controles.Visible = false;
             // 
             // cbTipoPesquisa
             // 

@@ -25,6 +25,7 @@ namespace padrao
             // label_Controles
             // 
             this.label_Controles.Text = "CAIXA";
+            this.checkBox_controles.Visible = false;
             // 
             // lblSituacao
             // 
