@@ -18,3 +18,6 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
   ('6101', 'Venda de produção do estabelecimento', 'VENDA DE PRODUCAO'),
   ('6102', 'Venda de mercadoria adquirida ou recebida de terceiros', 'VENDA DE MERCADORIA'),
   ('6949', 'Outra saída de mercadoria ou prestação de serviço não especificado', 'OUTRA SAIDA');
+-- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
+INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
+  (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
