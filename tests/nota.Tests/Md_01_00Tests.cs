@@ -26,8 +26,8 @@ namespace nota.Tests
 
         public Md_01_00Tests()
         {
+            // a numeração (parâmetro 1) segue de um teste para outro, como segue no servidor substituto
             Banco.Executa("DELETE FROM nota_calculos WHERE empresa_id = 1 AND (tipo_nota = 12 OR (tipo_nota = 11 AND numero = 51))");
-            Banco.Executa("UPDATE empresa_parametro SET campo_valor = 0 WHERE empresa_id = 1 AND item = 1");
         }
 
         static void Configura()
@@ -50,8 +50,9 @@ namespace nota.Tests
 
         static void ClicaBarra(object tela, string botao) { Campo<ToolStripButton>(tela, botao).PerformClick(); }
 
-        // Faz a ação respondendo às perguntas (Sim ou Não) e fechando os avisos; devolve o texto de cada caixa.
-        static List<string> Responde(Action acao, bool sim = true)
+        // Faz a ação respondendo às perguntas (Sim ou Não), fechando os avisos e digitando `texto` na caixa de
+        // entrada (InputBox); devolve o texto de cada caixa de mensagem.
+        static List<string> Responde(Action acao, bool sim = true, string texto = null)
         {
             List<string> vistas = new List<string>();
             Timer timer = new Timer { Interval = 50 };
@@ -63,6 +64,11 @@ namespace nota.Tests
                         vistas.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
                         Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == (sim ? "Yes" : "No") || x.Text == (sim ? "Sim" : "Não"));
                         if (b != null) b.PerformClick(); else f.Close();
+                    }
+                    else if (f.Modal && f is Mestre.classes.InputBox)
+                    {
+                        Campo<TextBox>(f, "txtValor").Text = texto;
+                        Campo<Button>(f, "btnOK").PerformClick();
                     }
             };
             timer.Start();
@@ -161,19 +167,79 @@ namespace nota.Tests
         }
 
         [Fact]
-        public void SalvaEEstorna()
+        public void SalvoFechadoEEstornadoVoltaAEditar()
         {
             Tela.Roda(() =>
             {
                 Configura();
                 Md_01_00 tela = AbreTela();
                 Preenche(tela);
-                Assert.Empty(tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                Assert.Empty(tela.dtErrosXML.Rows);
                 List<string> msgs = Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
-                Console.WriteLine(string.Join("\n", msgs));
-                DataTable dt = Banco.Consulta("SELECT numero, percentual, descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 12");
-                Console.WriteLine(dt.Rows[0]["descricao"]);
-                Assert.Equal(1, dt.Rows.Count);
+                Assert.Contains(msgs, m => m.Contains("MDFe salvo com sucesso!"));
+                int numero = tela.numero_mdfe;
+                DataRow mdfe = Manifesto(numero);
+                Assert.Equal(1, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("<placa>ABC1234</placa>", mdfe["descricao"].ToString());
+                Assert.Equal("Fechado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.False(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+
+                msgs = Responde(() => ClicaBarra(tela, "tbrEstornarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDFe estornado com sucesso!"));
+                Assert.Equal(0, Convert.ToInt32(Manifesto(numero)["percentual"]));
+                Assert.Equal("Estornado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.True(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+                Assert.Equal(2, tela.dtNF.Rows.Count);
+            });
+        }
+
+        [Theory]
+        [InlineData("AB12345", new[] { 1001, 1002 }, "Placa do veículo de tração inválida! Informe 3 letras e 4 números.")]
+        [InlineData("ABC1234", new int[0], "Obrigatório informar documentos fiscais(NF-e, CT-e, MDF-e)!")]
+        public void ValidacaoRecusaEBloqueiaEnvio(string placa, int[] notas, string erro)
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela, placa, notas);
+                Assert.Equal(new[] { erro }, tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                Assert.False(Campo<ToolStripButton>(tela, "tbrEnviarMDFe").Enabled);
+                Assert.False(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+            });
+        }
+
+        [Fact]
+        public void ConfiguracaoSalvaELidaDeVolta()
+        {
+            Tela.Roda(() =>
+            {
+                Md_01_00 tela = AbreTela();
+                Assert.False(tela.tabMae.TabPages.Contains(tela.tabMDFe));
+                tela.txtSerieConfig.Text = "2";
+                tela.cbTipoEmitConfig.SelectedIndex = 1;
+                tela.txtPlacaPadrao.Text = "DEF5678";
+                tela.txtTaraPadrao.Text = "6000";
+                tela.txtRNTRCPadrao.Text = "87654321";
+                tela.txtApoliceSeguro.Text = "APOL-123";
+                tela.cbOrientacao.SelectedIndex = 1;
+                tela.ckQRCode.Checked = true;
+                List<string> msgs = Responde(() => Clica(tela, "btnSalvaConfig"));
+                Assert.Contains(msgs, m => m.Contains("Configurações da MDFe salvas com sucesso!"));
+                Assert.True(tela.IsDisposed || !tela.Visible);
+                Assert.Contains("<placa_padrao>DEF5678</placa_padrao>", Banco.Consulta("SELECT descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 11 AND numero = 51").Rows[0][0].ToString());
+
+                tela = AbreTela();
+                Assert.True(tela.tabMae.TabPages.Contains(tela.tabMDFe));
+                Assert.Equal("2", tela.txtSerie.Text);
+                Assert.Equal(1, tela.cbTipoEmitente.SelectedIndex);
+                Assert.Equal("DEF5678", tela.txtPlacaRodo.Text);
+                Assert.Equal("6000", tela.txtTaraRodo.Text);
+                Assert.Equal("87654321", tela.txtRNTCRodo.Text);
+                Assert.Equal("APOL-123", tela.txtApoliceSeguro.Text);
+                Assert.Equal("APOL-123", tela.txtApoliceSeg.Text);
+                Assert.Equal(1, tela.cbOrientacao.SelectedIndex);
+                Assert.True(tela.ckQRCode.Checked);
             });
         }
 
@@ -199,14 +265,15 @@ namespace nota.Tests
                 Preenche(tela);
                 List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
                 Assert.Contains(msgs, m => m.Contains("MDF-e Enviado com sucesso!"));
-                DataRow mdfe = Manifesto(1);
+                int numero = tela.numero_mdfe;
+                DataRow mdfe = Manifesto(numero);
                 Assert.Equal(3, Convert.ToInt32(mdfe["percentual"]));
                 Assert.Contains("<cStat>100</cStat>", mdfe["descricao"].ToString());
-                Assert.Equal(1, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 1").Rows[0][0]));
+                Assert.Equal(numero, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 1").Rows[0][0]));
 
                 // de novo pelo número: documentos, municípios, veículo e condutor do XML guardado
                 Responde(() => ClicaBarra(tela, "tbrNovo"));
-                Carrega(tela, 1);
+                Carrega(tela, numero);
                 Assert.Equal("Enviado", Campo<Label>(tela, "lblStatusMDFe").Text);
                 Assert.Equal(new[] { "35240111222333000181550010000010011079269196", "35240111222333000181550010000010021079348387" },
                     tela.dtNF.Rows.Cast<DataRow>().Select(r => r["chNFe"].ToString()));
@@ -237,7 +304,7 @@ namespace nota.Tests
                 tela.cbCidadeEncerramento.Text = "Uberlândia";
                 msgs = Responde(() => ClicaBarra(tela, "tbrEncerrarMDFe"));
                 Assert.Contains(msgs, m => m.Contains("MDF-e encerrado com sucesso!"));
-                mdfe = Manifesto(1);
+                mdfe = Manifesto(numero);
                 Assert.Equal(4, Convert.ToInt32(mdfe["percentual"]));
                 Assert.Contains("|MG|Uberlândia|", mdfe["nome_calculo"].ToString());
                 Assert.Equal("Encerrado", Campo<Label>(tela, "lblStatusMDFe").Text);
@@ -247,6 +314,46 @@ namespace nota.Tests
                 // a situação no SEFAZ
                 msgs = Responde(() => tela.btnPesquisaSefaz_Click(tela, EventArgs.Empty));
                 Assert.Contains(msgs, m => m.Contains("Status: 132 - Encerramento de MDF-e homologado"));
+            });
+        }
+
+        [Fact]
+        public void SegundoAbertoDaMesmaPlacaRecusadoECancelamentoComJustificativa()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                int primeiro = tela.numero_mdfe;
+                Assert.Equal(3, Convert.ToInt32(Manifesto(primeiro)["percentual"]));
+
+                // outro manifesto da mesma placa e UFs enquanto o primeiro não foi encerrado
+                Responde(() => ClicaBarra(tela, "tbrNovo"));
+                Preenche(tela, "ABC1234", new[] { 1002 });
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                int segundo = tela.numero_mdfe;
+                Assert.Contains(msgs, m => m.Contains("existe MDFE não encerrado para essa placa") && m.Contains("Verificar MDF-e Nº " + primeiro + "."));
+                Assert.Equal(1, Convert.ToInt32(Manifesto(segundo)["percentual"]));
+
+                // cancelamento do primeiro: justificativa curta recusada, depois aceita
+                Carrega(tela, primeiro);
+                msgs = Responde(() => ClicaBarra(tela, "tbrCancelarMDFe"), true, "carga errada");
+                Assert.Contains(msgs, m => m.Contains("A justificativa deve ter no mínimo 15 caracteres!"));
+                Assert.Equal(3, Convert.ToInt32(Manifesto(primeiro)["percentual"]));
+                msgs = Responde(() => ClicaBarra(tela, "tbrCancelarMDFe"), true, "Carga embarcada em outro veiculo");
+                Assert.Contains(msgs, m => m.Contains("MDF-e cancelado com sucesso!"));
+                DataRow mdfe = Manifesto(primeiro);
+                Assert.Equal(2, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("|Carga embarcada em outro veiculo|", mdfe["nome_calculo"].ToString());
+                Assert.Equal("Cancelado", Campo<Label>(tela, "lblStatusMDFe").Text);
+
+                // cancelado, o segundo já pode seguir
+                Carrega(tela, segundo);
+                msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDF-e Enviado com sucesso!"));
+                Assert.Equal(3, Convert.ToInt32(Manifesto(segundo)["percentual"]));
             });
         }
     }

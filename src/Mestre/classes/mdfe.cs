@@ -121,6 +121,13 @@ namespace Mestre.classes
                 E("IE", string.IsNullOrEmpty(i) ? "ISENTO" : i), E("UF", Convert.ToString(uf)), E("tpProp", Codigo(tpProp, 1)));
         }
 
+        //erro de montagem na lista da tela; a montagem roda a cada validação, o mesmo erro entra uma vez
+        void Erro(string descricao, object controle, object tab, object tab2, object tab3)
+        {
+            if (md.dtErrosXML.Select("descricao = '" + descricao.Replace("'", "''") + "'").Length == 0)
+                md.InserirErro(descricao, controle, tab, tab2, tab3);
+        }
+
         /// <summary>
         /// Monta o XML do MDF-e (sem assinatura) com os dados da tela. Erros de montagem vão para a lista
         /// de erros da tela; sem erros, grava o arquivo (em envio\ quando cria_arquivo, senão em
@@ -133,34 +140,34 @@ namespace Mestre.classes
             {
                 if (tela.drEmitente == null || tela.drEmitente.Length == 0)
                 {
-                    tela.InserirErro("Emitente sem cadastro de endereço!", tela.Controls.Find("pnEmitente", true).FirstOrDefault(), tela.tabMDFe, null, null);
+                    Erro("Emitente sem cadastro de endereço!", tela.Controls.Find("pnEmitente", true).FirstOrDefault(), tela.tabMDFe, null, null);
                     return "";
                 }
                 DataRow emit = tela.drEmitente[0];
                 Control pnEmitente = tela.Controls.Find("pnEmitente", true).FirstOrDefault();
                 string cnpj = Numeros(emit["cgc_cic"]);
                 string cUF = CodigoEstado(emit["estado"].ToString().Trim());
-                if (cnpj.Length != 14) tela.InserirErro("CNPJ do emitente inválido!", pnEmitente, tela.tabMDFe, null, null);
-                if (cUF == "" || Numeros(emit["codigo_municipio"]).Length != 7) tela.InserirErro("Cidade ou UF do emitente sem código do IBGE!", pnEmitente, tela.tabMDFe, null, null);
-                if (Numeros(emit["inscricao_estadual"]) == "") tela.InserirErro("Inscrição estadual do emitente não informada!", pnEmitente, tela.tabMDFe, null, null);
+                if (cnpj.Length != 14) Erro("CNPJ do emitente inválido!", pnEmitente, tela.tabMDFe, null, null);
+                if (cUF == "" || Numeros(emit["codigo_municipio"]).Length != 7) Erro("Cidade ou UF do emitente sem código do IBGE!", pnEmitente, tela.tabMDFe, null, null);
+                if (Numeros(emit["inscricao_estadual"]) == "") Erro("Inscrição estadual do emitente não informada!", pnEmitente, tela.tabMDFe, null, null);
 
                 bool rodoviario = tela.modal_id == 1;
                 if (rodoviario)
                 {
                     if (!tela.EPlacaValida(tela.txtPlacaRodo.Text.Trim()))
-                        tela.InserirErro("Placa do veículo de tração inválida! Informe 3 letras e 4 números.", tela.txtPlacaRodo, tela.tabMDFe, null, null);
+                        Erro("Placa do veículo de tração inválida! Informe 3 letras e 4 números.", tela.txtPlacaRodo, tela.tabMDFe, null, null);
                     foreach (DataRow r in Linhas(tela.dtReboque))
                         if (!tela.EPlacaValida(r["placa"].ToString().Trim()))
-                            tela.InserirErro("Placa do veículo reboque inválida: " + r["placa"], tela.gridReboques, tela.tabMDFe, null, null);
+                            Erro("Placa do veículo reboque inválida: " + r["placa"], tela.gridReboques, tela.tabMDFe, null, null);
                     if (!tela.ckProp.Checked && tela.drProprietarioVeicPrincipal == null)
-                        tela.InserirErro("Informe o proprietário do veículo de tração!", tela.btnLocalizaProprietario, tela.tabMDFe, null, null);
+                        Erro("Informe o proprietário do veículo de tração!", tela.btnLocalizaProprietario, tela.tabMDFe, null, null);
                     if (Valor(tela.txtTaraRodo.Text) <= 0)
-                        tela.InserirErro("Informe a tara do veículo de tração!", tela.txtTaraRodo, tela.tabMDFe, null, null);
+                        Erro("Informe a tara do veículo de tração!", tela.txtTaraRodo, tela.tabMDFe, null, null);
                 }
                 if (Valor(tela.txtTotalValMerc.Text) <= 0)
-                    tela.InserirErro("Informe o valor total da carga!", tela.txtTotalValMerc, tela.tabMDFe, null, null);
+                    Erro("Informe o valor total da carga!", tela.txtTotalValMerc, tela.tabMDFe, null, null);
                 if (Valor(tela.txtPesoBruto.Text) <= 0)
-                    tela.InserirErro("Informe o peso bruto total da carga!", tela.txtPesoBruto, tela.tabMDFe, null, null);
+                    Erro("Informe o peso bruto total da carga!", tela.txtPesoBruto, tela.tabMDFe, null, null);
                 if (tela.dtErrosXML.Rows.Count > 0)
                     return "";
 
@@ -219,7 +226,7 @@ namespace Mestre.classes
             catch (Exception ex)
             {
                 tela.sqlPadrao.relata_erros(tela.Name, ex.Message, "mdfe.CriaXML()", ex.StackTrace);
-                tela.InserirErro("Erro ao montar o XML do MDF-e: " + ex.Message, null, null, null, null);
+                Erro("Erro ao montar o XML do MDF-e: " + ex.Message, null, null, null, null);
                 return "";
             }
         }
@@ -232,7 +239,7 @@ namespace Mestre.classes
                 return;
             XmlSchemaSet esquemas = new XmlSchemaSet();
             esquemas.Add(ns, esquema);
-            xml.Validate(esquemas, (s, e) => tela.InserirErro(e.Message, tela.wbXML, tela.tabXML, null, null));
+            xml.Validate(esquemas, (s, e) => Erro(e.Message, tela.wbXML, tela.tabXML, null, null));
         }
 
         XElement Modal(Md_01_00 tela)
