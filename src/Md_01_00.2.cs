@@ -272,9 +272,9 @@ namespace nota
                 // below.
                 drParametros = dtEmpresaParametros.Select("item = 58");
                 // Expected layout is "smtp|port|ssl|email|password"; the port must parse as an int
-                // and ssl as a bool.
+                // and ssl as a bool. With fewer than five parts the settings are not read.
                 string[] strDadosEmail = drParametros[0]["campo_string"].ToString().Split('|');
-                if (strDadosEmail.Length > 3)
+                if (strDadosEmail.Length > 4)
                 {
                     ConfigEmail.Smtp = strDadosEmail[0];
                     ConfigEmail.Porta = Convert.ToInt32(strDadosEmail[1]);

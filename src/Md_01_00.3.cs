@@ -393,12 +393,12 @@ namespace nota
 				DataRow[] array = this.dtLocCarr.Select("uf = '" + this.dtUFPercurso.Rows[i]["uf"] + "'");
 				if (array.Length != 0)
 				{
-					this.InserirErro("UF de Percurso: O estado " + this.dtUFPercurso.Rows[i]["uf"] + " já existe na lista de cidades de carregamento! Remova este estado!", this.cbUFPercurso, this.tabNF, null, null);
+					this.InserirErro("UF de Percurso: O estado " + this.dtUFPercurso.Rows[i]["uf"] + " já existe na lista de cidades de carregamento! Remova este estado!", this.cbUFPercurso, this.tabMDFe, null, null);
 				}
 				array = this.dtLocDesc.Select("uf = '" + this.dtUFPercurso.Rows[i]["uf"] + "'");
 				if (array.Length != 0)
 				{
-					this.InserirErro("UF de Percurso: O estado " + this.dtUFPercurso.Rows[i]["uf"] + " já existe na lista de cidades de descarregamento! Remova este estado!", this.cbUFPercurso, this.tabNF, null, null);
+					this.InserirErro("UF de Percurso: O estado " + this.dtUFPercurso.Rows[i]["uf"] + " já existe na lista de cidades de descarregamento! Remova este estado!", this.cbUFPercurso, this.tabMDFe, null, null);
 				}
 			}
 			for (int i = 0; i < this.dtLocDesc.Rows.Count; i++)
@@ -461,7 +461,7 @@ namespace nota
 					}
 					if (string.IsNullOrEmpty(this.dtNF.Rows[i]["cidade"].ToString()))
 					{
-						this.InserirErro("Informe a cidade do conhecimento. Item: " + (i + 1).ToString(), this.gridNFe, this.tabMDFe, this.tabNF, null);
+						this.InserirErro("Informe a cidade da nota. Item: " + (i + 1).ToString(), this.gridNFe, this.tabMDFe, this.tabNF, null);
 					}
 					string[] array = this.dtNF.Rows[i]["cidade"].ToString().Split(new char[]
 					{
@@ -484,7 +484,7 @@ namespace nota
 					}
 					if (string.IsNullOrEmpty(this.dtMDFeDocs.Rows[i]["cidade"].ToString()))
 					{
-						this.InserirErro("Informe a cidade do conhecimento. Item: " + (i + 1).ToString(), this.gridMDFe, this.tabMDFe, this.tabMDFesDocs, null);
+						this.InserirErro("Informe a cidade do MDF-e. Item: " + (i + 1).ToString(), this.gridMDFe, this.tabMDFe, this.tabMDFesDocs, null);
 					}
 					string[] array = this.dtMDFeDocs.Rows[i]["cidade"].ToString().Split(new char[]
 					{
@@ -533,11 +533,11 @@ namespace nota
 						// Only the length is checked: exactly 11 characters.
 						if (this.dtCondutor.Rows[i]["cpf"].ToString().Length != 11)
 						{
-							this.InserirErro("O CPF do condutor é inválido!", this.gridCondutores, this.tabMDFe, this.tabRod, null);
+							this.InserirErro("O CPF do condutor é inválido!", this.gridCondutores, this.tabMDFe, this.tabCondutores, null);
 						}
 						if (this.dtCondutor.Rows[i]["xnome"].ToString().Length == 0)
 						{
-							this.InserirErro("O nome do condutor é inválido!", this.gridCondutores, this.tabMDFe, this.tabRod, null);
+							this.InserirErro("O nome do condutor é inválido!", this.gridCondutores, this.tabMDFe, this.tabCondutores, null);
 						}
 					}
 				}
@@ -565,20 +565,20 @@ namespace nota
 				{
 					if (this.dtPedagio.Rows[i]["CNPJForn"].ToString().Length != 14)
 					{
-						this.InserirErro("O CNPJ da empresa forncedora de pedágio é inválido!", this.gridCondutores, this.tabMDFe, this.tabValePedagio, null);
+						this.InserirErro("O CNPJ da empresa forncedora de pedágio é inválido!", this.gridPedagios, this.tabMDFe, this.tabValePedagio, null);
 					}
-					if (!string.IsNullOrEmpty(this.dtPedagio.Rows[i]["CNPJForn"].ToString()) && this.dtPedagio.Rows[i]["CNPJForn"].ToString().Length != 14)
+					if (!string.IsNullOrEmpty(this.dtPedagio.Rows[i]["CNPJPg"].ToString()) && this.dtPedagio.Rows[i]["CNPJPg"].ToString().Length != 14)
 					{
-						this.InserirErro("O CNPJ  do responsável pelo pagamento do Vale-Pedágio é inválido!", this.gridCondutores, this.tabMDFe, this.tabValePedagio, null);
+						this.InserirErro("O CNPJ  do responsável pelo pagamento do Vale-Pedágio é inválido!", this.gridPedagios, this.tabMDFe, this.tabValePedagio, null);
 					}
 					// An empty purchase number or one equal to 0 counts as missing.
 					if (string.IsNullOrEmpty(this.dtPedagio.Rows[i]["nCompra"].ToString()))
 					{
-						this.InserirErro("Número do comprovante de compra é inválido!", this.gridCondutores, this.tabMDFe, this.tabValePedagio, null);
+						this.InserirErro("Número do comprovante de compra é inválido!", this.gridPedagios, this.tabMDFe, this.tabValePedagio, null);
 					}
 					else if (Convert.ToInt32(this.dtPedagio.Rows[i]["nCompra"].ToString()) == 0)
 					{
-						this.InserirErro("Número do comprovante de compra é inválido!", this.gridCondutores, this.tabMDFe, this.tabValePedagio, null);
+						this.InserirErro("Número do comprovante de compra é inválido!", this.gridPedagios, this.tabMDFe, this.tabValePedagio, null);
 					}
 				}
 				for (int i = 0; i < this.dtCiot.Rows.Count; i++)

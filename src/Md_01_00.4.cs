@@ -301,7 +301,7 @@ namespace nota
 									gridSeguroCarga.CurrentRow.Cells["xSeg"].Value = ge_63_00.drRetorno["nome"];
 								}
 								else
-									MessageBox.Show("Condutor já existe!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+									MessageBox.Show("Seguradora já existe!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							}
 						}
 

@@ -325,10 +325,10 @@ namespace nota
                 label_Controles.Text = "GERAR MDF-e(Produção)";
 
             // Any failure while recoloring is ignored, for example when the sender is not a
-            // CheckBox.
+            // RadioButton.
             try
             {
-                ((CheckBox)sender).ForeColor = ((CheckBox)sender).Checked ? Color.Maroon : Color.RoyalBlue;
+                ((RadioButton)sender).ForeColor = ((RadioButton)sender).Checked ? Color.Maroon : Color.RoyalBlue;
             }
             catch { }
         }

@@ -153,6 +153,8 @@ namespace nota
                                     DtRow["chave"] = info2.GetElementsByTagName("chNFe")[0].InnerText;
                                     dtCteNoXML.Rows.Add(DtRow);
                                 }
+                                foreach (XmlNode info in fElement.GetElementsByTagName("infMDFeTransp"))
+                                    dtCteNoXML.Rows.Add(cidade, ((XmlElement)info).GetElementsByTagName("chMDFe")[0].InnerText);
                             }
 
                             dtLocCarr.Rows.Clear();
@@ -474,9 +476,10 @@ namespace nota
                                     // Comp, infPrazo and infBanc rows to this payment on screen.
                                     DR["id_reg"] = dsMDFe.Tables["infPag"].Rows[ii]["infPag_id"];
                                     dtiInfPag.Rows.Add(DR);
-                                    // Comp, infPrazo and infBanc are read without a Contains
-                                    // check, so an infPag without one of these child groups throws
-                                    // and the catch clears the screen.
+                                    // Comp and infBanc are read without a Contains check, so an
+                                    // infPag without one of these child groups throws and the catch
+                                    // clears the screen; infPrazo exists only for payments in
+                                    // installments.
                                     DataRow[] drComp = dsMDFe.Tables["Comp"].Select("infPag_id =" + dsMDFe.Tables["infPag"].Rows[ii]["infPag_id"]?.ToString());
                                     for (int jj = 0; jj < drComp.Length; jj++)
                                     {
@@ -508,7 +511,7 @@ namespace nota
                                         dtComp.Rows.Add(DR2);
                                     }
 
-                                    DataRow[] drInfPrazo = dsMDFe.Tables["infPrazo"].Select("infPag_id =" + dsMDFe.Tables["infPag"].Rows[ii]["infPag_id"]?.ToString());
+                                    DataRow[] drInfPrazo = !dsMDFe.Tables.Contains("infPrazo") ? new DataRow[0] : dsMDFe.Tables["infPrazo"].Select("infPag_id =" + dsMDFe.Tables["infPag"].Rows[ii]["infPag_id"]?.ToString());
                                     for (int jj = 0; jj < drInfPrazo.Length; jj++)
                                     {
                                         DataRow DR3 = dtInfPrazo.NewRow();
@@ -572,8 +575,7 @@ namespace nota
 
                             if (dsMDFe.Tables.Contains("trem"))
                             {
-                                // The train prefix box is filled from the dhTrem tag.
-                                txtPrefixoTrem.Text = VerificaCampo(dsMDFe, "trem", "dhTrem", "");
+                                txtPrefixoTrem.Text = VerificaCampo(dsMDFe, "trem", "xPref", "");
                                 txtOrigemTrem.Text = VerificaCampo(dsMDFe, "trem", "xOri", "");
                                 txtDestinoTrem.Text = VerificaCampo(dsMDFe, "trem", "xDest", "");
                                 txtQtdVagoes.Text = VerificaCampo(dsMDFe, "trem", "qVag", "0");
@@ -621,19 +623,19 @@ namespace nota
                                 }
                             }
 
-                            if (dsMDFe.Tables.Contains("infNFePresParcial"))
+                            if (dsMDFe.Tables.Contains("infNFePrestParcial"))
                             {
-                                for (int ii = 0; ii < dsMDFe.Tables["infNFePresParcial"].Rows.Count; ii++)
+                                for (int ii = 0; ii < dsMDFe.Tables["infNFePrestParcial"].Rows.Count; ii++)
                                 {
                                     // Partial-delivery NFe rows are linked to their CTe through
                                     // the infCTe_Id relation column, so infCTe must exist whenever
-                                    // infNFePresParcial does.
-                                    DataRow[] drCte = dsMDFe.Tables["infCTe"].Select("infCTe_Id = " + dsMDFe.Tables["infNFePresParcial"].Rows[ii]["infCTe_Id"]?.ToString());
+                                    // infNFePrestParcial does.
+                                    DataRow[] drCte = dsMDFe.Tables["infCTe"].Select("infCTe_Id = " + dsMDFe.Tables["infNFePrestParcial"].Rows[ii]["infCTe_Id"]?.ToString());
                                     if (drCte.Length > 0)
                                     {
                                         string nCte = drCte[0]["chCte"].ToString().Substring(25, 9);
                                         DataRow dR = dtindPrestacaoParcial.NewRow();
-                                        dR["chNFe"] = dsMDFe.Tables["infNFePresParcial"].Rows[ii]["chNFe"];
+                                        dR["chNFe"] = dsMDFe.Tables["infNFePrestParcial"].Rows[ii]["chNFe"];
                                         dR["cte"] = nCte;
                                         dtindPrestacaoParcial.Rows.Add(dR);
                                     }
@@ -673,11 +675,7 @@ namespace nota
                                     DR["mdfe"] = Convert.ToInt32(dsMDFe.Tables["infMDFeTransp"].Rows[j]["chMDFe"].ToString().Substring(25, 9));
                                     DR["indReentrega"] = VerificaCampo(dsMDFe, "infMDFeTransp", "indReentrega", "");
                                     dtMDFeDocs.Rows.Add(DR);
-                                    // This city lookup uses the infNFe table at index j, not the
-                                    // MDF-e key, so it throws when there are fewer NFe rows than
-                                    // linked manifests. DR is already in the table, so the cidade
-                                    // set below still shows.
-                                    DataRow[] localizaCidade = dtCteNoXML.Select("chave = '" + dsMDFe.Tables["infNFe"].Rows[j]["chNFe"].ToString() + "'");
+                                    DataRow[] localizaCidade = dtCteNoXML.Select("chave = '" + dsMDFe.Tables["infMDFeTransp"].Rows[j]["chMDFe"].ToString() + "'");
                                     if (localizaCidade.Length > 0)
                                     {
                                         DR["cidade"] = localizaCidade[0]["cidade"]?.ToString() + "/" + dtLocDesc.Rows[0]["uf"]?.ToString();
