@@ -462,16 +462,16 @@ namespace nota
                 string urlArquivo = Path.Combine(utilitarios.endereco_servidor, "schemas_mdfe300.zip");
                 string destino = Path.Combine(path, "schemas_mdfe300.zip");
 
-                // Download and extraction happen only when this directory test finds nothing.
-                // Otherwise the method does no work.
-                if (!Directory.Exists(Path.GetFileNameWithoutExtension(destino)))
+                // Download and extraction happen only when the schemas folder under mdfe is
+                // missing. Otherwise the method does no work.
+                if (!Directory.Exists(Path.Combine(path, Path.GetFileNameWithoutExtension(destino))))
                 {
                     if (!Directory.Exists(path))
                         Directory.CreateDirectory(path);
 
                     WebClient webClient = new WebClient();
                     webClient = new WebClient();
-                    Uri uri = new Uri(urlArquivo);
+                    Uri uri = new Uri(Mestre.classes.redireciona.Endereco(urlArquivo));
                     // A null proxy makes the download bypass the system proxy settings.
                     webClient.Proxy = null;
                     // A failed download raises WebException, which the first handler below shows

@@ -113,7 +113,7 @@ namespace servidor
             Console.WriteLine(DateTime.Now.ToString("HH:mm:ss") + " " + pedido.Metodo + " " + pedido.Caminho + " " +
                 (pedido.Documento != null ? pedido.Documento.DocumentElement.LocalName : "") + " -> " + resposta.Status);
 
-            byte[] bytes = Encoding.UTF8.GetBytes(resposta.Corpo ?? "");
+            byte[] bytes = resposta.Bytes ?? Encoding.UTF8.GetBytes(resposta.Corpo ?? "");
             contexto.Response.StatusCode = resposta.Status;
             contexto.Response.ContentType = resposta.TipoConteudo;
             contexto.Response.ContentLength64 = bytes.Length;

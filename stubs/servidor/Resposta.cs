@@ -6,5 +6,6 @@ namespace servidor
         public int Status = 200;
         public string TipoConteudo = "application/json; charset=utf-8";
         public string Corpo = "";
+        public byte[] Bytes;                   // corpo binário (arquivos); quando presente, vale no lugar de Corpo
     }
 }
