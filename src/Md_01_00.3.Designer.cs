@@ -783,16 +783,19 @@ namespace nota
             this.tbrEncerrarMDFe.Text = "Encerrar";
             this.tbrEncerrarMDFe.Image = ((System.Drawing.Image)(resources.GetObject("tbrEncerrarMDFe.Image")));
             this.tbrEncerrarMDFe.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tbrEncerrarMDFe.Visible = false;
             this.tbrEncerrarMDFe.Click += new System.EventHandler(this.tbrEncerrarMDFe_Click);
             this.tbrCancelarMDFe.Name = "tbrCancelarMDFe";
             this.tbrCancelarMDFe.Text = "Cancelar";
             this.tbrCancelarMDFe.Image = ((System.Drawing.Image)(resources.GetObject("tbrCancelarMDFe.Image")));
             this.tbrCancelarMDFe.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tbrCancelarMDFe.Visible = false;
             this.tbrCancelarMDFe.Click += new System.EventHandler(this.tbrCancelarMDFe_Click);
             this.tbrEstornarMDFe.Name = "tbrEstornarMDFe";
             this.tbrEstornarMDFe.Text = "Estornar";
             this.tbrEstornarMDFe.Image = ((System.Drawing.Image)(resources.GetObject("tbrEstornarMDFe.Image")));
             this.tbrEstornarMDFe.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tbrEstornarMDFe.Visible = false;
             this.tbrEstornarMDFe.Click += new System.EventHandler(this.tbrEstornarMDFe_Click);
             // pnInferior
             this.pnInferior.Controls.Add(this.tabInferior);
