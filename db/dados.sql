@@ -3,6 +3,18 @@ INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (1, 'EMPRESA TESTE LTDA',
 SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario) VALUES (1, 'ADMIN');
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
-  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
+  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
+  (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
+-- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
+-- 58 conta de e-mail (smtp|porta|ssl|endereço|senha), 112 (status false: empresa sem caixa).
+INSERT INTO pais (record_id, nome) VALUES (1, 'BRASIL');
+INSERT INTO estados (uf, pais_id) VALUES ('SP', 1);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 12, 0, '', false), (1, 26, 0, '', false), (1, 46, 0, '', false), (1, 47, 1, '', false),
+  (1, 58, 0, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha', false), (1, 112, 0, '', false);

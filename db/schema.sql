@@ -36,7 +36,13 @@ CREATE TABLE nota (
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0,
+  serie integer DEFAULT 1,
+  pedido integer,
+  recibo_nfe varchar(20) DEFAULT '',
+  resposta_situacao varchar(255) DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
+  estornada boolean DEFAULT false
 );
 
 CREATE TABLE tabelasitens (
@@ -53,7 +59,10 @@ CREATE TABLE caixa_movimento (
   nota integer,
   modelo_nota integer,
   uso integer,
-  vencimento date
+  vencimento date,
+  pedido integer,
+  parcela integer,
+  caixa_id integer
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -88,7 +97,8 @@ CREATE TABLE diversos_juridica (
   cnae_fiscal varchar(10) DEFAULT '',
   tipo_empresa integer,
   contribuinte integer,
-  atividade_id integer
+  atividade_id integer,
+  nome_fantasia varchar(100) DEFAULT ''
 );
 
 CREATE TABLE diversos_contatos (
@@ -116,7 +126,8 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  curva_abc varchar(255) DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -145,3 +156,48 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
+-- 26 cancelada, 27 sem protocolo), versão do XML, pedidos e caixas das notas.
+CREATE TABLE atividade_economica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer,
+  xml text,
+  xml_cancelado text,
+  situacao integer,
+  email boolean DEFAULT false,
+  cliente_id integer,
+  data_emissao timestamp,
+  data_hora_autorizacao timestamp,
+  total numeric(15,2),
+  pedido integer,
+  uso integer,
+  modelo_nota integer,
+  mensagem text
+);
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer,
+  descricao varchar(60),
+  nome_calculo varchar(60),
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer,
+  selecionado boolean DEFAULT false
+);
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer NOT NULL DEFAULT 1,
+  situacao boolean DEFAULT false,
+  em_uso boolean DEFAULT false
+);
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  status boolean DEFAULT true,
+  abertura_dia date
+);

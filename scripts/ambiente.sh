@@ -25,6 +25,13 @@ su postgres -c "psql -qc 'drop database if exists $banco'" >/dev/null
 su postgres -c "psql -qc 'create database $banco owner $usuario'" >/dev/null
 su postgres -c "psql -qc \"alter database $banco set datestyle to 'ISO, DMY'\"" >/dev/null
 PGPASSWORD=$senha psql -q -h 127.0.0.1 -U "$usuario" -d "$banco" -v ON_ERROR_STOP=1 -f db/schema.sql -f db/dados.sql >/dev/null
+# banco da cópia das NF-e para a contabilidade (segunda connection string), com a tabela notas
+conexao=$(grep -o 'connectionString="[^"]*"' Mestre/App.config | sed -n 2p)
+banco=$(campo Database)
+su postgres -c "psql -qc 'drop database if exists $banco'" >/dev/null
+su postgres -c "psql -qc 'create database $banco owner $usuario'" >/dev/null
+su postgres -c "psql -qc \"alter database $banco set datestyle to 'ISO, DMY'\"" >/dev/null
+PGPASSWORD=$senha psql -q -h 127.0.0.1 -U "$usuario" -d "$banco" -v ON_ERROR_STOP=1 -f db/contabil.sql >/dev/null
 
 # Certificado de teste (autoassinado) do CNPJ da empresa, no repositório My do Mono
 cnpj=$(grep -A1 '"SettingCnpj"' Mestre/App.config | grep -o '[0-9]\{14\}')
@@ -39,4 +46,6 @@ done
 openssl x509 -in "$dir/cert.pem" -outform DER -out "$dir/cert.cer"
 certmgr -add -c My "$dir/cert.cer" >/dev/null
 certmgr -importKey -c -p 1234 My "$dir/cert.pfx" >/dev/null
+# o código abre o repositório como "MY" (no Windows o nome não distingue maiúsculas; no Mono é uma pasta)
+ln -sfn My "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/certs/MY"
 rm -rf "$dir"

@@ -14,9 +14,7 @@ using financeiro;
 using Meus_Controles;
 using System.Security.Cryptography.X509Certificates;
 using Ionic.Zip;
-using nota.Properties;
 using System.Threading;
-using Mestre.ferramentas;
 using System.Diagnostics;
 
 namespace nota
@@ -24,13 +22,6 @@ namespace nota
 {
     public partial class Ge_81_00 : Form_pai2
     {
-        #region "Designer"
-
-        private System.Windows.Forms.ListBox listBox_lote_info;
-        private Grid3 grid_recibo;
-
-        #endregion
-
         #region "Diversos"
         /// <summary>
         /// Cross-checks every batch row against its sent XML file and the database. It fills

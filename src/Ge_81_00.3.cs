@@ -399,7 +399,7 @@ namespace nota
             {
                 if (!cancelamento_)
                 {
-                    strSql = "INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email) VALUES(" + Empresa.ToString() + ", " + nota_.ToString() + ", '" + xml_sql + "', 8, false)";
+                    strSql = "INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email, uso, modelo_nota) VALUES(" + Empresa.ToString() + ", " + nota_.ToString() + ", '" + xml_sql + "', 8, false, 6, 9)";
                     sql_.RetornaUpdate(strSql);
 
                 }

@@ -2,9 +2,7 @@ namespace nota
 {
     using Meus_Controles;
     using Mestre;
-    using Mestre.ACBr;
     using Mestre.classes;
-    using Mestre.interf;
     using Mestre.Properties;
     using padrao;
     using System;

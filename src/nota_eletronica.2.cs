@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Meus_Controles;
-using financeiro;
 
 namespace nota
 {

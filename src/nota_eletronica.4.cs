@@ -32,6 +32,8 @@ namespace nota
             // With tipo "N" the message comes from vXmlNfeDadosMsg, which StatusServico fills with
             // the request file written by CriarArqXMLStatusServico. Every other tipo value,
             // including "E" for events, reads arquivoXML_saida instead.
+            // os pedidos que não são eventos gravam o retorno na pasta retorno, mesmo depois de um evento
+            if (tipo == "N") Tipo_Cancelamento = 1;
             if(tipo=="N")
                 strVet = XmlToString(vXmlNfeDadosMsg);
             else

@@ -9,9 +9,6 @@ using System.Data;
 using System.Net.Security;
 using System.Windows.Forms;
 using MessagingToolkit.QRCode.Codec;
-using ServiceReference1;
-using ServiceReference2;
-using ServiceReference3;
 
 namespace nota
 {

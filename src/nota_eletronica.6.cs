@@ -12,11 +12,6 @@ namespace nota
 {
 	public partial class nota_eletronica
 	{
-		/// <summary>
-		/// Folder for outgoing request files. Paths are joined with a backslash, so the value is
-		/// expected without a trailing separator.
-		/// </summary>
-		public string vPastaXMLEnvio;
 
         public void retorno_evento(string empresa_id)
         {
@@ -100,7 +95,7 @@ namespace nota
                                 // Any failure of this insert is swallowed, so the files above are
                                 // already written when it fails. The mensagem column receives the
                                 // access key, and single quotes are doubled before concatenation.
-                                long retorno_sql = cs.RetornaUpdate("INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email, data_emissao, mensagem) VALUES(" + long.Parse(empresa_id.Trim()).ToString() + "," + chave + ",'" + xml_distribuicao.Replace("'", "''") + "',26,false, '" + DateTime.Now.ToString() + "','" + retorno.Tables["infEvento"].Rows[0]["chNFe"].ToString().Trim().Replace("'", "''") + "')");
+                                long retorno_sql = cs.RetornaUpdate("INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email, data_emissao, mensagem) VALUES(" + long.Parse(empresa_id.Trim()).ToString() + "," + chave + ",'" + xml_distribuicao.Replace("'", "''") + "'," + (xml_evento.Contains("<tpEvento>110110</tpEvento>") ? "25" : "26") + ",false, '" + DateTime.Now.ToString() + "','" + retorno.Tables["infEvento"].Rows[0]["chNFe"].ToString().Trim().Replace("'", "''") + "')");
                             }
                             catch { }
                             // This runs whether or not the database insert succeeded.
@@ -154,7 +149,7 @@ namespace nota
                             sucesso_cancelamento_eventos = false;
                             ErroRetorno = "Duplicidade do Evento!";
                         }
-                        else if (retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "573")
+                        else if (retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "218")
                         {
                             sucesso_cancelamento_eventos = false;
                             ErroRetorno = "Nota já cancelada pelo SEFAZ!";
@@ -374,6 +369,8 @@ namespace nota
 								// Cria o objeto SignedXml
 								SignedXml signedXml = new SignedXml(XMLDoc);
 								signedXml.SigningKey = X509Cert.GetRSAPrivateKey();
+								// A NF-e exige RSA-SHA1 e SHA1; o SignedXml (Mono, .NET 4.7.1+) assume SHA-256
+								signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
 								System.Security.Cryptography.Xml.Reference reference = new System.Security.Cryptography.Xml.Reference();
 
 								// Pega o uri que deve ser assinada
@@ -397,6 +394,7 @@ namespace nota
 
 								XmlDsigC14NTransform c14 = new XmlDsigC14NTransform();
 								reference.AddTransform(c14);
+								reference.DigestMethod = SignedXml.XmlDsigSHA1Url;
 
 								// Adiciona o objeto reference ao SignedXml.
 								signedXml.AddReference(reference);

@@ -391,7 +391,7 @@ namespace nota
         public void InsereNotaContabilidade(string cnpj, string nome, int nota, string xml, DateTime data, string chavenfe, string datahora, string cnpjdest, string nomedest, double valornfe,
               int numeronfe, DateTime emissao)
         {
-            using (NpgsqlConnection oConn = new NpgsqlConnection("database=prosolnfe;server=203.0.113.10;port=5432;uid=dbuser;pwd=<password>;sslmode=Require;"))
+            using (NpgsqlConnection oConn = new NpgsqlConnection(Mestre.Properties.Settings.Default.contabilidade))
             {
                 try
                 {

@@ -2645,6 +2645,8 @@ public string ErroRetorno { get; set; }
 
                                 //Recupera a chave privada
                                 signedXml.SigningKey = x509Cert.PrivateKey;
+                                // A NF-e exige RSA-SHA1 e SHA1; o SignedXml (Mono, .NET 4.7.1+) assume SHA-256
+                                signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
 
                                 // Recupera o valor do atributo Id do nó a ser assinado
                                 Reference reference = new Reference();
@@ -2667,6 +2669,7 @@ public string ErroRetorno { get; set; }
                                 reference.AddTransform(_TEnveloped);
                                 XmlDsigC14NTransform t = new XmlDsigC14NTransform();
                                 reference.AddTransform(t);
+                                reference.DigestMethod = SignedXml.XmlDsigSHA1Url;
 
 
 
@@ -3920,7 +3923,7 @@ public string ErroRetorno { get; set; }
     public void InsereNotaContabilidade(string cnpj, string nome, int nota, string xml, DateTime data, string chavenfe, string datahora, string cnpjdest, string nomedest, double valornfe, int numeronfe, DateTime emissao)
     {
 
-        var connection = new Npgsql.NpgsqlConnection("database=notasnfe;server=203.0.113.10;port=5432;uid=usuario_nfe;pwd=<senha>;sslmode=disable;");
+        var connection = new Npgsql.NpgsqlConnection(Mestre.Properties.Settings.Default.contabilidade);
         try
         {
 

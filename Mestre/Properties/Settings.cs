@@ -31,5 +31,8 @@ namespace Mestre.Properties
 
         // String de conexão do PostgreSQL (connectionStrings do App.config).
         public string conexao { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
+
+        // Banco da contabilidade, que recebe uma cópia de cada NF-e autorizada (connectionStrings do App.config).
+        public string contabilidade { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.contabilidade"].ConnectionString; } }
     }
 }

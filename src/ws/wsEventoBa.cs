@@ -1,0 +1,31 @@
+// Cliente SOAP do serviço RecepcaoEvento da SEFAZ (NF-e, layout 3.10), como os gerados de um WSDL, escrito a partir
+// de quem o chama (nota_eletronica): SOAP 1.2, documento/literal, nfeDadosMsg/nfeResultMsg no namespace do serviço.
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace nota.wsEventoBa
+{
+    [WebServiceBinding(Name = "RecepcaoEventoSoap12", Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento")]
+    public class RecepcaoEvento : ClienteSoap
+    {
+        public nfeCabecMsg nfeCabecMsgValue;
+
+        [SoapHeader("nfeCabecMsgValue", Direction = SoapHeaderDirection.InOut)]
+        [SoapDocumentMethod("http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento/nfeRecepcaoEvento", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("nfeResultMsg", Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento")]
+        public XmlNode nfeRecepcaoEvento([XmlElement(Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento")] XmlNode nfeDadosMsg)
+        {
+            return (XmlNode)Invoke("nfeRecepcaoEvento", new object[] { nfeDadosMsg })[0];
+        }
+    }
+
+    [XmlRoot(Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento", IsNullable = false)]
+    public class nfeCabecMsg : SoapHeader
+    {
+        public string cUF;
+        public string versaoDados;
+    }
+}

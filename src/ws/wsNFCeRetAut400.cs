@@ -1,0 +1,21 @@
+// Cliente SOAP do serviço NFeRetAutorizacao4 da SEFAZ (NFC-e, layout 4.00), como os gerados de um WSDL, escrito a partir
+// de quem o chama (nota_eletronica_nfce): SOAP 1.2, documento/literal, nfeDadosMsg/nfeResultMsg no namespace do serviço.
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace nota.wsNFCeRetAut400
+{
+    [WebServiceBinding(Name = "NFeRetAutorizacao4Soap12", Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/NFeRetAutorizacao4")]
+    public class NFeRetAutorizacao4 : ClienteSoap
+    {
+        [SoapDocumentMethod("http://www.portalfiscal.inf.br/nfe/wsdl/NFeRetAutorizacao4/nfeRetAutorizacaoLote", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+        [return: XmlElement("nfeResultMsg", Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/NFeRetAutorizacao4")]
+        public XmlNode nfeRetAutorizacaoLote([XmlElement(Namespace = "http://www.portalfiscal.inf.br/nfe/wsdl/NFeRetAutorizacao4")] XmlNode nfeDadosMsg)
+        {
+            return (XmlNode)Invoke("nfeRetAutorizacaoLote", new object[] { nfeDadosMsg })[0];
+        }
+    }
+}
