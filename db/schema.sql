@@ -17,7 +17,9 @@ CREATE TABLE menus_itens (
 CREATE TABLE empresa_senhas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  usuario varchar(30) NOT NULL
+  usuario varchar(30) NOT NULL,
+  senha varchar(30) DEFAULT '',
+  tipo integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -38,10 +40,10 @@ CREATE TABLE nota (
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
   serie integer DEFAULT 1,
-  pedido integer,
   recibo_nfe varchar(20) DEFAULT '',
   resposta_situacao varchar(255) DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
+  pedido integer DEFAULT 0,
   estornada boolean DEFAULT false
 );
 
@@ -60,9 +62,9 @@ CREATE TABLE caixa_movimento (
   modelo_nota integer,
   uso integer,
   vencimento date,
-  pedido integer,
-  parcela integer,
-  caixa_id integer
+  caixa_id integer,
+  pedido integer DEFAULT 0,
+  parcela integer
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -157,8 +159,101 @@ CREATE TABLE log_empresa (
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
 
+-- Caixa do dia (Pa_08_00) e lançamentos que o estorno desfaz (Mestre.classes.estorno).
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  usuario varchar(30) DEFAULT 'CAIXA',
+  abertura_dia date,
+  status boolean DEFAULT true
+);
+
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  cliente_id integer,
+  emissao date,
+  total_pedido numeric(15,2) DEFAULT 0,
+  itens integer DEFAULT 0,
+  vendedor integer,
+  observacao text DEFAULT '',
+  caixa boolean DEFAULT false,
+  situacao boolean DEFAULT false,
+  possui_nota boolean DEFAULT false,
+  em_uso boolean DEFAULT false
+);
+
+CREATE TABLE pedido_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  item integer,
+  codigo varchar(20) DEFAULT '',
+  produto varchar(120) DEFAULT '',
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE corrente (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
+  baixas integer DEFAULT 0
+);
+
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(20) NOT NULL,
+  nome varchar(120) DEFAULT '',
+  tipo integer DEFAULT 0,
+  nbs varchar(20) DEFAULT '',
+  codigo_servico varchar(10) DEFAULT ''
+);
+
+CREATE TABLE cfo (
+  record_id serial PRIMARY KEY,
+  codigo varchar(4) NOT NULL,
+  descricao text DEFAULT '',
+  abreviado varchar(60) DEFAULT ''
+);
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer NOT NULL,
+  descricao varchar(100) DEFAULT ''
+);
+
+CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
+
+CREATE TABLE mensagens_prontas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
+);
+
 -- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
--- 26 cancelada, 27 sem protocolo), versão do XML, pedidos e caixas das notas.
+-- 26 cancelada, 27 sem protocolo) e a versão do XML.
 CREATE TABLE atividade_economica (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -186,18 +281,4 @@ CREATE TABLE nota_calculos (
   percentual numeric(15,4) DEFAULT 0,
   numero integer,
   selecionado boolean DEFAULT false
-);
-CREATE TABLE pedido (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer NOT NULL,
-  uso integer NOT NULL DEFAULT 1,
-  situacao boolean DEFAULT false,
-  em_uso boolean DEFAULT false
-);
-CREATE TABLE caixa (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  status boolean DEFAULT true,
-  abertura_dia date
 );
