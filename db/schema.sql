@@ -39,6 +39,10 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
+  serie integer DEFAULT 1,
+  recibo_nfe varchar(20) DEFAULT '',
+  resposta_situacao varchar(255) DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false
 );
@@ -59,7 +63,8 @@ CREATE TABLE caixa_movimento (
   uso integer,
   vencimento date,
   caixa_id integer,
-  pedido integer DEFAULT 0
+  pedido integer DEFAULT 0,
+  parcela integer
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -94,7 +99,8 @@ CREATE TABLE diversos_juridica (
   cnae_fiscal varchar(10) DEFAULT '',
   tipo_empresa integer,
   contribuinte integer,
-  atividade_id integer
+  atividade_id integer,
+  nome_fantasia varchar(100) DEFAULT ''
 );
 
 CREATE TABLE diversos_contatos (
@@ -122,7 +128,8 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  curva_abc varchar(255) DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -275,4 +282,35 @@ CREATE TABLE regras (
   frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
   frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
   PRIMARY KEY (empresa_id, numero)
+);
+
+-- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
+-- 26 cancelada, 27 sem protocolo) e a versão do XML.
+CREATE TABLE atividade_economica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer,
+  xml text,
+  xml_cancelado text,
+  situacao integer,
+  email boolean DEFAULT false,
+  cliente_id integer,
+  data_emissao timestamp,
+  data_hora_autorizacao timestamp,
+  total numeric(15,2),
+  pedido integer,
+  uso integer,
+  modelo_nota integer,
+  mensagem text
+);
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer,
+  descricao varchar(60),
+  nome_calculo varchar(60),
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer,
+  selecionado boolean DEFAULT false
 );
