@@ -21,3 +21,7 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');

@@ -244,3 +244,17 @@ CREATE TABLE mensagens_prontas (
   empresa_id integer NOT NULL,
   descricao text DEFAULT ''
 );
+
+-- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê.
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer NOT NULL,
+  nome_calculo text DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
+);
