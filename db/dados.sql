@@ -49,3 +49,7 @@ INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_
 INSERT INTO cfo (codigo, descricao, abreviado) VALUES
   ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
   ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
