@@ -278,7 +278,7 @@ namespace nota.Tests
                 Assert.Equal(new[] { "35240111222333000181550010000010011079269196", "35240111222333000181550010000010021079348387" },
                     tela.dtNF.Rows.Cast<DataRow>().Select(r => r["chNFe"].ToString()));
                 Assert.Equal(new[] { "Belo Horizonte/MG", "Uberlandia/MG" }, tela.dtNF.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
-                Assert.Equal(new[] { "Sao Paulo" }, tela.dtLocCarr.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
+                Assert.Equal(new[] { "SAO PAULO" }, tela.dtLocCarr.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
                 Assert.Equal(2, tela.dtLocDesc.Rows.Count);
                 Assert.Equal("52998224725", tela.dtCondutor.Rows[0]["CPF"]);
                 Assert.Equal("XYZ9876", tela.dtReboque.Rows[0]["placa"]);
