@@ -20,7 +20,7 @@ namespace padrao
     public static class utilitarios
     {
         //servidor de arquivos (esquemas etc.): appSettings "endereco_servidor" do App.config
-        public static string endereco_servidor = ConfigurationManager.AppSettings["endereco_servidor"] ?? "";
+        public static string endereco_servidor = Mestre.Properties.ArquivoConfiguracaoProvider.Arquivo().AppSettings.Settings["endereco_servidor"]?.Value ?? "";
 
         public static string RetornaNumeros(string texto)
         {

@@ -17,7 +17,8 @@ namespace Mestre.Properties
             base.Initialize("ArquivoConfiguracaoProvider", config);
         }
 
-        private static Configuration Arquivo()
+        // o arquivo .config do programa (ou dos testes)
+        public static Configuration Arquivo()
         {
             ExeConfigurationFileMap mapa = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             return ConfigurationManager.OpenMappedExeConfiguration(mapa, ConfigurationUserLevel.None);

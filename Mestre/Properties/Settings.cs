@@ -29,10 +29,12 @@ namespace Mestre.Properties
         [UserScopedSetting, DefaultSettingValue("")]
         public string servidor_substituto { get { return (string)this["servidor_substituto"]; } set { this["servidor_substituto"] = value; } }
 
-        // String de conexão do PostgreSQL (connectionStrings do App.config).
-        public string conexao { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
+        // String de conexão do PostgreSQL (connectionStrings do App.config). Lidas do arquivo do programa:
+        // no Mono, o primeiro cliente SOAP (System.Web.Services) troca a configuração que o
+        // ConfigurationManager devolve pela da máquina, sem as seções do programa.
+        public string conexao { get { return ArquivoConfiguracaoProvider.Arquivo().ConnectionStrings.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
 
         // Banco da contabilidade, que recebe uma cópia de cada NF-e autorizada (connectionStrings do App.config).
-        public string contabilidade { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.contabilidade"].ConnectionString; } }
+        public string contabilidade { get { return ArquivoConfiguracaoProvider.Arquivo().ConnectionStrings.ConnectionStrings["Mestre.Properties.Settings.contabilidade"].ConnectionString; } }
     }
 }
