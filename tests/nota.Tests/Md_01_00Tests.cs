@@ -167,6 +167,18 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void StatusDoServicoPeloIconeDoSefaz()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                List<string> msgs = Responde(() => Evento(tela, "imgStatusSefaz_Click", EventArgs.Empty));
+                Assert.Contains(msgs, m => m.Contains("Servidor Normal.: servico em operacao"));
+            });
+        }
+
+        [Fact]
         public void SalvoFechadoEEstornadoVoltaAEditar()
         {
             Tela.Roda(() =>
