@@ -6,7 +6,8 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
   (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
   (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
-  (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)');
+  (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)'),
+  (1, 'ADMIN', 'Nt_08_00', 2, 'Emissão de NFC-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
 -- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
@@ -53,7 +54,7 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
 INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
   (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
-  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode><CodigoSegurancaConsumidor>1|CSCHOMOLOGACAO0000000000000000000</CodigoSegurancaConsumidor><Email_contador>contador@escritorio.com.br</Email_contador></parametros></configuracoes>');
 
 -- MDF-e: o módulo não contratado (homologação), sequência (1), logotipo (48), um proprietário de veículo,
 -- um condutor, duas NF-e da empresa e cidades de SP e MG.
@@ -71,3 +72,34 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALU
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
   (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
   (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
+
+-- NFC-e (Nt_08_00): parâmetros que a tela exige ao abrir (2 sequência da NFC-e, 25/40 contas de crédito e débito
+-- de vendas, 39 log, 45 sequência da NF-e, 53 casas decimais da quantidade, 64 importação, 67 tipo do plano,
+-- 69 sequência do CF-e), a conta de crediário, a alíquota interestadual do ICMS por UF, o IBPT do NCM vendido,
+-- um consumidor e o pedido 501, fechado no caixa aberto hoje e pago em dinheiro.
+INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
+  (1, 1101, 'CAIXA'), (1, 3101, 'RECEITA DE VENDAS'), (1, 1201, 'CLIENTES A RECEBER');
+INSERT INTO contatitulos (empresa, tipo, titulos, conta) VALUES (1, 2, 5, 1201);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 2, 0, '', false), (1, 25, 3101, '', false), (1, 39, 0, '', false), (1, 40, 1101, '', false),
+  (1, 45, 0, '', false), (1, 53, 2, '', false), (1, 64, 0, '', false), (1, 67, 0, '', false), (1, 69, 0, '', false);
+UPDATE estados SET icms = 18 WHERE uf = 'SP';
+UPDATE estados SET icms = 12 WHERE uf = 'MG';
+INSERT INTO classificacao_fiscal (empresa_id, codigo, uf, percentual, aliq_estadual, aliq_municipal, chave) VALUES
+  (1, '21069090', 'SP', 13.45, 18, 0, '24.2.E');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (401, 'MARIA CONSUMIDORA', '11144477735');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (401, 1, '01310100', 'AVENIDA PAULISTA', '1000', 'BELA VISTA', 'SAO PAULO', 'SP');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (401, 3, 2, 'maria@consumidora.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro, cfo) VALUES (1, 401, 1, '5102');
+INSERT INTO estoque (empresa_id, codigo, nome, cf_codigo, st, icms, cst_pis, aliquota_pis, cst_cofins, aliquota_cofins, peso) VALUES
+  (1, 'P001', 'SUCO DE LARANJA 1L', '21069090', '00', 18, '01', 1.65, '01', 7.6, 1.05),
+  (1, 'P002', 'BISCOITO INTEGRAL 200G', '21069090', '00', 18, '01', 1.65, '01', 7.6, 0.2);
+INSERT INTO caixa (empresa_id, usuario, abertura_dia, status) VALUES (1, 'CAIXA', CURRENT_DATE, true);
+INSERT INTO pedido (empresa_id, pedido, uso, cliente_id, emissao, total_pedido, itens, caixa, situacao) VALUES
+  (1, 501, 1, 401, CURRENT_DATE, 25.80, 2, true, true);
+INSERT INTO pedido_item (empresa_id, pedido, uso, item, codigo, produto, quantidade, unitario, cfo, icms_percentual) VALUES
+  (1, 501, 1, 1, 'P001', 'SUCO DE LARANJA 1L', 2, 8.90, '5102', 18),
+  (1, 501, 1, 2, 'P002', 'BISCOITO INTEGRAL 200G', 2, 4.00, '5102', 18);
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, caixa_id, pedido, parcela, valor, diversos_id, cnpj_cic, nome_conta, data, auxiliar)
+  SELECT 1, 1, 0, 0, 1, CURRENT_DATE, record_id, 501, 1, 25.80, 401, '11144477735', 'MARIA CONSUMIDORA', CURRENT_DATE, 1101 FROM caixa WHERE status AND abertura_dia = CURRENT_DATE LIMIT 1;

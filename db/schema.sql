@@ -45,7 +45,22 @@ CREATE TABLE nota (
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
-  peso_bruto numeric(15,3) DEFAULT 0
+  peso_bruto numeric(15,3) DEFAULT 0,
+  peso_liquido numeric(15,3) DEFAULT 0,
+  data_saida date,
+  cfop varchar(4) DEFAULT '',
+  descricao_cfop varchar(100) DEFAULT '',
+  frete_por_conta varchar(2) DEFAULT '',
+  placa_veiculo varchar(10) DEFAULT '',
+  uf_veiculo varchar(2) DEFAULT '',
+  especie varchar(60) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  numero integer DEFAULT 0,
+  quantidade numeric(15,3) DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false,
+  destino integer DEFAULT 1,
+  nrocomum integer DEFAULT 0,
+  serie_sat varchar(20) DEFAULT ''
 );
 
 CREATE TABLE tabelasitens (
@@ -65,7 +80,13 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer
+  parcela integer,
+  valor numeric(15,2) DEFAULT 0,
+  diversos_id integer,
+  cnpj_cic varchar(20) DEFAULT '',
+  nome_conta varchar(100) DEFAULT '',
+  data date,
+  auxiliar integer
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -75,7 +96,11 @@ CREATE TABLE empresa_parametro (
   item integer NOT NULL,
   campo_valor numeric(15,4) DEFAULT 0,
   campo_string text DEFAULT '',
-  status boolean DEFAULT false
+  status boolean DEFAULT false,
+  campo_byte bytea,
+  usuario integer,
+  grupo integer,
+  tabela integer
 );
 
 CREATE TABLE diversos_enderecos (
@@ -112,7 +137,7 @@ CREATE TABLE diversos_contatos (
   descricao varchar(100) DEFAULT ''
 );
 
-CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer);
+CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer, icms numeric(5,2) DEFAULT 0);
 CREATE TABLE pais (record_id serial PRIMARY KEY, nome varchar(60) NOT NULL);
 CREATE TABLE cidades (
   record_id serial PRIMARY KEY,
@@ -131,7 +156,10 @@ CREATE TABLE empresa_clientes (
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
   curva_abc varchar(255) DEFAULT '',
-  contratado boolean DEFAULT false
+  contratado boolean DEFAULT false,
+  cfo varchar(4) DEFAULT '',
+  observacao text DEFAULT '',
+  numero integer
 );
 
 CREATE TABLE log_erros (
@@ -184,11 +212,14 @@ CREATE TABLE pedido (
   caixa boolean DEFAULT false,
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
-  em_uso boolean DEFAULT false
+  em_uso boolean DEFAULT false,
+  valor_troco numeric(15,2) DEFAULT 0,
+  plano_pagamento_id integer DEFAULT 0,
+  lancamento integer DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
@@ -196,7 +227,22 @@ CREATE TABLE pedido_item (
   codigo varchar(20) DEFAULT '',
   produto varchar(120) DEFAULT '',
   quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0
+  unitario numeric(15,4) DEFAULT 0,
+  cfo varchar(4) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  unidade varchar(6) DEFAULT 'UN',
+  unidade_nro integer DEFAULT 1,
+  atualizou_estoque boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0,
+  frete double precision DEFAULT 0,
+  seguro double precision DEFAULT 0,
+  outras_despesas double precision DEFAULT 0,
+  custo boolean DEFAULT true,
+  icms_percentual numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  observacao text DEFAULT '',
+  impostos text DEFAULT ''
 );
 
 CREATE TABLE corrente (
@@ -228,7 +274,49 @@ CREATE TABLE estoque (
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT ''
+  codigo_servico varchar(10) DEFAULT '',
+  cf_codigo varchar(10) DEFAULT '',
+  cest varchar(10) DEFAULT '',
+  codigo_anp varchar(10) DEFAULT '',
+  desc_anp varchar(100) DEFAULT '',
+  perc_gas_petroleo numeric(7,4) DEFAULT 0,
+  perc_gas_nacional numeric(7,4) DEFAULT 0,
+  perc_gas_import numeric(7,4) DEFAULT 0,
+  val_part_comb numeric(15,2) DEFAULT 0,
+  st varchar(3) DEFAULT '00',
+  r_b_icms numeric(7,4) DEFAULT 0,
+  codigo_barra varchar(20) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '01',
+  aliquota_pis numeric(7,4) DEFAULT 0,
+  csosn varchar(3) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '01',
+  aliquota_cofins numeric(7,4) DEFAULT 0,
+  iva numeric(7,4) DEFAULT 0,
+  icms numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  peso numeric(15,3) DEFAULT 0,
+  gtin varchar(14) DEFAULT '',
+  fci varchar(36) DEFAULT '',
+  indescala varchar(1) DEFAULT '',
+  id_fornecedor integer DEFAULT 0,
+  qtemp_comb numeric(15,4) DEFAULT 0,
+  adremicmsret numeric(15,4) DEFAULT 0,
+  perc_ibs_uf numeric(7,4) DEFAULT 0,
+  perc_ibs_municipal numeric(7,4) DEFAULT 0,
+  perc_cbs numeric(7,4) DEFAULT 0,
+  perc_imp_sel numeric(7,4) DEFAULT 0,
+  adremibs numeric(15,4) DEFAULT 0,
+  adremcbs numeric(15,4) DEFAULT 0,
+  perc_red_base_ibs_cbs numeric(7,4) DEFAULT 0,
+  perc_dif_ibs_uf numeric(7,4) DEFAULT 0,
+  perc_dif_ibs_municipal numeric(7,4) DEFAULT 0,
+  perc_dif_cbs numeric(7,4) DEFAULT 0,
+  cst_ibs_cbs varchar(3) DEFAULT '',
+  cod_class_ibs_cbs varchar(6) DEFAULT '',
+  perc_imp_sel_especifico numeric(15,4) DEFAULT 0,
+  cst_imp_sel varchar(3) DEFAULT '',
+  cod_class_imp_sel varchar(6) DEFAULT ''
 );
 
 CREATE TABLE cfo (
@@ -251,6 +339,17 @@ CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NO
 CREATE TABLE mensagens_prontas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
+);
+
+-- Mensagens por tipo: tipo '21' = modelos de equipamento SAT (numero, descricao "modelo|dll").
+CREATE TABLE mensagens (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo varchar(5) NOT NULL,
+  numero integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  modelo_nota integer DEFAULT 0,
   descricao text DEFAULT ''
 );
 
@@ -318,4 +417,73 @@ CREATE TABLE nota_calculos (
   numero integer DEFAULT 0,
   selecionado boolean DEFAULT false,
   descricao text DEFAULT ''
+);
+
+-- Emissão de NFC-e (Nt_08_00): itens da nota, conta de crediário (contatitulos tipo 2, titulos 5), alíquotas
+-- do IBPT por NCM e UF (classificacao_fiscal) e os parâmetros de redução de base do IBS/CBS.
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer NOT NULL,
+  modelo_nota integer,
+  uso integer,
+  serie_sat varchar(20) DEFAULT '',
+  item integer,
+  cfo varchar(4) DEFAULT '',
+  ncm varchar(10) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  produto varchar(120) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  quantidade numeric(15,4) DEFAULT 0,
+  unidade varchar(6) DEFAULT '',
+  unidade_nro integer DEFAULT 1,
+  unitario numeric(15,4) DEFAULT 0,
+  atualizou_estoque boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0,
+  situacao_tributaria varchar(4) DEFAULT '',
+  icms_percentual numeric(7,4) DEFAULT 0,
+  v_icms numeric(15,2) DEFAULT 0,
+  cst_ipi varchar(2) DEFAULT '',
+  ipi_percentual numeric(7,4) DEFAULT 0,
+  valor_ipi numeric(15,2) DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  custo boolean DEFAULT true,
+  cst_pis varchar(2) DEFAULT '',
+  aliquota_pis numeric(7,4) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  cst_cofins varchar(2) DEFAULT '',
+  aliquota_cofins numeric(7,4) DEFAULT 0,
+  r_b_icms_s_valor double precision DEFAULT 0,
+  r_b_icms_s_per numeric(7,4) DEFAULT 0,
+  valor_icms_st double precision DEFAULT 0,
+  icms numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0
+);
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, tipo integer, titulos integer, conta integer);
+
+CREATE TABLE classificacao_fiscal (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(10) NOT NULL,
+  uf varchar(2) DEFAULT '',
+  percentual numeric(7,4) DEFAULT 0,
+  aliq_estadual numeric(7,4) DEFAULT 0,
+  aliq_municipal numeric(7,4) DEFAULT 0,
+  aliqimp numeric(7,4) DEFAULT 0,
+  chave varchar(20) DEFAULT ''
+);
+
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric(7,4) DEFAULT 0,
+  pred_cbs numeric(7,4) DEFAULT 0,
+  ind_redutorbc boolean DEFAULT false,
+  ind_trib_regular boolean DEFAULT false,
+  ind_credito_presumido boolean DEFAULT false,
+  ind_mono boolean DEFAULT false,
+  ind_mono_reten boolean DEFAULT false,
+  ind_mono_ret boolean DEFAULT false,
+  ind_mono_dif boolean DEFAULT false
 );

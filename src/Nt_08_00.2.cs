@@ -9,9 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Meus_Controles;
 using Mestre;
-using Mestre.abstratos;
 using Mestre.classes;
-using Mestre.ge;
 using financeiro;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -360,7 +358,8 @@ namespace nota
                         () => CarregarConfiguracoes(),
                         () => PreenchePaises(),
                         () => PegaContaCredito(),
-                        () => CarregarDadosIBSCBS()
+                        () => CarregarDadosIBSCBS(),
+                        () => dtEstado = MontaNFe.CarregaUFAliquota()
                     );
 
                 //primeiro passo carrega os dados do emitente

@@ -18,13 +18,7 @@ using MessagingToolkit.QRCode.Codec;
 using Mestre;
 using Meus_Controles;
 using Npgsql;
-using nota.Extensions;
-using nota.Windows.Forms;
 using padrao;
-using Serpro;
-using Serpro.Envio;
-using Serpro.Pdf.Great;
-using Serpro.Serializador;
 namespace nota
 {
   public partial class Nt_08_00 : Form_pai3

@@ -11,16 +11,12 @@ using Ionic.Zip;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Mestre;
-using Mestre.classes.financeiro;
 using System.Linq.Expressions;
-using nota.SEFAZ;
 using System.Security.Policy;
-using Npgsql.Replication;
 using Npgsql;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Security.Permissions;
-using Sefaz;
 using System.Security.Cryptography;
 
 namespace nota

@@ -86,10 +86,10 @@ namespace Mestre.classes
             return config;
         }
 
-        /// <summary> Unidades da federação (coluna uf), para as regras por estado. </summary>
+        /// <summary> Unidades da federação (coluna uf) e a alíquota interestadual do ICMS (icms), para as regras por estado. </summary>
         public DataTable CarregaUFAliquota()
         {
-            return new comandos_sql().RetornaDataSet("SELECT uf FROM estados ORDER BY uf").Tables[0];
+            return new comandos_sql().RetornaDataSet("SELECT uf, icms FROM estados ORDER BY uf").Tables[0];
         }
     }
 }
