@@ -2762,11 +2762,6 @@ namespace nota
             this.consultaNFCe.ReadOnly = true;
             this.consultaNFCe.Visible = false;
             // 
-            // bsArquivos
-            // 
-            this.bsArquivos.DataMember = "dtArquivos";
-            this.bsArquivos.DataSource = this.dsManual;
-            // 
             // tvMesAno
             // 
             this.tvMesAno.Dock = DockStyle.Left;
@@ -2958,6 +2953,9 @@ namespace nota
             this.Activated += new EventHandler(this.Nt_04_00_Activated);
             ((ISupportInitialize)(this.dsManual)).EndInit();
             ((ISupportInitialize)(this.dtArquivos)).EndInit();
+            // bsArquivos: ligado depois que o dsManual recebeu a tabela (no Mono, ligado antes, perde o DataMember)
+            this.bsArquivos.DataMember = "dtArquivos";
+            this.bsArquivos.DataSource = this.dsManual;
             this.pnTopo.ResumeLayout(false);
             this.pnTopo.PerformLayout();
             this.toolStrip2.ResumeLayout(false);

@@ -216,6 +216,10 @@ namespace nota
                 tela = "400";
                 nt_04_00 = new Nt_04_00();
                 nt_04_00.Chamando = "Nt_08_00";
+                nt_04_00.TopLevel = false;
+                tabMonitoracao.Controls.Add(nt_04_00);
+                nt_04_00.cbModelo.Text = "NFC-e";
+                nt_04_00.Show();
 
                 tela = "240";
                 nt_02_40 = new Nt_02_40();
@@ -233,6 +237,7 @@ namespace nota
             nt_02_30.AutoScroll = true;
             nt_02_30.Height = nt_02_30.pnImportacao.Height + nt_02_30.pnExportacao.Height;
             nt_02_30.Left = 0;
+            tabOutros.Controls.Add(nt_02_30);
             nt_02_30.Show();
 
             tabMae.Height = tabInferior.Top + tabMae.Top - 50;

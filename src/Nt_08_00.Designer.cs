@@ -1347,6 +1347,7 @@ namespace nota
             this.ResumeLayout(false);
             this.Shown += new System.EventHandler(this.Nt_08_00_Shown);
             this.Resize += new System.EventHandler(this.Nt_08_00_Resize);
+            this.tabMae.SelectedIndexChanged += new System.EventHandler(this.Nt_08_00_Resize);
         }
         #endregion
 
