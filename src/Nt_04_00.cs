@@ -1370,12 +1370,12 @@ namespace nota
                                         nfeInut.Append(DateTime.Now.ToString("yy"));
                                         nfeInut.Append(Mestre.Properties.Settings.Default.SettingCnpj.Trim());
                                         nfeInut.Append("65");
-                                        nfeInut.Append(Nt_08_00.nt_08_00.Configuracoes.Serie_nota.PadLeft(3, '0'));
+                                        nfeInut.Append(Nt_08_00.nt_08_00.Configuracoes.Serie_nfce.PadLeft(3, '0'));
                                         nfeInut.Append(gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value.ToString().PadLeft(9, '0'));
                                         nfeInut.Append(gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value.ToString().PadLeft(9, '0'));
 
                                         Nt_08_00.nt_08_00.nfe.inutilizacao(nfeInut.ToString(),
-                                                                           Nt_08_00.nt_08_00.Configuracoes.Serie_nota.PadLeft(3, '0'),
+                                                                           Nt_08_00.nt_08_00.Configuracoes.Serie_nfce.PadLeft(3, '0'),
                                                                            gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value.ToString(),
                                                                            gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value.ToString(),
                                                                            gridArquivos.CurrentRow.Cells["justificativa"].Value.ToString());
@@ -1409,9 +1409,9 @@ namespace nota
 
                                             if (bInutilizada)
                                             {
-                                                // The order released here is the one in Nt_08_00's
-                                                // txtPedido, not one taken from the grid row.
-                                                long update = ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = " + "1" + " AND empresa_id = " + Empresa + " AND pedido = " + Nt_08_00.nt_08_00.txtPedido.Text);
+                                                // The order released here is the one of the voided
+                                                // number's note, if it was saved.
+                                                long update = ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = " + "1" + " AND empresa_id = " + Empresa + " AND pedido IN (SELECT pedido FROM nota WHERE uso = 21 AND modelo_nota = 21 AND empresa_id = " + Empresa + " AND nota = " + gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value + ")");
                                                 estorno id = new estorno(Name, gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value.ToString(), 21, Empresa, caixa_id);
                                                 ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false, motivo_cancelamento = '" + gridArquivos.CurrentRow.Cells["justificativa"].Value.ToString().Replace("'", "''") + "' WHERE nota = " + gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value + " and uso = 21 and empresa_id = " + Empresa + " and modelo_nota = 21");
                                             }
@@ -1457,7 +1457,7 @@ namespace nota
                         }
                         else if (Chamando == "Nt_08_00")
                         {
-                            if (Nt_08_00.nt_08_00.btnGerarNFe.Enabled && Nt_08_00.nt_08_00.btnGerarNFe.Text == "Estornar NFe")
+                            if (Nt_08_00.nt_08_00.btnGerarNFe.Enabled && Nt_08_00.nt_08_00.btnGerarNFe.Text == "Estornar NFC-e")
                             {
                                 Nt_08_00.nt_08_00.btnGerarNFe_Click(new object(), new EventArgs());
                             }

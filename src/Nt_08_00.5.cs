@@ -471,6 +471,7 @@ namespace nota
                     strImp.Append("Total: R$" + valorTributo.ToString("n2") + "(" + total_tributo_aproximado + "%)");
                     strImp.Append(" Fonte: IBPT/FECOMERCIO " + TableNCMS.Rows[0]["chave"]?.ToString());
                     lblValorTributo.Text = valorTributo.ToString("n2");
+                    mensagem_tributo = strImp.ToString();
                 }
                 else
                     mensagem_tributo = "";

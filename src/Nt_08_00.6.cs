@@ -283,9 +283,9 @@ namespace nota
                 total_base_importacao += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vBCII"]));
                 gridDespAduaneiras += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vDespAdu"]));
                 gridValIOF += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vIOF"]));
-                // The selective-tax label total is built from the vBCImpSel column, the same
-                // column that feeds total_bc_is.
-                total_imposto_seletivo += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vBCImpSel"]));
+                // The selective-tax label total is the tax (vImpSel); its base (vBCImpSel) feeds
+                // total_bc_is.
+                total_imposto_seletivo += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vImpSel"]));
                 // IBS is the sum of the state and municipal portions. The same two columns are
                 // also summed on their own into total_ibs_uf and total_ibs_mun below.
                 total_ibs += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["valor_ibs_uf"])) + Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["valor_ibs_municipio"]));
