@@ -604,7 +604,11 @@ namespace nota
                             foreach (XmlNode tagRec1 in rec1)
                             {
                                 XmlElement xEl1 = (XmlElement)tagRec1;
-                                xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
+                                // nota recusada no modo síncrono: o protNFe vem sem nProt e o motivo é a falha do lote
+                                if (xEl1.GetElementsByTagName("cStat")[0].InnerText != "100")
+                                    xMotivo = xEl1.GetElementsByTagName("xMotivo")[0].InnerText;
+                                else
+                                    xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
                             }
                         }
                         sincrono = true;

@@ -221,9 +221,9 @@ namespace nota
 
             for (int i = (Arqs.Length - 1); i >= 0; i--)
             {
-                if (Arqs[i].ToString().Length >= 44)
+                if (Arqs[i].Name.Length >= 44)
                 {
-                    if (Arqs[i].ToString().Substring(0, 44) == chave_)
+                    if (Arqs[i].Name.Substring(0, 44) == chave_)
                     {
                         achou = true;
                         montaXLM_enviados_protocolo(caminho, chave_, cancelamento);
@@ -240,9 +240,9 @@ namespace nota
 
                 for (int i = (Arqs2.Length - 1); i >= 0; i--)
                 {
-                    if (Arqs2[i].ToString().Length >= 44)
+                    if (Arqs2[i].Name.Length >= 44)
                     {
-                        if (Arqs2[i].ToString().Substring(0, 44) == chave_)
+                        if (Arqs2[i].Name.Substring(0, 44) == chave_)
                         {
                             montaXLM_enviados_protocolo(Arqs2[i].DirectoryName, chave_, cancelamento);
                         }

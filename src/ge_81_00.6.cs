@@ -189,9 +189,9 @@ namespace nota
 
             if(DialogResult.Yes == MessageBox.Show("Deseja informar a transportadora ao SEFAZ?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
-                // The carrier document is passed twice, once untrimmed and once trimmed. Both
-                // combo values contribute only their first character as a code.
-                nf_e.eventoTransportadora(txtChaveAcessoTransp.Text.Trim(), 1, txtCondUsoTransp.Text.Trim(), txtCNPJTransp.Text, txtCNPJTransp.Text.Trim(), cbTipoAutTransp.Text.Substring(0, 1), cbAutorEventoTransp.Text.Substring(0, 1));
+                // The carrier document goes untrimmed and the author is the one the author combo
+                // chose. Both combo values contribute only their first character as a code.
+                nf_e.eventoTransportadora(txtChaveAcessoTransp.Text.Trim(), 1, txtCondUsoTransp.Text.Trim(), txtCNPJTransp.Text, txtCNPJAutTransp.Text.Trim(), cbTipoAutTransp.Text.Substring(0, 1), cbAutorEventoTransp.Text.Substring(0, 1));
 
                 // The reply is parsed only when the event call reports success. It assumes
                 // infEvento exists with at least one row, and anything else throws out of this

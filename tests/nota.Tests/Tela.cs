@@ -17,6 +17,21 @@ namespace nota.Tests
     /// </summary>
     public static class Tela
     {
+        // No domínio de aplicação do xunit, o primeiro cliente SOAP (System.Web.Services do Mono) troca o
+        // sistema de configuração pelo do ASP.NET, que não lê o nota.Tests.dll.config (as connection strings
+        // somem). Um cliente criado aqui faz essa troca, que só acontece uma vez, e o sistema do domínio volta.
+        // O xunit também cria o domínio com a pasta base sem a barra final, que o domínio do programa tem (o
+        // código junta "nota_eletronica\\..." direto em AppDomain.CurrentDomain.BaseDirectory).
+        static Tela()
+        {
+            AppDomainSetup dominio = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!dominio.ApplicationBase.EndsWith("/")) dominio.ApplicationBase += "/";
+            FieldInfo sistema = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object original = sistema.GetValue(null);
+            new nota.wsStatus400.NFeStatusServico4();
+            sistema.SetValue(null, original);
+        }
+
         public static void Roda(Action corpo)
         {
             Exception erro = null;
@@ -24,6 +39,12 @@ namespace nota.Tests
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+                // O contexto de sincronização do WinForms do Mono manda tudo para um controle estático, criado na
+                // primeira thread que o usou (a de um teste já acabado): aqui ele passa a ser desta thread, para o
+                // fim de um BackgroundWorker voltar à thread do teste, como volta à da janela do programa.
+                Control controle = new Control();
+                controle.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controle);
                 Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
                 try { corpo(); }
                 catch (Exception e) { erro = e; }
