@@ -44,7 +44,8 @@ CREATE TABLE nota (
   resposta_situacao varchar(255) DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
-  estornada boolean DEFAULT false
+  estornada boolean DEFAULT false,
+  peso_bruto numeric(15,3) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -129,7 +130,8 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
-  curva_abc varchar(255) DEFAULT ''
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -252,6 +254,38 @@ CREATE TABLE mensagens_prontas (
   descricao text DEFAULT ''
 );
 
+-- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
+-- de CFOP, NCM e estados separadas por "|".
+CREATE TABLE regras (
+  empresa_id integer NOT NULL,
+  numero integer NOT NULL,
+  cst_icms_origem varchar(1) DEFAULT '0',
+  cst_icms varchar(3) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '',
+  icms numeric(7,4) DEFAULT 0,
+  redBaseICMS numeric(7,4) DEFAULT 0,
+  MVA numeric(7,4) DEFAULT 0,
+  aliqInterna numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  pis numeric(7,4) DEFAULT 0,
+  cofins numeric(7,4) DEFAULT 0,
+  CFOP_incluir text DEFAULT '',
+  CFOP_excluir text DEFAULT '',
+  NCM_incluir text DEFAULT '',
+  NCM_excluir text DEFAULT '',
+  estados text DEFAULT '',
+  cenq varchar(3) DEFAULT '',
+  mensagem text DEFAULT '',
+  icms_base_ipi boolean DEFAULT false,
+  frete_icms boolean DEFAULT false, seguro_icms boolean DEFAULT false, outras_icms boolean DEFAULT false,
+  frete_ipi boolean DEFAULT false, seguro_ipi boolean DEFAULT false, outras_ipi boolean DEFAULT false,
+  frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
+  frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
+  PRIMARY KEY (empresa_id, numero)
+);
+
 -- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
 -- 26 cancelada, 27 sem protocolo) e a versão do XML.
 CREATE TABLE atividade_economica (
@@ -271,14 +305,17 @@ CREATE TABLE atividade_economica (
   modelo_nota integer,
   mensagem text
 );
+-- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
 CREATE TABLE nota_calculos (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  tipo_nota integer,
-  descricao varchar(60),
-  nome_calculo varchar(60),
+  tipo_nota integer NOT NULL,
+  nome_calculo text DEFAULT '',
   ativo boolean DEFAULT true,
   percentual numeric(15,4) DEFAULT 0,
-  numero integer,
-  selecionado boolean DEFAULT false
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
 );
