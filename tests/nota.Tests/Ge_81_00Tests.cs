@@ -31,7 +31,7 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM pedido WHERE pedido BETWEEN 8000 AND 8999");
             Banco.Executa("DELETE FROM caixa_movimento WHERE nota BETWEEN 8000 AND 8999");
             Banco.Executa("DELETE FROM atividade_economica WHERE nota BETWEEN 8000 AND 8999");
-            Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (301, 'CLIENTE NFE LTDA', @p0), (302, 'TRANSPORTES NFE', @p1) ON CONFLICT DO NOTHING", Cliente, Transportadora);
+            Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (8301, 'CLIENTE NFE LTDA', @p0), (8302, 'TRANSPORTES NFE', @p1) ON CONFLICT DO NOTHING", Cliente, Transportadora);
             foreach (string pasta in new[] { Pasta(), Path.Combine(Application.StartupPath, "nota_eletronica"), Path.Combine(Base, "cce") })
                 if (Directory.Exists(pasta)) Directory.Delete(pasta, true);
         }
@@ -105,7 +105,7 @@ namespace nota.Tests
             {
                 string chave = Chave(numero, cNF);
                 Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, hora_saida, cliente_id, transportadora, nfe_chave_acesso, total, serie, pedido, protocolo_nfe) " +
-                    "VALUES (1, @p0, 9, 6, true, current_date, localtime, 301, 0, @p1, @p2, 1, @p0, @p3)", numero, chave, total, protocolo);
+                    "VALUES (1, @p0, 9, 6, true, current_date, localtime, 8301, 0, @p1, @p2, 1, @p0, @p3)", numero, chave, total, protocolo);
                 Banco.Executa("INSERT INTO pedido (empresa_id, pedido, uso, situacao, em_uso) VALUES (1, @p0, 1, false, false)", numero);
                 Banco.Executa("INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela) VALUES (1, 1, @p0, 9, 1, current_date, @p0, 1)", numero);
                 if (protocolo == "") Arquivo(Xml(chave, 150.75m));
@@ -371,7 +371,7 @@ namespace nota.Tests
         {
             Tela.Roda(() =>
             {
-                Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, cliente_id, serie) VALUES (1, 8072, 9, 6, true, current_date, 301, 1)");
+                Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, cliente_id, serie) VALUES (1, 8072, 9, 6, true, current_date, 8301, 1)");
                 Ge_81_00 tela = AbreTela();
                 C<TextBoxBase>(tela, "txt_inutilizar_inicio").Text = "8071";
                 C<TextBoxBase>(tela, "txt_inutilizar_final").Text = "8073";
