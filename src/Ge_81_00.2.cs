@@ -451,7 +451,11 @@ namespace nota
                         // the poll runs only when the authority actually returned a receipt.
                         if (!sincrono)
                         {
+                            // monta_grid_recibo passa por xRecibo o recibo de cada lote da pasta retorno; a
+                            // consulta automática é a do lote que acabou de ser enviado
+                            string recibo_enviado = xRecibo;
                             monta_grid_recibo();
+                            xRecibo = recibo_enviado;
                             consulta_proc_lote_automatico();
                         }
                         else

@@ -238,6 +238,9 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 string a = Nota.Nova(8011), b = Nota.Nova(8012, "10000002");
+                // o retorno de um lote antigo ainda na pasta: a consulta automática tem de ser a do lote enviado
+                Directory.CreateDirectory(Pasta("retorno"));
+                File.WriteAllText(Pasta("retorno", "000000000000999-rec.xml"), "<retEnviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><cStat>103</cStat><infRec><nRec>351000000999999</nRec></infRec></retEnviNFe>");
                 Ge_81_00 tela = AbreTela();
 
                 List<string> vistas = EnviaLote(tela);
