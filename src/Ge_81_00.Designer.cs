@@ -896,12 +896,12 @@ namespace nota
             // 
             this.label13.Location = new System.Drawing.Point(380, 8);
             this.label13.Name = "label13";
-            this.label13.Text = "Emissão:";
+            this.label13.Text = "Tipo de emissão:";
             this.label13.AutoSize = true;
             // 
             // label_contingencia_cancelamento
             // 
-            this.label_contingencia_cancelamento.Location = new System.Drawing.Point(440, 8);
+            this.label_contingencia_cancelamento.Location = new System.Drawing.Point(480, 8);
             this.label_contingencia_cancelamento.Name = "label_contingencia_cancelamento";
             this.label_contingencia_cancelamento.Text = "";
             this.label_contingencia_cancelamento.AutoSize = true;
@@ -1952,42 +1952,49 @@ namespace nota
             // 
             // lote
             // 
+            this.lote.DataPropertyName = "lote";
             this.lote.HeaderText = "Lote";
             this.lote.Name = "lote";
             this.lote.Width = 130;
             // 
             // recibo
             // 
+            this.recibo.DataPropertyName = "recibo";
             this.recibo.HeaderText = "Recibo";
             this.recibo.Name = "recibo";
             this.recibo.Width = 140;
             // 
             // n_nota
             // 
+            this.n_nota.DataPropertyName = "nota";
             this.n_nota.HeaderText = "Nota";
             this.n_nota.Name = "n_nota";
             this.n_nota.Width = 80;
             // 
             // motivo
             // 
+            this.motivo.DataPropertyName = "motivo";
             this.motivo.HeaderText = "Motivo";
             this.motivo.Name = "motivo";
             this.motivo.Width = 500;
             // 
             // grid_nota_erro
             // 
+            this.grid_nota_erro.DataPropertyName = "nota";
             this.grid_nota_erro.HeaderText = "Nota";
             this.grid_nota_erro.Name = "grid_nota_erro";
             this.grid_nota_erro.Width = 80;
             // 
             // grid_motivo_erro
             // 
+            this.grid_motivo_erro.DataPropertyName = "motivo";
             this.grid_motivo_erro.HeaderText = "Motivo";
             this.grid_motivo_erro.Name = "grid_motivo_erro";
             this.grid_motivo_erro.Width = 500;
             // 
             // grid_arq_erro
             // 
+            this.grid_arq_erro.DataPropertyName = "nome_arq";
             this.grid_arq_erro.HeaderText = "Arquivo";
             this.grid_arq_erro.Name = "grid_arq_erro";
             this.grid_arq_erro.Width = 320;

@@ -17,19 +17,12 @@ namespace nota.Tests
     /// </summary>
     public static class Tela
     {
-        // No domínio de aplicação do xunit, o primeiro cliente SOAP (System.Web.Services do Mono) troca o
-        // sistema de configuração pelo do ASP.NET, que não lê o nota.Tests.dll.config (as connection strings
-        // somem). Um cliente criado aqui faz essa troca, que só acontece uma vez, e o sistema do domínio volta.
-        // O xunit também cria o domínio com a pasta base sem a barra final, que o domínio do programa tem (o
-        // código junta "nota_eletronica\\..." direto em AppDomain.CurrentDomain.BaseDirectory).
+        // O xunit cria o domínio de aplicação com a pasta base sem a barra final, que o domínio do programa tem
+        // (o código junta "nota_eletronica\\..." direto em AppDomain.CurrentDomain.BaseDirectory).
         static Tela()
         {
             AppDomainSetup dominio = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
             if (!dominio.ApplicationBase.EndsWith("/")) dominio.ApplicationBase += "/";
-            FieldInfo sistema = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object original = sistema.GetValue(null);
-            new nota.wsStatus400.NFeStatusServico4();
-            sistema.SetValue(null, original);
         }
 
         public static void Roda(Action corpo)
