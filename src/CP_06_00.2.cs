@@ -1,7 +1,5 @@
 using Mestre;
 using Mestre.classes;
-using nota.notas;
-using nota.nota;
 using Npgsql;
 using System;
 using System.Collections.Generic;
@@ -14,19 +12,14 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using Meus_Controles;
-using Mestre.classes.nfe;
 using CrystalDecisions.Shared;
 using dataset;
 using padrao;
-using Mestre.classes.Nota_Fiscal.CTe;
-using Mestre.classes.Nota_Fiscal.CTe3000;
 using financeiro;
-using Mestre.classes.boleto;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using Ionic.Zip;
-using Mestre.classes.financeiro;
 
 namespace nota
 {

@@ -5,7 +5,6 @@ using MessagingToolkit.QRCode.Codec;
 using System.Collections.Generic;
 using CrystalDecisions.Shared;
 using System.Drawing;
-using compras;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
 

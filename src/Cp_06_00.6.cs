@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Net.Mail;
 using System.Net.Sockets;
 using Meus_Controles;
-using classes;
 using padrao;
 using Ionic.Zip;
 using System.Security.Authentication;

@@ -5,8 +5,6 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using nota.dataset.InfoCTeTableAdapters;
-using padroes;
 
 namespace nota
 {

@@ -261,34 +261,5 @@ namespace nota
             }
         }
 
-        public void ChamandoValidacao_Validating(object sender, CancelEventArgs e)
-        {
-            if (!cte_fechado)
-            {
-                if (!cte_fechado)
-                {
-                    txtValorServicos.Text = string.IsNullOrEmpty(txtValorServicos.Text) ? "0" : txtValorServicos.Text;
-                    txtValorBase.Text = string.IsNullOrEmpty(txtValorBase.Text) ? "0" : txtValorBase.Text;
-                    txtPorcentagemICMS.Text = string.IsNullOrEmpty(txtPorcentagemICMS.Text) ? "0" : txtPorcentagemICMS.Text;
-
-                    decimal valorServico = Convert.ToDecimal(txtValorBase.Text);
-                    decimal porcentagICMS = Convert.ToDecimal(txtPorcentagemICMS.Text);
-                    
-                    txtValorICMS.Text = Math.Round(valorServico * (porcentagICMS / 100), 2).ToString();
-
-                    Validar();
-
-                    conhecimento_eletronico inc = new conhecimento_eletronico();
-
-                    BeginInvoke(new MethodInvoker(delegate ()
-                    {
-
-                    }));
-
-                    tbrSalvarCte.Enabled = false;
-                }
-            }
-        }
-
     }
 }

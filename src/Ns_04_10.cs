@@ -9,8 +9,8 @@ using Npgsql;
 namespace nota
 {
     /// <summary>
-    /// Plano de pagamento das telas de nota de serviço (Ns_04_00, Ns_05_00, Ns_06_00): gera as
-    /// parcelas do total da tela (txtTotalReceber ou txtTotalPagar) pelas condições do plano escolhido
+    /// Plano de pagamento das telas de nota de serviço (Ns_04_00, Ns_05_00, Ns_06_00) e do CT-e (Cp_06_00): gera as
+    /// parcelas do total da tela (txtTotalReceber, txtTotalPagar ou txtValReceber) pelas condições do plano escolhido
     /// (planos_condicoes: dias a partir de hoje; sem plano, uma parcela à vista), com a forma de
     /// pagamento e a conta; as parcelas podem ser editadas e, ao confirmar, substituem as linhas da
     /// dtFinanceiro da tela aberta com o nome recebido (parcela, vencimento, valor, tipo,
@@ -31,6 +31,7 @@ namespace nota
             dtDestino = Campo("dtFinanceiro") as DataTable;
             Control[] caixa = tela == null ? new Control[0] : tela.Controls.Find("txtTotalReceber", true);
             if (caixa.Length == 0 && tela != null) caixa = tela.Controls.Find("txtTotalPagar", true);
+            if (caixa.Length == 0 && tela != null) caixa = tela.Controls.Find("txtValReceber", true);
             if (caixa.Length > 0) decimal.TryParse(caixa[0].Text, out total);
             lblTotal.Text = total.ToString("N2");
 

@@ -18,71 +18,72 @@ using System.Windows.Forms;
 
 namespace nota
 {
-	public partial class Cp_08_00 : Form_pai3
+	public partial class Cp_06_00 : Form_pai3
 	{
 		/// <summary>
-		/// Resets the form to defaults. Several text boxes, cbCodigo and ckNaoGerar are set twice,
-		/// and dtCTe is cleared twice; removing one of the pair changes nothing.
+		/// Resets the form to defaults for a new CT-e. The defaults come from the settings tab (series,
+		/// CFOP, RNTRC, modal, tax situation, taker and predominant product) and the states and cities
+		/// from the issuer's address. Every table of the document is emptied, dtCaixaSalvo included, so a
+		/// later save deletes only the cash entries of the CT-e loaded after this.
 		/// </summary>
 		public void Novo()
 		{
 			this.dtCTe.Rows.Clear();
-			this.txtCte.Text = "0";
-			this.txtPesquisaCte.Clear();
-			this.txtSerie.Text = "0";
+			this.txtNumeroCTe.Text = "0";
+			this.txtCTe.Clear();
+			this.txtSerie.Text = this.txtSeriePadrao.Text;
 			this.txtChaveAcesso.Clear();
-			this.txtCfop.Clear();
-			this.txtDescricaoCfop.Clear();
-			this.txtCaractAdicionalTransporte.Clear();
-			this.txtCaractAdicionalServico.Clear();
-			this.txtValorServicos.Text = "0,00";
-			this.txtValorReceber.Text = "0,00";
-			this.txtRedBase.Text = "0,00";
-			this.txtValorBase.Text = "0,00";
-			this.txtPorcentagemICMS.Text = "0,00";
-			this.txtValorICMS.Text = "0,00";
-			this.txtValorCredito.Text = "0,00";
-			this.txtRNTRC.Clear();
-			this.txtProdutoPred.Clear();
+			this.txtChaveAcessoSubstituicao.Clear();
+			this.txtCFOP.Text = this.txtCFOPadrao.Text;
+			this.txtNatOp.Text = this.DescricaoCFOP(this.txtCFOPadrao.Text);
+			this.txtCaracteristicaTransp.Clear();
+			this.txtCaracteristicaServ.Clear();
+			this.txtTotalPrestServico.Text = "0,00";
+			this.txtValReceber.Text = "0,00";
+			this.txtRNTRC.Text = this.txtRNTRCPadrao.Text;
+			this.txtCIOT.Clear();
+			this.txtProdutoPred.Text = this.txtProdutoPredominantePadrao.Text;
 			this.txtOutrasCaracteristicas.Clear();
-			this.txtValorCarga.Text = "0,00";
-			this.txtValorCargaAverb.Text = "0,00";
-			this.txtDados.Clear();
-			this.txtCgcCicTomador.Clear();
+			this.txtValCarga.Text = "0,00";
+			this.txtvCargaAverb.Text = "0,00";
+			this.txtObs.Clear();
+			this.txtCNPJTomador.Clear();
 			// The Tag holds a numeric value, and resetting it to 0 marks no payer as chosen.
-			this.txtCgcCicTomador.Tag = 0;
-			this.txtTomador.Clear();
-			this.cbEmissao.SelectedIndex = 0;
-			this.cbTipoCte.SelectedIndex = 0;
+			this.txtCNPJTomador.Tag = 0;
+			this.txtNomeTomador.Clear();
+			this.drTomador = null;
+			this.cbTipoEmissao.SelectedIndex = 0;
+			this.cbTipoCTE.SelectedIndex = 0;
 			this.cbTipoServico.SelectedIndex = 0;
 			this.cbRetira.SelectedIndex = 0;
-			this.cbUfEnvio.Text = "SP";
-			this.cbUfInicioEnvio.Text = "SP";
-			this.cbUfFimEnvio.Text = "SP";
-			this.cbUFInicioPrest.Text = "SP";
-			this.cbUfCidadeFimPrestacao.Text = "SP";
-			this.cbCodigo.SelectedIndex = 0;
-			this.cbTipoTransp.SelectedIndex = 0;
+			this.cbTomador.SelectedIndex = this.cbTomadorPadrao.SelectedIndex;
+			// The states and cities start at the issuer's own; the city lists are refilled from the
+			// cidades table of each state, so the municipality codes follow the chosen names.
+			string uf = this.drEmitente != null ? this.drEmitente["estado"].ToString().Trim() : "";
+			string cidade = this.drEmitente != null ? this.drEmitente["cidade"].ToString().Trim() : "";
+			this.cbUFEnvioCTe.Text = uf;
+			this.cbUFInicio.Text = uf;
+			this.cbUFFim.Text = uf;
+			this.cbUFInicioPrest.Text = uf;
+			this.cbUFTermino.Text = uf;
+			this.CarregaCidades(uf, this.dtCidadeEnvio, this.cbCidadeEnvioCTe);
+			this.cbCidadeEnvioCTe.Text = cidade;
+			this.CarregaCidades(uf, this.dtCidadeInicio, this.cbCidadeInicio);
+			this.cbCidadeInicio.Text = cidade;
+			this.CarregaCidades(uf, this.dtCidadeFim, this.cbCidadeTermino);
+			this.cbCidadeTermino.Text = cidade;
+			this.cidade_emissao = cidade;
+			this.cbCodSitTrib.SelectedIndex = this.cbCodSitTribPadrao.SelectedIndex;
+			this.cbTipoTransp.SelectedIndex = this.cbTipoTranspPadrao.SelectedIndex < this.cbTipoTransp.Items.Count ? this.cbTipoTranspPadrao.SelectedIndex : 0;
 			this.ckPrestServTransp.Checked = false;
-			this.ckNaoGerar.Checked = false;
-			// Each city list is reduced to a single default entry before it is selected, so
-			// SelectedIndex 0 always exists.
-			this.cbCidadeEnvio.Items.Clear();
-			this.cbCidadeEnvio.Items.Add("SAO CARLOS");
-			this.cbCidadeEnvio.SelectedIndex = 0;
-			this.cbCidadeInicioPrest.Items.Clear();
-			this.cbCidadeInicioPrest.Items.Add("SAO CARLOS");
-			this.cbCidadeInicioPrest.SelectedIndex = 0;
-			this.cbCidadeFimPrest.Items.Clear();
-			this.cbCidadeFimPrest.Items.Add("SAO CARLOS");
-			this.cbCidadeFimPrest.SelectedIndex = 0;
-			this.cbCodigo.SelectedIndex = 0;
-			this.txtRedBase.Text = "0,00";
-			this.txtValorBase.Text = "0,00";
-			this.txtPorcentagemICMS.Text = "0,00";
-			this.txtValorICMS.Text = "0,00";
-			this.txtValorCredito.Text = "0,00";
+			this.ckNaoGerarFinanceiro.Checked = false;
+			this.txtPercRedBase.Text = "0,00";
+			this.txtBase.Text = "0,00";
+			this.txtAliqICMS.Text = "0,00";
+			this.txtValICMS.Text = "0,00";
+			this.txtValCred.Text = "0,00";
 			this.txtMinutaAereo.Clear();
+			this.dtPrevEntrega.Value = DateTime.Now;
 			this.dtPrevEntregaAereo.Value = DateTime.Now;
 			this.cbClasseAereo.SelectedIndex = 0;
 			this.txtValTarifaAereo.Text = "0,00";
@@ -100,10 +101,22 @@ namespace nota
 			this.txtValICMSPartFim.Text = "0,00";
 			this.txtValIcmsPartInicio.Text = "0,00";
 			this.dtEntregas.Rows.Clear();
+			this.dtNotas.Rows.Clear();
+			this.dtComponentesPrest.Rows.Clear();
+			this.dtEmiDocAnt.Rows.Clear();
+			this.dtNotaParcial.Rows.Clear();
+			this.dtUnidCarga.Rows.Clear();
+			this.dtnLacre.Rows.Clear();
+			this.dtinfUnidTransp.Rows.Clear();
+			this.dtlacUnidTransp.Rows.Clear();
 			this.dtFinanceiro.Rows.Clear();
-			this.dtCargas.Rows.Clear();
-			this.dtCTe.Rows.Clear();
+			this.dtCaixaSalvo.Rows.Clear();
+			this.dtQtdCarga.Rows.Clear();
 			this.dtCTeXML.Rows.Clear();
+			this.dtErros.Rows.Clear();
+			this.numero_cte = 0;
+			this.chave_cte = "";
+			this.MeuXML = "";
 			// These flags describe the loaded document; clearing them here and re-enabling the
 			// panels puts the form back in edit mode for a new one.
 			this.cte_fechado = false;
@@ -111,9 +124,16 @@ namespace nota
 			this.cte_existente = false;
 			this.cte_cancelado = false;
 			this.HabilitaPaineis(true);
-			this.tbrCancelarCte.Enabled = false;
-			this.dtDataEmissao.Value = DateTime.Now;
-			this.ckNaoGerar.Checked = false;
+			this.tbrCancelarCTe.Visible = false;
+			this.tbrEstornarCTe.Visible = false;
+			this.tbrEnviarCTe.Visible = false;
+			this.tbrSalvarCTe.Enabled = true;
+			this.btnChave.Enabled = false;
+			this.lblSituacaoCTe.Text = "Novo";
+			this.lblVersaoXML.Text = this.cbVersaoCte.Text;
+			this.tabMae.TabPages.Remove(this.tabXML);
+			this.tabMae.TabPages.Remove(this.tabPreview);
+			this.dtEmissao.Value = DateTime.Now;
 		}
 
 		public void Somar()
@@ -127,24 +147,24 @@ namespace nota
 				DataRow dataRow = (DataRow)obj;
 				// Rows with a null amount are skipped instead of failing the conversion, so they
 				// count as zero.
-				if (dataRow["valor_prestacao"] != DBNull.Value)
+				if (dataRow["vPrest"] != DBNull.Value)
 				{
-					totalPrestacao += Convert.ToDouble(dataRow["valor_prestacao"]);
+					totalPrestacao += Convert.ToDouble(dataRow["vPrest"]);
 				}
 			}
 			// "n2" formats with the current culture, so the thousands and decimal separators
 			// follow the machine's regional settings.
-			this.txtValorServicos.Text = totalPrestacao.ToString("n2");
+			this.txtTotalPrestServico.Text = totalPrestacao.ToString("n2");
 
 			foreach (object obj in this.dtEntregas.Rows)
 			{
 				DataRow linhaReceber = (DataRow)obj;
-				if (linhaReceber["valor_receber"] != DBNull.Value)
+				if (linhaReceber["vRec"] != DBNull.Value)
 				{
-					totalReceber += Convert.ToDouble(linhaReceber["valor_receber"]);
+					totalReceber += Convert.ToDouble(linhaReceber["vRec"]);
 				}
 			}
-			this.txtValorReceber.Text = totalReceber.ToString("n2");
+			this.txtValReceber.Text = totalReceber.ToString("n2");
 		}
 
 		private static string SomenteNumero(string valor)
@@ -216,8 +236,8 @@ namespace nota
 			dtDiversos.Rows.Clear();
 			dtDiversos.Merge(sql_padrao.CarregaDiversos(" AND d.record_id in (" + string.Join(",", new string[]
 			{
-				Cp_08_00.SomenteNumero(dadosCTe.id_tomador),
-				Cp_08_00.SomenteNumero(dadosCTe.id_emitente)
+				Cp_06_00.SomenteNumero(dadosCTe.id_tomador),
+				Cp_06_00.SomenteNumero(dadosCTe.id_emitente)
 			}) + ")", new List<string>
 			{
 				"1"
@@ -382,7 +402,7 @@ namespace nota
 			// The environment is fixed to "1" both for the per-state QR address and the tpAmb
 			// query parameter, so both always agree.
 			string tpAmb = "1";
-			string str_qrcode = Cp_08_00.QrCodeEstado(dadosCTe.endereco_emitente.uf, tpAmb) + "?chCTe=" + dadosCTe.chave_acesso + "&tpAmb=" + tpAmb;
+			string str_qrcode = Cp_06_00.QrCodeEstado(dadosCTe.endereco_emitente.uf, tpAmb) + "?chCTe=" + dadosCTe.chave_acesso + "&tpAmb=" + tpAmb;
 			// Every delivery row gets the same QR image, because the report reads it from each row
 			// of this table.
 			for (int j = 0; j < dtEntregasQrCode.Rows.Count; j++)
@@ -407,6 +427,78 @@ namespace nota
 			this.report.DataDefinition.ParameterFields["modelo_cte"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(dadosCTe.modelo_cte));
 			Ge_00_00.mestre.Cursor = Cursors.Arrow;
 			return this.report;
+		}
+
+		//relatório do DACTE e suas tabelas de cabeçalho e logotipo (MontaDacte)
+		ReportClass report = null;
+		DataTable dtCabeca = new DataTable("nota");
+		DataTable dtLogo = new DataTable("empresa_parametro");
+
+		//colunas do cabeçalho do DACTE que MontaDacte preenche
+		private void CriarCamposCabecaCTe()
+		{
+			if (dtCabeca.Columns.Count > 0) return;
+			foreach (string coluna in new string[] { "tipoCTe", "tipo_servico", "tomador_servico", "formapagto", "cfop", "inicio_prestacao",
+				"termino_prestacao", "produto", "outras_caracteristicas", "valor_mercadoria", "seguradora", "responsavel", "apolice",
+				"averbacao", "valor_servico", "valor_receber", "situacao_tributaria", "base_calculo", "icms", "valor_icms", "reducao",
+				"observacao", "msgImposto", "rntrc", "ciot", "data_prev_entrega", "nota", "data_emissao", "nfe_chave_acesso",
+				"protocolo_nfe", "serie", "tipo_medida", "qtde_medida", "tipo_medida2", "qtde_medida2", "tipo_medida3", "qtde_medida3" })
+				dtCabeca.Columns.Add(coluna, typeof(string));
+			dtCabeca.Columns.Add("cubagem", typeof(double));
+			dtCabeca.Columns.Add("volume", typeof(double));
+			dtCabeca.Columns.Add("status", typeof(bool));
+		}
+
+		//logotipo da empresa: o parâmetro 48
+		private void CarregaLogoTipo()
+		{
+			dtLogo.Rows.Clear();
+			dtLogo.Merge(ConsultaSQL.RetornaDataSet("SELECT item, campo_valor, campo_string FROM empresa_parametro WHERE empresa_id = @empresa AND item = 48",
+				new NpgsqlParameter("empresa", Empresa)).Tables[0], true, MissingSchemaAction.Add);
+		}
+
+		//imagem PNG do QR code do endereço
+		private byte[] CriarQrCode(string endereco)
+		{
+			using (System.Drawing.Bitmap imagem = new MessagingToolkit.QRCode.Codec.QRCodeEncoder().Encode(endereco))
+			using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+			{
+				imagem.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+				return ms.ToArray();
+			}
+		}
+
+		//endereço da consulta do QR code do CT-e da UF do emitente (autorizadores próprios; os demais, SVRS)
+		internal static string QrCodeEstado(string uf, string tpAmb)
+		{
+			bool producao = tpAmb == "1";
+			switch ((uf ?? "").Trim())
+			{
+				case "SP": return producao ? "https://nfe.fazenda.sp.gov.br/CTeConsulta/qrCode" : "https://homologacao.nfe.fazenda.sp.gov.br/CTeConsulta/qrCode";
+				case "MG": return "https://cte.fazenda.mg.gov.br/portalcte/sistema/qrcode.xhtml";
+				case "MS": return "http://www.dfe.ms.gov.br/cte/qrcode";
+				case "MT": return producao ? "https://www.sefaz.mt.gov.br/cte/qrcode" : "https://homologacao.sefaz.mt.gov.br/cte/qrcode";
+				case "PR": return "http://www.fazenda.pr.gov.br/cte/qrcode";
+				default: return "https://dfe-portal.svrs.rs.gov.br/cte/qrCode";
+			}
+		}
+
+		//chave em código de barras Code 128 (conjunto C, pares de dígitos) para a fonte do relatório:
+		//início 105, um caractere por par, dígito verificador módulo 103 e parada 106
+		private string monta_codigo_barras(string chave)
+		{
+			string digitos = padrao.utilitarios.RetornaNumeros(chave);
+			if (digitos.Length % 2 == 1) digitos = "0" + digitos;
+			Func<int, char> caractere = v => (char)(v < 95 ? v + 32 : v + 100);
+			System.Text.StringBuilder barras = new System.Text.StringBuilder().Append(caractere(105));
+			int soma = 105;
+			for (int i = 0; i < digitos.Length; i += 2)
+			{
+				int par = Convert.ToInt32(digitos.Substring(i, 2));
+				soma += par * (i / 2 + 1);
+				barras.Append(caractere(par));
+			}
+			return barras.Append(caractere(soma % 103)).Append(caractere(106)).ToString();
 		}
 	}
 }
