@@ -4,9 +4,21 @@ SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
-  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
+  (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
+-- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
+-- 112 (status false: empresa sem caixa); o 58 (e-mail) vem abaixo.
+INSERT INTO pais (record_id, nome) VALUES (1, 'BRASIL');
+INSERT INTO estados (uf, pais_id) VALUES ('SP', 1);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 12, 0, '', false), (1, 26, 0, '', false), (1, 46, 0, '', false), (1, 47, 1, '', false),
+  (1, 112, 0, '', false);
 -- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
@@ -37,3 +49,7 @@ INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_
 INSERT INTO cfo (codigo, descricao, abreviado) VALUES
   ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
   ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');

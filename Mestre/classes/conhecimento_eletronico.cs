@@ -1,4 +1,4 @@
-namespace Mestre.classes.cte
+namespace Mestre.classes
 {
     /// <summary>
     /// Transmissão do CT-e normal do programa maior. A tela do CT-e Simplificado (Cp_06_00) só cria o
