@@ -53,3 +53,36 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
   (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
   (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
+-- CT-e Simplificado (Cp_06_00): o menu; cidades de SP; contas do caixa (parâmetro 26) e do conhecimento; parâmetros
+-- 110 (último CT-e), 19 e 31 (sequências dos lançamentos e títulos), 48 (logotipo) e 115 (conta do conhecimento e,
+-- separados por " | ", CFOP, série, RNTRC, modal, situação tributária, versão, orientação, tomador, produto
+-- predominante, e-mail do contador, e-mail do CT-e, ambiente 2 = homologação, CNPJs autorizados); um tomador com
+-- endereço em Campinas e duas NF-e da empresa (com o caixa da venda) para as entregas.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Cp_06_00', 0, 'CT-e Simplificado');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio)
+  SELECT e.record_id, c.nome, c.codigo FROM estados e,
+    (VALUES ('SAO PAULO', 3550308), ('CAMPINAS', 3509502), ('SANTOS', 3548500), ('SAO CARLOS', 3548906)) AS c(nome, codigo)
+  WHERE e.uf = 'SP';
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE'),
+  ('6353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE');
+INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
+  (1, 1101, 'CAIXA'), (1, 1201, 'CLIENTES A RECEBER'), (1, 3101, 'RECEITA DE FRETES');
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 110, 0, ''), (1, 19, 0, ''), (1, 31, 0, ''), (1, 48, 0, ''),
+  (1, 115, 3101, '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (221, 'TRANSPORTES CLIENTE LTDA', '33444555000181');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (221, 1, '13010-000', 'RUA DOS CLIENTES', '200', 'CENTRO', 'CAMPINAS', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (221, '244123456119');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (221, 3, 1, 'financeiro@clientetransportes.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 221, 1);
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, cliente_id, nfe_chave_acesso, protocolo_nfe, total) VALUES
+  (1, 2001, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020011079269192', '135250000002001', 1500.00),
+  (1, 2002, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020021134579248', '135250000002002', 2500.00);
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor) VALUES
+  (1, 1, 2001, 9, 6, '2025-01-15', 501, 1, 1500.00), (1, 1, 2002, 9, 6, '2025-01-15', 502, 1, 2500.00);
+-- Classificações tributárias do IBS/CBS (Cp_01_40): tributação integral e uma com redução de 60%.
+INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_credito_presumido, ind_gestornocred) VALUES
+  ('000001', 0, 0, -1, -1, 0), ('200001', 60, 60, -1, -1, 1);

@@ -44,7 +44,22 @@ CREATE TABLE nota (
   resposta_situacao varchar(255) DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
-  estornada boolean DEFAULT false
+  estornada boolean DEFAULT false,
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0, peso_bruto numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
+  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
+  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
+  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
+  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT ''
 );
 
 CREATE TABLE tabelasitens (
@@ -64,7 +79,25 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
+  diversos_id integer,
+  nome_conta varchar(50),
+  hora varchar(5),
+  cupom integer,
+  data timestamp,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
+  banco varchar(10),
+  agencia varchar(10),
+  conta varchar(20),
+  cheque varchar(20)
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -204,7 +237,30 @@ CREATE TABLE corrente (
   nota integer DEFAULT 0,
   uso integer,
   modelo_nota integer,
-  situacao boolean DEFAULT true
+  situacao boolean DEFAULT true,
+  historico_id integer,
+  valor numeric,
+  data timestamp,
+  status boolean,
+  complemento varchar(200),
+  caixa_id integer,
+  auxiliar_conta bigint,
+  diversos_id integer,
+  auxiliar_centrocusto integer,
+  historico varchar(100),
+  hora varchar(5),
+  nome_conta varchar(50),
+  lancamento timestamp,
+  numero integer,
+  tipo integer,
+  numero_banco integer,
+  cartao integer,
+  operacao integer,
+  convenio_id integer,
+  contra boolean,
+  titulo integer,
+  baixa integer,
+  nrocomum integer
 );
 
 CREATE TABLE titulos (
@@ -215,7 +271,18 @@ CREATE TABLE titulos (
   uso integer,
   modelo_nota integer,
   situacao boolean DEFAULT true,
-  baixas integer DEFAULT 0
+  baixas integer DEFAULT 0,
+  origem integer,
+  vencimento date,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
+  complemento varchar(200),
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer
 );
 
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
@@ -315,4 +382,29 @@ CREATE TABLE nota_calculos (
   numero integer DEFAULT 0,
   selecionado boolean DEFAULT false,
   descricao text DEFAULT ''
+);
+
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
 );

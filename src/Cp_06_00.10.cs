@@ -44,9 +44,15 @@ namespace nota
                 dtEstado.Rows.Clear();
                 foreach (DataRow uf in ConsultaSQL.RetornaDataSet("SELECT DISTINCT uf FROM estados ORDER BY uf").Tables[0].Rows)
                     dtEstado.Rows.Add(uf["uf"].ToString().Trim());
-                // cada lista de estados com a própria posição, para que escolher um não mude os outros
+                // cada lista de estados com a própria posição, para que escolher um não mude os outros, ligada
+                // à tabela e à coluna (o Mono não acha o membro "dtEstado.uf" no DataSet)
                 foreach (ComboBox cb in new ComboBox[] { cbUFEnvioCTe, cbUFInicio, cbUFFim, cbUFInicioPrest, cbUFTermino })
+                {
                     cb.BindingContext = new BindingContext();
+                    cb.DataSource = dtEstado;
+                    cb.DisplayMember = "uf";
+                    cb.ValueMember = "uf";
+                }
 
                 DataTable dtParametros = ConsultaSQL.RetornaDataSet("SELECT ep.item, ep.campo_valor, ep.campo_string, c.descricao AS conta " +
                     " FROM empresa_parametro ep LEFT JOIN contas c ON c.auxiliar = ep.campo_valor AND c.empresa_id = ep.empresa_id " +
@@ -476,12 +482,12 @@ namespace nota
         #endregion
 
         #region Validação
-        //uma linha de erro: texto, a linha (entrega) e o controle a focar, com as abas que o mostram
-        private void AdicionaErro(string descricao, string linha, Control controle, TabPage aba1, TabPage aba2)
+        //uma linha de erro: texto, o item da entrega (0 quando não é de uma entrega) e o controle a focar, com
+        //as abas que o mostram
+        private void AdicionaErro(string descricao, object linha, Control controle, TabPage aba1, TabPage aba2)
         {
             DataRow dr = dtErros.NewRow();
-            dr["linha"] = linha;
-            dr["coluna"] = controle == null ? "" : controle.Name;
+            if (Convert.ToInt32(linha) > 0) dr["linha"] = linha;
             dr["descricao"] = descricao;
             dr["controle"] = controle;
             dr["tabSelected1"] = aba1;
@@ -494,22 +500,22 @@ namespace nota
         {
             dtErros.Rows.Clear();
             if (Convert.ToInt32(txtCNPJTomador.Tag ?? 0) <= 0)
-                AdicionaErro("Informe o tomador do serviço!", "", txtCNPJTomador, tabCTe, null);
+                AdicionaErro("Informe o tomador do serviço!", 0, txtCNPJTomador, tabCTe, null);
             if (txtCFOP.Text.Trim().Length != 4)
-                AdicionaErro("CFOP inválido!", "", txtCFOP, tabCTe, null);
+                AdicionaErro("CFOP inválido!", 0, txtCFOP, tabCTe, null);
             if (txtNatOp.Text.Trim() == "")
-                AdicionaErro("Informe a natureza da operação!", "", txtNatOp, tabCTe, null);
+                AdicionaErro("Informe a natureza da operação!", 0, txtNatOp, tabCTe, null);
             if (CodigoCidade(dtCidadeEnvio, cbCidadeEnvioCTe.Text) == "")
-                AdicionaErro("Informe a cidade de envio do CT-e!", "", cbCidadeEnvioCTe, tabCTe, null);
+                AdicionaErro("Informe a cidade de envio do CT-e!", 0, cbCidadeEnvioCTe, tabCTe, null);
             if (cbTipoEmissao.SelectedIndex > 0 && txtJustificativaContingencia.Text.Trim().Length < 15)
-                AdicionaErro("Informe a justificativa da contingência (mínimo 15 caracteres)!", "", txtJustificativaContingencia, tabCTe, null);
+                AdicionaErro("Informe a justificativa da contingência (mínimo 15 caracteres)!", 0, txtJustificativaContingencia, tabCTe, null);
             if (cbTipoCTE.Text.StartsWith("6") && utilitarios.RetornaNumeros(txtChaveAcessoSubstituicao.Text).Length != 44)
-                AdicionaErro("Chave de acesso do CT-e substituído inválida!", "", txtChaveAcessoSubstituicao, tabCTe, null);
+                AdicionaErro("Chave de acesso do CT-e substituído inválida!", 0, txtChaveAcessoSubstituicao, tabCTe, null);
             if (dtEntregas.Rows.Count == 0)
-                AdicionaErro("Informe as entregas do CT-e!", "", btnAddEntrega, tabCTe, null);
+                AdicionaErro("Informe as entregas do CT-e!", 0, btnAddEntrega, tabCTe, null);
             foreach (DataRow entrega in dtEntregas.Rows)
             {
-                string item = entrega["nItem"].ToString();
+                object item = entrega["nItem"];
                 if (entrega["cMunIni"].ToString() == "" || entrega["cMunFim"].ToString() == "")
                     AdicionaErro("Entrega " + item + ": cidades de início e de término!", item, gridEntregas, tabCTe, null);
                 if (entrega["vPrest"] == DBNull.Value || Convert.ToDouble(entrega["vPrest"]) <= 0)
@@ -519,14 +525,20 @@ namespace nota
                     AdicionaErro("Entrega " + item + " sem documentos! Informe as notas fiscais ou CT-e anteriores.", item, gridEntregas, tabCTe, null);
             }
             if (txtProdutoPred.Text.Trim() == "")
-                AdicionaErro("Informe o produto predominante!", "", txtProdutoPred, tabCTe, tabMedidasCarga);
+                AdicionaErro("Informe o produto predominante!", 0, txtProdutoPred, tabCTe, tabMedidasCarga);
             if (dtQtdCarga.Rows.Count == 0)
-                AdicionaErro("Informe as medidas da carga!", "", btnAddMedidasCarga, tabCTe, tabMedidasCarga);
+                AdicionaErro("Informe as medidas da carga!", 0, btnAddMedidasCarga, tabCTe, tabMedidasCarga);
             if (cbTipoTransp.SelectedIndex == 0 && utilitarios.RetornaNumeros(txtRNTRC.Text).Length != 8)
-                AdicionaErro("RNTRC inválido (8 dígitos)!", "", txtRNTRC, tabCTe, tabRodoviario);
-            if (cbCodSitTrib.Text.StartsWith("00") && (Convert.ToDouble(txtBase.Text) <= 0 || Convert.ToDouble(txtAliqICMS.Text) <= 0))
-                AdicionaErro("Informe a base e a alíquota do ICMS!", "", txtBase, tabCTe, null);
+                AdicionaErro("RNTRC inválido (8 dígitos)!", 0, txtRNTRC, tabCTe, tabRodoviario);
+            if (cbCodSitTrib.Text.StartsWith("00") && (Numero(txtBase.Text) <= 0 || Numero(txtAliqICMS.Text) <= 0))
+                AdicionaErro("Informe a base e a alíquota do ICMS!", 0, txtBase, tabCTe, null);
             return dtErros.Rows.Count == 0;
+        }
+
+        static double Numero(string texto)
+        {
+            double valor;
+            return double.TryParse(texto, out valor) ? valor : 0;
         }
 
         //antes de gravar: os totais das entregas e a validação da tela
@@ -547,11 +559,11 @@ namespace nota
                 txtChaveAcesso.Text = chave_cte;
                 if (valida)
                     foreach (string erro in cte_Simplificado.ValidaEsquema(MeuXML))
-                        AdicionaErro(erro, "", null, tabCTe, null);
+                        AdicionaErro(erro, 0, null, tabCTe, null);
             }
             catch (Exception ex)
             {
-                AdicionaErro(ex.Message, "", null, tabCTe, null);
+                AdicionaErro(ex.Message, 0, null, tabCTe, null);
             }
         }
 

@@ -708,8 +708,8 @@ namespace nota
             this.tabSelected3});
             this.gridErros.colunas_decimais = null;
             this.gridErros.colunas_numerico = null;
-            this.gridErros.DataMember = "dtErros";
             this.gridErros.DataSource = this.ds;
+            this.gridErros.DataMember = "dtErros";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle3.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

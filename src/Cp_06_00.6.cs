@@ -577,8 +577,8 @@ namespace nota
             // 
             // bsNotas
             // 
-            this.bsNotas.DataMember = "dtNotas";
             this.bsNotas.DataSource = this.ds;
+            this.bsNotas.DataMember = "dtNotas";
             // 
             // bsCaixa
             // 
@@ -586,23 +586,23 @@ namespace nota
             // 
             // bsImpostos
             // 
-            this.bsImpostos.DataMember = "dtImpostos";
             this.bsImpostos.DataSource = this.ds;
+            this.bsImpostos.DataMember = "dtImpostos";
             // 
             // bsCarga
             // 
-            this.bsCarga.DataMember = "dtQtdCarga";
             this.bsCarga.DataSource = this.ds;
+            this.bsCarga.DataMember = "dtQtdCarga";
             // 
             // bsCNPJAut
             // 
-            this.bsCNPJAut.DataMember = "dtCNPJAut";
             this.bsCNPJAut.DataSource = this.ds;
+            this.bsCNPJAut.DataMember = "dtCNPJAut";
             // 
             // bsFinanceiro
             // 
-            this.bsFinanceiro.DataMember = "dtFinanceiro";
             this.bsFinanceiro.DataSource = this.ds;
+            this.bsFinanceiro.DataMember = "dtFinanceiro";
             // 
             // toolStrip1
             // 

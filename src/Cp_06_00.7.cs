@@ -122,8 +122,8 @@ namespace nota
             // 
             // bsEntregas
             // 
-            this.bsEntregas.DataMember = "dtEntregas";
             this.bsEntregas.DataSource = this.ds;
+            this.bsEntregas.DataMember = "dtEntregas";
             // 
             // label30
             // 

@@ -78,8 +78,8 @@ namespace nota {
             this.rbProducao.TabStop = true;
             this.rbProducao.Text = "Produção";
             this.rbProducao.UseVisualStyleBackColor = false;
-            this.bsUnidCarga.DataMember = "dtUnidCarga";
             this.bsUnidCarga.DataSource = this.ds;
+            this.bsUnidCarga.DataMember = "dtUnidCarga";
             this.lblVersaoXML.BackColor = global::System.Drawing.Color.Transparent;
             this.lblVersaoXML.Font = new global::System.Drawing.Font("Verdana", 11.25F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVersaoXML.ForeColor = global::System.Drawing.Color.Yellow;

@@ -17,6 +17,7 @@ namespace nota
 
         private void InitializeComponent()
         {
+            this.btnDacte = new Meus_Controles.Button_2();
             this.grid31 = new Meus_Controles.Grid3();
             this.colNumero = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colEmissao = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -73,10 +74,19 @@ namespace nota
             this.colMotivo.Name = "colMotivo";
             this.colMotivo.Width = 300;
             // 
+            // btnDacte
+            // 
+            this.btnDacte.Dock = System.Windows.Forms.DockStyle.Top;
+            this.btnDacte.Name = "btnDacte";
+            this.btnDacte.Size = new System.Drawing.Size(1000, 26);
+            this.btnDacte.Text = "DACTE do CT-e aberto";
+            this.btnDacte.Click += new System.EventHandler(this.btnDacte_Click);
+            // 
             // Cp_06_02
             // 
             this.ClientSize = new System.Drawing.Size(1000, 400);
             this.Controls.Add(this.grid31);
+            this.Controls.Add(this.btnDacte);
             this.Name = "Cp_06_02";
             this.Text = "Monitoração do CT-e";
             ((System.ComponentModel.ISupportInitialize)(this.grid31)).EndInit();
@@ -85,6 +95,7 @@ namespace nota
 
         #endregion
 
+        public Meus_Controles.Button_2 btnDacte;
         public Meus_Controles.Grid3 grid31;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNumero;
         private System.Windows.Forms.DataGridViewTextBoxColumn colEmissao;

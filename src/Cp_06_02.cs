@@ -7,7 +7,8 @@ namespace nota
 {
     /// <summary>
     /// Monitoração dos CT-e Simplificados da empresa, na aba de monitoração do Cp_06_00: número,
-    /// emissão, tomador, chave, recibo e protocolo do SEFAZ, situação e o motivo da última recusa.
+    /// emissão, tomador, chave, recibo e protocolo do SEFAZ, situação e o motivo da última recusa; o
+    /// DACTE do CT-e aberto na tela (a aba de pré-visualização só existe antes do envio).
     /// </summary>
     public partial class Cp_06_02 : Form
     {
@@ -27,6 +28,13 @@ namespace nota
                 " FROM nota n JOIN nota_calculos nc ON nc.empresa_id = n.empresa_id AND nc.numero = n.nota AND nc.tipo_nota = 33 " +
                 " LEFT JOIN diversos d ON d.record_id = n.cliente_id WHERE n.empresa_id = @empresa AND n.uso = 37 ORDER BY n.nota DESC",
                 new NpgsqlParameter("empresa", Mestre.Properties.Settings.Default.SettingEmpresa)).Tables[0];
+        }
+
+        private void btnDacte_Click(object sender, System.EventArgs e)
+        {
+            Cp_06_00 tela = Cp_06_00.cp_06_00;
+            if (tela != null && tela.dtCTe.Rows.Count > 0)
+                relatorios_crystal.AbreTela((CrystalDecisions.CrystalReports.Engine.ReportClass)tela.MontaDacte(tela.cbOrientacao.SelectedIndex + 1, false, tela.MontaDadosCTe()));
         }
     }
 }

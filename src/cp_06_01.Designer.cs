@@ -533,23 +533,23 @@ namespace nota
             // 
             // bsCompPrest
             // 
-            this.bsCompPrest.DataMember = "dtComponentesPrest";
             this.bsCompPrest.DataSource = this.ds;
+            this.bsCompPrest.DataMember = "dtComponentesPrest";
             // 
             // bsnLacre
             // 
-            this.bsnLacre.DataMember = "dtnLacre";
             this.bsnLacre.DataSource = this.ds;
+            this.bsnLacre.DataMember = "dtnLacre";
             // 
             // bsinfUnidTransp
             // 
-            this.bsinfUnidTransp.DataMember = "dtinfUnidTransp";
             this.bsinfUnidTransp.DataSource = this.ds;
+            this.bsinfUnidTransp.DataMember = "dtinfUnidTransp";
             // 
             // bslacUnidTransp
             // 
-            this.bslacUnidTransp.DataMember = "dtlacUnidTransp";
             this.bslacUnidTransp.DataSource = this.ds;
+            this.bslacUnidTransp.DataMember = "dtlacUnidTransp";
             // 
             // panel2
             // 
@@ -793,8 +793,8 @@ namespace nota
             // 
             // bsNotaParcial
             // 
-            this.bsNotaParcial.DataMember = "dtNotaParcial";
             this.bsNotaParcial.DataSource = this.ds;
+            this.bsNotaParcial.DataMember = "dtNotaParcial";
             // 
             // toolStrip6
             // 
@@ -959,8 +959,8 @@ namespace nota
             // 
             // bsEmiDocAnt
             // 
-            this.bsEmiDocAnt.DataMember = "dtEmiDocAnt";
             this.bsEmiDocAnt.DataSource = this.ds;
+            this.bsEmiDocAnt.DataMember = "dtEmiDocAnt";
             // 
             // toolStrip5
             // 
@@ -1145,8 +1145,8 @@ namespace nota
             // 
             // bsNotas
             // 
-            this.bsNotas.DataMember = "dtNotas";
             this.bsNotas.DataSource = this.ds;
+            this.bsNotas.DataMember = "dtNotas";
             // 
             // tbNotas
             // 
@@ -1653,8 +1653,8 @@ namespace nota
             // 
             // bsUnidCarga
             // 
-            this.bsUnidCarga.DataMember = "dtUnidCarga";
             this.bsUnidCarga.DataSource = this.ds;
+            this.bsUnidCarga.DataMember = "dtUnidCarga";
             // 
             // toolStrip2
             // 

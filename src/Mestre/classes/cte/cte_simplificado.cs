@@ -178,7 +178,7 @@ namespace Mestre.classes.cte
                         Linhas(tela.dtUnidCarga, daNota).Select(u => E("infUnidCarga", E("tpUnidCarga", Codigo(u["tpUnidCarga"].ToString())),
                             E("idUnidCarga", u["idUnidCarga"].ToString().Trim()),
                             Linhas(tela.dtnLacre, filtro + " AND sequencial_uc = " + u["sequencial"]).Select(l => E("lacUnidCarga", E("nLacre", l["nLacre"].ToString().Trim()))),
-                            Valor(u["qtdRat"]) > 0 ? E("qtdRat", Dec(u["qtdRat"], 2)) : null)),
+                            E("qtdRat", Dec(u["qtdRat"], 2)))),
                         Linhas(tela.dtinfUnidTransp, daNota).Select(u => E("infUnidTransp", E("tpUnidTransp", Codigo(u["tpUnidTransp"].ToString())),
                             E("idUnidTransp", u["idUnidTransp"].ToString().Trim()),
                             Linhas(tela.dtlacUnidTransp, filtro + " AND sequencial_ut = " + u["sequencial"]).Select(l => E("lacUnidTransp", E("nLacre", l["nLacre"].ToString().Trim())))))));
