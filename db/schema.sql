@@ -47,7 +47,7 @@ CREATE TABLE nota (
   estornada boolean DEFAULT false,
   iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
   cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
-  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0, peso_bruto numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
   total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
   frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
   base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
@@ -59,7 +59,8 @@ CREATE TABLE nota (
   uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
   di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
   placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
-  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT ''
+  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
+  peso_bruto numeric(15,3) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -162,7 +163,8 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
-  curva_abc varchar(255) DEFAULT ''
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -371,7 +373,8 @@ CREATE TABLE atividade_economica (
   mensagem text
 );
 -- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
--- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê.
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
 CREATE TABLE nota_calculos (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
