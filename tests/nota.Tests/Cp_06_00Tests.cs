@@ -118,7 +118,7 @@ namespace nota.Tests
             });
             Assert.Equal("TRANSPORTES CLIENTE LTDA", tela.txtNomeTomador.Text);
 
-            foreach (string cidade in new[] { "CAMPINAS", "SANTOS" })
+            foreach (string cidade in new[] { "Campinas", "Santos" })
             {
                 tela.cbUFInicioPrest.Text = "SP";
                 tela.cbCidadeInicio.Text = "SAO PAULO";
@@ -138,7 +138,7 @@ namespace nota.Tests
             {
                 Cp_06_01 entrega = (Cp_06_01)f;
                 Assert.Equal("1", entrega.lblItem.Text);
-                Assert.Equal("CAMPINAS", entrega.lblCidadeFinal.Text);
+                Assert.Equal("Campinas", entrega.lblCidadeFinal.Text);
                 entrega.txtNotaAdd.Text = "2001";
                 Campo<ToolStripButton>(entrega, "tbrAddNota").PerformClick();
                 DataGridView notas = Campo<DataGridView>(entrega, "gridNotas");
