@@ -29,7 +29,6 @@ namespace nota.Tests
                 Banco.Executa("DELETE FROM " + tabela + " WHERE uso = 37");
             Banco.Executa("DELETE FROM nota_calculos WHERE tipo_nota = 33");
             Banco.Executa("DELETE FROM contrapartida");
-            Banco.Executa("UPDATE empresa_parametro SET campo_valor = 0 WHERE empresa_id = 1 AND item IN (110, 19, 31)");
             Banco.Executa("UPDATE empresa_parametro SET campo_valor = 3101, campo_string = '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ' WHERE empresa_id = 1 AND item = 115");
             Banco.Executa("INSERT INTO caixa (empresa_id, usuario, abertura_dia, status) SELECT 1, 'CAIXA', current_date, true WHERE NOT EXISTS (SELECT 1 FROM caixa WHERE empresa_id = 1 AND status)");
         }
@@ -179,6 +178,12 @@ namespace nota.Tests
             Assert.Empty(tela.dtErros.Rows);
         }
 
+        // número que o próximo CT-e recebe (o servidor substituto guarda os autorizados de todos os testes)
+        static int ProximoCTe()
+        {
+            return Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 110").Rows[0][0]) + 1;
+        }
+
         static List<string> Salva(Cp_06_00 tela)
         {
             return Responde(() => Campo<ToolStripButton>(tela, "tbrSalvarCTe").PerformClick());
@@ -204,17 +209,18 @@ namespace nota.Tests
             {
                 Cp_06_00 tela = AbreTela();
                 PreencheCTe(tela);
+                int n = ProximoCTe();
                 Assert.Empty(Salva(tela));
 
                 DataTable nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37");
                 Assert.Equal(1, nota.Rows.Count);
-                Assert.Equal(1, Convert.ToInt32(nota.Rows[0]["nota"]));
+                Assert.Equal(n, Convert.ToInt32(nota.Rows[0]["nota"]));
                 Assert.Equal(221, Convert.ToInt32(nota.Rows[0]["cliente_id"]));
                 Assert.Equal(44, nota.Rows[0]["nfe_chave_acesso"].ToString().Length);
-                Assert.Equal(1m, Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 110").Rows[0][0]);
-                Assert.Equal(1m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = 1").Rows[0][0]);
-                Assert.Equal(250.5, Convert.ToDouble(Banco.Consulta("SELECT sum(valor) FROM caixa_movimento WHERE uso = 37 AND pedido = 1").Rows[0][0]));
-                Assert.Equal(new[] { 250.5m, -250.5m }, Banco.Consulta("SELECT valor FROM corrente WHERE historico_id = 27 AND pedido = 1 ORDER BY record_id").Rows.Cast<DataRow>().Select(r => (decimal)r[0]).ToArray());
+                Assert.Equal(n + 1, ProximoCTe());
+                Assert.Equal(1m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
+                Assert.Equal(250.5, Convert.ToDouble(Banco.Consulta("SELECT sum(valor) FROM caixa_movimento WHERE uso = 37 AND pedido = " + n).Rows[0][0]));
+                Assert.Equal(new[] { 250.5m, -250.5m }, Banco.Consulta("SELECT valor FROM corrente WHERE historico_id = 27 AND pedido = " + n + " ORDER BY record_id").Rows.Cast<DataRow>().Select(r => (decimal)r[0]).ToArray());
                 Assert.Equal(2, Banco.Consulta("SELECT * FROM contrapartida").Rows.Count);
                 Assert.Equal(1, Banco.Consulta("SELECT * FROM titulos WHERE uso = 37 AND situacao").Rows.Count);
                 Assert.Equal("Fechado", tela.lblSituacaoCTe.Text);
@@ -228,18 +234,18 @@ namespace nota.Tests
                 tela.tabMae.SelectedTab = tela.tabCTe;
 
                 List<string> envio = Responde(() => tela.tbrEnviarCTe.PerformClick());
-                nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37 AND nota = 1");
+                nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37 AND nota = " + n);
                 string protocolo = nota.Rows[0]["protocolo_nfe"].ToString(), chave = nota.Rows[0]["nfe_chave_acesso"].ToString();
                 Assert.Equal(new[] { "Atenção!: CT-e autorizado! Protocolo: " + protocolo }, envio);
                 Assert.Equal(15, nota.Rows[0]["recibo_nfe"].ToString().Length);
                 XmlElement autorizado = (XmlElement)EstadoServidor().SelectSingleNode("/estado/cte[@chave='" + chave + "']");
                 Assert.Equal(protocolo, autorizado.GetAttribute("nProt"));
                 Assert.Equal("100", autorizado.GetAttribute("situacao"));
-                Assert.Equal(2m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = 1").Rows[0][0]);
+                Assert.Equal(2m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
                 Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CTe", "envio", chave + "_cte.xml")));
 
                 // carregado de novo pelo número: enviado, com o protocolo na monitoração
-                Carrega(tela, "1");
+                Carrega(tela, n.ToString());
                 Assert.Equal("Enviado", tela.lblSituacaoCTe.Text);
                 Assert.Equal(chave, tela.txtChaveAcesso.Text);
                 Assert.Equal("TRANSPORTES CLIENTE LTDA", tela.txtNomeTomador.Text);
@@ -256,6 +262,211 @@ namespace nota.Tests
                 tela.tabMonitoracao.Controls.OfType<Cp_06_02>().Single().btnDacte.PerformClick();
                 ReportClass autorizadoDacte = (ReportClass)Ge_00_00.mestre.MdiChildren.Skip(antes).Single().Controls.OfType<CrystalReportViewer>().Single().ReportSource;
                 Assert.Contains(protocolo, autorizadoDacte.Texto());
+            });
+        }
+
+        [Fact]
+        public void CTeImportadoComoNovoEEstornadoEOAutorizadoCanceladoComJustificativa()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                int n = ProximoCTe();
+                Salva(tela);
+                Responde(() => tela.tbrEnviarCTe.PerformClick());
+                string protocolo = Banco.Consulta("SELECT protocolo_nfe FROM nota WHERE uso = 37 AND nota = " + n).Rows[0][0].ToString();
+
+                // importado como um CT-e novo: mesmos dados, outro número
+                Responde(() => Campo<ToolStripButton>(tela, "tbrImportarCTe").PerformClick(), Digita(n.ToString()));
+                Assert.Equal("0", tela.txtNumeroCTe.Text);
+                Assert.Equal("TRANSPORTES CLIENTE LTDA", tela.txtNomeTomador.Text);
+                Assert.Equal(2, tela.dtEntregas.Rows.Count);
+                Assert.Equal(2, tela.dtNotas.Rows.Count);
+                Assert.Equal("250,50", tela.txtValReceber.Text);
+                Responde(() => tela.btnFinanceiro.PerformClick(), f => Campo<Button>(f, "btnConfirmar").PerformClick());
+                Assert.Empty(Salva(tela));
+                Assert.Equal((n + 1).ToString(), tela.txtCTe.Text);
+                Assert.Equal("Fechado", tela.lblSituacaoCTe.Text);
+                Assert.Equal(1, Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = " + (n + 1)).Rows.Count);
+
+                // estorno do CT-e 2: volta a aberto, sem os lançamentos do caixa, conta corrente desativada
+                Assert.Equal(new[] { "Atenção!: CTe  estornado  com sucesso!" }, Responde(() => tela.tbrEstornarCTe.PerformClick()));
+                Assert.Equal(0m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + (n + 1)).Rows[0][0]);
+                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = " + (n + 1)).Rows);
+                Assert.Empty(Banco.Consulta("SELECT * FROM corrente WHERE historico_id = 27 AND pedido = " + (n + 1) + " AND situacao").Rows);
+                Assert.Equal("Aberto", tela.lblSituacaoCTe.Text);
+
+                // cancelamento do CT-e 1: sem justificativa recusado; com ela, o evento no servidor e o e-mail
+                Carrega(tela, n.ToString());
+                Assert.Equal(new[] { "Atenção!: Informe a justificativa do cancelamento, de 15 a 255 caracteres!" },
+                    Responde(() => tela.tbrCancelarCTe.PerformClick(), Digita("curta")));
+                Assert.Equal("Enviado", tela.lblSituacaoCTe.Text);
+                string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor");
+                int emails = Directory.GetFiles(pasta, "email-*.eml").Length;
+                Assert.Equal(new[] { "Atenção!: CTe  cancelado  com sucesso!" },
+                    Responde(() => tela.tbrCancelarCTe.PerformClick(), Digita("Frete contratado em duplicidade pelo tomador")));
+                DataTable nota = Banco.Consulta("SELECT status, motivo_cancelamento, nfe_chave_acesso FROM nota WHERE uso = 37 AND nota = " + n);
+                Assert.False((bool)nota.Rows[0]["status"]);
+                Assert.Equal("Frete contratado em duplicidade pelo tomador", nota.Rows[0]["motivo_cancelamento"]);
+                Assert.Equal(3m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
+                XmlElement cte = (XmlElement)EstadoServidor().SelectSingleNode("/estado/cte[@chave='" + nota.Rows[0]["nfe_chave_acesso"] + "']");
+                Assert.Equal("101", cte.GetAttribute("situacao"));
+                Assert.NotNull(EstadoServidor().SelectSingleNode("/estado/evento_cte[@chave='" + nota.Rows[0]["nfe_chave_acesso"] + "' and @tpEvento='110111']"));
+                Assert.Equal("Cancelado", tela.lblSituacaoCTe.Text);
+                string email = File.ReadAllText(Directory.GetFiles(pasta, "email-*.eml").OrderBy(f => f).Skip(emails).Single());
+                Assert.Contains("CT-e Cancelado", email);
+                Assert.NotEqual("", protocolo);
+            });
+        }
+
+        [Fact]
+        public void ArquivoXMLDoCTeSimplificadoImportadoComoNovo()
+        {
+            string arquivo = Path.Combine(Path.GetTempPath(), "cte_simplificado_importado.xml");
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                tela.txtCaracteristicaTransp.Text = "REENTREGA";
+                File.WriteAllText(arquivo, "<cteSimpProc xmlns=\"http://www.portalfiscal.inf.br/cte\">" + tela.cte_Simplificado.MontaXML() + "</cteSimpProc>");
+
+                Campo<ToolStripButton>(tela, "tbrNovo").PerformClick();
+                Assert.Empty(tela.dtEntregas.Rows);
+                Assert.Empty(Responde(() => Chama(tela, "ImportarXML", arquivo)));
+                Assert.Equal("TRANSPORTES CLIENTE LTDA", tela.txtNomeTomador.Text);
+                Assert.Equal(221, Convert.ToInt32(tela.txtCNPJTomador.Tag));
+                Assert.Equal("3-Destinatário", tela.cbTomador.Text);
+                Assert.Equal(new[] { "Campinas", "Santos" }, tela.dtEntregas.Rows.Cast<DataRow>().Select(r => r["xMunFim"].ToString()).ToArray());
+                Assert.Equal(150.5, Convert.ToDouble(tela.dtEntregas.Rows[1]["vPrest"]));
+                Assert.Equal(new[] { "2001", "2002" }, tela.dtNotas.Rows.Cast<DataRow>().Select(r => r["nota"].ToString().TrimStart('0')).ToArray());
+                Assert.Equal("01-KG", tela.dtQtdCarga.Rows[0]["cod_unid_medido"]);
+                Assert.Equal("4000,00", tela.txtValCarga.Text);
+                Assert.Equal("Aberto", tela.lblSituacaoCTe.Text);
+                tela.ChamandoValidacao_Validating(tela, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("250,50", tela.txtValReceber.Text);
+            });
+            File.Delete(arquivo);
+        }
+
+        [Fact]
+        public void ConfiguracoesSalvasELidasAoAbrirDeNovo()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                tela.tabMae.SelectedTab = tela.tabConfig;
+                tela.txtContaAuxConh.Text = "9999";
+                Assert.Equal(new[] { "Atenção!: Auxiliar não existente!" }, Responde(() => tela.btnSalvarConfig.PerformClick()));
+
+                tela.txtContaAuxConh.Text = "1201";
+                tela.txtCFOPadrao.Text = "6353";
+                tela.txtSeriePadrao.Text = "3";
+                tela.txtRNTRCPadrao.Text = "87654321";
+                tela.cbTomadorPadrao.SelectedIndex = 0;
+                tela.txtProdutoPredominantePadrao.Text = "MOVEIS";
+                tela.rbProducao.Checked = true;
+                Assert.Equal(new[] { ": Configurações salvas com sucesso!" }, Responde(() => tela.btnSalvarConfig.PerformClick()));
+                tela.Close();
+
+                tela = AbreTela();
+                Assert.Equal(new[] { "1201", "6353", "3", "87654321", "MOVEIS" },
+                    new[] { tela.txtContaAuxConh.Text, tela.txtCFOPadrao.Text, tela.txtSeriePadrao.Text, tela.txtRNTRCPadrao.Text, tela.txtProdutoPredominantePadrao.Text });
+                Assert.True(tela.rbProducao.Checked);
+                // o CT-e novo sai com os padrões
+                Assert.Equal(new[] { "6353", "3", "87654321", "0-Remetente" }, new[] { tela.txtCFOP.Text, tela.txtSerie.Text, tela.txtRNTRC.Text, tela.cbTomador.Text });
+            });
+        }
+
+        [Fact]
+        public void SalvarComErrosDeValidacaoNaoGravaEMostraOsErros()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                tela.cbUFInicioPrest.Text = "SP";
+                tela.cbCidadeInicio.Text = "SAO PAULO";
+                tela.cbUFTermino.Text = "SP";
+                tela.cbCidadeTermino.Text = "Santos";
+                tela.btnAddEntrega.PerformClick();
+                tela.txtRNTRC.Text = "123";
+                int n = ProximoCTe();
+                Assert.Empty(Salva(tela));
+                string[] erros = tela.dtErros.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()).ToArray();
+                Assert.Contains("Informe o tomador do serviço!", erros);
+                Assert.Contains("Entrega 1 sem documentos! Informe as notas fiscais ou CT-e anteriores.", erros);
+                Assert.Contains("Entrega 1: informe o valor da prestação!", erros);
+                Assert.Contains("RNTRC inválido (8 dígitos)!", erros);
+                Assert.Empty(Banco.Consulta("SELECT * FROM nota WHERE uso = 37").Rows);
+                Assert.Equal(n, ProximoCTe());
+
+                // o duplo clique no erro leva ao campo, na aba dele
+                tela.tabMae.SelectedTab = tela.tabConfig;
+                int rntrc = Array.IndexOf(erros, "RNTRC inválido (8 dígitos)!");
+                Chama(tela, "gridErros_CellDoubleClick", tela.gridErros, new DataGridViewCellEventArgs(0, rntrc));
+                Assert.Same(tela.tabCTe, tela.tabMae.SelectedTab);
+            });
+        }
+
+        [Fact]
+        public void EntregaSemDocumentosEChaveDe43DigitosRecusadas()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                tela.cbUFInicioPrest.Text = "SP";
+                tela.cbCidadeInicio.Text = "SAO PAULO";
+                tela.cbUFTermino.Text = "SP";
+                tela.cbCidadeTermino.Text = "Campinas";
+                tela.btnAddEntrega.PerformClick();
+                List<string> recusas = new List<string>();
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    Cp_06_01 entrega = (Cp_06_01)f;
+                    recusas.AddRange(Responde(() => Campo<Button>(entrega, "btnSalvarDados").PerformClick()));
+                    // uma nota que não é da empresa entra pelo número; a chave é digitada na grade
+                    entrega.txtNotaAdd.Text = "9999";
+                    Campo<ToolStripButton>(entrega, "tbrAddNota").PerformClick();
+                    entrega.dtNotas.Rows[0]["chave_acesso"] = ChaveNFe2002.Substring(0, 43);
+                    recusas.AddRange(Responde(() => Campo<Button>(entrega, "btnSalvarDados").PerformClick()));
+                    Assert.True(entrega.Visible);
+                    entrega.Close();
+                });
+                Assert.Equal(new[] { "Atenção!: Informe as notas fiscais ou CT-e Anteriores!", "Atenção!: Chave de Acesso da NF-e inválida! Deve ter 44 caracteres! Informado: 43" }, recusas);
+                Assert.Empty(tela.dtNotas.Rows);
+            });
+        }
+
+        [Fact]
+        public void ClassificacaoTributariaDoItemRecalculaESalvaNaNotaDeEntrada()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_01_00 nota = new Cp_01_00();
+                nota.Show();
+                DataRow item = nota.dtIBSCBS.NewRow();
+                item["CST"] = "000-Tributação integral";
+                item["cClassTrib"] = nota.dtDadosIBSCBS.Rows.Count > 0 ? "000001-Situações tributadas integralmente pelo IBS e CBS." : "";
+                item["vBC_gIBSCBS"] = "1.000,00";
+                item["pIBSUF"] = "0,10";
+                item["pIBSMun"] = "0,05";
+                item["pCBS"] = "0,90";
+                nota.dtIBSCBS.Rows.Add(item);
+                Responde(() => nota.btnIBSCBS.PerformClick(), f =>
+                {
+                    ComboBox classificacao = Campo<ComboBox>(f, "cbcClassTrib");
+                    Assert.Equal("1,00", Campo<TextBox>(f, "txtvIBSUF").Text);
+                    classificacao.SelectedIndex = classificacao.FindString("200001");
+                    // 60% de redução: 0,10 → 0,04 (UF), 0,05 → 0,02 (município), 0,90 → 0,36 (CBS) sobre a base de 1.000,00
+                    Assert.Equal(new[] { "0,04", "0,02", "0,36" }, new[] { "txtpAliqEfetUF", "txtpAliqEfetMun", "txtpAliqEfetCBS" }.Select(c => Campo<TextBox>(f, c).Text).ToArray());
+                    Assert.Equal(new[] { "0,40", "0,20", "3,60" }, new[] { "txtvIBSUF", "txtvIBSMun", "txtvCBS" }.Select(c => Campo<TextBox>(f, c).Text).ToArray());
+                    Assert.True(Campo<Control>(f, "pnRedAliqUF").Enabled && Campo<Control>(f, "pnEstornoCred").Enabled);
+                    Campo<Button>(f, "btnSalvar").PerformClick();
+                });
+                Assert.Equal(1, nota.dtIBSCBS.Rows.Count);
+                Assert.StartsWith("200001", nota.dtIBSCBS.Rows[0]["cClassTrib"].ToString());
+                Assert.Equal("0,60", nota.txtTotalIBS.Text);
+                Assert.Equal("3,60", nota.txtTotalCBS.Text);
             });
         }
     }
