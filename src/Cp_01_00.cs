@@ -41,7 +41,8 @@ namespace nota
 
         private void btnIBSCBS_Click(object sender, EventArgs e)
         {
-            new Cp_01_40(dtIBSCBS).ShowDialog();
+            using (Cp_01_40 item = new Cp_01_40(dtIBSCBS))
+                item.ShowDialog();
         }
     }
 }

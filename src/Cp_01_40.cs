@@ -322,7 +322,7 @@ namespace nota
                 if (Convert.ToInt32(dr[0]["ind_trib_regular"]) == -1) {
                     pnTribRegular.Enabled = false;
                 } else {
-                    pnTribRegular.Enabled = false;
+                    pnTribRegular.Enabled = true;
                 }
 
                 // Only pred_ibs decides whether all three reduction panels are enabled, including

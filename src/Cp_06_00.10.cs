@@ -155,6 +155,7 @@ namespace nota
         private void tbrImportarCTe_Click(object sender, EventArgs e)
         {
             InputBox pergunta = new InputBox("Importar CT-e", "Número do CT-e a importar:", "");
+            pergunta.Dispose();
             int numero;
             if (int.TryParse(pergunta.FileName.Trim(), out numero) && numero > 0)
                 ImportarCTe(numero);
@@ -163,11 +164,15 @@ namespace nota
         //"Novo(XML)": um CT-e Simplificado de um arquivo como um novo
         private void tbrImportaXML_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "Arquivos XML(*.xml)|*.xml";
-            if (dialog.ShowDialog() != DialogResult.OK) return;
+            string arquivo;
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Arquivos XML(*.xml)|*.xml";
+                if (dialog.ShowDialog() != DialogResult.OK) return;
+                arquivo = dialog.FileName;
+            }
             Novo();
-            ImportarXML(dialog.FileName);
+            ImportarXML(arquivo);
             ChamandoValidacao_Validating(new object(), new CancelEventArgs());
         }
 
@@ -194,6 +199,7 @@ namespace nota
         {
             if (dtCTe.Rows.Count == 0) return;
             InputBox pergunta = new InputBox("Cancelar CT-e", "Justificativa do cancelamento (15 a 255 caracteres):", "");
+            pergunta.Dispose();
             string justificativa = pergunta.FileName.Trim();
             if (justificativa.Length < 15 || justificativa.Length > 255)
             {
@@ -218,6 +224,7 @@ namespace nota
                 new[] { "F11", "Configurações" }, new[] { "F12", "Fechar" }, new[] { "Ctrl+P", "Localizar CT-e" }, new[] { "Alt+← / Alt+→", "CT-e anterior / seguinte" } })
                 atalhos.AdicionaAtalho(atalho[0], atalho[1]);
             atalhos.ShowDialog();
+            atalhos.Dispose();
         }
 
         private void btnVoltarP_Click(object sender, EventArgs e)
@@ -238,6 +245,7 @@ namespace nota
         {
             ge_63_00 = new Ge_63_00(Name);
             ge_63_00.ShowDialog();
+            ge_63_00.Dispose();
             if (ge_63_00.drRetorno == null) return;
             drTomador = ge_63_00.drRetorno;
             txtCNPJTomador.Tag = Convert.ToInt32(drTomador["record_id"]);
@@ -359,12 +367,14 @@ namespace nota
             if (linha == null) return;
             if (grid == gridEntregas && e.ColumnIndex == colEditarNotas.Index)
             {
-                Cp_06_01 entrega = new Cp_06_01(Convert.ToInt32(linha["id_entrega"]));
-                entrega.lblIDEntrega.Text = linha["id_entrega"].ToString();
-                entrega.lblItem.Text = linha["nItem"].ToString();
-                entrega.lblCidadeInicial.Text = linha["xMunIni"].ToString();
-                entrega.lblCidadeFinal.Text = linha["xMunFim"].ToString();
-                entrega.ShowDialog();
+                using (Cp_06_01 entrega = new Cp_06_01(Convert.ToInt32(linha["id_entrega"])))
+                {
+                    entrega.lblIDEntrega.Text = linha["id_entrega"].ToString();
+                    entrega.lblItem.Text = linha["nItem"].ToString();
+                    entrega.lblCidadeInicial.Text = linha["xMunIni"].ToString();
+                    entrega.lblCidadeFinal.Text = linha["xMunFim"].ToString();
+                    entrega.ShowDialog();
+                }
             }
             else if ((grid == gridEntregas && e.ColumnIndex == colRemEntrega.Index) || (grid == gridCarga && e.ColumnIndex == colRemover.Index))
             {
@@ -505,7 +515,7 @@ namespace nota
                 AdicionaErro("CFOP inválido!", 0, txtCFOP, tabCTe, null);
             if (txtNatOp.Text.Trim() == "")
                 AdicionaErro("Informe a natureza da operação!", 0, txtNatOp, tabCTe, null);
-            if (CodigoCidade(dtCidadeEnvio, cbCidadeEnvioCTe.Text) == "")
+            if (codigo_municipio_envio == "")
                 AdicionaErro("Informe a cidade de envio do CT-e!", 0, cbCidadeEnvioCTe, tabCTe, null);
             if (cbTipoEmissao.SelectedIndex > 0 && txtJustificativaContingencia.Text.Trim().Length < 15)
                 AdicionaErro("Informe a justificativa da contingência (mínimo 15 caracteres)!", 0, txtJustificativaContingencia, tabCTe, null);

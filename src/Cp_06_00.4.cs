@@ -77,11 +77,11 @@ namespace nota
                         case "4":
                             cbTipoEmissao.Text = "4 - EPEC pela SVC";
                             break;
-                        case "5":
+                        case "7":
                             cbTipoEmissao.Text = "7 - Autorização pela SVC-RS";
                             break;
                         case "8":
-                            cbTipoEmissao.Text = "8 - Autorização pela SVC-SP";
+                            cbTipoEmissao.Text = "8 - Autorização pela SVC-SP ";
                             break;
                     }
 
@@ -90,7 +90,7 @@ namespace nota
                     switch (tpCTe)
                     {
                         case "5":
-                            cbTipoCTE.Text = "5 - CTe Simplificado";
+                            cbTipoCTE.Text = "5 - CTe Simplificado ";
                             break;
                         case "6":
                             cbTipoCTE.Text = "6 - Substituição CTe Simplificado";
@@ -124,8 +124,8 @@ namespace nota
                             break;
                     }
 
-                    txtCaracteristicaTransp.Text = VerificaCampo(dsCTe, "ide", "xCaracAd", "");
-                    txtCaracteristicaServ.Text = VerificaCampo(dsCTe, "ide", "xCaracSer", "");
+                    txtCaracteristicaTransp.Text = VerificaCampo(dsCTe, "compl", "xCaracAd", "");
+                    txtCaracteristicaServ.Text = VerificaCampo(dsCTe, "compl", "xCaracSer", "");
 
                     // If the XML has no sending state, the emitter's state from drEmitente is
                     // used, and the same goes for the start and end states.

@@ -363,6 +363,7 @@ namespace nota
         {
             Cp_08_10 tela = new Cp_08_10();
             tela.ShowDialog();
+            tela.Dispose();
         }
 
         private void btnChave_Click(object sender, EventArgs e)
@@ -399,6 +400,7 @@ namespace nota
                 {
                     Ns_04_10 tela = new Ns_04_10(Name);
                     tela.ShowDialog();
+                    tela.Dispose();
                     gridFaturamento.Focus();
                 }
             }

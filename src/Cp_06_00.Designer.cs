@@ -89,10 +89,10 @@ namespace nota
                         switch (Convert.ToInt32(VerificaCampo(dsCTe, "ide", "tpCTe", "5")))
                         {
                             case (int)tipo_cte.Normal:
-                                cbTipoServico.SelectedIndex = 0;
+                                cbTipoCTE.SelectedIndex = 0;
                                 break;
                             case (int)tipo_cte.Subsituicao:
-                                cbTipoServico.SelectedIndex = 1;
+                                cbTipoCTE.SelectedIndex = 1;
                                 break;
                         }
                         switch (Convert.ToInt32(VerificaCampo(dsCTe, "ide", "retira", "0")))
@@ -120,8 +120,8 @@ namespace nota
 
                         codigo_municipio_envio = VerificaCampo(dsCTe, "ide", "cMunEnv", "");
                         cidade_emissao = VerificaCampo(dsCTe, "ide", "xMunEnv", "");
-                        cbUFInicioPrest.Text = VerificaCampo(dsCTe, "ide", "UFIni", "");
-                        cbUFTermino.Text = VerificaCampo(dsCTe, "ide", "UFFim", "");
+                        cbUFInicio.Text = VerificaCampo(dsCTe, "ide", "UFIni", "");
+                        cbUFFim.Text = VerificaCampo(dsCTe, "ide", "UFFim", "");
 
                         if (drTomador != null)
                         {
@@ -479,74 +479,9 @@ namespace nota
                         // CTe de substituição
                         if (dsCTe.Tables.Contains("infCteSub"))
                         {
-                            txtChaveAcessoSubstituicao.Text = dsCTe.Tables["chCte"].Rows[0]["chCTe"].ToString();
+                            txtChaveAcessoSubstituicao.Text = dsCTe.Tables["infCteSub"].Rows[0]["chCte"].ToString();
                         }
 
-                        if (dsCTe.Tables.Contains("ICMS00"))
-                        {
-                            cbCodSitTrib.Text = "00 - TRIBUTAÇÃO NORMAL DO ICMS";
-                            txtPercRedBase.Text = "0,00";
-                            txtBase.Text = dsCTe.Tables["ICMS00"].Rows[0]["vBC"].ToString();
-                            txtAliqICMS.Text = dsCTe.Tables["ICMS00"].Rows[0]["pICMS"].ToString();
-                            txtValICMS.Text = dsCTe.Tables["ICMS00"].Rows[0]["vICMS"].ToString();
-                            txtValCred.Text = "0,00";
-                        }
-                        else if (dsCTe.Tables.Contains("ICMS20"))
-                        {
-                            cbCodSitTrib.Text = "20 - TRIBUTAÇÃO COM REDUÇÃO DE BC DE ICMS";
-                            txtPercRedBase.Text = dsCTe.Tables["ICMS20"].Rows[0]["pRedBC"].ToString();
-                            txtBase.Text = dsCTe.Tables["ICMS20"].Rows[0]["vBC"].ToString();
-                            txtAliqICMS.Text = dsCTe.Tables["ICMS20"].Rows[0]["pICMS"].ToString();
-                            txtValICMS.Text = dsCTe.Tables["ICMS20"].Rows[0]["vICMS"].ToString();
-                            txtValCred.Text = "0,00";
-                        }
-                        else if (dsCTe.Tables.Contains("ICMS45"))
-                        {
-                            if (dsCTe.Tables["ICMS45"].Rows[0]["cst"].ToString() == "40") cbCodSitTrib.Text = "40 - ICMS ISENÇÃO";
-                            else if (dsCTe.Tables["ICMS45"].Rows[0]["cst"].ToString() == "41") cbCodSitTrib.Text = "41 - ICMS NÃO TRIBUTADO";
-                            else if (dsCTe.Tables["ICMS45"].Rows[0]["cst"].ToString() == "51") cbCodSitTrib.Text = "51 - ICMS DIFERIDO";
-                            txtPercRedBase.Text = "0,00";
-                            txtBase.Text = "0,00";
-                            txtAliqICMS.Text = "0,00";
-                            txtValICMS.Text = "0,00";
-                            txtValCred.Text = "0,00";
-                        }
-                        else if (dsCTe.Tables.Contains("ICMS60"))
-                        {
-                            cbCodSitTrib.Text = "60 - ICMS COBRADO ANTERIORMENTE POR SUBST. TRIB";
-                            txtPercRedBase.Text = "0,00";
-                            txtBase.Text = dsCTe.Tables["ICMS60"].Rows[0]["vBCSTRet"].ToString();
-                            txtAliqICMS.Text = dsCTe.Tables["ICMS60"].Rows[0]["pICMSSTRet"].ToString();
-                            txtValICMS.Text = dsCTe.Tables["ICMS60"].Rows[0]["vICMSSTRet"].ToString();
-                            txtValCred.Text = VerificaCampo(dsCTe, "ICMS60", "vCred", "0,00");
-                        }
-                        else if (dsCTe.Tables.Contains("ICMS90"))
-                        {
-                            cbCodSitTrib.Text = "90 - ICMS OUTROS";
-                            txtPercRedBase.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS90", "pRedBC", "0,00")).ToString("n2");
-                            txtBase.Text = dsCTe.Tables["ICMS90"].Rows[0]["vBC"].ToString();
-                            txtAliqICMS.Text = dsCTe.Tables["ICMS90"].Rows[0]["pICMS"].ToString();
-                            txtValICMS.Text = dsCTe.Tables["ICMS90"].Rows[0]["vICMS"].ToString();
-                            txtValCred.Text = VerificaCampo(dsCTe, "ICMS90", "vCred", "0,00");
-                        }
-                        else if (dsCTe.Tables.Contains("ICMSOutraUF"))
-                        {
-                            cbCodSitTrib.Text = "90 - ICMS DEVIDO A UF DE ORIGEM DA PRESTAÇÃO";
-                            txtPercRedBase.Text = dsCTe.Tables["ICMSOutraUF"].Rows[0]["pRedBCOutraUF"].ToString();
-                            txtBase.Text = dsCTe.Tables["ICMSOutraUF"].Rows[0]["vBCOutraUF"].ToString();
-                            txtAliqICMS.Text = dsCTe.Tables["ICMSOutraUF"].Rows[0]["pICMSOutraUF"].ToString();
-                            txtValICMS.Text = dsCTe.Tables["ICMSOutraUF"].Rows[0]["vICMSOutraUF"].ToString();
-                            txtValCred.Text = "0,00";
-                        }
-                        else if (dsCTe.Tables.Contains("ICMSSN"))
-                        {
-                            cbCodSitTrib.Text = "SIMPLES NACIONAL";
-                            txtPercRedBase.Text = "0,00";
-                            txtBase.Text = "0,00";
-                            txtAliqICMS.Text = "0,00";
-                            txtValICMS.Text = "0,00";
-                            txtValCred.Text = "0,00";
-                        }
                         // ICMS Destinatário 
                         if (dsCTe.Tables.Contains("ICMSUFFim"))
                         {

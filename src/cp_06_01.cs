@@ -601,7 +601,7 @@ namespace nota
 
         private void grid_KeyPress(object sender, KeyPressEventArgs e)
         {
-            switch (((DataGridViewTextBoxEditingControl)sender).EditingControlDataGridView.Name)
+            switch (((sender as DataGridView) ?? ((DataGridViewTextBoxEditingControl)sender).EditingControlDataGridView).Name)
             {
                 case "gridNotas":
                     #region gridNotas

@@ -147,6 +147,7 @@ namespace nota.Tests
                 Campo<DataGridView>(entrega, "gridUnidadeCarga").CurrentCell = Campo<DataGridView>(entrega, "gridUnidadeCarga").Rows[0].Cells[1];
                 Campo<ToolStripButton>(entrega, "btnAddLacreCarga").PerformClick();
                 entrega.dtnLacre.Rows[0]["nLacre"] = "LACRE77";
+                Campo<Button>(entrega, "btnFecharMedidasCarga").PerformClick();
                 Campo<Button>(entrega, "btnSalvarDados").PerformClick();
             }));
             Assert.Empty(Responde(() => Celula(tela.gridEntregas, editar.Index, 1), f =>

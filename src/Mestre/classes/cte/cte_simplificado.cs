@@ -133,7 +133,7 @@ namespace Mestre.classes.cte
                 E("mod", "57"), E("serie", Convert.ToInt32(serie == "" ? "0" : serie).ToString()), E("nCT", numero.ToString()),
                 E("dhEmi", emissao.ToString("yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture)), E("tpImp", tela.cbOrientacao.SelectedIndex == 1 ? "2" : "1"),
                 E("tpEmis", tpEmis), E("cDV", chave_acesso.Substring(43)), E("tpAmb", Ambiente.ToString()), E("tpCTe", tpCTe), E("procEmi", "0"),
-                E("verProc", "1.0"), E("cMunEnv", tela.codigo_municipio_envio), E("xMunEnv", Texto(tela.cbCidadeEnvioCTe.Text, 60)),
+                E("verProc", "1.0"), E("cMunEnv", tela.codigo_municipio_envio), E("xMunEnv", Texto(tela.cidade_emissao, 60)),
                 E("UFEnv", tela.cbUFEnvioCTe.Text.Trim()), E("modal", Codigo(tela.cbTipoTransp.Text)), E("tpServ", Codigo(tela.cbTipoServico.Text)),
                 E("UFIni", tela.cbUFInicio.Text.Trim()), E("UFFim", tela.cbUFFim.Text.Trim()), E("retira", Codigo(tela.cbRetira.Text)),
                 tpEmis == "1" ? null : E("dhCont", DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture)),
@@ -160,7 +160,7 @@ namespace Mestre.classes.cte
             XElement carga = E("infCarga", E("vCarga", Dec(tela.txtValCarga.Text, 2)), E("proPred", Texto(tela.txtProdutoPred.Text, 60)),
                 Opc("xOutCat", Texto(tela.txtOutrasCaracteristicas.Text, 30)),
                 Linhas(tela.dtQtdCarga, "").Select(q => E("infQ", E("cUnid", Codigo(q["cod_unid_medido"].ToString()).Substring(0, 2)),
-                    E("tpMed", Texto(q["unid_medida"].ToString() == "" ? "PESO" : q["unid_medida"], 20)), E("qCarga", Dec(q["qtd_carga"], 4)))),
+                    E("tpMed", Texto(q["unid_medida"].ToString() == "" ? "PESO" : q["unid_medida"], 40)), E("qCarga", Dec(q["qtd_carga"], 4)))),
                 Valor(tela.txtvCargaAverb.Text) > 0 ? E("vCargaAverb", Dec(tela.txtvCargaAverb.Text, 2)) : null);
 
             List<XElement> entregas = new List<XElement>();
