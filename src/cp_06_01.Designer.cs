@@ -1178,6 +1178,8 @@ namespace nota
             this.txtNotaAdd.ForeColor = System.Drawing.Color.Navy;
             this.txtNotaAdd.Name = "txtNotaAdd";
             this.txtNotaAdd.Size = new System.Drawing.Size(100, 25);
+            // o Mono mede a caixa da barra pelo texto (vazia, largura 0): a largura do desenho fica como mínima
+            this.txtNotaAdd.Control.MinimumSize = this.txtNotaAdd.Size;
             // 
             // tbrAddNota
             // 
