@@ -234,6 +234,7 @@ namespace nota.Tests
                 Assert.Contains("TRANSPORTES CLIENTE LTDA", texto);
                 tela.tabMae.SelectedTab = tela.tabCTe;
 
+                Assert.Equal(new[] { "Status do SEFAZ: 107 - Servico em Operacao" }, Responde(() => Chama(tela, "imgStatusSefaz_Click", tela, EventArgs.Empty)));
                 List<string> envio = Responde(() => tela.tbrEnviarCTe.PerformClick());
                 nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37 AND nota = " + n);
                 string protocolo = nota.Rows[0]["protocolo_nfe"].ToString(), chave = nota.Rows[0]["nfe_chave_acesso"].ToString();
@@ -298,8 +299,16 @@ namespace nota.Tests
                 Assert.Empty(Banco.Consulta("SELECT * FROM corrente WHERE historico_id = 27 AND pedido = " + (n + 1) + " AND situacao").Rows);
                 Assert.Equal("Aberto", tela.lblSituacaoCTe.Text);
 
-                // cancelamento do CT-e 1: sem justificativa recusado; com ela, o evento no servidor e o e-mail
-                Carrega(tela, n.ToString());
+                // cancelamento do CT-e autorizado, localizado pelo tomador (Ctrl+P): sem justificativa recusado; com
+                // ela, o evento no servidor e o e-mail
+                Responde(() => Campo<Control>(tela, "btnLocalizaCTe").GetType().GetMethod("PerformClick").Invoke(Campo<Control>(tela, "btnLocalizaCTe"), null), f =>
+                {
+                    DataGridView grid = ((Cp_08_10)f).grid31;
+                    int linha = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)["numero"].ToString() == n.ToString()).Index;
+                    grid.CurrentCell = grid[0, linha];
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, linha) });
+                });
+                Assert.Equal(n.ToString(), tela.txtCTe.Text);
                 Assert.Equal(new[] { "Atenção!: Informe a justificativa do cancelamento, de 15 a 255 caracteres!" },
                     Responde(() => tela.tbrCancelarCTe.PerformClick(), Digita("curta")));
                 Assert.Equal("Enviado", tela.lblSituacaoCTe.Text);
