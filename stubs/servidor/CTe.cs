@@ -2,6 +2,7 @@
 // Status do serviço, autorização por lote (recibo 103, depois o retorno 104 com um protCTe por CT-e) e o evento
 // de cancelamento 110111. Cada resposta sai do pedido e do estado: CT-e autorizados (cte), lotes (lote_cte) e
 // eventos (evento_cte) ficam em estado.xml. Códigos e leiautes do Manual de Orientação do Contribuinte do CT-e.
+// Serve ainda o pacote de esquemas do CT-e que a tela baixa (servidor de arquivos do fornecedor).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +21,7 @@ namespace servidor
             Program.RegistraSoap("enviCTe", Autorizacao);
             Program.RegistraSoap("consReciCTe", RetAutorizacao);
             Program.RegistraSoap("eventoCTe", Evento);
+            Program.RegistraCaminho("/schemas_cte400.zip", PacoteEsquemas);
         }
 
         static string Status(Pedido p)
@@ -144,6 +146,18 @@ namespace servidor
                 cte.SetAttribute("situacao", "101");
             }
             return retorno;
+        }
+
+        // Servidor de arquivos do fornecedor: o pacote de esquemas que a tela baixa, só com a pasta schemas_cte400
+        // (os XSD da SEFAZ não vêm com o projeto).
+        static Resposta PacoteEsquemas(Pedido p)
+        {
+            using (System.IO.MemoryStream m = new System.IO.MemoryStream())
+            {
+                using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(m, System.IO.Compression.ZipArchiveMode.Create, true))
+                    zip.CreateEntry("schemas_cte400/");
+                return new Resposta { TipoConteudo = "application/zip", Bytes = m.ToArray() };
+            }
         }
 
         static XmlNamespaceManager NovoNsm()

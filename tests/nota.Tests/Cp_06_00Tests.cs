@@ -377,6 +377,8 @@ namespace nota.Tests
                 tela.txtProdutoPredominantePadrao.Text = "MOVEIS";
                 tela.rbProducao.Checked = true;
                 Assert.Equal(new[] { ": Configurações salvas com sucesso!" }, Responde(() => tela.btnSalvarConfig.PerformClick()));
+                Assert.Equal(new[] { "Atenção!: Esquemas atualizados!" }, Responde(() => tela.btnAtSchemas.PerformClick()));
+                Assert.True(Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CTe", "schemas_cte400")));
                 tela.Close();
 
                 tela = AbreTela();
