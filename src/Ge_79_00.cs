@@ -14,6 +14,8 @@ namespace nota
 
         public string chave_acesso = "";
         public int numero_nota;
+        //configuração da NF-e da tela (o motor de impostos da tela a carrega); nota_eletronica lê tipo_transmissao
+        public Mestre.classes.ConfiguracoesNFe Configuracoes;
 
         public int manda_finalidade_nota;
         public int manda_tipo_import_export;

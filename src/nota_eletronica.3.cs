@@ -553,6 +553,18 @@ namespace nota
                 vArqXMLRetorno = vPastaXMLRetorno + "\\" + ExtrairNomeArq(vXmlNfeDadosMsg, pFinalArqEnvio) + pFinalArqRetorno;
             else
                 vArqXMLRetorno = Path.GetFileNameWithoutExtension(arquivoXML_saida); 
+            try
+            {
+                // With transmission type "1", both names above are replaced by "<invoice
+                // number>-rec.xml" in the return folder. Any exception reading the setting keeps
+                // the earlier name.
+                if (Ge_79_00.frmGe_79_00.Configuracoes.tipo_transmissao == "1")
+                {
+
+                    vArqXMLRetorno = Path.Combine(vPastaXMLRetorno, Ge_79_00.frmGe_79_00.numero_nota.ToString() + "-rec.xml");
+                }
+
+            } catch(Exception) { }
             // File.CreateText overwrites an existing reply file of the same name.
             StreamWriter objWriter = File.CreateText(vArqXMLRetorno);
             objWriter.Write(vStrXmlRetorno);
