@@ -7,7 +7,7 @@ bash scripts/ambiente.sh
 dotnet build nota.slnx -nologo -v q
 source scripts/servidor.sh
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe | tail -1)
-mkdir -p TestResults
+mkdir -p TestResults && rm -f TestResults/resultado.xml
 cd bin
 set +e
 LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
