@@ -31,12 +31,58 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
+  local_embarque text DEFAULT '',
   nfe_chave_acesso varchar(44) DEFAULT '',
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0,
+  -- NFS-e de entrada (Ns_05_00, uso 28) e as emitidas que ela importa (uso 12)
+  numero bigint DEFAULT 0,
+  serie integer DEFAULT 0,
+  serie_sat varchar(10) DEFAULT '',
+  pedido integer DEFAULT 0,
+  nrocomum integer DEFAULT 0,
+  itens integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  estornada boolean DEFAULT false,
+  gerou_financeiro boolean DEFAULT false,
+  duplicata boolean DEFAULT false,
+  email boolean DEFAULT false,
+  destino boolean DEFAULT false,
+  nota_paulista boolean DEFAULT false,
+  lancamento timestamp,
+  data_saida timestamp,
+  data_notapaulista timestamp,
+  tipo_notapaulista integer DEFAULT 0,
+  sequencia_duplicata integer DEFAULT 0,
+  financeiro integer DEFAULT 0,
+  frete_por_conta integer DEFAULT 0,
+  cfop varchar(10) DEFAULT '',
+  descricao_cfop varchar(60) DEFAULT '',
+  di varchar(20) DEFAULT '',
+  recibo_nfe varchar(20) DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
+  uf_veiculo varchar(2) DEFAULT '',
+  uf_embarque varchar(2) DEFAULT '',
+  telefone text DEFAULT '',
+  marca varchar(20) DEFAULT '',
+  especie varchar(20) DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '',
+  inscricao_estadual varchar(20) DEFAULT '',
+  inscricao_estadual_t varchar(100) DEFAULT '',
+  iss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, base_icms_s numeric DEFAULT 0,
+  inss numeric DEFAULT 0, aliquota_inss numeric DEFAULT 0,
+  pis numeric DEFAULT 0, seguro numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  csll numeric DEFAULT 0, ii numeric DEFAULT 0,
+  imposto_renda numeric DEFAULT 0, irrf numeric DEFAULT 0,
+  servico numeric DEFAULT 0, mercadoria numeric DEFAULT 0, base_icms numeric DEFAULT 0,
+  outras numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0, ipi numeric DEFAULT 0,
+  peso_bruto numeric DEFAULT 0, quantidade numeric DEFAULT 0, total_desconto numeric DEFAULT 0, frete numeric DEFAULT 0,
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -53,7 +99,28 @@ CREATE TABLE caixa_movimento (
   nota integer,
   modelo_nota integer,
   uso integer,
-  vencimento date
+  vencimento date,
+  caixa_id integer,
+  pedido integer DEFAULT 0,
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
+  diversos_id integer,
+  nome_conta varchar(50),
+  hora varchar(5),
+  cupom integer,
+  data timestamp,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
+  banco varchar(10),
+  agencia varchar(10),
+  conta varchar(20),
+  cheque varchar(20)
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -145,3 +212,165 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- NFS-e de entrada (Ns_05_00, Ns_05_02): item, plano de contas, pedido de compra (uso 7), estoque,
+-- lançamentos do contas a pagar e rateio por centro de custo.
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uso integer,
+  nota integer,
+  codigo varchar(20),
+  produto varchar(200),
+  unitario numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0,
+  unidade varchar(10),
+  dados_issqn varchar(20),
+  codigo_servico varchar(20)
+);
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar bigint NOT NULL,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  grupo integer,
+  situacao integer
+);
+
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  usuario varchar(30) DEFAULT 'CAIXA',
+  abertura_dia date,
+  status boolean DEFAULT true
+);
+
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  situacao boolean DEFAULT false,
+  cliente_id integer,
+  emissao date,
+  nrocomum integer DEFAULT 0,
+  caixa boolean DEFAULT false,
+  possui_nota boolean DEFAULT false
+);
+
+CREATE TABLE pedido_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uso integer,
+  pedido integer,
+  codigo varchar(20),
+  produto varchar(200),
+  unitario numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0,
+  pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0
+);
+
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(20) NOT NULL,
+  produto varchar(200) DEFAULT '',
+  unidade integer,
+  codigo_servico varchar(20) DEFAULT ''
+);
+
+CREATE TABLE corrente (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  historico_id integer,
+  valor numeric,
+  data timestamp,
+  status boolean,
+  complemento varchar(200),
+  caixa_id integer,
+  auxiliar_conta bigint,
+  diversos_id integer,
+  auxiliar_centrocusto integer,
+  historico varchar(100),
+  hora varchar(5),
+  nome_conta varchar(50),
+  lancamento timestamp,
+  numero integer,
+  tipo integer,
+  numero_banco integer,
+  cartao integer,
+  operacao integer,
+  convenio_id integer,
+  pedido integer DEFAULT 0,
+  contra boolean,
+  situacao boolean DEFAULT true,
+  titulo integer,
+  baixa integer,
+  nrocomum integer,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer
+);
+
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  origem integer,
+  vencimento date,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
+  situacao boolean DEFAULT true,
+  baixas numeric DEFAULT 0,
+  complemento varchar(200),
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  pedido integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  auxiliar_c bigint,
+  valor double precision,
+  data date,
+  nrocomum integer,
+  tipo integer,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
+);

@@ -18,10 +18,7 @@ using System.Linq;
 using MessagingToolkit.QRCode.Codec;
 using CrystalDecisions.CrystalReports.Engine;
 
-using Ns_00;
-using Mestre.Classes;
 using financeiro;
-using compras;
 using System.Security.Policy;
 
 namespace nota
@@ -278,7 +275,7 @@ namespace nota
         private BindingSource bsImp2;
         private ToolStripDropDownButton tbrImportarArq;
         private ToolStripMenuItem importarXMLToolStripMenuItem;
-        private ToolStripMenuItem importarNFSeProsolToolStripMenuItem;
+        private ToolStripMenuItem importarNFSeWelnozoToolStripMenuItem;
         private PictureBox imgPar;
         private DataColumn dataColumn36;
         private DataColumn dataColumn37;
