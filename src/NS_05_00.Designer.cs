@@ -417,8 +417,8 @@ namespace nota
             // combCidade
             // 
             this.combCidade.BackColor = System.Drawing.Color.Gainsboro;
-            this.combCidade.DataSource = this.ds;
-            this.combCidade.DisplayMember = "dtCidades.nome_cidade";
+            this.combCidade.DataSource = this.dtCidades;
+            this.combCidade.DisplayMember = "nome_cidade";
             this.combCidade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combCidade.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.combCidade.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
@@ -428,7 +428,7 @@ namespace nota
             this.combCidade.Name = "combCidade";
             this.combCidade.Size = new System.Drawing.Size(233, 21);
             this.combCidade.TabIndex = 5;
-            this.combCidade.ValueMember = "dtCidades.nome_cidade";
+            this.combCidade.ValueMember = "nome_cidade";
             this.combCidade.Click += new System.EventHandler(this.combCidade_Click);
             // 
             // ds
@@ -728,8 +728,8 @@ namespace nota
             // combUF
             // 
             this.combUF.BackColor = System.Drawing.Color.Gainsboro;
-            this.combUF.DataSource = this.ds;
-            this.combUF.DisplayMember = "dtEstados.uf";
+            this.combUF.DataSource = this.dtEstados;
+            this.combUF.DisplayMember = "uf";
             this.combUF.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combUF.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.combUF.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
@@ -739,7 +739,7 @@ namespace nota
             this.combUF.Name = "combUF";
             this.combUF.Size = new System.Drawing.Size(54, 21);
             this.combUF.TabIndex = 4;
-            this.combUF.ValueMember = "dtEstados.record_id";
+            this.combUF.ValueMember = "record_id";
             this.combUF.Click += new System.EventHandler(this.combUF_Click);
             // 
             // label16
@@ -2335,8 +2335,8 @@ namespace nota
             // combDespesa
             // 
             this.combDespesa.BackColor = System.Drawing.Color.Gainsboro;
-            this.combDespesa.DataSource = this.ds;
-            this.combDespesa.DisplayMember = "dtDespesa.descricao";
+            this.combDespesa.DataSource = this.dtDespesa;
+            this.combDespesa.DisplayMember = "descricao";
             this.combDespesa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combDespesa.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.combDespesa.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
@@ -2346,7 +2346,7 @@ namespace nota
             this.combDespesa.Name = "combDespesa";
             this.combDespesa.Size = new System.Drawing.Size(416, 21);
             this.combDespesa.TabIndex = 32;
-            this.combDespesa.ValueMember = "dtDespesa.auxiliar";
+            this.combDespesa.ValueMember = "auxiliar";
             this.combDespesa.SelectedIndexChanged += new System.EventHandler(this.combDespesa_SelectedIndexChanged);
             // 
             // label30

@@ -235,8 +235,8 @@ namespace nota
             // combDespesa
             // 
             this.combDespesa.BackColor = System.Drawing.Color.Gainsboro;
-            this.combDespesa.DataSource = this.ds;
-            this.combDespesa.DisplayMember = "dtDespesa.descricao";
+            this.combDespesa.DataSource = this.dtDespesa;
+            this.combDespesa.DisplayMember = "descricao";
             this.combDespesa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combDespesa.DropDownWidth = 400;
             this.combDespesa.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -247,7 +247,7 @@ namespace nota
             this.combDespesa.Name = "combDespesa";
             this.combDespesa.Size = new System.Drawing.Size(284, 21);
             this.combDespesa.TabIndex = 4046;
-            this.combDespesa.ValueMember = "dtDespesa.auxiliar";
+            this.combDespesa.ValueMember = "auxiliar";
             // 
             // ds
             // 
