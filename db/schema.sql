@@ -17,7 +17,9 @@ CREATE TABLE menus_itens (
 CREATE TABLE empresa_senhas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  usuario varchar(30) NOT NULL
+  usuario varchar(30) NOT NULL,
+  senha varchar(30) DEFAULT '',
+  tipo integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -37,15 +39,14 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
-  -- NFS-e de entrada (Ns_05_00, uso 28) e as emitidas que ela importa (uso 12)
+  pedido integer DEFAULT 0,
+  estornada boolean DEFAULT false,
   numero bigint DEFAULT 0,
   serie integer DEFAULT 0,
   serie_sat varchar(10) DEFAULT '',
-  pedido integer DEFAULT 0,
   nrocomum integer DEFAULT 0,
   itens integer DEFAULT 0,
   tipo integer DEFAULT 0,
-  estornada boolean DEFAULT false,
   gerou_financeiro boolean DEFAULT false,
   duplicata boolean DEFAULT false,
   email boolean DEFAULT false,
@@ -213,31 +214,7 @@ CREATE TABLE log_empresa (
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
 
--- NFS-e de entrada (Ns_05_00, Ns_05_02): item, plano de contas, pedido de compra (uso 7), estoque,
--- lançamentos do contas a pagar e rateio por centro de custo.
-CREATE TABLE nota_item (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  uso integer,
-  nota integer,
-  codigo varchar(20),
-  produto varchar(200),
-  unitario numeric DEFAULT 0,
-  quantidade numeric DEFAULT 0,
-  unidade varchar(10),
-  dados_issqn varchar(20),
-  codigo_servico varchar(20)
-);
-
-CREATE TABLE contas (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  auxiliar bigint NOT NULL,
-  descricao varchar(100) NOT NULL DEFAULT '',
-  grupo integer,
-  situacao integer
-);
-
+-- Caixa do dia (Pa_08_00) e lançamentos que o estorno desfaz (Mestre.classes.estorno).
 CREATE TABLE caixa (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -251,39 +228,41 @@ CREATE TABLE pedido (
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
-  situacao boolean DEFAULT false,
   cliente_id integer,
   emissao date,
-  nrocomum integer DEFAULT 0,
+  total_pedido numeric(15,2) DEFAULT 0,
+  itens integer DEFAULT 0,
+  vendedor integer,
+  observacao text DEFAULT '',
   caixa boolean DEFAULT false,
-  possui_nota boolean DEFAULT false
+  situacao boolean DEFAULT false,
+  possui_nota boolean DEFAULT false,
+  em_uso boolean DEFAULT false,
+  nrocomum integer DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  uso integer,
-  pedido integer,
-  codigo varchar(20),
-  produto varchar(200),
-  unitario numeric DEFAULT 0,
-  quantidade numeric DEFAULT 0,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  item integer,
+  codigo varchar(20) DEFAULT '',
+  produto varchar(120) DEFAULT '',
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0,
   pis numeric DEFAULT 0,
   cofins numeric DEFAULT 0
-);
-
-CREATE TABLE estoque (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  codigo varchar(20) NOT NULL,
-  produto varchar(200) DEFAULT '',
-  unidade integer,
-  codigo_servico varchar(20) DEFAULT ''
 );
 
 CREATE TABLE corrente (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
   historico_id integer,
   valor numeric,
   data timestamp,
@@ -303,15 +282,117 @@ CREATE TABLE corrente (
   cartao integer,
   operacao integer,
   convenio_id integer,
-  pedido integer DEFAULT 0,
   contra boolean,
-  situacao boolean DEFAULT true,
   titulo integer,
   baixa integer,
-  nrocomum integer,
+  nrocomum integer
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
   nota integer DEFAULT 0,
   uso integer,
-  modelo_nota integer
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
+  baixas integer DEFAULT 0,
+  origem integer,
+  vencimento date,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
+  complemento varchar(200),
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer
+);
+
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(20) NOT NULL,
+  nome varchar(120) DEFAULT '',
+  tipo integer DEFAULT 0,
+  nbs varchar(20) DEFAULT '',
+  codigo_servico varchar(10) DEFAULT '',
+  unidade integer
+);
+
+CREATE TABLE cfo (
+  record_id serial PRIMARY KEY,
+  codigo varchar(4) NOT NULL,
+  descricao text DEFAULT '',
+  abreviado varchar(60) DEFAULT ''
+);
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar bigint NOT NULL,
+  descricao varchar(100) DEFAULT '',
+  grupo integer,
+  situacao integer
+);
+
+CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
+
+CREATE TABLE mensagens_prontas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
+);
+
+-- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
+-- de CFOP, NCM e estados separadas por "|".
+CREATE TABLE regras (
+  empresa_id integer NOT NULL,
+  numero integer NOT NULL,
+  cst_icms_origem varchar(1) DEFAULT '0',
+  cst_icms varchar(3) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '',
+  icms numeric(7,4) DEFAULT 0,
+  redBaseICMS numeric(7,4) DEFAULT 0,
+  MVA numeric(7,4) DEFAULT 0,
+  aliqInterna numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  pis numeric(7,4) DEFAULT 0,
+  cofins numeric(7,4) DEFAULT 0,
+  CFOP_incluir text DEFAULT '',
+  CFOP_excluir text DEFAULT '',
+  NCM_incluir text DEFAULT '',
+  NCM_excluir text DEFAULT '',
+  estados text DEFAULT '',
+  cenq varchar(3) DEFAULT '',
+  mensagem text DEFAULT '',
+  icms_base_ipi boolean DEFAULT false,
+  frete_icms boolean DEFAULT false, seguro_icms boolean DEFAULT false, outras_icms boolean DEFAULT false,
+  frete_ipi boolean DEFAULT false, seguro_ipi boolean DEFAULT false, outras_ipi boolean DEFAULT false,
+  frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
+  frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
+  PRIMARY KEY (empresa_id, numero)
+);
+
+-- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
+-- centro de custo.
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uso integer,
+  nota integer,
+  codigo varchar(20),
+  produto varchar(200),
+  unitario numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0,
+  unidade varchar(10),
+  dados_issqn varchar(20),
+  codigo_servico varchar(20)
 );
 
 CREATE TABLE contrapartida (
@@ -320,28 +401,6 @@ CREATE TABLE contrapartida (
   conta integer,
   nrocomum integer,
   contra integer
-);
-
-CREATE TABLE titulos (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  origem integer,
-  vencimento date,
-  saldo numeric,
-  comissao numeric,
-  valor numeric,
-  situacao boolean DEFAULT true,
-  baixas numeric DEFAULT 0,
-  complemento varchar(200),
-  nrocomum integer,
-  titulo integer,
-  posicao boolean,
-  sispag boolean,
-  sequencia_duplicata integer,
-  nota integer DEFAULT 0,
-  uso integer,
-  modelo_nota integer,
-  pedido integer DEFAULT 0
 );
 
 CREATE TABLE centro_custo (
