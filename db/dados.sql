@@ -70,8 +70,8 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALU
   (1, 26, 1001, ''), (1, 66, 1002, ''), (1, 71, 0, ''),
   (1, 121, 0, 'ISS;2101;502|INSS;2103;503|IRRF;2102;503|CSLL;2104;503|PIS;2104;503|COFINS;2104;503|IBS UF;0;0|IBS MUN;0;0|CBS;0;0'),
   (1, 122, 0, 'False;NÃO;True;3001');
-INSERT INTO estoque (empresa_id, codigo, nome, unidade, codigo_servico) VALUES
-  (1, 'SRV001', 'SERVICO DE MANUTENCAO', 1, '1401');
+INSERT INTO estoque (empresa_id, codigo, nome, tipo, unidade, codigo_servico) VALUES
+  (1, 'SRV001', 'SERVICO DE MANUTENCAO', 3, 1, '1401');
 INSERT INTO pedido (empresa_id, pedido, uso, situacao, cliente_id, emissao) VALUES
   (1, 700, 7, true, 501, '2024-03-01');
 INSERT INTO pedido_item (empresa_id, uso, pedido, codigo, produto, unitario, quantidade, pis, cofins) VALUES

@@ -2106,8 +2106,7 @@ namespace nota
             // 
             // bsFinanceiro
             // 
-            this.bsFinanceiro.DataMember = "dtFinanceiro";
-            this.bsFinanceiro.DataSource = this.ds;
+            this.bsFinanceiro.DataSource = this.dtFinanceiro;
             // 
             // tabPage2
             // 
@@ -2236,8 +2235,7 @@ namespace nota
             // 
             // bsImp2
             // 
-            this.bsImp2.DataMember = "dtImposto2";
-            this.bsImp2.DataSource = this.ds;
+            this.bsImp2.DataSource = this.dtImposto2;
             this.bsImp2.CurrentItemChanged += new System.EventHandler(this.bsImp2_CurrentItemChanged);
             // 
             // colLancarImpPara
@@ -2314,8 +2312,7 @@ namespace nota
             // 
             // bsLancaImpostos
             // 
-            this.bsLancaImpostos.DataMember = "dtLancaImpostos";
-            this.bsLancaImpostos.DataSource = this.ds;
+            this.bsLancaImpostos.DataSource = this.dtLancaImpostos;
             // 
             // imageList1
             // 
@@ -2996,8 +2993,7 @@ namespace nota
             // 
             // bsImporta
             // 
-            this.bsImporta.DataMember = "dtXML";
-            this.bsImporta.DataSource = this.ds;
+            this.bsImporta.DataSource = this.dtXML;
             // 
             // label31
             // 
@@ -3163,8 +3159,7 @@ namespace nota
             // 
             // bsDespesa
             // 
-            this.bsDespesa.DataMember = "dtDespesa";
-            this.bsDespesa.DataSource = this.ds;
+            this.bsDespesa.DataSource = this.dtDespesa;
             // 
             // Ns_05_00
             // 

@@ -167,7 +167,7 @@ namespace nota
             // With no provider chosen, the Tag is null and '' is written.
             sql = string.Concat(sql, "'" + EscapaAspas(lblCNPJCPFPrestador.Tag?.ToString()) + "'" + ",");
             sql = string.Concat(sql, "'" + EscapaAspas(lblRazaoSocialPrestador.Text.Length > 50 ? lblRazaoSocialPrestador.Text.Substring(0, 50) : lblRazaoSocialPrestador.Text) + "'" + ",");
-            sql = string.Concat(sql, "'" + DateTime.Now.ToString("hh:mm") + "'" + ",");
+            sql = string.Concat(sql, "'" + DateTime.Now.ToString("HH:mm") + "'" + ",");
             sql = string.Concat(sql, nota.ToString() + ",");
             sql = string.Concat(sql, cupom.ToString() + ",");
             sql = string.Concat(sql, "'" + DateTime.Now.ToString() + "'" + ",");
@@ -621,16 +621,16 @@ namespace nota
                         ns_05_00.txtAliquotaISS.Text = Convert.ToDouble(dt.Rows[0]["aliquota_iss"]).ToString("n2");
                         ns_05_00.txtValorISS.Text = Convert.ToDouble(dt.Rows[0]["iss"]).ToString("n2");
                         ns_05_00.txtAliquotaPIS.Text = Convert.ToDouble(dt.Rows[0]["Peso_bruto"]).ToString("n2");
-                        ns_05_00.txtValorPIS.Text = Convert.ToDouble(dt.Rows[0]["peso_bruto"]).ToString("n2");
-                        ns_05_00.txtAliquotaCofins.Text = Convert.ToDouble(dt.Rows[0]["cofins"]).ToString("n2");
-                        ns_05_00.txtValorCofins.Text = Convert.ToDouble(dt.Rows[0]["Peso_liquido"]).ToString("n2");
+                        ns_05_00.txtValorPIS.Text = Convert.ToDouble(dt.Rows[0]["pis"]).ToString("n2");
+                        ns_05_00.txtAliquotaCofins.Text = Convert.ToDouble(dt.Rows[0]["Peso_liquido"]).ToString("n2");
+                        ns_05_00.txtValorCofins.Text = Convert.ToDouble(dt.Rows[0]["cofins"]).ToString("n2");
                         ns_05_00.txtAliquotaIRRF.Text = Convert.ToDouble(dt.Rows[0]["Irrf"]).ToString("n2");
                         ns_05_00.txtValorIRRF.Text = Convert.ToDouble(dt.Rows[0]["imposto_renda"]).ToString("n2");
                         ns_05_00.txtAliquotaInss.Text = Convert.ToDouble(dt.Rows[0]["aliquota_inss"]).ToString("n2");
                         ns_05_00.txtValorINSS.Text = Convert.ToDouble(dt.Rows[0]["inss"]).ToString("n2");
-                        ns_05_00.txtAliquotaCSLL.Text = Convert.ToDouble(dt.Rows[0]["serie"]).ToString("n2");
+                        ns_05_00.txtAliquotaCSLL.Text = Convert.ToDouble(dt.Rows[0]["Ii"]).ToString("n2");
                         ns_05_00.txtValorCSLL.Text = Convert.ToDouble(dt.Rows[0]["Csll"]).ToString("n2");
-                        ns_05_00.txtDeducao.Text = Convert.ToDouble(dt.Rows[0]["Ii"]).ToString("n2");
+                        ns_05_00.txtDeducao.Text = Convert.ToDouble(dt.Rows[0]["outras"]).ToString("n2");
                         ns_05_00.txtDescIncondicionado.Text = Convert.ToDouble(dt.Rows[0]["Icms_s"]).ToString("n2");
                         ns_05_00.txtDescCondicionado.Text = Convert.ToDouble(dt.Rows[0]["Icms"]).ToString("n2");
                         ns_05_00.txtOutrasRetencoes.Text = Convert.ToDouble(dt.Rows[0]["Ipi"]).ToString("n2");

@@ -474,12 +474,17 @@ namespace nota
         /// <summary>
         /// This runs only in modo 1. When the value or remove cell is validated, a blank value
         /// becomes "0", and a value of 0 is filled with the remainder. If the allocated sum then
-        /// goes over the total, the edit is cancelled and cell 2 is reset to 0.
+        /// goes over the total, the edit is cancelled and the value cell is reset to 0.
         /// </summary>
         private void grid33_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (Modo == 1)
             {
+                // Under Mono the EndEdit calls below raise CellValidating again; Modo 2, as around
+                // AddNew, keeps that nested call out.
+                Modo = 2;
+                try
+                {
                 if (e.ColumnIndex == colRemoveCentro.Index || e.ColumnIndex == colValorCentro.Index)
                 {
                     gridCentros.EndEdit();
@@ -503,7 +508,7 @@ namespace nota
                     if (TotalNota < TotalCentros)
                     {
                         e.Cancel = true;
-                        gridCentros.CurrentRow.Cells[2].Value = 0;
+                        gridCentros.CurrentRow.Cells[1].Value = 0;
                         MessageBox.Show("Valor ultrapassa o valor", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     lblTotalCentro.Text = TotalCentro();
@@ -524,6 +529,11 @@ namespace nota
                 catch
                 {
 
+                }
+                }
+                finally
+                {
+                    Modo = 1;
                 }
             }
 
@@ -1324,8 +1334,7 @@ namespace nota
             // 
             // bsItens
             // 
-            this.bsItens.DataMember = "dtLancaImpostos";
-            this.bsItens.DataSource = this.ds2;
+            this.bsItens.DataSource = this.dtLancaImpostos;
             this.bsItens.CurrentChanged += new System.EventHandler(this.bsItens_CurrentChanged);
             // 
             // ds2
@@ -1465,13 +1474,11 @@ namespace nota
             // 
             // bsCentros
             // 
-            this.bsCentros.DataMember = "dtCentros";
-            this.bsCentros.DataSource = this.ds;
+            this.bsCentros.DataSource = this.dtCentros;
             // 
             // bsCentroFechado
             // 
-            this.bsCentroFechado.DataMember = "dtCentroFechado";
-            this.bsCentroFechado.DataSource = this.ds;
+            this.bsCentroFechado.DataSource = this.dtCentroFechado;
             // 
             // pnLocalizar
             // 
@@ -1588,8 +1595,7 @@ namespace nota
             // 
             // centro_custoBindingSource
             // 
-            this.centro_custoBindingSource.DataMember = "centro_custo";
-            this.centro_custoBindingSource.DataSource = this.dts1;
+            this.centro_custoBindingSource.DataSource = this.dts1.centro_custo;
             // 
             // pnCentroFechado
             // 
