@@ -156,7 +156,7 @@ namespace nota
                     combCidade.Text = nfe_chave_acesso[1];
 
                     //Carrega informações sobre a Emissão da NF
-                    dataEmissaoCompetencia.Text = result.Rows[0]["data_emissao"].ToString();
+                    dataEmissaoCompetencia.Value = Convert.ToDateTime(result.Rows[0]["data_emissao"]);
 
                     if (!string.IsNullOrEmpty(result.Rows[0]["serie_sat"].ToString()))
                     {

@@ -616,7 +616,7 @@ namespace nota
                             ns_05_00.combUF.Text = uf_cidade[0];
                             ns_05_00.combCidade.Text = uf_cidade[1];
                         }
-                        ns_05_00.dataEmissaoCompetencia.Text = dt.Rows[0]["data_emissao"].ToString();
+                        ns_05_00.dataEmissaoCompetencia.Value = Convert.ToDateTime(dt.Rows[0]["data_emissao"]);
                         ns_05_00.txtDescricaoServico.Text = dt.Rows[0]["local_embarque"].ToString();
                         ns_05_00.txtAliquotaISS.Text = Convert.ToDouble(dt.Rows[0]["aliquota_iss"]).ToString("n2");
                         ns_05_00.txtValorISS.Text = Convert.ToDouble(dt.Rows[0]["iss"]).ToString("n2");

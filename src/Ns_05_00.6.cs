@@ -91,7 +91,7 @@ namespace nota
                         txtNNFSe.Text = "0";
                         combUF.Text = dr[0]["estado"].ToString();
                         combCidade.Text = dr[0]["cidade"].ToString();
-                        dataEmissaoCompetencia.Text = dt_buscaPedido.Rows[0]["emissao"].ToString();
+                        dataEmissaoCompetencia.Value = Convert.ToDateTime(dt_buscaPedido.Rows[0]["emissao"]);
                         txtNSerie.Text = "0";
                         txtCodigoAtividade.Text = "";
                         txtDescricaoServico.Text = dt_PedidoSelecionado.Rows[0]["produto"].ToString();

@@ -370,14 +370,14 @@ namespace nota
                                         // Dots are removed from the number, e.g. "1.234" becomes
                                         // "1234".
                                         txtNNFSe.Text = vdtNumeroNota.Replace(".", "");
-                                        dataEmissaoCompetencia.Text = vData[0];
+                                        dataEmissaoCompetencia.Value = Convert.ToDateTime(vData[0]);
                                     }
                                     else if (!string.IsNullOrEmpty(vdtNumeroNFSE) && !string.IsNullOrEmpty(vdtDataNFSE))
                                     {
                                         string[] vData = vdtDataNFSE.ToString().Split('T');
 
                                         txtNNFSe.Text = vdtNumeroNFSE.Replace(".", "");
-                                        dataEmissaoCompetencia.Text = vData[0];
+                                        dataEmissaoCompetencia.Value = Convert.ToDateTime(vData[0]);
                                     }
 
                                     string vNumeroNFSe = "";
@@ -1132,7 +1132,7 @@ namespace nota
                                     }
                                     try
                                     {
-                                        dataEmissaoCompetencia.Text = vData[0];
+                                        dataEmissaoCompetencia.Value = Convert.ToDateTime(vData[0]);
                                     }
                                     catch { }
 

@@ -206,5 +206,234 @@ namespace nota.Tests
                 Assert.Equal(3001L, cc.Rows[0]["auxiliar_c"]);
             });
         }
+    
+
+        [Fact]
+        public void LocalizaPeloNumeroImprimeEstornaECancela()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Digita(tela, 101, 5501, "10.000,00", new[] { "ADMINISTRATIVO" }, null);
+                Digita(tela, 102, 5502, "2.000,00", new[] { "PRODUCAO" }, null);
+                int nrocomum = (int)Nota(101).Rows[0]["nrocomum"];
+
+                // pelo número da NFS-e
+                tela.txtPesqNFs.Text = "5501";
+                Chama(tela, "txtPesqNFs_PreviewKeyDown", tela.txtPesqNFs, new PreviewKeyDownEventArgs(Keys.Enter));
+                Assert.Equal("101", tela.txtNRPS.Text);
+                Assert.Equal("FECHADA", Campo<Label>(tela, "lblSituacao").Text);
+                Assert.Equal("SIM", tela.combISSRetido.Text);
+                Assert.Equal("500,00", tela.txtValorISSRetido.Text);
+
+                // impressão do espelho pelo Crystal substituto
+                int antes = Ge_00_00.mestre.MdiChildren.Length;
+                tela.btnImprimirNFSe.PerformClick();
+                var rel = (CrystalDecisions.CrystalReports.Engine.ReportClass)Ge_00_00.mestre.MdiChildren.Skip(antes).Single()
+                    .Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>().Single().ReportSource;
+                Assert.IsType<Ns_05_60>(rel);
+                Assert.Equal("5501", ((CrystalDecisions.Shared.ParameterDiscreteValue)rel.DataDefinition.ParameterFields["nfse"].CurrentValues[0]).Value);
+                Assert.Equal(9350d, ((DataTable)rel.DataSourceObject).Rows.Cast<DataRow>().Single()["valor"]);
+
+                // título baixado impede o estorno
+                Banco.Executa("UPDATE titulos SET baixas = 1 WHERE nrocomum = @p0 AND titulo > 0 AND valor = 9350", nrocomum);
+                Assert.Contains(Com(() => Clica(tela, "btnEstornarNFSe")), x => x.Contains("baixado"));
+                Assert.False((bool)Nota(101).Rows[0]["estornada"]);
+                Banco.Executa("UPDATE titulos SET baixas = 0 WHERE nrocomum = @p0", nrocomum);
+
+                Assert.Contains(Com(() => Clica(tela, "btnEstornarNFSe")), x => x.Contains("NFS-e 5501 estornada com sucesso"));
+                Assert.True((bool)Nota(101).Rows[0]["estornada"]);
+                Assert.Equal("ABERTA", Campo<Label>(tela, "lblSituacao").Text);
+                Assert.Equal(0, Conta("corrente", nrocomum, " AND uso = 28 AND situacao"));
+                Assert.Equal(0, Conta("titulos", nrocomum, " AND uso = 28 AND situacao"));
+                Assert.Equal(0, Conta("caixa_movimento", nrocomum));
+                Assert.Equal(0, Conta("centro_custo_m", nrocomum));
+                Assert.Equal(6, Conta("corrente", (int)Nota(102).Rows[0]["nrocomum"], " AND situacao"));
+
+                // pela tela de localizar, depois cancela
+                Com(() => tela.btnLocalizaRPS.PerformClick(), f =>
+                {
+                    Campo<TextBox>(f, "txtLocalizar").Text = "5502";
+                    DataGridView g = Campo<DataGridView>(f, "gridNotas");
+                    Assert.Equal(1, g.Rows.Count);
+                    Chama(f, "gridNotas_CellDoubleClick", g, new DataGridViewCellEventArgs(1, 0));
+                });
+                Assert.Equal("102", tela.txtNRPS.Text);
+                Assert.Contains(Com(() => Clica(tela, "btnCancelarNFSe")), x => x.Contains("NFS-e 5502 cancelada com sucesso"));
+                Assert.Equal("CANCELADA", Campo<Label>(tela, "lblSituacao").Text);
+                DataRow n = Nota(102).Rows[0];
+                Assert.False((bool)n["status"]);
+                Assert.Equal(0, Conta("corrente", (int)n["nrocomum"], " AND situacao"));
+            });
+        }
+
+        [Fact]
+        public void PedidoDeCompraFechadoCarregaESalvaVinculado()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                tela.txtPedido.Text = "700";
+                Chama(tela, "txtPedido_PreviewKeyDown", tela.txtPedido, new PreviewKeyDownEventArgs(Keys.Return));
+                Assert.Equal("ALFA MANUTENCAO INDUSTRIAL LTDA", tela.lblRazaoSocialPrestador.Text);
+                Assert.Equal("SRV001", tela.txtCodigoItem.Text);
+                Assert.Equal("1.500,00", tela.txtTotalServico.Text);
+                Assert.Equal("9,75", tela.txtValorPIS.Text);
+                Assert.Equal("45,00", tela.txtValorCofins.Text);
+                Chama(tela, "combCidade_Click", tela.combCidade, EventArgs.Empty);
+                tela.combCidade.Text = "ARARAQUARA";
+                tela.txtNRPS.Text = "201";
+                tela.txtNNFSe.Text = "6201";
+                Assert.Contains(Com(() => tela.btnSalvarNFSe.PerformClick()), x => x.Contains("NFS-e 6201 salva com sucesso"));
+                DataRow n = Nota(201).Rows[0];
+                Assert.Equal(700, n["pedido"]);
+                Assert.Equal(1445.25m, n["total"]);
+                Assert.True((bool)Banco.Consulta("SELECT possui_nota FROM pedido WHERE pedido = 700").Rows[0][0]);
+            });
+        }
+
+        [Theory]
+        [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "950,00", "ARARAQUARA", "SIM", "50,00")]
+        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00")]
+        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00")]
+        public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss)
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                List<string> m = Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo(arquivo));
+                Assert.Empty(m);
+                Assert.Equal("ALFA MANUTENCAO INDUSTRIAL LTDA", tela.lblRazaoSocialPrestador.Text);
+                Assert.Equal(nfse, tela.txtNNFSe.Text);
+                Assert.Equal(rps, tela.txtNRPS.Text);
+                Assert.Equal(serie, tela.txtNSerie.Text);
+                Assert.Equal("1401", tela.txtCodigoServico.Text);
+                Assert.Equal(total, tela.txtTotalServico.Text);
+                Assert.Equal(liquido, tela.txtTotalPagar.Text);
+                if (cidade != "") Assert.Equal(cidade, tela.combCidade.Text);
+                Assert.Equal(issRetido, tela.combISSRetido.Text);
+                Assert.Equal(valorIss, tela.txtValorISS.Text);
+                Assert.True(tela.btnSalvarNFSe.Enabled);
+            });
+        }
+
+        static Action<Form> Arquivo(string nome)
+        {
+            return f =>
+            {
+                Control[] todos = Todos(f).ToArray();
+                todos.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text =
+                    System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "dados", nome);
+                todos.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+            };
+        }
+
+        static IEnumerable<Control> Todos(Control c)
+        {
+            foreach (Control f in c.Controls)
+            {
+                yield return f;
+                foreach (Control n in Todos(f)) yield return n;
+            }
+        }
+
+        [Fact]
+        public void NfseEmitidaPorOutraEmpresaDoBancoEImportada()
+        {
+            Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (504, 'FILIAL SERVICOS LTDA', '11222333000262') ON CONFLICT DO NOTHING");
+            Banco.Executa("DELETE FROM diversos_enderecos WHERE empresa_id = 504");
+            Banco.Executa("INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES (504, 1, '13560-000', 'RUA XV', '10', 'CENTRO', 'SAO CARLOS', 'SP')");
+            Banco.Executa(@"INSERT INTO nota (empresa_id, nota, modelo_nota, uso, cliente_id, numero, serie, serie_sat, data_emissao, nfe_chave_acesso, local_embarque,
+                aliquota_iss, iss, peso_bruto, pis, peso_liquido, cofins, irrf, imposto_renda, aliquota_inss, inss, ii, csll, outras,
+                icms_s, icms, ipi, base_icms, servico, nota_paulista, base_icms_s, mercadoria, total, inscricao_estadual) VALUES
+                (504, 77, 12, 12, 1, 1077, 0, '', '2024-03-10', 'SP|SAO CARLOS', 'CONSULTORIA', 2, 20, 0.65, 6.5, 3, 30, 1.5, 15, 0, 0, 1, 10, 0,
+                0, 0, 0, 1000, 1000, false, 0, 938.5, 938.5, '')");
+            Banco.Executa("INSERT INTO nota_item (empresa_id, uso, nota, codigo, produto, unitario, quantidade, codigo_servico) VALUES (504, 12, 77, 'SRV9', 'CONSULTORIA', 1000, 1, '1701')");
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Com(() => Clica(tela, "importarNFSeWelnozoToolStripMenuItem"));
+                DataGridView g = tela.gridNotas;
+                Assert.Equal(1, g.Rows.Count);
+                Chama(tela, "gridNotas_CellClick", g, new DataGridViewCellEventArgs(Campo<DataGridViewColumn>(tela, "colNota").Index, 0));
+                Assert.Equal("77", tela.txtNRPS.Text);
+                Assert.Equal("1077", tela.txtNNFSe.Text);
+                Assert.Equal("FILIAL SERVICOS LTDA", tela.lblRazaoSocialPrestador.Text);
+                Assert.Equal("0,65", tela.txtAliquotaPIS.Text);
+                Assert.Equal("6,50", tela.txtValorPIS.Text);
+                Assert.Equal("3,00", tela.txtAliquotaCofins.Text);
+                Assert.Equal("30,00", tela.txtValorCofins.Text);
+                Assert.Equal("1,00", tela.txtAliquotaCSLL.Text);
+                Assert.Equal("0,00", tela.txtDeducao.Text);
+                Assert.Equal("NÃO", tela.combISSRetido.Text);
+                Assert.Equal("1701", tela.txtCodigoServico.Text);
+            });
+        }
+
+        [Fact]
+        public void ParametrosSalvosELidosDeVolta()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Com(() => Chama(tela, "imgPar_Click", tela, EventArgs.Empty), f =>
+                {
+                    Assert.Equal("NÃO", Campo<ComboBox>(f, "combISSRetido").Text);
+                    Assert.Equal("SERVICOS DE TERCEIROS", Campo<ComboBox>(f, "combDespesa").Text);
+                    Campo<CheckBox>(f, "ckCalculosManuais").Checked = true;
+                    Campo<ComboBox>(f, "combISSRetido").Text = "SIM";
+                    Campo<ComboBox>(f, "combDespesa").Text = "MANUTENCAO E REPAROS";
+                    Campo<Button>(f, "btnSalvarPar").PerformClick();
+                });
+                Assert.Equal("True;SIM;True;3002", Banco.Consulta("SELECT campo_string FROM empresa_parametro WHERE empresa_id = 1 AND item = 122").Rows[0][0]);
+                tela.Close();
+                tela = AbreTela();
+                Assert.True(tela.ckCalculosManuais.Checked);
+                Assert.Equal("SIM", tela.combISSRetido.Text);
+                Assert.Equal("MANUTENCAO E REPAROS", tela.combDespesa.Text);
+            });
+        }
+
+        [Fact]
+        public void RateioRecusaCentroRepetidoValorJaCompletoESalvarComResto()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                tela.txtValorLiquido.Text = "1.000,00";
+                List<string> restos = new List<string>();
+                List<string> m = Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(),
+                    Rateio(new[] { "ADMINISTRATIVO", "PRODUCAO", "ADMINISTRATIVO" }, new[] { 600m }, restos));
+                Assert.Contains(m, x => x.Contains("O valor dos centros já foi completado"));
+                Assert.Contains(m, x => x.Contains("Este centro de custo já foi incluído"));
+                Assert.Contains(m, x => x.Contains("O centro de custo não está completo. É necessário lançar 400,00"));
+                Assert.Equal(new[] { "400,00" }, restos);
+                Assert.Equal(0, tela.dtCentroCusto.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void RecusaPlanoDiferenteDoTotalPedidoAbertoEArquivoDeNfe()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Digita(tela, 301, 7301, "1.000,00", new[] { "ADMINISTRATIVO" }, null, false);
+                tela.txtAliquotaIRRF.Text = "2,00";
+                Chama(tela, "txtAliquotaISS_Validating", tela.txtAliquotaIRRF, new System.ComponentModel.CancelEventArgs());
+                Assert.Contains(Com(() => tela.btnSalvarNFSe.PerformClick()), x => x.Contains("não coincide com o valor total das parcelas"));
+                Assert.Equal(0, Nota(301).Rows.Count);
+
+                Banco.Executa("UPDATE pedido SET situacao = false WHERE pedido = 700");
+                tela.txtPedido.Text = "700";
+                Assert.Contains(Com(() => Chama(tela, "txtPedido_PreviewKeyDown", tela.txtPedido, new PreviewKeyDownEventArgs(Keys.Return))),
+                    x => x.Contains("está aberto"));
+                Assert.Equal("", tela.lblRazaoSocialPrestador.Text);
+
+                Assert.Contains(Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo("nfe.xml")),
+                    x => x.Contains("não corresponde à NFS-e"));
+                Assert.Equal("", tela.txtNNFSe.Text);
+            });
+        }
     }
 }
