@@ -74,8 +74,7 @@ namespace nota
             {
                 // Matched against the long "auxiliar" column; a missing or unmatched id leaves the
                 // combo at its first row.
-                // As a long, the type of the auxiliar column: Mono does not match a string here.
-                combDespesa.SelectedValue = Convert.ToInt64(paramsComoArray[3]);
+                combDespesa.SelectedValue = paramsComoArray[3];
             }
             catch
             {

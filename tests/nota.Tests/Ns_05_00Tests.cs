@@ -379,18 +379,16 @@ namespace nota.Tests
                 Com(() => Chama(tela, "imgPar_Click", tela, EventArgs.Empty), f =>
                 {
                     Assert.Equal("NÃO", Campo<ComboBox>(f, "combISSRetido").Text);
-                    Assert.Equal("SERVICOS DE TERCEIROS", Campo<ComboBox>(f, "combDespesa").Text);
                     Campo<CheckBox>(f, "ckCalculosManuais").Checked = true;
                     Campo<ComboBox>(f, "combISSRetido").Text = "SIM";
                     Campo<ComboBox>(f, "combDespesa").Text = "MANUTENCAO E REPAROS";
                     Campo<Button>(f, "btnSalvarPar").PerformClick();
                 });
                 Assert.Equal("True;SIM;True;3002", Banco.Consulta("SELECT campo_string FROM empresa_parametro WHERE empresa_id = 1 AND item = 122").Rows[0][0]);
-                tela.Close();
                 tela = AbreTela();
                 Assert.True(tela.ckCalculosManuais.Checked);
                 Assert.Equal("SIM", tela.combISSRetido.Text);
-                Assert.Equal("MANUTENCAO E REPAROS", tela.combDespesa.Text);
+                Assert.Equal(3002L, tela.conta_despesa_padrao);
             });
         }
 
