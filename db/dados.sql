@@ -4,9 +4,22 @@ SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
-  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
+  (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
+  (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
+-- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
+-- 112 (status false: empresa sem caixa); o 58 (e-mail) vem abaixo.
+INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
+INSERT INTO estados (record_id, uf, pais_id) VALUES (26, 'SP', 31), (13, 'MG', 31);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 12, 0, '', false), (1, 26, 0, '', false), (1, 46, 0, '', false), (1, 47, 1, '', false),
+  (1, 112, 0, '', false);
 -- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
@@ -37,22 +50,72 @@ INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_
 INSERT INTO cfo (codigo, descricao, abreviado) VALUES
   ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
   ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
 
--- NFS-e de entrada (Ns_05_00): menu, país/UF/cidades, endereço da empresa, plano de contas (caixa,
--- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 26, 66, 71, 121 (conta e favorecido de
+-- MDF-e: o módulo não contratado (homologação), sequência (1), logotipo (48), um proprietário de veículo,
+-- um condutor, duas NF-e da empresa e cidades de SP e MG.
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
+  (26, 'SAO PAULO', 3550308), (26, 'Campinas', 3509502), (26, 'Santos', 3548500),
+  (13, 'Belo Horizonte', 3106200), (13, 'Uberlândia', 3170206), (13, 'Juiz de Fora', 3136702);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (301, 'TRANSPORTADORA PROPRIETARIA LTDA', '11444777000161'), (302, 'JOAO DA SILVA', '52998224725');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (301, 1, '13010000', 'RUA DAS TRANSPORTADORAS', '50', 'CENTRO', 'Campinas', 'SP'),
+  (302, 1, '30110000', 'RUA DOS MOTORISTAS', '10', 'CENTRO', 'Belo Horizonte', 'MG');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (301, '244555666777');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 1, false, NULL), (1, 301, false, 3), (1, 302, false, 3);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES (1, 1, 0, ''), (1, 48, 0, '');
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
+  (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
+  (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
+-- CT-e Simplificado (Cp_06_00): o menu; mais uma cidade de SP; contas do caixa (parâmetro 26) e do conhecimento; parâmetros
+-- 110 (último CT-e), 19 e 31 (sequências dos lançamentos e títulos) e 115 (conta do conhecimento e,
+-- separados por " | ", CFOP, série, RNTRC, modal, situação tributária, versão, orientação, tomador, produto
+-- predominante, e-mail do contador, e-mail do CT-e, ambiente 2 = homologação, CNPJs autorizados); um tomador com
+-- endereço em Campinas e duas NF-e da empresa (com o caixa da venda) para as entregas.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Cp_06_00', 0, 'CT-e Simplificado');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio)
+  SELECT e.record_id, c.nome, c.codigo FROM estados e,
+    (VALUES ('SAO CARLOS', 3548906)) AS c(nome, codigo)
+  WHERE e.uf = 'SP';
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE'),
+  ('6353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE');
+INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
+  (1, 1101, 'CAIXA'), (1, 1201, 'CLIENTES A RECEBER'), (1, 3101, 'RECEITA DE FRETES');
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 110, 0, ''), (1, 19, 0, ''), (1, 31, 0, ''),
+  (1, 115, 3101, '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (221, 'TRANSPORTES CLIENTE LTDA', '33444555000181');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (221, 1, '13010-000', 'RUA DOS CLIENTES', '200', 'CENTRO', 'Campinas', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (221, '244123456119');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (221, 3, 1, 'financeiro@clientetransportes.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 221, 1);
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, cliente_id, nfe_chave_acesso, protocolo_nfe, total) VALUES
+  (1, 2001, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020011079269192', '135250000002001', 1500.00),
+  (1, 2002, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020021134579248', '135250000002002', 2500.00);
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor) VALUES
+  (1, 1, 2001, 9, 6, '2025-01-15', 501, 1, 1500.00), (1, 1, 2002, 9, 6, '2025-01-15', 502, 1, 2500.00);
+-- Classificações tributárias do IBS/CBS (Cp_01_40): tributação integral e uma com redução de 60%.
+INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_credito_presumido, ind_gestornocred) VALUES
+  ('000001', 0, 0, -1, -1, 0), ('200001', 60, 60, -1, -1, 1);
+
+-- NFS-e de entrada (Ns_05_00): menu, cidades, plano de contas (a conta caixa do parâmetro 26 vem acima;
+-- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 66, 71, 121 (conta e favorecido de
 -- cada imposto), 122 (gerais: cálculo manual; ISS retido; listar notas a importar; despesa padrão), um
 -- fornecedor, os favorecidos dos impostos, um serviço no estoque, um pedido de compra fechado (uso 7)
 -- e a árvore de centros de custo.
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ns_05_00', 0, 'Entrada de NFS-e');
-INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL') ON CONFLICT DO NOTHING;
-INSERT INTO estados (record_id, uf, pais_id) VALUES (35, 'SP', 31) ON CONFLICT DO NOTHING;
-INSERT INTO cidades (record_id, estado_id, nome_cidade, codigo_municipio) VALUES
-  (3548906, 35, 'SAO CARLOS', 3548906), (3503208, 35, 'ARARAQUARA', 3503208) ON CONFLICT DO NOTHING;
-INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
-  (1, 1, '13560-000', 'RUA EPISCOPAL', '100', 'CENTRO', 'SAO CARLOS', 'SP');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
+  (26, 'SAO CARLOS', 3548906), (26, 'ARARAQUARA', 3503208);
 INSERT INTO contas (empresa_id, auxiliar, descricao, grupo, situacao) VALUES
-  (1, 1001, 'CAIXA', 1, 3), (1, 1002, 'FORNECEDORES', 2, 3),
+  (1, 1002, 'FORNECEDORES', 2, 3),
   (1, 3001, 'SERVICOS DE TERCEIROS', 3, 3), (1, 3002, 'MANUTENCAO E REPAROS', 3, 3),
   (1, 2101, 'ISS A RECOLHER', 2, 3), (1, 2102, 'IRRF A RECOLHER', 2, 3), (1, 2103, 'INSS A RECOLHER', 2, 3),
   (1, 2104, 'PIS/COFINS/CSLL A RECOLHER', 2, 3);
@@ -67,7 +130,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
 INSERT INTO diversos_juridica (empresa_id, inscricao_municipal, tipo_empresa) VALUES (501, '12345', 1);
 INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 501, 2), (1, 502, 2), (1, 503, 2);
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
-  (1, 26, 1001, ''), (1, 66, 1002, ''), (1, 71, 0, ''),
+  (1, 66, 1002, ''), (1, 71, 0, ''),
   (1, 121, 0, 'ISS;2101;502|INSS;2103;503|IRRF;2102;503|CSLL;2104;503|PIS;2104;503|COFINS;2104;503|IBS UF;0;0|IBS MUN;0;0|CBS;0;0'),
   (1, 122, 0, 'False;NÃO;True;3001');
 INSERT INTO estoque (empresa_id, codigo, nome, tipo, unidade, codigo_servico) VALUES

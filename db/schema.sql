@@ -39,10 +39,14 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
+  serie integer DEFAULT 1,
+  recibo_nfe varchar(20) DEFAULT '',
+  resposta_situacao varchar(255) DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
+  peso_bruto numeric(15,3) DEFAULT 0,
   numero bigint DEFAULT 0,
-  serie integer DEFAULT 0,
   serie_sat varchar(10) DEFAULT '',
   nrocomum integer DEFAULT 0,
   itens integer DEFAULT 0,
@@ -62,8 +66,6 @@ CREATE TABLE nota (
   cfop varchar(10) DEFAULT '',
   descricao_cfop varchar(60) DEFAULT '',
   di varchar(20) DEFAULT '',
-  recibo_nfe varchar(20) DEFAULT '',
-  motivo_cancelamento varchar(255) DEFAULT '',
   uf_veiculo varchar(2) DEFAULT '',
   uf_embarque varchar(2) DEFAULT '',
   telefone text DEFAULT '',
@@ -80,7 +82,7 @@ CREATE TABLE nota (
   imposto_renda numeric DEFAULT 0, irrf numeric DEFAULT 0,
   servico numeric DEFAULT 0, mercadoria numeric DEFAULT 0, base_icms numeric DEFAULT 0,
   outras numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0, ipi numeric DEFAULT 0,
-  peso_bruto numeric DEFAULT 0, quantidade numeric DEFAULT 0, total_desconto numeric DEFAULT 0, frete numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0, total_desconto numeric DEFAULT 0, frete numeric DEFAULT 0,
   perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
   perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
   perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
@@ -156,7 +158,8 @@ CREATE TABLE diversos_juridica (
   cnae_fiscal varchar(10) DEFAULT '',
   tipo_empresa integer,
   contribuinte integer,
-  atividade_id integer
+  atividade_id integer,
+  nome_fantasia varchar(100) DEFAULT ''
 );
 
 CREATE TABLE diversos_contatos (
@@ -184,7 +187,9 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -377,6 +382,40 @@ CREATE TABLE regras (
   frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
   frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
   PRIMARY KEY (empresa_id, numero)
+);
+
+-- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
+-- 26 cancelada, 27 sem protocolo) e a versão do XML.
+CREATE TABLE atividade_economica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer,
+  xml text,
+  xml_cancelado text,
+  situacao integer,
+  email boolean DEFAULT false,
+  cliente_id integer,
+  data_emissao timestamp,
+  data_hora_autorizacao timestamp,
+  total numeric(15,2),
+  pedido integer,
+  uso integer,
+  modelo_nota integer,
+  mensagem text
+);
+-- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer NOT NULL,
+  nome_calculo text DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
 );
 
 -- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
