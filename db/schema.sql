@@ -45,44 +45,22 @@ CREATE TABLE nota (
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
+  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
+  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
+  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
+  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
   peso_bruto numeric(15,3) DEFAULT 0,
-  numero bigint DEFAULT 0,
-  serie_sat varchar(10) DEFAULT '',
-  nrocomum integer DEFAULT 0,
-  itens integer DEFAULT 0,
-  tipo integer DEFAULT 0,
-  gerou_financeiro boolean DEFAULT false,
-  duplicata boolean DEFAULT false,
-  email boolean DEFAULT false,
-  destino boolean DEFAULT false,
-  nota_paulista boolean DEFAULT false,
-  lancamento timestamp,
-  data_saida timestamp,
-  data_notapaulista timestamp,
-  tipo_notapaulista integer DEFAULT 0,
-  sequencia_duplicata integer DEFAULT 0,
-  financeiro integer DEFAULT 0,
-  frete_por_conta integer DEFAULT 0,
-  cfop varchar(10) DEFAULT '',
-  descricao_cfop varchar(60) DEFAULT '',
-  di varchar(20) DEFAULT '',
-  uf_veiculo varchar(2) DEFAULT '',
-  uf_embarque varchar(2) DEFAULT '',
-  telefone text DEFAULT '',
-  marca varchar(20) DEFAULT '',
-  especie varchar(20) DEFAULT '',
-  placa_veiculo varchar(20) DEFAULT '',
-  inscricao_estadual varchar(20) DEFAULT '',
-  inscricao_estadual_t varchar(100) DEFAULT '',
-  iss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, base_icms_s numeric DEFAULT 0,
-  inss numeric DEFAULT 0, aliquota_inss numeric DEFAULT 0,
-  pis numeric DEFAULT 0, seguro numeric DEFAULT 0,
-  cofins numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
-  csll numeric DEFAULT 0, ii numeric DEFAULT 0,
-  imposto_renda numeric DEFAULT 0, irrf numeric DEFAULT 0,
-  servico numeric DEFAULT 0, mercadoria numeric DEFAULT 0, base_icms numeric DEFAULT 0,
-  outras numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0, ipi numeric DEFAULT 0,
-  quantidade numeric DEFAULT 0, total_desconto numeric DEFAULT 0, frete numeric DEFAULT 0,
   perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
   perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
   perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
@@ -418,6 +396,31 @@ CREATE TABLE nota_calculos (
   descricao text DEFAULT ''
 );
 
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
+);
+
 -- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
 -- centro de custo.
 CREATE TABLE nota_item (
@@ -432,14 +435,6 @@ CREATE TABLE nota_item (
   unidade varchar(10),
   dados_issqn varchar(20),
   codigo_servico varchar(20)
-);
-
-CREATE TABLE contrapartida (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  conta integer,
-  nrocomum integer,
-  contra integer
 );
 
 CREATE TABLE centro_custo (
