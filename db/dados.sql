@@ -112,8 +112,7 @@ INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_cred
 -- e a árvore de centros de custo.
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ns_05_00', 0, 'Entrada de NFS-e');
-INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
-  (26, 'SAO CARLOS', 3548906), (26, 'ARARAQUARA', 3503208);
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (26, 'ARARAQUARA', 3503208);
 INSERT INTO contas (empresa_id, auxiliar, descricao, grupo, situacao) VALUES
   (1, 1002, 'FORNECEDORES', 2, 3),
   (1, 3001, 'SERVICOS DE TERCEIROS', 3, 3), (1, 3002, 'MANUTENCAO E REPAROS', 3, 3),

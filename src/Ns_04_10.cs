@@ -58,7 +58,7 @@ namespace nota
 
             //conta padrão da tela (débito de vendas) e o plano do cliente
             object conta = Campo("Conta_Debito_vendas");
-            if (conta != null && Convert.ToInt64(conta) > 0) cbConta.SelectedValue = Convert.ToInt32(conta);
+            if (conta != null && Convert.ToInt64(conta) > 0) cbConta.SelectedValue = Convert.ToInt64(conta);
             object plano = Campo("plano_pagto_cliente");
             if (plano != null && planos.Select("record_id = " + Convert.ToInt32(plano)).Length > 0) cbPlano.SelectedValue = Convert.ToInt32(plano);
 

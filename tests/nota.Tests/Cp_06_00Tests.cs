@@ -172,7 +172,7 @@ namespace nota.Tests
             Assert.Empty(Responde(() => tela.btnFinanceiro.PerformClick(), f =>
             {
                 Campo<ComboBox>(f, "cbForma").SelectedValue = 2;
-                Campo<ComboBox>(f, "cbConta").SelectedValue = 1201;
+                Campo<ComboBox>(f, "cbConta").SelectedValue = 1201L;
                 Campo<Button>(f, "btnConfirmar").PerformClick();
             }));
             Assert.Equal(250.5, Convert.ToDouble(tela.dtFinanceiro.Rows[0]["valor"]));
