@@ -33,7 +33,7 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
+  local_embarque text DEFAULT '',
   nfe_chave_acesso varchar(44) DEFAULT '',
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
@@ -60,7 +60,10 @@ CREATE TABLE nota (
   di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
   placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
   serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
-  peso_bruto numeric(15,3) DEFAULT 0
+  peso_bruto numeric(15,3) DEFAULT 0,
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -217,7 +220,8 @@ CREATE TABLE pedido (
   caixa boolean DEFAULT false,
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
-  em_uso boolean DEFAULT false
+  em_uso boolean DEFAULT false,
+  nrocomum integer DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
@@ -229,7 +233,9 @@ CREATE TABLE pedido_item (
   codigo varchar(20) DEFAULT '',
   produto varchar(120) DEFAULT '',
   quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0
+  unitario numeric(15,4) DEFAULT 0,
+  pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0
 );
 
 CREATE TABLE corrente (
@@ -295,7 +301,8 @@ CREATE TABLE estoque (
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT ''
+  codigo_servico varchar(10) DEFAULT '',
+  unidade integer
 );
 
 CREATE TABLE cfo (
@@ -308,8 +315,10 @@ CREATE TABLE cfo (
 CREATE TABLE contas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  auxiliar integer NOT NULL,
-  descricao varchar(100) DEFAULT ''
+  auxiliar bigint NOT NULL,
+  descricao varchar(100) DEFAULT '',
+  grupo integer,
+  situacao integer
 );
 
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
@@ -410,4 +419,51 @@ CREATE TABLE reducao_base (
   ind_mono_ret integer DEFAULT 0,
   ind_mono_dif integer DEFAULT 0,
   ind_gestornocred integer DEFAULT 0
+);
+
+-- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
+-- centro de custo.
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uso integer,
+  nota integer,
+  codigo varchar(20),
+  produto varchar(200),
+  unitario numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0,
+  unidade varchar(10),
+  dados_issqn varchar(20),
+  codigo_servico varchar(20)
+);
+
+CREATE TABLE centro_custo (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  auxiliar_c bigint,
+  valor double precision,
+  data date,
+  nrocomum integer,
+  tipo integer,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
 );
