@@ -33,7 +33,7 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
+  local_embarque text DEFAULT '',
   nfe_chave_acesso varchar(44) DEFAULT '',
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
@@ -45,22 +45,25 @@ CREATE TABLE nota (
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
+  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
+  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
+  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
+  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
   peso_bruto numeric(15,3) DEFAULT 0,
-  peso_liquido numeric(15,3) DEFAULT 0,
-  data_saida date,
-  cfop varchar(4) DEFAULT '',
-  descricao_cfop varchar(100) DEFAULT '',
-  frete_por_conta varchar(2) DEFAULT '',
-  placa_veiculo varchar(10) DEFAULT '',
-  uf_veiculo varchar(2) DEFAULT '',
-  especie varchar(60) DEFAULT '',
-  marca varchar(60) DEFAULT '',
-  numero integer DEFAULT 0,
-  quantidade numeric(15,3) DEFAULT 0,
-  gerou_financeiro boolean DEFAULT false,
-  destino integer DEFAULT 1,
-  nrocomum integer DEFAULT 0,
-  serie_sat varchar(20) DEFAULT ''
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -80,13 +83,25 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer,
-  valor numeric(15,2) DEFAULT 0,
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
   diversos_id integer,
-  cnpj_cic varchar(20) DEFAULT '',
-  nome_conta varchar(100) DEFAULT '',
-  data date,
-  auxiliar integer
+  nome_conta varchar(50),
+  hora varchar(5),
+  cupom integer,
+  data timestamp,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
+  banco varchar(10),
+  agencia varchar(10),
+  conta varchar(20),
+  cheque varchar(20)
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -215,7 +230,8 @@ CREATE TABLE pedido (
   em_uso boolean DEFAULT false,
   valor_troco numeric(15,2) DEFAULT 0,
   plano_pagamento_id integer DEFAULT 0,
-  lancamento integer DEFAULT 0
+  lancamento integer DEFAULT 0,
+  nrocomum integer DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
@@ -242,7 +258,9 @@ CREATE TABLE pedido_item (
   ipi numeric(7,4) DEFAULT 0,
   imp_vii numeric(15,2) DEFAULT 0,
   observacao text DEFAULT '',
-  impostos text DEFAULT ''
+  impostos text DEFAULT '',
+  pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0
 );
 
 CREATE TABLE corrente (
@@ -252,7 +270,30 @@ CREATE TABLE corrente (
   nota integer DEFAULT 0,
   uso integer,
   modelo_nota integer,
-  situacao boolean DEFAULT true
+  situacao boolean DEFAULT true,
+  historico_id integer,
+  valor numeric,
+  data timestamp,
+  status boolean,
+  complemento varchar(200),
+  caixa_id integer,
+  auxiliar_conta bigint,
+  diversos_id integer,
+  auxiliar_centrocusto integer,
+  historico varchar(100),
+  hora varchar(5),
+  nome_conta varchar(50),
+  lancamento timestamp,
+  numero integer,
+  tipo integer,
+  numero_banco integer,
+  cartao integer,
+  operacao integer,
+  convenio_id integer,
+  contra boolean,
+  titulo integer,
+  baixa integer,
+  nrocomum integer
 );
 
 CREATE TABLE titulos (
@@ -263,7 +304,18 @@ CREATE TABLE titulos (
   uso integer,
   modelo_nota integer,
   situacao boolean DEFAULT true,
-  baixas integer DEFAULT 0
+  baixas integer DEFAULT 0,
+  origem integer,
+  vencimento date,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
+  complemento varchar(200),
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer
 );
 
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
@@ -316,7 +368,8 @@ CREATE TABLE estoque (
   cod_class_ibs_cbs varchar(6) DEFAULT '',
   perc_imp_sel_especifico numeric(15,4) DEFAULT 0,
   cst_imp_sel varchar(3) DEFAULT '',
-  cod_class_imp_sel varchar(6) DEFAULT ''
+  cod_class_imp_sel varchar(6) DEFAULT '',
+  unidade integer
 );
 
 CREATE TABLE cfo (
@@ -329,8 +382,10 @@ CREATE TABLE cfo (
 CREATE TABLE contas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  auxiliar integer NOT NULL,
-  descricao varchar(100) DEFAULT ''
+  auxiliar bigint NOT NULL,
+  descricao varchar(100) DEFAULT '',
+  grupo integer,
+  situacao integer
 );
 
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
@@ -419,25 +474,51 @@ CREATE TABLE nota_calculos (
   descricao text DEFAULT ''
 );
 
--- Emissão de NFC-e (Nt_08_00): itens da nota, conta de crediário (contatitulos tipo 2, titulos 5), alíquotas
--- do IBPT por NCM e UF (classificacao_fiscal) e os parâmetros de redução de base do IBS/CBS.
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
+);
+
+-- Itens das notas: NFS-e de entrada (Ns_05_00, Ns_05_02) e NFC-e (Nt_08_00); rateio por centro de custo.
 CREATE TABLE nota_item (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  nota integer NOT NULL,
-  modelo_nota integer,
   uso integer,
+  nota integer,
+  codigo varchar(20),
+  produto varchar(200),
+  unitario numeric DEFAULT 0,
+  quantidade numeric DEFAULT 0,
+  unidade varchar(10),
+  dados_issqn varchar(20),
+  codigo_servico varchar(20),
+  modelo_nota integer,
   serie_sat varchar(20) DEFAULT '',
   item integer,
   cfo varchar(4) DEFAULT '',
   ncm varchar(10) DEFAULT '',
-  codigo varchar(20) DEFAULT '',
-  produto varchar(120) DEFAULT '',
   marca varchar(60) DEFAULT '',
-  quantidade numeric(15,4) DEFAULT 0,
-  unidade varchar(6) DEFAULT '',
   unidade_nro integer DEFAULT 1,
-  unitario numeric(15,4) DEFAULT 0,
   atualizou_estoque boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0,
   situacao_tributaria varchar(4) DEFAULT '',
@@ -460,6 +541,39 @@ CREATE TABLE nota_item (
   ipi numeric(7,4) DEFAULT 0
 );
 
+CREATE TABLE centro_custo (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  auxiliar_c bigint,
+  valor double precision,
+  data date,
+  nrocomum integer,
+  tipo integer,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
+);
+
+-- Emissão de NFC-e (Nt_08_00): conta de crediário (contatitulos tipo 2, titulos 5) e alíquotas do IBPT por NCM
+-- e UF (classificacao_fiscal).
 CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, tipo integer, titulos integer, conta integer);
 
 CREATE TABLE classificacao_fiscal (
@@ -472,18 +586,4 @@ CREATE TABLE classificacao_fiscal (
   aliq_municipal numeric(7,4) DEFAULT 0,
   aliqimp numeric(7,4) DEFAULT 0,
   chave varchar(20) DEFAULT ''
-);
-
-CREATE TABLE reducao_base (
-  record_id serial PRIMARY KEY,
-  codigo varchar(6) NOT NULL,
-  pred_ibs numeric(7,4) DEFAULT 0,
-  pred_cbs numeric(7,4) DEFAULT 0,
-  ind_redutorbc boolean DEFAULT false,
-  ind_trib_regular boolean DEFAULT false,
-  ind_credito_presumido boolean DEFAULT false,
-  ind_mono boolean DEFAULT false,
-  ind_mono_reten boolean DEFAULT false,
-  ind_mono_ret boolean DEFAULT false,
-  ind_mono_dif boolean DEFAULT false
 );

@@ -129,12 +129,12 @@ namespace nota
             List<NpgsqlCommand> comandos = new List<NpgsqlCommand>();
 
             comandos.Add(Comando("INSERT INTO nota(empresa_id, nota, modelo_nota, uso, status, estornada, data_emissao, data_saida, hora_saida, " +
-                " cliente_id, transportadora, frete_por_conta, cfop, descricao_cfop, serie, nfe_chave_acesso, total, pedido, gerou_financeiro, destino, serie_sat, peso_bruto, peso_liquido) " +
-                " VALUES (@empresa, @nota, 21, 21, true, false, @emissao, @saida, @hora, @cliente, @transportadora, @frete, @cfop, @descricao_cfop, @serie, @chave, @total, @pedido, @gerou, @destino, '', @peso, @peso)",
+                " cliente_id, transportadora, frete_por_conta, cfop, descricao_cfop, serie, nfe_chave_acesso, total, pedido, gerou_financeiro, serie_sat, peso_bruto, peso_liquido) " +
+                " VALUES (@empresa, @nota, 21, 21, true, false, @emissao, @saida, @hora, @cliente, @transportadora, @frete, @cfop, @descricao_cfop, @serie, @chave, @total, @pedido, @gerou, '', @peso, @peso)",
                 "emissao", data_emissao.Date, "saida", data_saida.Date, "hora", data_saida.TimeOfDay, "cliente", cliente_id,
-                "transportadora", transportadora_id, "frete", frete_conta.ToString(), "cfop", codigo_cfop, "descricao_cfop", desc_nat_operacao,
+                "transportadora", transportadora_id, "frete", frete_conta, "cfop", codigo_cfop, "descricao_cfop", desc_nat_operacao,
                 "serie", Convert.ToInt32(serie), "chave", chave_acesso, "total", Convert.ToDecimal(total_nota, System.Globalization.CultureInfo.InvariantCulture),
-                "pedido", pedido, "gerou", gerou_financeiro, "destino", destino_operacao + 1, "peso", total_peso));
+                "pedido", pedido, "gerou", gerou_financeiro, "peso", total_peso));
 
             foreach (DataRow dr in dsNotas.Rows)
             {
