@@ -10,7 +10,6 @@ using CrystalDecisions.Shared;
 using MessagingToolkit.QRCode;
 using CrystalDecisions.ReportSource;
 using CrystalDecisions.Windows.Forms;
-using compras;
 using dataset;
 
 namespace nota

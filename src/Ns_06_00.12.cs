@@ -5,21 +5,15 @@ using System.Windows.Forms;
 using System.IO;
 using Mestre.classes;
 using System.Resources;
-using Mestre.framework;
-using Mestre.dominios;
 using nota.classes;
 using System.ComponentModel;
 using Meus_Controles;
 using System.Data;
-using fiscal;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using financeiro;
-using compras;
 using padrao;
-using cls_padrao;
 using System.Security.Cryptography.X509Certificates;
-using padrao.classes;
 using MessagingToolkit.QRCode.Codec;
 
 namespace nota {

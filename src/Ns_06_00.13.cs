@@ -6,9 +6,6 @@ using System.Data; // Necessário para trabalhar com bancos de dados.
 using System.IO; // Fluxo de arquivos
 using System.Windows.Forms; // Necessário para trabalhar com o visual.
 using Meus_Controles;        // Controles personalizados do Mestre.
-using Meus_Comandos;         // Namespaces criados no Mestre
-using Mtz_03_xxx;            // Namespaces criados no Projeto.
-using Meus_Relatorios;       // Namespaces criados no Projeto.
 using System.Data.OleDb;     // Declarações para trabalhar com o Access.
 using System.Text;           // Necessário para a funcão : Encoding.ASCII.GetBytes
 using System.Drawing;

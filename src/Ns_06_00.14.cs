@@ -196,7 +196,7 @@ namespace nota
                                     codigo_municipio_servico_prestado = "";
                             }
                             else
-                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS);
+                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS, null, null);
                         }
                     }
                 }
@@ -474,7 +474,7 @@ namespace nota
         {
         }
 
-        public object ConsultarCEP(string cep)
+        public dynamic ConsultarCEP(string cep)
         {
             // Dashes are removed, so "01001-000" is queried as 01001000.
             string url = "https://viacep.com.br/ws/" + cep.Replace("-", "").Trim() + "/json/";

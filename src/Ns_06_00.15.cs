@@ -12,7 +12,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Resources;
 using System.Xml.Linq;
-using compras;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 

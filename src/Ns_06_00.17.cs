@@ -8,9 +8,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlTypes;
-using ManipulaTexto;
 using System.Runtime.Remoting.Contexts;
-using Mestre.servicos;
 
 namespace nota
 {

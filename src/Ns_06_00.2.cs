@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Windows.Forms.VisualStyles;
 using System.Data.Common;
 using Newtonsoft.Json;
-using Completo;
 using Mestre.classes;
 using System.Linq;
 using System.Text;
@@ -24,7 +23,6 @@ using System.Security.Authentication;
 using System.Net.NetworkInformation;
 using Npgsql;
 using NpgsqlTypes;
-using Ionic.Zip;
 using Mestre;
 using Newtonsoft.Json.Linq;
 

@@ -9,7 +9,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.XPath;
 using System.Net.Mail;
-using nota_eletronica;
 using System.Security.Cryptography.X509Certificates;
 
 namespace nota

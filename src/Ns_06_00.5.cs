@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Security.Cryptography.X509Certificates;
-using Ionic.Zip;
 using System.Diagnostics;
 using System.Data;
 using CrystalDecisions.CrystalReports.Engine;

@@ -6,7 +6,6 @@ using System.Linq;
 
 using Meus_Controles;
 using padrao;
-using nota.Properties;
 using System.Data.OleDb;
 
 using System.IO;
@@ -16,15 +15,11 @@ using Mestre.classes;
 using financeiro;
 
 using Mestre;
-using mestre;
 
-using Ionic.Zip;
 
 using dataset;
 using System.Runtime.Remoting.Messaging;
 
-using ConsultaSQL = padrao.ConsultaSQL;
-using tributos = financeiro.Ge_21_18.tributos;
 
 namespace nota
 {
@@ -102,7 +97,7 @@ namespace nota
             string sSQL = "INSERT INTO caixa_movimento(empresa_id, caixa_id,tipo,vencimento,pedido,uso,parcela,parcelas,cnpj_cic,valor,  auxiliar,diversos_id,nome_conta, hora,nota,cupom,data,status,numero,nrocomum, titulo,modelo_nota,historico, banco, agencia,conta,cheque) VALUES( " + Empresa + "," + caixa_id +
                                     "," + tipo + "," +
                                     "'" + vencimento + "'" + "," + Pedido + "," + 1 + "," + parcela + "," + dtFinanceiro.Rows.Count + ",'" + padrao.utilitarios.RetornaNumeros(lblCNPJTomador.Text) + "'," + total.ToString().Replace(".", "").Replace(",", ".") + "," + auxiliar +
-                                    ",'" + tomador_id + "','" + (lblNomeTomador.Text.Length > 50 ? lblNomeTomador.Text.Substring(0, 50) : lblNomeTomador.Text).Replace("'", "''") + "','" + System.DateTime.Now.ToString("hh:mm") + "'" + "," + nota + "," + cupom + ",'" + System.DateTime.Now + "'" + ",false," + nrocomum + "," + nrocomum + "," + titulo + "," + uso_nfse_nacional +
+                                    ",'" + tomador_id + "','" + (lblNomeTomador.Text.Length > 50 ? lblNomeTomador.Text.Substring(0, 50) : lblNomeTomador.Text).Replace("'", "''") + "','" + System.DateTime.Now.ToString("HH:mm") + "'" + "," + nota + "," + cupom + ",'" + System.DateTime.Now + "'" + ",false," + nrocomum + "," + nrocomum + "," + titulo + "," + uso_nfse_nacional +
                                     ",1, '" + EscapaTexto(banco) + "','" + EscapaTexto(agencia) + "','" + EscapaTexto(conta) + "','" + EscapaTexto(cheque) + "')";
             return sSQL;
         }

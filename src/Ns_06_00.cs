@@ -10,11 +10,9 @@ using Mestre;
 using Mestre.classes;
 using padrao;
 using nota.classes;
-using nota.Classes.nota_servico;
 using System.Threading.Tasks;
 using System.Linq;
 using MessagingToolkit.QRCode.Codec.Data;
-using LeiauteNFSE;
 using Newtonsoft.Json;
 using financeiro;
 using financeiro2;
@@ -710,6 +708,7 @@ namespace nota
 
         private void carrega_servicos()
         {
+            servicos_.carrega_servicos();
             dtCodigosServicos.Rows.Clear();
 
             // codigo2 is a zero-padded copy of the code, for example "101" becomes "0101", so

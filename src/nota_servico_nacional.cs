@@ -12,9 +12,7 @@ using System.Windows.Forms;
 
 using Mestre;
 using Mestre.classes;
-using Mestre.dialogos;
 using Mestre.Properties;
-using Ionic.Zip;
 
 using Newtonsoft.Json.Linq;
 using System.Net;
