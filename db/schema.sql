@@ -31,12 +31,31 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
-  nfe_chave_acesso varchar(44) DEFAULT '',
+  local_embarque text DEFAULT '',
+  nfe_chave_acesso varchar(50) DEFAULT '',
   protocolo_nfe varchar(20) DEFAULT '',
   lote_nfe integer DEFAULT 0,
-  motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  motivo_erro_retorno_nfe text DEFAULT '',
+  total numeric(15,2) DEFAULT 0,
+  -- NFS-e nacional (Ns_06_00): a nota reaproveita colunas (ns06.md §A.7)
+  numero integer DEFAULT 0, serie integer DEFAULT 0, serie_sat varchar(20) DEFAULT '', pedido integer DEFAULT 0,
+  iss numeric(15,2) DEFAULT 0, imposto_renda numeric(15,2) DEFAULT 0, inss numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0, cofins numeric(15,2) DEFAULT 0, csll numeric(15,2) DEFAULT 0,
+  itens integer DEFAULT 0, lancamento timestamp, uf_veiculo varchar(10) DEFAULT '',
+  aliquota_inss numeric(15,4) DEFAULT 0, aliquota_iss numeric(15,4) DEFAULT 0, peso_liquido numeric(15,4) DEFAULT 0,
+  peso_bruto numeric(15,4) DEFAULT 0, total_desconto numeric(15,2) DEFAULT 0, descricao_cfop varchar(60) DEFAULT '',
+  cfop integer DEFAULT 0, servico numeric(15,2) DEFAULT 0, tipo integer DEFAULT 0, quantidade numeric(15,4) DEFAULT 0,
+  seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0, di numeric(15,2) DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, sequencia_duplicata integer DEFAULT 0, motivo_cancelamento text DEFAULT '',
+  irrf numeric(15,4) DEFAULT 0, recibo_nfe varchar(60) DEFAULT '', estornada boolean DEFAULT false,
+  duplicata boolean DEFAULT false, email boolean DEFAULT false, destino boolean DEFAULT false, nrocomum integer DEFAULT 0,
+  uf_embarque varchar(2) DEFAULT '', ii numeric(15,4) DEFAULT 0, nota_paulista boolean DEFAULT false,
+  data_notapaulista timestamp, tipo_notapaulista integer DEFAULT 0, telefone varchar(100) DEFAULT '',
+  financeiro numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
+  mercadoria numeric(15,2) DEFAULT 0, icms_s numeric(15,2) DEFAULT 0, icms numeric(15,2) DEFAULT 0,
+  base_icms_s numeric(15,2) DEFAULT 0, base_icms numeric(15,2) DEFAULT 0, marca varchar(20) DEFAULT '',
+  especie varchar(20) DEFAULT '', placa_veiculo varchar(10) DEFAULT '', frete_por_conta integer DEFAULT 0,
+  inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '', data_saida timestamp
 );
 
 CREATE TABLE tabelasitens (
@@ -53,7 +72,13 @@ CREATE TABLE caixa_movimento (
   nota integer,
   modelo_nota integer,
   uso integer,
-  vencimento date
+  vencimento date,
+  caixa_id integer DEFAULT 0, pedido integer DEFAULT 0, parcela integer DEFAULT 0, parcelas integer DEFAULT 0,
+  cnpj_cic varchar(20) DEFAULT '', valor numeric(15,2) DEFAULT 0, auxiliar integer DEFAULT 0, diversos_id integer DEFAULT 0,
+  nome_conta varchar(60) DEFAULT '', hora varchar(8) DEFAULT '', cupom integer DEFAULT 0, data timestamp,
+  status boolean DEFAULT false, numero integer DEFAULT 0, nrocomum integer DEFAULT 0, titulo integer DEFAULT 0,
+  historico integer DEFAULT 0, banco varchar(20) DEFAULT '', agencia varchar(20) DEFAULT '', conta varchar(20) DEFAULT '',
+  cheque varchar(20) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -116,7 +141,8 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  cfo varchar(10) DEFAULT '', observacao text DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -145,3 +171,60 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- NFS-e nacional (Ns_06_00): contas, pedido, itens, lançamentos e configuração
+CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar integer NOT NULL, descricao varchar(100) DEFAULT '',
+  filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
+  grupo integer DEFAULT 0, contabil boolean DEFAULT false, financeiro boolean DEFAULT false, padrao boolean DEFAULT false);
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(100) DEFAULT '');
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer NOT NULL, titulos integer NOT NULL);
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(6) NOT NULL);
+CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, nome varchar(120) DEFAULT '',
+  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 1, nbs varchar(12) DEFAULT '');
+CREATE TABLE estoque_venda (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, tabela integer NOT NULL, valor numeric(15,4) DEFAULT 0);
+CREATE TABLE nota_item (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
+  codigo varchar(20), produto text, unidade varchar(6), unidade_nro integer, quantidade numeric(15,4) DEFAULT 0, unitario numeric(15,4) DEFAULT 0,
+  total numeric(15,2) DEFAULT 0, estoque_id integer, codigo_servico varchar(10), dados_issqn varchar(10), cliente_id integer,
+  cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
+  r_b_icms_s_valor numeric(15,2) DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms numeric(15,2) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
+  valor_ipi numeric(15,2) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0, icms_percentual numeric(15,4) DEFAULT 0, ipi_percentual numeric(15,4) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
+  destino integer DEFAULT 0, icms numeric(15,2) DEFAULT 0, ncm varchar(10) DEFAULT '', marca varchar(60) DEFAULT '', status boolean DEFAULT true,
+  tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(5) DEFAULT '', atualizou_estoque boolean DEFAULT false,
+  r_b_icms_s_per numeric(15,4) DEFAULT 0, r_b_icms_valor numeric(15,2) DEFAULT 0, r_b_icms_per numeric(15,4) DEFAULT 0, aliquota_cofins numeric(15,4) DEFAULT 0,
+  cst_cofins integer DEFAULT 0, aliquota_pis numeric(15,4) DEFAULT 0, cst_pis integer DEFAULT 0, decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
+CREATE TABLE nota_calculos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo_nota integer NOT NULL, nome_calculo varchar(60) DEFAULT '',
+  ativo boolean DEFAULT true, percentual numeric(15,4) DEFAULT 0, numero integer DEFAULT 0, selecionado boolean DEFAULT false, descricao text DEFAULT '');
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer NOT NULL, descricao text DEFAULT '');
+CREATE TABLE pedido (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
+  emissao timestamp, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
+  atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora varchar(8) DEFAULT '',
+  itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original integer DEFAULT 0, possui_cupom boolean DEFAULT false,
+  possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
+  transferencia boolean DEFAULT false, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0);
+CREATE TABLE pedido_item (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
+  codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario numeric(15,4) DEFAULT 0, quantidade numeric(15,4) DEFAULT 0,
+  unidade varchar(6), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
+  atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo numeric(15,4) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade varchar(20) DEFAULT '', imp_vii numeric(15,2) DEFAULT 0,
+  lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao integer DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0);
+CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric(15,2) DEFAULT 0, data timestamp,
+  status boolean DEFAULT true, complemento varchar(120) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta integer DEFAULT 0, diversos_id integer DEFAULT 0,
+  auxiliar_centrocusto integer DEFAULT 0, historico varchar(60) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
+  numero integer DEFAULT 0, tipo integer DEFAULT 0, numero_banco integer DEFAULT 0, cartao integer DEFAULT 0, operacao integer DEFAULT 0,
+  convenio_id integer DEFAULT 0, pedido integer DEFAULT 0, contra boolean DEFAULT false, situacao boolean DEFAULT true, titulo integer DEFAULT 0,
+  baixa integer DEFAULT 0, nrocomum integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
+CREATE TABLE contrapartida (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, conta integer, nrocomum integer, contra integer);
+CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento timestamp, saldo numeric(15,2) DEFAULT 0,
+  comissao numeric(15,2) DEFAULT 0, valor numeric(15,2) DEFAULT 0, situacao boolean DEFAULT true, baixas numeric(15,2) DEFAULT 0,
+  complemento varchar(120) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
+  sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
+CREATE TABLE centro_custo (record_id serial PRIMARY KEY, empresa_id integer, auxiliar integer, descricao varchar(100) DEFAULT '');
+CREATE TABLE centro_custo_m (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar integer, auxiliar_c integer, valor numeric(15,2) DEFAULT 0,
+  data date, nrocomum integer, tipo integer, id_pedido integer, quantidade numeric(15,4) DEFAULT 0, pedido integer, nota integer, uso integer,
+  modelo_nota integer, id_seq integer, item_pedido integer, situacao boolean DEFAULT false);
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
+CREATE TABLE classificacao_fiscal (record_id serial PRIMARY KEY, empresa_id integer, uf varchar(2), cf varchar(2), codigo varchar(12),
+  percentual numeric(15,4) DEFAULT 0, aliq_estadual numeric(15,4) DEFAULT 0, aliq_municipal numeric(15,4) DEFAULT 0, chave varchar(20) DEFAULT '');
