@@ -86,7 +86,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor numeric(15,4) DEFAULT 0,
+  campo_valor bigint DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );

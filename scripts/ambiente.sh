@@ -40,3 +40,5 @@ openssl x509 -in "$dir/cert.pem" -outform DER -out "$dir/cert.cer"
 certmgr -add -c My "$dir/cert.cer" >/dev/null
 certmgr -importKey -c -p 1234 My "$dir/cert.pfx" >/dev/null
 rm -rf "$dir"
+# o código abre o repositório pelo nome "MY"; no Linux o Mono procura a pasta com o nome exato
+[ -e "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/certs/MY" ] || ln -s My "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/certs/MY"

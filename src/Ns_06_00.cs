@@ -651,10 +651,12 @@ namespace nota
         private void Ns_06_00_Resize(object sender, EventArgs e)
         {
             tabMae.Height = tabInferior.Top + tabMae.Top - 80;
-            // nt_08_30 is created in Shown; a Resize raised earlier would hit a null reference
-            // here.
-            nt_08_30.Height = tabMonitoracao.Height - 100;
-            nt_08_30.Width = tabMonitoracao.Width - 100;
+            // nt_08_30 is created in Shown; a Resize raised earlier has no monitor to size.
+            if (nt_08_30 != null)
+            {
+                nt_08_30.Height = tabMonitoracao.Height - 100;
+                nt_08_30.Width = tabMonitoracao.Width - 100;
+            }
 
             if (WindowState == FormWindowState.Normal)
             {
