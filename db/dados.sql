@@ -6,6 +6,9 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
+INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
+  (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
 
 -- NFS-e nacional (Ns_06_00): endereço e inscrição municipal da empresa, cidades, contas, parâmetros,
 -- vendedor, tomadores e serviços com código de tributação nacional e NBS.
@@ -34,12 +37,11 @@ INSERT INTO plano (empresa_id, descricao) VALUES (1, 'PLANO CONTAS');
 INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
   (1, 1001, 'CAIXA'), (1, 1102, 'CLIENTES A RECEBER'), (1, 1201, 'DUPLICATAS A RECEBER'), (1, 5998, 'RECEITA C/ NFSE');
 INSERT INTO contatitulos (empresa, conta, titulos) VALUES (1, 1201, 5);
--- 52 = 2: homologação (produção restrita); 58: smtp|porta|ssl|endereço|senha; 105: último DPS
+-- 52 = 2: homologação (produção restrita); 105: último DPS
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
   (1, 2, 0, '', false), (1, 5, 0, '', false), (1, 7, 0, '', true), (1, 19, 0, '', false), (1, 26, 1001, '', false),
   (1, 31, 0, '', false), (1, 39, 0, '', false), (1, 40, 1102, '', false), (1, 48, 0, '', false), (1, 50, 0, '', false),
-  (1, 52, 2, '', false), (1, 54, 0, '', false), (1, 58, 0, '127.0.0.1|2525|false|empresa@teste.com.br|', false),
-  (1, 71, 5998, '', false), (1, 105, 0, '', false);
+  (1, 52, 2, '', false), (1, 54, 0, '', false), (1, 71, 5998, '', false), (1, 105, 0, '', false);
 INSERT INTO unidade (record_id, abreviado) VALUES (3, 'UN'), (4, 'HR');
 INSERT INTO estoque (empresa_id, codigo, nome, unidade, codigo_servico, tipo, nbs) VALUES
   (1, 'SRV001', 'DESENVOLVIMENTO DE SISTEMAS', 4, '101', 3, '115021000'),

@@ -172,6 +172,15 @@ CREATE TABLE log_empresa (
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
 
+-- Caixa do dia (Pa_08_00) e lançamentos que o estorno desfaz (Mestre.classes.estorno).
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  usuario varchar(30) DEFAULT 'CAIXA',
+  abertura_dia date,
+  status boolean DEFAULT true
+);
+
 -- NFS-e nacional (Ns_06_00): contas, pedido, itens, lançamentos e configuração
 CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar integer NOT NULL, descricao varchar(100) DEFAULT '',
   filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
