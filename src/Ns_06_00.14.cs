@@ -484,7 +484,7 @@ namespace nota
 
             try
             {
-                System.Net.WebRequest requestObjGet = System.Net.WebRequest.Create(url);
+                System.Net.WebRequest requestObjGet = System.Net.WebRequest.Create(Mestre.classes.redireciona.Endereco(url));
                 System.Net.WebResponse responseObjGet = requestObjGet.GetResponse();
 
                 System.IO.Stream stream = responseObjGet.GetResponseStream();

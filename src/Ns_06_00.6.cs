@@ -620,6 +620,7 @@ namespace nota
             note.XmlNfeDadosMsg = XMLGerado;
             string arquivo_xml = txtDPS.Text + ".xml";
             string path = Path.Combine(Application.StartupPath, "nota_servico", "envio", arquivo_xml);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             StreamWriter sw = new StreamWriter(path);
             sw.Write(XMLGerado);
             sw.Close();

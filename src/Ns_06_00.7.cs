@@ -658,11 +658,11 @@ namespace nota
 
                 // A service-activity row whose valor_imposto is greater than -1 overrides the
                 // notice and the total. A value of -1 or less leaves the classification result in
-                // place. The total here is federal plus municipal, taken from dtImp.Rows[0]. This
-                // branch therefore needs dtImp to hold at least one row, even though the displayed
-                // amounts use the activity row's own percentages.
+                // place. The total here is federal plus municipal, taken from dtImp.Rows[0], so
+                // the override needs a classification row; the displayed amounts use the activity
+                // row's own percentages.
                 DataRow[] dr = dtServAtividade.Select("servico = '" + cbCodServico.Text + "'");
-                if (dr.Length != 0)
+                if (dr.Length != 0 && dtImp.Rows.Count > 0)
                 {
                     if (Convert.ToDouble(dr[0]["valor_imposto"]) > -1)
                     {

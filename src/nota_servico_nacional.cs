@@ -106,7 +106,7 @@ namespace nota
                 urlx = "https://sefin.producaorestrita.nfse.gov.br/SefinNacional/nfse";
             }
 
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Accept = "application/json";
@@ -372,7 +372,7 @@ namespace nota
                 urlx = "https://adn.producaorestrita.nfse.gov.br/danfse/";
             }
             urlx = urlx + chave_acesso;
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "GET";
             request.UserAgent = "nfse-client";
             request.ClientCertificates.Add(oCertificado);
@@ -449,7 +449,7 @@ namespace nota
                 urlx = "https://sefin.producaorestrita.nfse.gov.br/SefinNacional/nfse/";
             }
             urlx = urlx + chave_acesso;
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "GET";
             request.UserAgent = "nfse-client";
             request.ClientCertificates.Add(oCertificado);
@@ -538,7 +538,7 @@ namespace nota
             // field.
             var json = "{\"pedidoRegistroEventoXmlGZipB64\":\"" + compactedXml + "\"}";
 
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Accept = "application/json";
