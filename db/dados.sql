@@ -1,11 +1,24 @@
 -- Dados de uma instalação nova: a empresa (um registro de diversos), o usuário e seus menus.
 INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (1, 'EMPRESA TESTE LTDA', '11222333000181');
 SELECT setval('diversos_record_id_seq', 100);
-INSERT INTO empresa_senhas (empresa_id, usuario) VALUES (1, 'ADMIN');
+INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
-  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
+  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
+INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
+  (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5101', 'Venda de produção do estabelecimento', 'VENDA DE PRODUCAO'),
+  ('5102', 'Venda de mercadoria adquirida ou recebida de terceiros', 'VENDA DE MERCADORIA'),
+  ('5405', 'Venda de mercadoria adquirida ou recebida de terceiros em operação com mercadoria sujeita ao regime de substituição tributária, na condição de contribuinte substituído', 'VENDA DE MERCADORIA ST'),
+  ('5933', 'Prestação de serviço tributado pelo ISSQN', 'PRESTACAO DE SERVICO'),
+  ('5949', 'Outra saída de mercadoria ou prestação de serviço não especificado', 'OUTRA SAIDA'),
+  ('6101', 'Venda de produção do estabelecimento', 'VENDA DE PRODUCAO'),
+  ('6102', 'Venda de mercadoria adquirida ou recebida de terceiros', 'VENDA DE MERCADORIA'),
+  ('6949', 'Outra saída de mercadoria ou prestação de serviço não especificado', 'OUTRA SAIDA');
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
@@ -52,3 +65,18 @@ INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
   (2, '010101', 'Análise e desenvolvimento de sistemas'), (2, '010701', 'Suporte técnico em informática, inclusive instalação, configuração e manutenção de programas de computação e bancos de dados');
 INSERT INTO classificacao_fiscal (empresa_id, uf, cf, codigo, percentual, aliq_estadual, aliq_municipal, chave) VALUES
   (1, 'PR', '2', '115021000', 13.45, 0, 2.00, 'IBPT'), (1, 'PR', '2', '115013000', 13.45, 0, 2.00, 'IBPT');
+-- Casas decimais do preço unitário (parâmetro 29).
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor)
+  SELECT 1, 29, 2 WHERE NOT EXISTS (SELECT 1 FROM empresa_parametro WHERE empresa_id = 1 AND item = 29);
+-- Duas regras de tributação (Ge_79_50): venda tributada normal e venda com substituição tributária.
+INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_pis, cst_cofins, icms, redBaseICMS, MVA, aliqInterna,
+    ipi, pis, cofins, CFOP_incluir, CFOP_excluir, NCM_incluir, NCM_excluir, estados, cenq, mensagem,
+    icms_base_ipi, frete_icms, seguro_icms, outras_icms, frete_ipi, frete_pis, frete_cofins) VALUES
+  (1, 1, '0', '00', '50', '01', '01', 18, 0, 0, 0, 5, 1.65, 7.6, '5102|6102', '', '', '', '', '999', '',
+    true, true, false, false, true, true, true),
+  (1, 2, '0', '10', '53', '04', '04', 12, 0, 40, 18, 0, 0, 0, '5405|6404', '', '22030000|22021000', '', 'SP|MG', '999',
+    'ICMS retido por substituição tributária', false, false, false, false, false, false, false);
+-- CFOPs das regras de tributação que faltam acima.
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
+  ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');

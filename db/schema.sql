@@ -17,7 +17,9 @@ CREATE TABLE menus_itens (
 CREATE TABLE empresa_senhas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  usuario varchar(30) NOT NULL
+  usuario varchar(30) NOT NULL,
+  senha varchar(30) DEFAULT '',
+  tipo integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -210,7 +212,7 @@ CREATE TABLE pedido (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, 
   atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora varchar(8) DEFAULT '',
   itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original integer DEFAULT 0, possui_cupom boolean DEFAULT false,
   possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
-  transferencia boolean DEFAULT false, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0);
+  transferencia boolean DEFAULT false, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '');
 CREATE TABLE pedido_item (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
   codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario numeric(15,4) DEFAULT 0, quantidade numeric(15,4) DEFAULT 0,
   unidade varchar(6), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
@@ -237,3 +239,47 @@ CREATE TABLE centro_custo_m (record_id serial PRIMARY KEY, empresa_id integer NO
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
 CREATE TABLE classificacao_fiscal (record_id serial PRIMARY KEY, empresa_id integer, uf varchar(2), cf varchar(2), codigo varchar(12),
   percentual numeric(15,4) DEFAULT 0, aliq_estadual numeric(15,4) DEFAULT 0, aliq_municipal numeric(15,4) DEFAULT 0, chave varchar(20) DEFAULT '');
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
+CREATE TABLE cfo (
+  record_id serial PRIMARY KEY,
+  codigo varchar(4) NOT NULL,
+  descricao text DEFAULT '',
+  abreviado varchar(60) DEFAULT ''
+);
+CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
+CREATE TABLE mensagens_prontas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
+);
+-- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
+-- de CFOP, NCM e estados separadas por "|".
+CREATE TABLE regras (
+  empresa_id integer NOT NULL,
+  numero integer NOT NULL,
+  cst_icms_origem varchar(1) DEFAULT '0',
+  cst_icms varchar(3) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '',
+  icms numeric(7,4) DEFAULT 0,
+  redBaseICMS numeric(7,4) DEFAULT 0,
+  MVA numeric(7,4) DEFAULT 0,
+  aliqInterna numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  pis numeric(7,4) DEFAULT 0,
+  cofins numeric(7,4) DEFAULT 0,
+  CFOP_incluir text DEFAULT '',
+  CFOP_excluir text DEFAULT '',
+  NCM_incluir text DEFAULT '',
+  NCM_excluir text DEFAULT '',
+  estados text DEFAULT '',
+  cenq varchar(3) DEFAULT '',
+  mensagem text DEFAULT '',
+  icms_base_ipi boolean DEFAULT false,
+  frete_icms boolean DEFAULT false, seguro_icms boolean DEFAULT false, outras_icms boolean DEFAULT false,
+  frete_ipi boolean DEFAULT false, seguro_ipi boolean DEFAULT false, outras_ipi boolean DEFAULT false,
+  frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
+  frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
+  PRIMARY KEY (empresa_id, numero)
+);
