@@ -6,7 +6,7 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
   (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
-  (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+  (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO'), (25, 5, 'CREDIARIO');
 -- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');

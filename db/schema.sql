@@ -193,9 +193,9 @@ CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(6) NOT NUL
 CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, nome varchar(120) DEFAULT '',
   unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 1, nbs varchar(12) DEFAULT '');
 CREATE TABLE estoque_venda (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, tabela integer NOT NULL, valor numeric(15,4) DEFAULT 0);
-CREATE TABLE nota_item (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
-  codigo varchar(20), produto text, unidade varchar(6), unidade_nro integer, quantidade numeric(15,4) DEFAULT 0, unitario numeric(15,4) DEFAULT 0,
-  total numeric(15,2) DEFAULT 0, estoque_id integer, codigo_servico varchar(10), dados_issqn varchar(10), cliente_id integer,
+CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
+  codigo varchar(20), produto text, unidade varchar(6), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
+  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(10), dados_issqn varchar(10), cliente_id integer,
   cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
   r_b_icms_s_valor numeric(15,2) DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms numeric(15,2) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
   valor_ipi numeric(15,2) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
@@ -207,19 +207,19 @@ CREATE TABLE nota_item (record_id serial PRIMARY KEY, empresa_id integer NOT NUL
 CREATE TABLE nota_calculos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo_nota integer NOT NULL, nome_calculo varchar(60) DEFAULT '',
   ativo boolean DEFAULT true, percentual numeric(15,4) DEFAULT 0, numero integer DEFAULT 0, selecionado boolean DEFAULT false, descricao text DEFAULT '');
 CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer NOT NULL, descricao text DEFAULT '');
-CREATE TABLE pedido (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
+CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
   emissao timestamp, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
   atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora varchar(8) DEFAULT '',
-  itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original integer DEFAULT 0, possui_cupom boolean DEFAULT false,
+  itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original varchar(20) DEFAULT '', possui_cupom boolean DEFAULT false,
   possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
-  transferencia boolean DEFAULT false, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '');
-CREATE TABLE pedido_item (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
-  codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario numeric(15,4) DEFAULT 0, quantidade numeric(15,4) DEFAULT 0,
+  transferencia integer DEFAULT 0, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '');
+CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
+  codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
   unidade varchar(6), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
   atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo numeric(15,4) DEFAULT 0,
-  desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade varchar(20) DEFAULT '', imp_vii numeric(15,2) DEFAULT 0,
-  lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao integer DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
+  lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
   teto numeric(15,2) DEFAULT 0);
 CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric(15,2) DEFAULT 0, data timestamp,
   status boolean DEFAULT true, complemento varchar(120) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta integer DEFAULT 0, diversos_id integer DEFAULT 0,
@@ -233,7 +233,7 @@ CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL,
   complemento varchar(120) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
   sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
 CREATE TABLE centro_custo (record_id serial PRIMARY KEY, empresa_id integer, auxiliar integer, descricao varchar(100) DEFAULT '');
-CREATE TABLE centro_custo_m (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar integer, auxiliar_c integer, valor numeric(15,2) DEFAULT 0,
+CREATE TABLE centro_custo_m (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar bigint, auxiliar_c bigint, valor double precision DEFAULT 0,
   data date, nrocomum integer, tipo integer, id_pedido integer, quantidade numeric(15,4) DEFAULT 0, pedido integer, nota integer, uso integer,
   modelo_nota integer, id_seq integer, item_pedido integer, situacao boolean DEFAULT false);
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);

@@ -28,17 +28,22 @@ PGPASSWORD=$senha psql -q -h 127.0.0.1 -U "$usuario" -d "$banco" -v ON_ERROR_STO
 
 # Certificado de teste (autoassinado) do CNPJ da empresa, no repositório My do Mono
 cnpj=$(grep -A1 '"SettingCnpj"' Mestre/App.config | grep -o '[0-9]\{14\}')
-dir=$(mktemp -d)
-openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=EMPRESA TESTE LTDA:$cnpj" \
-  -keyout "$dir/chave.pem" -out "$dir/cert.pem" 2>/dev/null
-openssl pkcs12 -export -inkey "$dir/chave.pem" -in "$dir/cert.pem" -out "$dir/cert.pfx" -passout pass:1234 -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 2>/dev/null
-# troca só o certificado de teste de uma preparação anterior (mesmo assunto), nada mais do repositório
-for hash in $(certmgr -list -c My 2>/dev/null | awk -v s="CN=EMPRESA TESTE LTDA:$cnpj" '/Subject Name:/ {n = $0; sub(/^ *Subject Name: */, "", n)} /Unique Hash:/ && n == s {print $3}'); do
-  certmgr -del -c My "$hash" >/dev/null
+# Algumas chaves geradas não voltam do repositório do Mono com a parte privada (a assinatura falha
+# com "Signing key is not loaded"): gera de novo até o certificado do repositório ter a chave.
+for tentativa in 1 2 3 4 5 6 7 8; do
+  dir=$(mktemp -d)
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=EMPRESA TESTE LTDA:$cnpj" \
+    -keyout "$dir/chave.pem" -out "$dir/cert.pem" 2>/dev/null
+  openssl pkcs12 -export -inkey "$dir/chave.pem" -in "$dir/cert.pem" -out "$dir/cert.pfx" -passout pass:1234 -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 2>/dev/null
+  # troca só o certificado de teste de uma preparação anterior (mesmo assunto), nada mais do repositório
+  for hash in $(certmgr -list -c My 2>/dev/null | awk -v s="CN=EMPRESA TESTE LTDA:$cnpj" '/Subject Name:/ {n = $0; sub(/^ *Subject Name: */, "", n)} /Unique Hash:/ && n == s {print $3}'); do
+    certmgr -del -c My "$hash" >/dev/null
+  done
+  openssl x509 -in "$dir/cert.pem" -outform DER -out "$dir/cert.cer"
+  certmgr -add -c My "$dir/cert.cer" >/dev/null
+  certmgr -importKey -c -p 1234 My "$dir/cert.pfx" >/dev/null
+  rm -rf "$dir"
+  csharp -e 'var s = new System.Security.Cryptography.X509Certificates.X509Store("My", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser); s.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadOnly); foreach (var c in s.Certificates) if (c.Subject == "CN=EMPRESA TESTE LTDA:'"$cnpj"'") print(c.HasPrivateKey);' | grep -q True && break
 done
-openssl x509 -in "$dir/cert.pem" -outform DER -out "$dir/cert.cer"
-certmgr -add -c My "$dir/cert.cer" >/dev/null
-certmgr -importKey -c -p 1234 My "$dir/cert.pfx" >/dev/null
-rm -rf "$dir"
 # o código abre o repositório pelo nome "MY"; no Linux o Mono procura a pasta com o nome exato
 [ -e "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/certs/MY" ] || ln -s My "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/certs/MY"
