@@ -202,8 +202,8 @@ namespace nota {
                 if (DialogResult.Yes ==
                     MessageBox.Show("Deseja realizar o cancelamento da NFS-e?", "Atenção!",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                    // Convert.ToInt32 on txtNFs throws if the field is empty or not numeric.
-                    bool cancelou_nfse = CancelarNFSe(Convert.ToInt32(this.txtNFs.Text), this.txtChaveAcesso.Text.Trim(), cbTipoCancelamento.Text.Substring(0), this.txtCancelar.Text.Trim());
+                    // Convert.ToInt32 on txtDPS throws if the field is empty or not numeric.
+                    bool cancelou_nfse = CancelarNFSe(Convert.ToInt32(this.txtDPS.Text), this.txtChaveAcesso.Text.Trim(), cbTipoCancelamento.Text.Substring(0, 1), this.txtCancelar.Text.Trim());
 
                     if (cancelou_nfse) {
                         // Releases the linked order's in-use flag so it can be invoiced again.

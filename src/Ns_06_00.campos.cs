@@ -1663,7 +1663,7 @@ namespace nota
 
         /// <summary>
         /// Parte 8 do designer: fim da aba de eventos, topo e legendas dos dados gerais, o botão
-        /// de consulta, e o painel do tomador com as abas Tomador, Intermediário e Fornecedor.
+        /// de consulta (no topo, fora dos painéis que a tela trava), e o painel do tomador com as abas Tomador, Intermediário e Fornecedor.
         /// </summary>
         private void InitializeComponentPart8()
         {
@@ -1722,8 +1722,8 @@ namespace nota
             Campo(this.txtChaveRejeitada, "txtChaveRejeitada", 665, 124, 181);
             this.txtChaveRejeitada.MaxLength = 50;
             this.txtChaveRejeitada.Validating += new System.ComponentModel.CancelEventHandler(this.ChamandoValidacao_Validating);
-            Legenda(this.label60, "label60", "Situação:", 200, 162);
-            Legenda(this.lblSituacao, "lblSituacao", "A gerar", 262, 162);
+            Legenda(this.label60, "label60", "Situação:", 14, 162);
+            Legenda(this.lblSituacao, "lblSituacao", "A gerar", 76, 162);
             this.lblSituacao.ForeColor = System.Drawing.Color.RoyalBlue;
             this.label57.Visible = false;
             // 
@@ -1740,14 +1740,15 @@ namespace nota
             this.btnConsultarNFe.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConsultarNFe.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Bold);
             this.btnConsultarNFe.ForeColor = System.Drawing.Color.White;
-            this.btnConsultarNFe.Location = new System.Drawing.Point(14, 156);
+            this.btnConsultarNFe.Location = new System.Drawing.Point(350, 11);
             this.btnConsultarNFe.Name = "btnConsultarNFe";
-            this.btnConsultarNFe.Size = new System.Drawing.Size(151, 25);
+            this.btnConsultarNFe.Size = new System.Drawing.Size(75, 25);
             this.btnConsultarNFe.TabIndex = 4020;
-            this.btnConsultarNFe.Text = "Consultar NFS-e";
+            this.btnConsultarNFe.Text = "Consultar";
+            this.toolTip1.SetToolTip(this.btnConsultarNFe, "Consultar a NFS-e no Sefin Nacional");
             this.btnConsultarNFe.UseVisualStyleBackColor = false;
             this.btnConsultarNFe.Click += new System.EventHandler(this.btnConsultarNFe_Click);
-            this.pnDadosGerais.Controls.Add(this.btnConsultarNFe);
+            this.panel1.Controls.Add(this.btnConsultarNFe);
             // 
             // pnDadosTomador
             // 
