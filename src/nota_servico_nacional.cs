@@ -468,12 +468,9 @@ namespace nota
                 DataTable dtCalculo = new DataTable();
                 comandos_sql func = new comandos_sql();
   
-                // Same key slice as in `SalvarNotaEnviada`. Here it is used to match
-                // `nota_calculos.numero`.
-                string recibo = Convert.ToInt32(chave_acesso.Substring(23, 13)).ToString();
-
+                // The calculation rows are keyed by the DPS number, as SalvarNotaEnviada updates them.
                 dtCalculo.Merge(func.RetornaDataSet("SELECT * FROM public.nota_calculos" +
-                " WHERE ativo = true AND tipo_nota = 31 and empresa_id = " + Settings.Default.SettingEmpresa + " and numero =  " + recibo.Trim()).Tables[0], true, MissingSchemaAction.Add);
+                " WHERE ativo = true AND tipo_nota = 31 and empresa_id = " + Settings.Default.SettingEmpresa + " and numero =  " + numero_dps.ToString()).Tables[0], true, MissingSchemaAction.Add);
 
                 if (dtCalculo.Rows.Count > 0)
                 {
