@@ -313,7 +313,7 @@ namespace nota
             ckCalculosManuais.TabIndex = 235;
             ckCalculosManuais.Text = "Calculos Manuais";
             ckCalculosManuais.UseVisualStyleBackColor = false;
-            ckCalculosManuais.CheckedChanged += ckGerarFinanceiro_CheckedChanged;
+            ckCalculosManuais.CheckedChanged += ckCalculosManuais_CheckedChanged;
             label18.AutoSize = true;
             label18.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             label18.ForeColor = Color.White;

@@ -30,12 +30,12 @@ namespace nota {
             try {
                 Newtonsoft.Json.Linq.JObject erroEnvio = Newtonsoft.Json.Linq.JObject.Parse(envioResposta);
                 try {
-                    // Code E0014 is treated as success: if a DPS_16* reply file sits in the
+                    // Code E0014 is treated as success: if a reply file of this DPS sits in the
                     // retorno folder, the first match is saved as the sent invoice. Any failure on
                     // this path, including a reply without "erros", is swallowed, and the reply is
                     // then read as an ordinary error list below.
                     if (Convert.ToString(erroEnvio["erros"][0]["Codigo"]) == "E0014") {
-                        string[] fName = Directory.GetFiles(Path.Combine(Application.StartupPath, "nota_servico/retorno"), "DPS_16*");
+                        string[] fName = Directory.GetFiles(Path.Combine(Application.StartupPath, "nota_servico/retorno"), "DPS_" + numero_dps + "_*");
                         if (fName.Length > 0) {
                             using (var sr = new StreamReader(fName[0])) {
                                 string txt = sr.ReadToEnd();

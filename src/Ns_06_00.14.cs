@@ -32,7 +32,7 @@ namespace nota
             dtServicos.Rows.Clear();
             // Merge with preserveChanges true adds the columns from the query when dtServicos
             // lacks them. The items are copied from the invoice being replaced.
-            dtServicos.Merge(ConsultaSQL.RetornaDataSet(@"SELECT ni.record_id, ni.codigo as codigo_servico, ni.produto, ni.total as valor, ni.estoque_id, ni.quantidade,  ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.tipo as tipo_produto, ni.codigo_servico as cod_serv_municipal " +
+            dtServicos.Merge(ConsultaSQL.RetornaDataSet(@"SELECT ni.record_id, ni.codigo as codigo_servico, ni.produto, ni.unitario as valor, ni.estoque_id, ni.quantidade,  ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.tipo as tipo_produto, ni.codigo_servico as cod_serv_municipal " +
                 $"  FROM nota_item ni, estoque e WHERE ni.empresa_id = e.empresa_id AND ni.codigo = e.codigo" +
                 $"   AND ni.empresa_id = {Empresa} AND ni.nota = {nota_select} AND ni.uso = {uso_nfse_nacional}").Tables[0], true, MissingSchemaAction.Add);
             

@@ -591,9 +591,7 @@ namespace nota
             xmlTW.WriteElementString("calc_cofins", ckCalculaCofins.Checked.ToString());
             xmlTW.WriteElementString("calc_csll", ckCalculaCSLL.Checked.ToString());
             xmlTW.WriteElementString("calc_ibs", ckCalculaIBSUF.Checked.ToString());
-            // calc_ibs_mun takes the IBSUF checkbox value, so it always equals calc_ibs in the
-            // saved document.
-            xmlTW.WriteElementString("calc_ibs_mun", ckCalculaIBSUF.Checked.ToString());
+            xmlTW.WriteElementString("calc_ibs_mun", ckCalculaIBSMun.Checked.ToString());
             xmlTW.WriteElementString("calc_cbs", ckCalculaCBS.Checked.ToString());
             xmlTW.WriteElementString("email_contador", txtEmailContador.Text.Trim());
             xmlTW.WriteElementString("cidade_prest_opt", ckCidadePrest.Checked.ToString());

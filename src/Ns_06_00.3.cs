@@ -45,7 +45,7 @@ namespace nota
                 if (dt.Rows.Count == 0) { txtAuxContabil.Text = Conta_Credito_vendas.ToString(); throw new Exception("Conta contábil não existe!"); }
                 // Only a looked-up account replaces the cached credit account and its description.
                 Conta_Credito_vendas = Convert.ToInt32(dt.Rows[0]["auxiliar"]);
-                Nome_Conta_Debito = dt.Rows[0]["descricao"].ToString();
+                Nome_Conta_Credito = dt.Rows[0]["descricao"].ToString();
 
 
                 // Commits the cell being edited, so the checks below read what the user last
@@ -207,8 +207,8 @@ namespace nota
                 {
                     txtSeriePadrao.Text = VerificaCampo(dsConfguracoes, "parametros", "serie", "0");
                     txtSerie.Text = VerificaCampo(dsConfguracoes, "parametros", "serie", "0");
-                    cbTribISSNPadrao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfguracoes, "parametros", "tributacao", "0"));
-                    cbOperacaoPadrao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfguracoes, "parametros", "operacao", "0"));
+                    cbTribISSNPadrao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfguracoes, "parametros", "tributacao_issqn", "0"));
+                    cbOperacaoPadrao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfguracoes, "parametros", "regime_trib_municipal", "0"));
                     cbApuracaoTribSN.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfguracoes, "parametros", "apuracao_trib_sn", "0"));
 
 
@@ -297,9 +297,9 @@ namespace nota
                                 NovaServAtiv["servico"] = resultCodServicos[0]["codigo"]?.ToString() + " - " + resultCodServicos[0]["descricao"]?.ToString();
                                 NovaServAtiv["valor_imposto"] = campos[1];
 
-                                // The municipal value is taken only when an entry has more than
-                                // three fields. Otherwise it is -1.
-                                if (campos.Length > 3) { NovaServAtiv["valor_municipal"] = campos[2]; }
+                                // The municipal value is the third field; an entry without it
+                                // gets -1.
+                                if (campos.Length > 2) { NovaServAtiv["valor_municipal"] = campos[2]; }
                                 else { NovaServAtiv["valor_municipal"] = -1; }
                                 dtServAtividade.Rows.Add(NovaServAtiv);
                             }

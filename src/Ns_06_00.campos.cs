@@ -1726,6 +1726,8 @@ namespace nota
             Legenda(this.lblSituacao, "lblSituacao", "A gerar", 76, 162);
             this.lblSituacao.ForeColor = System.Drawing.Color.RoyalBlue;
             this.label57.Visible = false;
+            // "Não Gerar Financeiro" (sem seção nas partes) liga e desliga o botão do financeiro.
+            this.ckGerarFinanceiro.CheckedChanged += new System.EventHandler(this.ckGerarFinanceiro_CheckedChanged);
             // 
             // btnConsultarNFe
             // 
