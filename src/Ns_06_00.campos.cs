@@ -1876,7 +1876,7 @@ namespace nota
                 dados[i].ForeColor = System.Drawing.Color.RoyalBlue;
                 dados[i].Location = new System.Drawing.Point(x[i], y);
                 dados[i].Name = nomes[i];
-                dados[i].Size = new System.Drawing.Size(i == 1 ? 380 : (i == 5 ? 165 : (i == 9 ? 200 : 85)), 15);
+                dados[i].Size = new System.Drawing.Size(new[] { 130, 380, 100, 100, 64, 165, 80, 140, 120, 200, 30 }[i], 15);
                 aba.Controls.Add(dados[i]);
             }
             string[] outras = { "CAEPF", "NIF", "Não NIF", "Endereço no exterior" };
