@@ -18,7 +18,6 @@ namespace nota
             this.dtFinal = new System.Windows.Forms.DateTimePicker();
             this.btnPesquisar = new System.Windows.Forms.Button();
             this.gridNotas = new System.Windows.Forms.DataGridView();
-            this.dtNotas = new System.Data.DataTable();
             this.colDPS = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colNFSe = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colEmissao = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -58,7 +57,8 @@ namespace nota
             this.btnPesquisar.Name = "btnPesquisar";
             this.btnPesquisar.Size = new System.Drawing.Size(90, 23);
             this.btnPesquisar.Text = "Pesquisar";
-            this.btnPesquisar.UseVisualStyleBackColor = true;
+            this.btnPesquisar.BackColor = System.Drawing.Color.White;
+            this.btnPesquisar.ForeColor = System.Drawing.Color.DodgerBlue;
             this.btnPesquisar.Click += new System.EventHandler(this.btnPesquisar_Click);
             // 
             // gridNotas: um DPS por linha
@@ -91,11 +91,10 @@ namespace nota
             this.gridNotas.AllowUserToAddRows = false;
             this.gridNotas.AllowUserToDeleteRows = false;
             this.gridNotas.AutoGenerateColumns = false;
-            this.gridNotas.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.gridNotas.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.gridNotas.BackgroundColor = System.Drawing.Color.Gainsboro;
             this.gridNotas.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colDPS, this.colNFSe, this.colEmissao, this.colTomador, this.colTotal, this.colSituacao, this.colChave, this.colMotivo});
-            this.gridNotas.DataSource = this.dtNotas;
             this.gridNotas.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridNotas.Name = "gridNotas";
             this.gridNotas.ReadOnly = true;
@@ -123,7 +122,6 @@ namespace nota
         public System.Windows.Forms.DateTimePicker dtFinal;
         public System.Windows.Forms.Button btnPesquisar;
         public System.Windows.Forms.DataGridView gridNotas;
-        public System.Data.DataTable dtNotas;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDPS;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNFSe;
         private System.Windows.Forms.DataGridViewTextBoxColumn colEmissao;

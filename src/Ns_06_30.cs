@@ -17,6 +17,7 @@ namespace nota
     public partial class Ns_06_30 : Form
     {
         public static Ns_06_30 nt_08_30;
+        public DataTable dtNotas = new DataTable();
 
         public Ns_06_30()
         {
@@ -39,14 +40,14 @@ namespace nota
         // DPS da empresa (uso 39) emitidos no período, do mais novo ao mais antigo.
         public void Pesquisar()
         {
-            dtNotas.Rows.Clear();
-            dtNotas.Merge(new comandos_sql().RetornaDataSet("SELECT n.nota, n.numero, n.data_emissao, d.nome, n.total, n.nfe_chave_acesso, " +
+            dtNotas = new comandos_sql().RetornaDataSet("SELECT n.nota, n.numero, n.data_emissao, d.nome, n.total, n.nfe_chave_acesso, " +
                 " CASE WHEN n.status = false THEN 'Cancelada' WHEN n.estornada THEN 'Estornada' WHEN n.nfe_chave_acesso <> '' THEN 'Autorizada' " +
                 " WHEN n.motivo_erro_retorno_nfe <> '' THEN 'Rejeitada' ELSE 'A enviar' END AS situacao, n.motivo_erro_retorno_nfe " +
                 " FROM nota n LEFT JOIN diversos d ON d.record_id = n.cliente_id " +
                 " WHERE n.empresa_id = @empresa AND n.uso = 39 AND n.modelo_nota = 39 AND n.data_emissao::date BETWEEN @inicio AND @fim ORDER BY n.nota DESC",
                 new NpgsqlParameter("empresa", Mestre.Properties.Settings.Default.SettingEmpresa),
-                new NpgsqlParameter("inicio", dtInicial.Value.Date), new NpgsqlParameter("fim", dtFinal.Value.Date)).Tables[0], true, MissingSchemaAction.Add);
+                new NpgsqlParameter("inicio", dtInicial.Value.Date), new NpgsqlParameter("fim", dtFinal.Value.Date)).Tables[0];
+            gridNotas.DataSource = dtNotas;
         }
 
         // Carrega o DPS escolhido na aba DPS de Ns_06_00.
