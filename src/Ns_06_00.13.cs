@@ -45,13 +45,11 @@ namespace nota
                     return;
                 }
 
-                // The address from this code goes into the work-site fields, the same ones filled
-                // by txtCEPObra.
+                // The address from this code goes into the property fields of the Imóvel tab.
                 var endObra = this.ConsultarCEP(this.txtCEPImovel.Text.ToString());
-                this.txtEndPostObra.Text = endObra["logradouro"];
-                this.txtBairroObra.Text = endObra["bairro"];
-                txtComplementoObra.Text = endObra["complemento"];
-                txtCidadeLocalObra.Text = Convert.ToString(endObra["localidade"]).ToString();
+                this.txtEnderecoImovel.Text = endObra["logradouro"];
+                this.txtBairroImovel.Text = endObra["bairro"];
+                txtComplImovel.Text = endObra["complemento"];
             }
         }
         #endregion
