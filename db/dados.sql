@@ -4,9 +4,22 @@ SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
-  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação');
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
+  (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
+  (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO'), (25, 5, 'CREDIARIO');
+-- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
+-- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
+-- 112 (status false: empresa sem caixa); o 58 (e-mail) vem abaixo.
+INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
+INSERT INTO estados (record_id, uf, pais_id) VALUES (26, 'SP', 31), (13, 'MG', 31);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', '0102030405', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 12, 0, '', false), (1, 26, 1001, '', false), (1, 46, 0, '', false), (1, 47, 1, '', false),
+  (1, 112, 0, '', false);
 -- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
@@ -23,15 +36,12 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
 
--- NFS-e nacional (Ns_06_00): endereço e inscrição municipal da empresa, cidades, contas, parâmetros,
--- vendedor, tomadores e serviços com código de tributação nacional e NBS.
+-- NFS-e nacional (Ns_06_00): cidades do PR, contas (26 caixa, 40 clientes, 71 receita), parâmetros,
+-- vendedor, tomadores e serviços com código de tributação nacional e NBS (a inscrição municipal da
+-- empresa vai com os dados jurídicos acima).
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Ns_06_00', 0, 'NFS-e Nacional');
-INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
-INSERT INTO estados (record_id, uf, pais_id) VALUES (16, 'PR', 31), (25, 'SP', 31);
-INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (16, 'CURITIBA', 4106902), (16, 'LONDRINA', 4113700), (25, 'SAO PAULO', 3550308);
-INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, complemento, bairro, cidade, estado) VALUES
-  (1, 1, '80010000', 'RUA XV DE NOVEMBRO', '100', 'SALA 1', 'CENTRO', 'CURITIBA', 'PR');
-INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, tipo_empresa) VALUES (1, '1234567890', '0102030405', 3);
+INSERT INTO estados (record_id, uf, pais_id) VALUES (16, 'PR', 31);
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (16, 'CURITIBA', 4106902), (16, 'LONDRINA', 4113700);
 INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
   (11, 'CLIENTE SERVICOS LTDA', '45723174000110'), (12, 'VENDEDOR PADRAO', '12345678909'),
   (13, 'JOSE DA SILVA', '98765432100'), (14, 'TOMADOR SEM DOCUMENTO', '');
@@ -52,8 +62,8 @@ INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
 INSERT INTO contatitulos (empresa, conta, titulos) VALUES (1, 1201, 5);
 -- 52 = 2: homologação (produção restrita); 105: último DPS
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
-  (1, 2, 0, '', false), (1, 5, 0, '', false), (1, 7, 0, '', true), (1, 19, 0, '', false), (1, 26, 1001, '', false),
-  (1, 31, 0, '', false), (1, 39, 0, '', false), (1, 40, 1102, '', false), (1, 48, 0, '', false), (1, 50, 0, '', false),
+  (1, 2, 0, '', false), (1, 5, 0, '', false), (1, 7, 0, '', true), (1, 19, 0, '', false),
+  (1, 31, 0, '', false), (1, 39, 0, '', false), (1, 40, 1102, '', false), (1, 50, 0, '', false),
   (1, 52, 2, '', false), (1, 54, 0, '', false), (1, 71, 5998, '', false), (1, 105, 0, '', false);
 INSERT INTO unidade (record_id, abreviado) VALUES (3, 'UN'), (4, 'HR');
 INSERT INTO estoque (empresa_id, codigo, nome, unidade, codigo_servico, tipo, nbs) VALUES
@@ -64,7 +74,7 @@ INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
   (1, '101', 'Análise e desenvolvimento de sistemas'), (1, '107', 'Suporte técnico em informática'),
   (2, '010101', 'Análise e desenvolvimento de sistemas'), (2, '010701', 'Suporte técnico em informática, inclusive instalação, configuração e manutenção de programas de computação e bancos de dados');
 INSERT INTO classificacao_fiscal (empresa_id, uf, cf, codigo, percentual, aliq_estadual, aliq_municipal, chave) VALUES
-  (1, 'PR', '2', '115021000', 13.45, 0, 2.00, 'IBPT'), (1, 'PR', '2', '115013000', 13.45, 0, 2.00, 'IBPT');
+  (1, 'SP', '2', '115021000', 13.45, 0, 2.00, 'IBPT'), (1, 'SP', '2', '115013000', 13.45, 0, 2.00, 'IBPT');
 -- Casas decimais do preço unitário (parâmetro 29).
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor)
   SELECT 1, 29, 2 WHERE NOT EXISTS (SELECT 1 FROM empresa_parametro WHERE empresa_id = 1 AND item = 29);
@@ -80,3 +90,24 @@ INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_
 INSERT INTO cfo (codigo, descricao, abreviado) VALUES
   ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
   ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
+
+-- MDF-e: o módulo não contratado (homologação), sequência (1), logotipo (48), um proprietário de veículo,
+-- um condutor, duas NF-e da empresa e cidades de SP e MG.
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
+  (26, 'SAO PAULO', 3550308), (26, 'Campinas', 3509502), (26, 'Santos', 3548500),
+  (13, 'Belo Horizonte', 3106200), (13, 'Uberlândia', 3170206), (13, 'Juiz de Fora', 3136702);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (301, 'TRANSPORTADORA PROPRIETARIA LTDA', '11444777000161'), (302, 'JOAO DA SILVA', '52998224725');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (301, 1, '13010000', 'RUA DAS TRANSPORTADORAS', '50', 'CENTRO', 'Campinas', 'SP'),
+  (302, 1, '30110000', 'RUA DOS MOTORISTAS', '10', 'CENTRO', 'Belo Horizonte', 'MG');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (301, '244555666777');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 1, false, NULL), (1, 301, false, 3), (1, 302, false, 3);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES (1, 1, 0, ''), (1, 48, 0, '');
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
+  (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
+  (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);

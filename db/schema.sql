@@ -40,7 +40,7 @@ CREATE TABLE nota (
   motivo_erro_retorno_nfe text DEFAULT '',
   total numeric(15,2) DEFAULT 0,
   -- NFS-e nacional (Ns_06_00): a nota reaproveita colunas (ns06.md §A.7)
-  numero integer DEFAULT 0, serie integer DEFAULT 0, serie_sat varchar(20) DEFAULT '', pedido integer DEFAULT 0,
+  numero integer DEFAULT 0, serie integer DEFAULT 1, serie_sat varchar(20) DEFAULT '', pedido integer DEFAULT 0,
   iss numeric(15,2) DEFAULT 0, imposto_renda numeric(15,2) DEFAULT 0, inss numeric(15,2) DEFAULT 0,
   pis numeric(15,2) DEFAULT 0, cofins numeric(15,2) DEFAULT 0, csll numeric(15,2) DEFAULT 0,
   itens integer DEFAULT 0, lancamento timestamp, uf_veiculo varchar(10) DEFAULT '',
@@ -57,7 +57,7 @@ CREATE TABLE nota (
   mercadoria numeric(15,2) DEFAULT 0, icms_s numeric(15,2) DEFAULT 0, icms numeric(15,2) DEFAULT 0,
   base_icms_s numeric(15,2) DEFAULT 0, base_icms numeric(15,2) DEFAULT 0, marca varchar(20) DEFAULT '',
   especie varchar(20) DEFAULT '', placa_veiculo varchar(10) DEFAULT '', frete_por_conta integer DEFAULT 0,
-  inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '', data_saida timestamp
+  inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '', data_saida timestamp, resposta_situacao varchar(255) DEFAULT ''
 );
 
 CREATE TABLE tabelasitens (
@@ -115,7 +115,8 @@ CREATE TABLE diversos_juridica (
   cnae_fiscal varchar(10) DEFAULT '',
   tipo_empresa integer,
   contribuinte integer,
-  atividade_id integer
+  atividade_id integer,
+  nome_fantasia varchar(100) DEFAULT ''
 );
 
 CREATE TABLE diversos_contatos (
@@ -144,7 +145,9 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
-  cfo varchar(10) DEFAULT '', observacao text DEFAULT ''
+  cfo varchar(10) DEFAULT '', observacao text DEFAULT '',
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -204,8 +207,6 @@ CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT 
   tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(5) DEFAULT '', atualizou_estoque boolean DEFAULT false,
   r_b_icms_s_per numeric(15,4) DEFAULT 0, r_b_icms_valor numeric(15,2) DEFAULT 0, r_b_icms_per numeric(15,4) DEFAULT 0, aliquota_cofins numeric(15,4) DEFAULT 0,
   cst_cofins integer DEFAULT 0, aliquota_pis numeric(15,4) DEFAULT 0, cst_pis integer DEFAULT 0, decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
-CREATE TABLE nota_calculos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo_nota integer NOT NULL, nome_calculo varchar(60) DEFAULT '',
-  ativo boolean DEFAULT true, percentual numeric(15,4) DEFAULT 0, numero integer DEFAULT 0, selecionado boolean DEFAULT false, descricao text DEFAULT '');
 CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer NOT NULL, descricao text DEFAULT '');
 CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
   emissao timestamp, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
@@ -282,4 +283,38 @@ CREATE TABLE regras (
   frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
   frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
   PRIMARY KEY (empresa_id, numero)
+);
+
+-- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
+-- 26 cancelada, 27 sem protocolo) e a versão do XML.
+CREATE TABLE atividade_economica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer,
+  xml text,
+  xml_cancelado text,
+  situacao integer,
+  email boolean DEFAULT false,
+  cliente_id integer,
+  data_emissao timestamp,
+  data_hora_autorizacao timestamp,
+  total numeric(15,2),
+  pedido integer,
+  uso integer,
+  modelo_nota integer,
+  mensagem text
+);
+-- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer NOT NULL,
+  nome_calculo text DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
 );
