@@ -39,25 +39,28 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe text DEFAULT '',
   total numeric(15,2) DEFAULT 0,
-  -- NFS-e nacional (Ns_06_00): a nota reaproveita colunas (ns06.md §A.7)
-  numero integer DEFAULT 0, serie integer DEFAULT 1, serie_sat varchar(20) DEFAULT '', pedido integer DEFAULT 0,
-  iss numeric(15,2) DEFAULT 0, imposto_renda numeric(15,2) DEFAULT 0, inss numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0, cofins numeric(15,2) DEFAULT 0, csll numeric(15,2) DEFAULT 0,
-  itens integer DEFAULT 0, lancamento timestamp, uf_veiculo varchar(10) DEFAULT '',
-  aliquota_inss numeric(15,4) DEFAULT 0, aliquota_iss numeric(15,4) DEFAULT 0, peso_liquido numeric(15,4) DEFAULT 0,
-  peso_bruto numeric(15,4) DEFAULT 0, total_desconto numeric(15,2) DEFAULT 0, descricao_cfop varchar(60) DEFAULT '',
-  cfop integer DEFAULT 0, servico numeric(15,2) DEFAULT 0, tipo integer DEFAULT 0, quantidade numeric(15,4) DEFAULT 0,
-  seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0, di numeric(15,2) DEFAULT 0,
-  gerou_financeiro boolean DEFAULT false, sequencia_duplicata integer DEFAULT 0, motivo_cancelamento text DEFAULT '',
-  irrf numeric(15,4) DEFAULT 0, recibo_nfe varchar(60) DEFAULT '', estornada boolean DEFAULT false,
-  duplicata boolean DEFAULT false, email boolean DEFAULT false, destino boolean DEFAULT false, nrocomum integer DEFAULT 0,
-  uf_embarque varchar(2) DEFAULT '', ii numeric(15,4) DEFAULT 0, nota_paulista boolean DEFAULT false,
-  data_notapaulista timestamp, tipo_notapaulista integer DEFAULT 0, telefone varchar(100) DEFAULT '',
-  financeiro numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
-  mercadoria numeric(15,2) DEFAULT 0, icms_s numeric(15,2) DEFAULT 0, icms numeric(15,2) DEFAULT 0,
-  base_icms_s numeric(15,2) DEFAULT 0, base_icms numeric(15,2) DEFAULT 0, marca varchar(20) DEFAULT '',
-  especie varchar(20) DEFAULT '', placa_veiculo varchar(10) DEFAULT '', frete_por_conta integer DEFAULT 0,
-  inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '', data_saida timestamp, resposta_situacao varchar(255) DEFAULT ''
+  -- NF-e, NFC-e, NFS-e recebida (Ns_05_00) e NFS-e nacional (Ns_06_00), que reaproveita colunas (ns06.md §A.7)
+  serie integer DEFAULT 1, recibo_nfe varchar(60) DEFAULT '', resposta_situacao varchar(255) DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '', pedido integer DEFAULT 0, estornada boolean DEFAULT false,
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0,
+  outras numeric DEFAULT 0, frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0,
+  icms_s numeric DEFAULT 0, icms numeric DEFAULT 0, base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0,
+  servico numeric DEFAULT 0, itens integer DEFAULT 0, tipo integer DEFAULT 0,
+  sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0, tipo_notapaulista integer DEFAULT 0,
+  financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false, lancamento timestamp,
+  data_saida timestamp, data_notapaulista timestamp, uf_veiculo varchar(2) DEFAULT '',
+  uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '',
+  inscricao_estadual_t varchar(100) DEFAULT '', serie_sat varchar(10) DEFAULT '',
+  tipo_calculo varchar(10) DEFAULT '', peso_bruto numeric(15,3) DEFAULT 0, perc_ibs_uf numeric DEFAULT 0,
+  total_ibs_uf numeric DEFAULT 0, perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -75,12 +78,27 @@ CREATE TABLE caixa_movimento (
   modelo_nota integer,
   uso integer,
   vencimento date,
-  caixa_id integer DEFAULT 0, pedido integer DEFAULT 0, parcela integer DEFAULT 0, parcelas integer DEFAULT 0,
-  cnpj_cic varchar(20) DEFAULT '', valor numeric(15,2) DEFAULT 0, auxiliar integer DEFAULT 0, diversos_id integer DEFAULT 0,
-  nome_conta varchar(60) DEFAULT '', hora varchar(8) DEFAULT '', cupom integer DEFAULT 0, data timestamp,
-  status boolean DEFAULT false, numero integer DEFAULT 0, nrocomum integer DEFAULT 0, titulo integer DEFAULT 0,
-  historico integer DEFAULT 0, banco varchar(20) DEFAULT '', agencia varchar(20) DEFAULT '', conta varchar(20) DEFAULT '',
-  cheque varchar(20) DEFAULT ''
+  caixa_id integer,
+  pedido integer DEFAULT 0,
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
+  diversos_id integer,
+  nome_conta varchar(50),
+  hora varchar(5),
+  cupom integer,
+  data timestamp,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
+  banco varchar(10),
+  agencia varchar(10),
+  conta varchar(20),
+  cheque varchar(20)
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -197,8 +215,8 @@ CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL,
   unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 1, nbs varchar(12) DEFAULT '');
 CREATE TABLE estoque_venda (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, tabela integer NOT NULL, valor numeric(15,4) DEFAULT 0);
 CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
-  codigo varchar(20), produto text, unidade varchar(6), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
-  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(10), dados_issqn varchar(10), cliente_id integer,
+  codigo varchar(20), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
+  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(20), cliente_id integer,
   cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
   r_b_icms_s_valor numeric(15,2) DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms numeric(15,2) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
   valor_ipi numeric(15,2) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
@@ -223,20 +241,15 @@ CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NO
   lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
   teto numeric(15,2) DEFAULT 0);
 CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric(15,2) DEFAULT 0, data timestamp,
-  status boolean DEFAULT true, complemento varchar(120) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta integer DEFAULT 0, diversos_id integer DEFAULT 0,
+  status boolean DEFAULT true, complemento varchar(200) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
   auxiliar_centrocusto integer DEFAULT 0, historico varchar(60) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
   numero integer DEFAULT 0, tipo integer DEFAULT 0, numero_banco integer DEFAULT 0, cartao integer DEFAULT 0, operacao integer DEFAULT 0,
   convenio_id integer DEFAULT 0, pedido integer DEFAULT 0, contra boolean DEFAULT false, situacao boolean DEFAULT true, titulo integer DEFAULT 0,
   baixa integer DEFAULT 0, nrocomum integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
-CREATE TABLE contrapartida (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, conta integer, nrocomum integer, contra integer);
 CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento timestamp, saldo numeric(15,2) DEFAULT 0,
   comissao numeric(15,2) DEFAULT 0, valor numeric(15,2) DEFAULT 0, situacao boolean DEFAULT true, baixas numeric(15,2) DEFAULT 0,
-  complemento varchar(120) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
+  complemento varchar(200) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
   sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
-CREATE TABLE centro_custo (record_id serial PRIMARY KEY, empresa_id integer, auxiliar integer, descricao varchar(100) DEFAULT '');
-CREATE TABLE centro_custo_m (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar bigint, auxiliar_c bigint, valor double precision DEFAULT 0,
-  data date, nrocomum integer, tipo integer, id_pedido integer, quantidade numeric(15,4) DEFAULT 0, pedido integer, nota integer, uso integer,
-  modelo_nota integer, id_seq integer, item_pedido integer, situacao boolean DEFAULT false);
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
 CREATE TABLE classificacao_fiscal (record_id serial PRIMARY KEY, empresa_id integer, uf varchar(2), cf varchar(2), codigo varchar(12),
   percentual numeric(15,4) DEFAULT 0, aliq_estadual numeric(15,4) DEFAULT 0, aliq_municipal numeric(15,4) DEFAULT 0, chave varchar(20) DEFAULT '');
@@ -317,4 +330,62 @@ CREATE TABLE nota_calculos (
   numero integer DEFAULT 0,
   selecionado boolean DEFAULT false,
   descricao text DEFAULT ''
+);
+
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
+);
+
+-- NFS-e de entrada (Ns_05_00, Ns_05_02) e nacional (Ns_06_00): rateio por centro de custo (os itens
+-- das notas e as contrapartidas estão acima).
+CREATE TABLE centro_custo (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar bigint,
+  auxiliar_c bigint,
+  valor double precision,
+  data date,
+  nrocomum integer,
+  tipo integer,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
 );

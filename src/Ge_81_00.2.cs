@@ -451,7 +451,11 @@ namespace nota
                         // the poll runs only when the authority actually returned a receipt.
                         if (!sincrono)
                         {
+                            // monta_grid_recibo passa por xRecibo o recibo de cada lote da pasta retorno; a
+                            // consulta automática é a do lote que acabou de ser enviado
+                            string recibo_enviado = xRecibo;
                             monta_grid_recibo();
+                            xRecibo = recibo_enviado;
                             consulta_proc_lote_automatico();
                         }
                         else
@@ -604,7 +608,11 @@ namespace nota
                             foreach (XmlNode tagRec1 in rec1)
                             {
                                 XmlElement xEl1 = (XmlElement)tagRec1;
-                                xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
+                                // nota recusada no modo síncrono: o protNFe vem sem nProt e o motivo é a falha do lote
+                                if (xEl1.GetElementsByTagName("cStat")[0].InnerText != "100")
+                                    xMotivo = xEl1.GetElementsByTagName("xMotivo")[0].InnerText;
+                                else
+                                    xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
                             }
                         }
                         sincrono = true;
