@@ -106,7 +106,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor bigint DEFAULT 0,
+  campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );
@@ -205,14 +205,14 @@ CREATE TABLE caixa (
 );
 
 -- NFS-e nacional (Ns_06_00): contas, pedido, itens, lançamentos e configuração
-CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar integer NOT NULL, descricao varchar(100) DEFAULT '',
+CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar bigint NOT NULL, descricao varchar(100) DEFAULT '',
   filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
   grupo integer DEFAULT 0, contabil boolean DEFAULT false, financeiro boolean DEFAULT false, padrao boolean DEFAULT false);
 CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(100) DEFAULT '');
 CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer NOT NULL, titulos integer NOT NULL);
 CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(6) NOT NULL);
 CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, nome varchar(120) DEFAULT '',
-  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 1, nbs varchar(12) DEFAULT '');
+  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 0, nbs varchar(20) DEFAULT '');
 CREATE TABLE estoque_venda (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, tabela integer NOT NULL, valor numeric(15,4) DEFAULT 0);
 CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
   codigo varchar(20), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
@@ -227,7 +227,7 @@ CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT 
   cst_cofins integer DEFAULT 0, aliquota_pis numeric(15,4) DEFAULT 0, cst_pis integer DEFAULT 0, decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
 CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer NOT NULL, descricao text DEFAULT '');
 CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
-  emissao timestamp, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
+  emissao date, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
   atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora varchar(8) DEFAULT '',
   itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original varchar(20) DEFAULT '', possui_cupom boolean DEFAULT false,
   possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
@@ -235,19 +235,19 @@ CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NUL
 CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
   codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
   unidade varchar(6), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
-  atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
+  atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric DEFAULT 0,
+  pis numeric DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
   lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
   teto numeric(15,2) DEFAULT 0);
-CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric(15,2) DEFAULT 0, data timestamp,
+CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric DEFAULT 0, data timestamp,
   status boolean DEFAULT true, complemento varchar(200) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
-  auxiliar_centrocusto integer DEFAULT 0, historico varchar(60) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
+  auxiliar_centrocusto integer DEFAULT 0, historico varchar(100) DEFAULT '', hora varchar(5) DEFAULT '', nome_conta varchar(50) DEFAULT '', lancamento timestamp,
   numero integer DEFAULT 0, tipo integer DEFAULT 0, numero_banco integer DEFAULT 0, cartao integer DEFAULT 0, operacao integer DEFAULT 0,
   convenio_id integer DEFAULT 0, pedido integer DEFAULT 0, contra boolean DEFAULT false, situacao boolean DEFAULT true, titulo integer DEFAULT 0,
   baixa integer DEFAULT 0, nrocomum integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
-CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento timestamp, saldo numeric(15,2) DEFAULT 0,
-  comissao numeric(15,2) DEFAULT 0, valor numeric(15,2) DEFAULT 0, situacao boolean DEFAULT true, baixas numeric(15,2) DEFAULT 0,
+CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento date, saldo numeric DEFAULT 0,
+  comissao numeric DEFAULT 0, valor numeric DEFAULT 0, situacao boolean DEFAULT true, baixas integer DEFAULT 0,
   complemento varchar(200) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
   sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);

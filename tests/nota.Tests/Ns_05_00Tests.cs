@@ -201,7 +201,7 @@ namespace nota.Tests
                 DataTable cm = Banco.Consulta("SELECT valor, tipo, diversos_id FROM caixa_movimento WHERE uso = 28 AND nrocomum = @p0", nrocomum);
                 Assert.Equal(9350d, cm.Rows.Cast<DataRow>().Single()["valor"]);
                 DataTable cc = Banco.Consulta("SELECT auxiliar, auxiliar_c, valor FROM centro_custo_m WHERE uso = 28 AND nrocomum = @p0 ORDER BY auxiliar", nrocomum);
-                Assert.Equal(2, cc.Rows.Cast<DataRow>().Single()["auxiliar"]);
+                Assert.Equal(2, Convert.ToInt32(cc.Rows.Cast<DataRow>().Single()["auxiliar"]));
                 Assert.Equal(9350d, cc.Rows[0]["valor"]);
                 Assert.Equal(3001L, cc.Rows[0]["auxiliar_c"]);
             });
