@@ -439,7 +439,7 @@ namespace nota
                                     codigo_municipio_servico_prestado = "";
                             }
                             else
-                                InserirErro("Cidade não encontrada: " + cbCidadeInc.Text, cbCidadeInc, tabRPS);
+                                InserirErro("Cidade não encontrada: " + cbCidadeInc.Text, cbCidadeInc, tabRPS, null, null);
                         }
                     }
                 }
@@ -664,7 +664,7 @@ ni.quantidade, ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.
                                     codigo_municipio_servico_prestado = "";
                             }
                             else
-                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS);
+                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS, null, null);
                         }
                     }
                 }

@@ -4,7 +4,6 @@ using Mestre;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.SqlClient;
 using System.Security.Cryptography.X509Certificates;
-using nota.Properties;
 using Ionic.Zip;
 using System.Security;
 using MessagingToolkit.QRCode.Codec;

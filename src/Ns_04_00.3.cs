@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using padrao;
 using Mestre.classes;
-using Controles;
 using System.Xml;
 using System.IO;
 

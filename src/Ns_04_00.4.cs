@@ -5,9 +5,6 @@ namespace nota {
   using dataset;
   using Mestre;
   using global::Mestre.classes;
-  using Mestre.financas;
-  using Mestre.Funcoes;
-  using Mestre.padrao;
   using Meus_Controles;
   using Newtonsoft.Json;
 

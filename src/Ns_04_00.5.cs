@@ -7,12 +7,10 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using Consulta;
 using MessagingToolkit.QRCode.Codec;
 using MessagingToolkit.QRCode.Codec.Data;
 using Mestre;
 using padrao;
-using SQLTag;
 
 namespace nota
 {

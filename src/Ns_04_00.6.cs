@@ -19,82 +19,6 @@ namespace nota
 {
     public partial class Ns_04_00 : System.Windows.Forms.Form
     {
-        public Ns_04_20 ns_04_20;
-        financeiro.Ge_23_23 ge_23_00;
-        public TextBox_global txtPesqRPS;
-        public TabPage tabRPS;
-        public TabPage tabConfig;
-        public int Conta_Credito_vendas;
-        public DataTable dtErrosXML;
-        public Label lblCNPJTomador;
-        public Label lblNomeTomador;
-        public TabPage tabErros;
-        public ToolStripButton tbrEnviarRPS;
-        public TextBox_global txtRPS;
-        public int tomador_id;
-        public TextBox_Monetario txtTotalReceber;
-        public CheckBox ckGerarFinanceiro;
-        public Grid3 gridServicos;
-        public TextBox_global txtDiscServico;
-        public ComboBox cbAtividade;
-        public int numero_RPS;
-        public Grid3 gridServAtividade;
-        public int caixa_id;
-        public int Empresa;
-        public TextBox_global txtPedido;
-        public TextBox_global txtPesqPedido;
-        public DataTable dtFinanceiro;
-        public DataTable dtServicos, dtCodigosServicos;
-        bool rps_fechado = false;
-        public DataRow drTomador;
-        public DataTable dtPedido;
-        public CheckBox ckFinanceiroEspecifico;
-
-        private DataGridViewTextBoxColumn controle;
-        private DataGridViewTextBoxColumn tabSelected;
-        private DataGridViewTextBoxColumn tabSelected2;
-        public ToolStripButton tbrSalvarRPS;
-        private BotaoGrad2 btnFinanceiro;
-        public ComboBox cbTipoRPS;
-        public TextBox_global txtRPSubst;
-        public BotaoGrad2 btnLocServico;
-        public DataTable dtCidade;
-        public BotaoGrad2 btnPesquisaTomador;
-        FlatTabControl tabMae;
-        /// <summary>
-        /// Set by PrevalidacaoRPS. It is not reset between passes, so it keeps the last value
-        /// resolved.
-        /// </summary>
-        public string codigo_municipio_servico_prestado;
-        public string codigo_municipio_incidencia;
-
-
-
-        /// <summary>
-        /// While true, ChamandoValidacao_Validating does nothing.
-        /// </summary>
-        public bool limpando_dados = false;
-        public ComboBox cbCodServico;
-        public ComboBox cbCidadePrestacao;
-        public ComboBox cbUFPrestacao;
-        public DateTimePicker dtEmissao;
-        /// <summary>
-        /// With the default 0, the incidence-city checks in PrevalidacaoRPS are skipped.
-        /// </summary>
-        public int GeradorXML = 0;
-        estorno estorno_;
-
-        public TextBox_global txtAuxContabil;
-        private DataGridViewTextBoxColumn Valor;
-        private DataGridViewTextBoxColumn nome_conta;
-        private Grid3 gridImpostos;
-        public DataTable dtParametrosFinanceirosEspecificos;
-        public ComboBox cbCidadeInc;
-        public ComboBox cbUFInc;
-        private DataGridViewComboBoxColumn cbServAtivGrid;
-        private DataGridViewTextBoxColumn valor_imposto;
-        comandos_sql ConsultaSQL;
-
         #region Funçoes
        
         /// <summary>
@@ -137,7 +61,7 @@ namespace nota
         public string CriaSQLCorrente(int historico_id, double valor, bool status, string complemento, int caixa_id,
                                       int aux_conta, int id_diversos, int auxCentroCusto, string historico,
                                       string nome_conta, int numero, string tipo, int pedido, bool contra,
-                                      bool situacao, int titulo, int baixa, int nrocomum, DateTime data)
+                                      bool situacao, int titulo, int baixa, int nrocomum, DateTime? data)
         {
             // The amounts are turned into SQL by taking the current-culture text and then swapping
             // separators. Under a culture whose decimal mark is a comma, 1234.5 prints as "1234,5"

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using Mestre.classes;
-using Mestre.classes.dataset;
 using Mestre.classes.nfse;
 using nota.classes;
 

@@ -1,4 +1,4 @@
-using Mestre.Ge_00_00;
+using static Mestre.Ge_00_00;
 using Mestre.classes;
 using Meus_Controles;
 using nota.classes;

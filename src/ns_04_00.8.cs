@@ -4,9 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ZeusNFe.RPSv202;
-using ZeusNFe.RPSv203;
-using nota.Properties;
 
 namespace nota
 {
