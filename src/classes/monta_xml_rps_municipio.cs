@@ -1,0 +1,221 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Xml;
+using Mestre.classes;
+using Npgsql;
+
+namespace nota.classes
+{
+    /// <summary>
+    /// Monta o RPS da prefeitura (layout do gerador da cidade, GeradorXML) e o assina com o
+    /// certificado da empresa. O resultado fica em xml_assinado: a tela o grava na pasta envio e
+    /// nota_servico o junta ao lote na hora do envio.
+    /// Geradores atendidos: 1 (GINFES, ABRASF 1.0, versão 3 dos esquemas). Com cancelamento = true
+    /// monta o pedido de cancelamento da NFS-e (usado pelo gerador 7, que envia por arquivo).
+    /// </summary>
+    public class monta_xml_rps_municipio
+    {
+        public const string ns_tipos = "http://www.ginfes.com.br/tipos_v03.xsd";
+        public const string ns_envio_lote = "http://www.ginfes.com.br/servico_enviar_lote_rps_envio_v03.xsd";
+        public const string ns_cancelar = "http://www.ginfes.com.br/servico_cancelar_nfse_envio";
+        public const string ns_tipos_cancelar = "http://www.ginfes.com.br/tipos";
+
+        public string xml_assinado = "";
+        public nota.wsNFSeItirapina.Sdt_ProcessarpsIn WsNFSeItirapina = new nota.wsNFSeItirapina.Sdt_ProcessarpsIn();
+        public nota.wsSimplissNFSe.GerarNovaNfseEnvio dadosNFSeSimpliss = new nota.wsSimplissNFSe.GerarNovaNfseEnvio();
+        public nota.wsSimplissNFSe.tcIdentificacaoPrestador idPrestadorSimpliss = new nota.wsSimplissNFSe.tcIdentificacaoPrestador();
+
+        static readonly CultureInfo ci = CultureInfo.InvariantCulture;
+
+        public void cria_xml(string cnpj_prestador, string razao_prestador, string cidade_prestador, string fone_prestador, string im_prestador,
+            string serie, string numero_rps, string tipo_rps, DateTime data_emissao, string tributacao, string operacao, string opcao_simples,
+            string incentivador, string cnpj_tomador, string nome_tomador, string im_tomador, string endereco_tomador, string numero_tomador,
+            string complemento_tomador, string bairro_tomador, string cidade_tomador, string uf_tomador, string cep_tomador, string email_tomador,
+            string fone_tomador, double total_servico, double base_calculo, double valor_liquido, double desconto_incondicionado,
+            double desconto_condicionado, double deducao, double outras_retencoes, double valor_iss, double valor_pis, double valor_cofins,
+            double valor_inss, double valor_irrf, double valor_csll, double aliquota_iss, double aliquota_pis, double aliquota_cofins,
+            double aliquota_inss, double aliquota_irrf, double aliquota_csll, string iss_retido, double valor_iss_retido, string status_rps,
+            DataTable servicos, string atividade, string mensagem_imposto, int rps_substituido, string codigo_municipio_prestacao,
+            string codigo_obra, string codigo_art, bool tomador_simples, int gerador, string cnae, int exigibilidade_iss,
+            string codigo_municipio_incidencia, string inscricao_estadual, double valor_aprox_tributos, decimal base_iss, decimal base_irrf,
+            decimal base_pis, decimal base_cofins, decimal base_csll, decimal base_inss, string pais_tomador, bool cancelamento,
+            string motivo_cancelamento, string texto_iss_retido, int numero_nfse, DataTable financeiro, string cep_prestacao,
+            string endereco_prestacao, string numero_prestacao, string bairro_prestacao, string complemento_prestacao,
+            string cidade_prestacao, string uf_prestacao, DataTable todos_servicos, string codigo_municipio_prestador)
+        {
+            xml_assinado = "";
+            XmlDocument doc = new XmlDocument();
+
+            if (cancelamento)
+            {
+                // pedido de cancelamento da NFS-e já emitida, assinado inteiro (Reference URI="")
+                XmlElement raiz = doc.CreateElement("CancelarNfseEnvio", ns_cancelar);
+                raiz.SetAttribute("xmlns:tipos", ns_tipos_cancelar);
+                doc.AppendChild(raiz);
+                XmlElement prest = Elemento(doc, raiz, "Prestador", null, ns_cancelar);
+                Elemento(doc, prest, "tipos:Cnpj", cnpj_prestador, ns_tipos_cancelar);
+                Elemento(doc, prest, "tipos:InscricaoMunicipal", im_prestador, ns_tipos_cancelar);
+                Elemento(doc, raiz, "NumeroNfse", numero_nfse.ToString(), ns_cancelar);
+                xml_assinado = Assinar(doc, raiz, "");
+                return;
+            }
+
+            // RPS com as mesmas declarações de namespace que terá dentro do lote (EnviarLoteRpsEnvio),
+            // para que a assinatura continue válida quando nota_servico o juntar ao lote
+            XmlElement rps = doc.CreateElement("tipos:Rps", ns_tipos);
+            rps.SetAttribute("xmlns", ns_envio_lote);
+            rps.SetAttribute("xmlns:tipos", ns_tipos);
+            doc.AppendChild(rps);
+            XmlElement inf = Elemento(doc, rps, "tipos:InfRps", null, ns_tipos);
+            inf.SetAttribute("Id", "rps" + numero_rps);
+
+            XmlElement ident = Elemento(doc, inf, "tipos:IdentificacaoRps", null, ns_tipos);
+            Elemento(doc, ident, "tipos:Numero", numero_rps, ns_tipos);
+            Elemento(doc, ident, "tipos:Serie", serie, ns_tipos);
+            Elemento(doc, ident, "tipos:Tipo", Codigo(tipo_rps, "1"), ns_tipos);
+            Elemento(doc, inf, "tipos:DataEmissao", data_emissao.ToString("yyyy-MM-ddTHH:mm:ss"), ns_tipos);
+            Elemento(doc, inf, "tipos:NaturezaOperacao", operacao, ns_tipos);
+            Elemento(doc, inf, "tipos:RegimeEspecialTributacao", tributacao, ns_tipos);
+            Elemento(doc, inf, "tipos:OptanteSimplesNacional", opcao_simples, ns_tipos);
+            Elemento(doc, inf, "tipos:IncentivadorCultural", incentivador, ns_tipos);
+            Elemento(doc, inf, "tipos:Status", "1", ns_tipos);
+            if (rps_substituido > 0)
+            {
+                XmlElement subst = Elemento(doc, inf, "tipos:RpsSubstituido", null, ns_tipos);
+                Elemento(doc, subst, "tipos:Numero", rps_substituido.ToString(), ns_tipos);
+                Elemento(doc, subst, "tipos:Serie", serie, ns_tipos);
+                Elemento(doc, subst, "tipos:Tipo", Codigo(tipo_rps, "1"), ns_tipos);
+            }
+
+            XmlElement serv = Elemento(doc, inf, "tipos:Servico", null, ns_tipos);
+            XmlElement val = Elemento(doc, serv, "tipos:Valores", null, ns_tipos);
+            Elemento(doc, val, "tipos:ValorServicos", Valor(total_servico), ns_tipos);
+            Elemento(doc, val, "tipos:ValorDeducoes", Valor(deducao), ns_tipos);
+            Elemento(doc, val, "tipos:ValorPis", Valor(valor_pis), ns_tipos);
+            Elemento(doc, val, "tipos:ValorCofins", Valor(valor_cofins), ns_tipos);
+            Elemento(doc, val, "tipos:ValorInss", Valor(valor_inss), ns_tipos);
+            Elemento(doc, val, "tipos:ValorIr", Valor(valor_irrf), ns_tipos);
+            Elemento(doc, val, "tipos:ValorCsll", Valor(valor_csll), ns_tipos);
+            Elemento(doc, val, "tipos:IssRetido", iss_retido == "true" ? "1" : "2", ns_tipos);
+            Elemento(doc, val, "tipos:ValorIss", Valor(valor_iss), ns_tipos);
+            Elemento(doc, val, "tipos:ValorIssRetido", Valor(valor_iss_retido), ns_tipos);
+            Elemento(doc, val, "tipos:OutrasRetencoes", Valor(outras_retencoes), ns_tipos);
+            Elemento(doc, val, "tipos:BaseCalculo", Valor(base_calculo), ns_tipos);
+            Elemento(doc, val, "tipos:Aliquota", (aliquota_iss / 100).ToString("0.0000", ci), ns_tipos);
+            Elemento(doc, val, "tipos:ValorLiquidoNfse", Valor(valor_liquido), ns_tipos);
+            Elemento(doc, val, "tipos:DescontoIncondicionado", Valor(desconto_incondicionado), ns_tipos);
+            Elemento(doc, val, "tipos:DescontoCondicionado", Valor(desconto_condicionado), ns_tipos);
+
+            DataRow item = servicos.Rows[0];
+            Elemento(doc, serv, "tipos:ItemListaServico", item["codigo_servico"].ToString(), ns_tipos);
+            if (!string.IsNullOrEmpty(cnae.Trim()))
+                Elemento(doc, serv, "tipos:CodigoCnae", cnae.Trim(), ns_tipos);
+            if (!string.IsNullOrEmpty(atividade.Trim()))
+                Elemento(doc, serv, "tipos:CodigoTributacaoMunicipio", atividade.Trim(), ns_tipos);
+            string discriminacao = item["produto"].ToString().Trim();
+            if (!string.IsNullOrEmpty(mensagem_imposto.Trim()))
+                discriminacao += "\n" + mensagem_imposto.Trim();
+            Elemento(doc, serv, "tipos:Discriminacao", discriminacao, ns_tipos);
+            Elemento(doc, serv, "tipos:CodigoMunicipio", string.IsNullOrEmpty(codigo_municipio_prestacao) ? codigo_municipio_prestador : codigo_municipio_prestacao, ns_tipos);
+
+            XmlElement prestador = Elemento(doc, inf, "tipos:Prestador", null, ns_tipos);
+            Elemento(doc, prestador, "tipos:Cnpj", cnpj_prestador, ns_tipos);
+            Elemento(doc, prestador, "tipos:InscricaoMunicipal", im_prestador, ns_tipos);
+
+            XmlElement tomador = Elemento(doc, inf, "tipos:Tomador", null, ns_tipos);
+            XmlElement identTom = Elemento(doc, tomador, "tipos:IdentificacaoTomador", null, ns_tipos);
+            XmlElement cpfCnpj = Elemento(doc, identTom, "tipos:CpfCnpj", null, ns_tipos);
+            Elemento(doc, cpfCnpj, cnpj_tomador.Length == 11 ? "tipos:Cpf" : "tipos:Cnpj", cnpj_tomador, ns_tipos);
+            if (!string.IsNullOrEmpty(im_tomador.Trim()))
+                Elemento(doc, identTom, "tipos:InscricaoMunicipal", im_tomador.Trim(), ns_tipos);
+            Elemento(doc, tomador, "tipos:RazaoSocial", nome_tomador, ns_tipos);
+            XmlElement end = Elemento(doc, tomador, "tipos:Endereco", null, ns_tipos);
+            Elemento(doc, end, "tipos:Endereco", endereco_tomador, ns_tipos);
+            Elemento(doc, end, "tipos:Numero", numero_tomador, ns_tipos);
+            if (!string.IsNullOrEmpty(complemento_tomador.Trim()))
+                Elemento(doc, end, "tipos:Complemento", complemento_tomador.Trim(), ns_tipos);
+            Elemento(doc, end, "tipos:Bairro", bairro_tomador, ns_tipos);
+            Elemento(doc, end, "tipos:CodigoMunicipio", CodigoMunicipio(cidade_tomador, uf_tomador), ns_tipos);
+            Elemento(doc, end, "tipos:Uf", uf_tomador, ns_tipos);
+            Elemento(doc, end, "tipos:Cep", cep_tomador, ns_tipos);
+            if (!string.IsNullOrEmpty(fone_tomador) || !string.IsNullOrEmpty(email_tomador))
+            {
+                XmlElement contato = Elemento(doc, tomador, "tipos:Contato", null, ns_tipos);
+                if (!string.IsNullOrEmpty(fone_tomador)) Elemento(doc, contato, "tipos:Telefone", fone_tomador, ns_tipos);
+                if (!string.IsNullOrEmpty(email_tomador)) Elemento(doc, contato, "tipos:Email", email_tomador, ns_tipos);
+            }
+            if (!string.IsNullOrEmpty(codigo_obra) && !string.IsNullOrEmpty(codigo_art))
+            {
+                XmlElement obra = Elemento(doc, inf, "tipos:ConstrucaoCivil", null, ns_tipos);
+                Elemento(doc, obra, "tipos:CodigoObra", codigo_obra, ns_tipos);
+                Elemento(doc, obra, "tipos:Art", codigo_art, ns_tipos);
+            }
+
+            xml_assinado = Assinar(doc, rps, "#rps" + numero_rps);
+        }
+
+        static XmlElement Elemento(XmlDocument doc, XmlElement pai, string nome, string texto, string ns)
+        {
+            XmlElement e = doc.CreateElement(nome, ns);
+            if (texto != null) e.InnerText = texto;
+            pai.AppendChild(e);
+            return e;
+        }
+
+        static string Valor(double v) { return Math.Round(v, 2).ToString("0.00", ci); }
+
+        // primeiro caractere do texto do combo ("1 - RPS" → "1")
+        static string Codigo(string texto, string padrao)
+        {
+            texto = (texto ?? "").Trim();
+            return texto.Length > 0 && char.IsDigit(texto[0]) ? texto.Substring(0, 1) : padrao;
+        }
+
+        // código IBGE do município do tomador, pela tabela de cidades
+        static string CodigoMunicipio(string cidade, string uf)
+        {
+            DataTable dt = new comandos_sql().RetornaDataSet("SELECT c.codigo_municipio FROM cidades c JOIN estados e ON e.record_id = c.estado_id " +
+                "WHERE e.uf = @uf AND c.nome_cidade = @cidade", new NpgsqlParameter("uf", uf ?? ""), new NpgsqlParameter("cidade", cidade ?? "")).Tables[0];
+            return dt.Rows.Count > 0 ? dt.Rows[0]["codigo_municipio"].ToString() : "";
+        }
+
+        /// <summary> Certificado da empresa (configuração certificado_nfe) no repositório pessoal do usuário. </summary>
+        public static X509Certificate2 Certificado()
+        {
+            X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
+            store.Open(OpenFlags.OpenExistingOnly);
+            X509Certificate2Collection lista = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName,
+                Mestre.Properties.Settings.Default.certificado_nfe, false);
+            store.Close();
+            if (lista.Count == 0) throw new Exception("Certificado " + Mestre.Properties.Settings.Default.certificado_nfe + " não localizado!");
+            return lista[0];
+        }
+
+        /// <summary>
+        /// Assinatura XMLDSig (RSA-SHA1, C14N, enveloped) da referência dada, acrescentada ao fim do
+        /// elemento pai; devolve o documento sem a declaração XML.
+        /// </summary>
+        public static string Assinar(XmlDocument doc, XmlElement pai, string referencia)
+        {
+            X509Certificate2 cert = Certificado();
+            SignedXml sx = new SignedXml(doc);
+            sx.SigningKey = cert.PrivateKey;
+            sx.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
+            sx.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
+            Reference r = new Reference(referencia);
+            r.DigestMethod = SignedXml.XmlDsigSHA1Url;
+            r.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            r.AddTransform(new XmlDsigC14NTransform());
+            sx.AddReference(r);
+            KeyInfo ki = new KeyInfo();
+            ki.AddClause(new KeyInfoX509Data(cert));
+            sx.KeyInfo = ki;
+            sx.ComputeSignature();
+            pai.AppendChild(doc.ImportNode(sx.GetXml(), true));
+            return doc.OuterXml;
+        }
+    }
+}
