@@ -47,10 +47,8 @@ namespace nota
             ParameterValues codigo19 = new ParameterValues();
             ParameterDiscreteValue discreteValue19 = new ParameterDiscreteValue();
             discreteValue19.Value = Ns_03_00.ns_03_00.radioResumido.Checked;
-            // The one ParameterValues collection, codigo19, keeps growing. Each later field is
-            // applied with every value added so far, not only its own. For example, "data_final"
-            // gets three values: resumido, data_inicial and data_final.
-            codigo19.Add(discreteValue19);
+            // Each field gets a collection with only its own value.
+            codigo19 = new ParameterValues { discreteValue19 };
             // Each ParameterFields key must match a parameter name defined in the report, or the
             // lookup fails.
             ns_01.DataDefinition.ParameterFields["resumido"].ApplyCurrentValues(codigo19);
@@ -59,146 +57,146 @@ namespace nota
             // Only the date part is sent, so the time of day set on the picker never reaches the
             // report's period bounds.
             discreteValue.Value = Ns_03_00.ns_03_00.dateInicial.Value.Date;
-            codigo19.Add(discreteValue);
+            codigo19 = new ParameterValues { discreteValue };
             ns_01.DataDefinition.ParameterFields["data_inicial"].ApplyCurrentValues(codigo19);
             //data final
             ParameterDiscreteValue discreteValue2 = new ParameterDiscreteValue();
             discreteValue2.Value = Ns_03_00.ns_03_00.dateFinal.Value.Date;
-            codigo19.Add(discreteValue2);
+            codigo19 = new ParameterValues { discreteValue2 };
             ns_01.DataDefinition.ParameterFields["data_final"].ApplyCurrentValues(codigo19);
             //empresa
             ParameterDiscreteValue discreteValue3 = new ParameterDiscreteValue();
             // The company name is read from the static Ge_00_00.mestre instance, which must
             // already be loaded.
             discreteValue3.Value = Mestre.Ge_00_00.mestre.nome_empresa;
-            codigo19.Add(discreteValue3);
+            codigo19 = new ParameterValues { discreteValue3 };
             ns_01.DataDefinition.ParameterFields["empresa"].ApplyCurrentValues(codigo19);
             //usuario
             ParameterDiscreteValue discreteValue4 = new ParameterDiscreteValue();
             // The user printed on the report comes from the saved application setting, not from
             // the current session object.
             discreteValue4.Value = Settings.Default.SettingUsuario;
-            codigo19.Add(discreteValue4);
+            codigo19 = new ParameterValues { discreteValue4 };
             ns_01.DataDefinition.ParameterFields["usuario"].ApplyCurrentValues(codigo19);
             //tipo do relatorio
             ParameterDiscreteValue discreteValue16 = new ParameterDiscreteValue();
             // Only two titles are possible. Any state other than "transmitidas" is printed as the
             // cancelled report.
             discreteValue16.Value = Ns_03_00.ns_03_00.radioTransmitidas.Checked ? "Relatório de NFS-e Transmitidas" : "Relatório de NFS-e Canceladas";
-            codigo19.Add(discreteValue16);
+            codigo19 = new ParameterValues { discreteValue16 };
             ns_01.DataDefinition.ParameterFields["tipo_relat"].ApplyCurrentValues(codigo19);
             // tipo do documento: DPS ou RPS
             ParameterDiscreteValue docValor = new ParameterDiscreteValue();
             // "DPS" is sent when the national option is chosen, and "RPS" in every other case.
             docValor.Value = Ns_03_00.ns_03_00.rbNfsNacional.Checked ? "DPS" : "RPS";
-            codigo19.Add(docValor);
+            codigo19 = new ParameterValues { docValor };
             ns_01.DataDefinition.ParameterFields["tipo_doc"].ApplyCurrentValues(codigo19);
             //nota
             ParameterDiscreteValue discreteValue5 = new ParameterDiscreteValue();
             // From here on, each checkbox on the filter screen turns one report column or tax
             // field on or off. The checkbox value is passed through unchanged as a bool.
             discreteValue5.Value = Ns_03_00.ns_03_00.ckNota.Checked;
-            codigo19.Add(discreteValue5);
+            codigo19 = new ParameterValues { discreteValue5 };
             ns_01.DataDefinition.ParameterFields["nota"].ApplyCurrentValues(codigo19);
             //rps
             ParameterDiscreteValue discreteValue6 = new ParameterDiscreteValue();
             discreteValue6.Value = Ns_03_00.ns_03_00.ckRps.Checked;
-            codigo19.Add(discreteValue6);
+            codigo19 = new ParameterValues { discreteValue6 };
             ns_01.DataDefinition.ParameterFields["rps"].ApplyCurrentValues(codigo19);
             //serie
             ParameterDiscreteValue discreteValue7 = new ParameterDiscreteValue();
             discreteValue7.Value = Ns_03_00.ns_03_00.ckSerie.Checked;
-            codigo19.Add(discreteValue7);
+            codigo19 = new ParameterValues { discreteValue7 };
             ns_01.DataDefinition.ParameterFields["serie"].ApplyCurrentValues(codigo19);
             //data
             ParameterDiscreteValue discreteValue8 = new ParameterDiscreteValue();
             discreteValue8.Value = Ns_03_00.ns_03_00.ckData.Checked;
-            codigo19.Add(discreteValue8);
+            codigo19 = new ParameterValues { discreteValue8 };
             ns_01.DataDefinition.ParameterFields["data"].ApplyCurrentValues(codigo19);
             //tomador
             ParameterDiscreteValue discreteValue9 = new ParameterDiscreteValue();
             discreteValue9.Value = Ns_03_00.ns_03_00.ckTomador.Checked;
-            codigo19.Add(discreteValue9);
+            codigo19 = new ParameterValues { discreteValue9 };
             ns_01.DataDefinition.ParameterFields["tomador"].ApplyCurrentValues(codigo19);
             //total
             ParameterDiscreteValue discreteValue10 = new ParameterDiscreteValue();
             discreteValue10.Value = Ns_03_00.ns_03_00.ckTotal.Checked;
-            codigo19.Add(discreteValue10);
+            codigo19 = new ParameterValues { discreteValue10 };
             ns_01.DataDefinition.ParameterFields["total"].ApplyCurrentValues(codigo19);
             //lote
             ParameterDiscreteValue discreteValue11 = new ParameterDiscreteValue();
             discreteValue11.Value = Ns_03_00.ns_03_00.ckLote.Checked;
-            codigo19.Add(discreteValue11);
+            codigo19 = new ParameterValues { discreteValue11 };
             ns_01.DataDefinition.ParameterFields["lote"].ApplyCurrentValues(codigo19);
             //iss
             ParameterDiscreteValue discreteValue12 = new ParameterDiscreteValue();
             discreteValue12.Value = Ns_03_00.ns_03_00.ckIss.Checked;
-            codigo19.Add(discreteValue12);
+            codigo19 = new ParameterValues { discreteValue12 };
             ns_01.DataDefinition.ParameterFields["iss"].ApplyCurrentValues(codigo19);
             //irrf
             ParameterDiscreteValue discreteValue13 = new ParameterDiscreteValue();
             discreteValue13.Value = Ns_03_00.ns_03_00.ckIrrf.Checked;
-            codigo19.Add(discreteValue13);
+            codigo19 = new ParameterValues { discreteValue13 };
             ns_01.DataDefinition.ParameterFields["irrf"].ApplyCurrentValues(codigo19);
             //inss
             ParameterDiscreteValue discreteValue14 = new ParameterDiscreteValue();
             discreteValue14.Value = Ns_03_00.ns_03_00.ckInss.Checked;
-            codigo19.Add(discreteValue14);
+            codigo19 = new ParameterValues { discreteValue14 };
             ns_01.DataDefinition.ParameterFields["inss"].ApplyCurrentValues(codigo19);
             //pis
             ParameterDiscreteValue discreteValue15 = new ParameterDiscreteValue();
             discreteValue15.Value = Ns_03_00.ns_03_00.ckPis.Checked;
-            codigo19.Add(discreteValue15);
+            codigo19 = new ParameterValues { discreteValue15 };
             ns_01.DataDefinition.ParameterFields["pis"].ApplyCurrentValues(codigo19);
             //cofins
             ParameterDiscreteValue discreteValue17 = new ParameterDiscreteValue();
             discreteValue17.Value = Ns_03_00.ns_03_00.ckCofins.Checked;
-            codigo19.Add(discreteValue17);
+            codigo19 = new ParameterValues { discreteValue17 };
             ns_01.DataDefinition.ParameterFields["cofins"].ApplyCurrentValues(codigo19);
             //csll
             ParameterDiscreteValue discreteValue18 = new ParameterDiscreteValue();
             discreteValue18.Value = Ns_03_00.ns_03_00.ckCsll.Checked;
-            codigo19.Add(discreteValue18);
+            codigo19 = new ParameterValues { discreteValue18 };
             ns_01.DataDefinition.ParameterFields["csll"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue20 = new ParameterDiscreteValue();
             discreteValue20.Value = Ns_03_00.ns_03_00.ckServico.Checked;
-            codigo19.Add(discreteValue20);
+            codigo19 = new ParameterValues { discreteValue20 };
             ns_01.DataDefinition.ParameterFields["servico"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue21 = new ParameterDiscreteValue();
             discreteValue21.Value = Ns_03_00.ns_03_00.ckDescontoIncond.Checked;
-            codigo19.Add(discreteValue21);
+            codigo19 = new ParameterValues { discreteValue21 };
             ns_01.DataDefinition.ParameterFields["desc_incondicionado"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue22 = new ParameterDiscreteValue();
             discreteValue22.Value = Ns_03_00.ns_03_00.ckDescontoCond.Checked;
-            codigo19.Add(discreteValue22);
+            codigo19 = new ParameterValues { discreteValue22 };
             ns_01.DataDefinition.ParameterFields["desc_condicionado"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue23 = new ParameterDiscreteValue();
             discreteValue23.Value = Ns_03_00.ns_03_00.ckBaseCalculo.Checked;
-            codigo19.Add(discreteValue23);
+            codigo19 = new ParameterValues { discreteValue23 };
             ns_01.DataDefinition.ParameterFields["base_calculo"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue24 = new ParameterDiscreteValue();
             discreteValue24.Value = Ns_03_00.ns_03_00.ckDeducao.Checked;
-            codigo19.Add(discreteValue24);
+            codigo19 = new ParameterValues { discreteValue24 };
             ns_01.DataDefinition.ParameterFields["deducao"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue25 = new ParameterDiscreteValue();
             discreteValue25.Value = Ns_03_00.ns_03_00.ckOutras.Checked;
-            codigo19.Add(discreteValue25);
+            codigo19 = new ParameterValues { discreteValue25 };
             ns_01.DataDefinition.ParameterFields["outras_retencoes"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue26 = new ParameterDiscreteValue();
             discreteValue26.Value = Ns_03_00.ns_03_00.ckIssRetido.Checked;
-            codigo19.Add(discreteValue26);
+            codigo19 = new ParameterValues { discreteValue26 };
             ns_01.DataDefinition.ParameterFields["iss_retido"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue27 = new ParameterDiscreteValue();
             discreteValue27.Value = Ns_03_00.ns_03_00.ckValorIss.Checked;
-            codigo19.Add(discreteValue27);
+            codigo19 = new ParameterValues { discreteValue27 };
             ns_01.DataDefinition.ParameterFields["valor_iss_retido"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue28 = new ParameterDiscreteValue();
@@ -206,12 +204,12 @@ namespace nota
             // the "ibs" field. The same applies to "cbs" below. Keep this inversion in step with
             // how the report reads these two fields.
             discreteValue28.Value = !Ns_03_00.ns_03_00.ckIbs.Checked;
-            codigo19.Add(discreteValue28);
+            codigo19 = new ParameterValues { discreteValue28 };
             ns_01.DataDefinition.ParameterFields["ibs"].ApplyCurrentValues(codigo19);
 
             ParameterDiscreteValue discreteValue29 = new ParameterDiscreteValue();
             discreteValue29.Value = !Ns_03_00.ns_03_00.ckCbs.Checked;
-            codigo19.Add(discreteValue29);
+            codigo19 = new ParameterValues { discreteValue29 };
             ns_01.DataDefinition.ParameterFields["cbs"].ApplyCurrentValues(codigo19);
 
 
