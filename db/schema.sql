@@ -31,12 +31,71 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
-  nfe_chave_acesso varchar(44) DEFAULT '',
-  protocolo_nfe varchar(20) DEFAULT '',
+  local_embarque text DEFAULT '',
+  nfe_chave_acesso varchar(60) DEFAULT '',
+  protocolo_nfe varchar(60) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
-  total numeric(15,2) DEFAULT 0
+  total numeric(15,2) DEFAULT 0,
+  -- RPS da NFS-e municipal (Ns_04_00): várias colunas guardam outro dado (ver README)
+  numero integer DEFAULT 0,
+  serie integer DEFAULT 0,
+  iss numeric(15,2) DEFAULT 0,
+  imposto_renda numeric(15,2) DEFAULT 0,
+  inss numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  cofins numeric(15,2) DEFAULT 0,
+  csll numeric(15,2) DEFAULT 0,
+  irrf numeric(15,4) DEFAULT 0,
+  ii numeric(15,4) DEFAULT 0,
+  itens integer DEFAULT 0,
+  lancamento timestamp,
+  uf_veiculo varchar(10) DEFAULT '',
+  aliquota_inss numeric(15,4) DEFAULT 0,
+  aliquota_iss numeric(15,4) DEFAULT 0,
+  peso_liquido numeric(15,4) DEFAULT 0,
+  peso_bruto numeric(15,4) DEFAULT 0,
+  total_desconto numeric(15,2) DEFAULT 0,
+  descricao_cfop varchar(60) DEFAULT '',
+  cfop integer DEFAULT 0,
+  servico numeric(15,2) DEFAULT 0,
+  tipo integer DEFAULT 0,
+  quantidade numeric(15,4) DEFAULT 0,
+  seguro numeric(15,2) DEFAULT 0,
+  outras numeric(15,2) DEFAULT 0,
+  di integer DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false,
+  sequencia_duplicata integer DEFAULT 0,
+  motivo_cancelamento varchar(255) DEFAULT '',
+  recibo_nfe varchar(60) DEFAULT '',
+  estornada boolean DEFAULT false,
+  duplicata boolean DEFAULT false,
+  email boolean DEFAULT false,
+  destino boolean DEFAULT false,
+  nrocomum integer DEFAULT 0,
+  uf_embarque varchar(10) DEFAULT '',
+  nota_paulista boolean DEFAULT false,
+  data_notapaulista timestamp,
+  tipo_notapaulista integer DEFAULT 0,
+  telefone text DEFAULT '',
+  financeiro integer DEFAULT 0,
+  frete numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  mercadoria numeric(15,2) DEFAULT 0,
+  icms_s numeric(15,2) DEFAULT 0,
+  icms numeric(15,2) DEFAULT 0,
+  base_icms_s numeric(15,2) DEFAULT 0,
+  base_icms numeric(15,2) DEFAULT 0,
+  marca varchar(60) DEFAULT '',
+  especie varchar(60) DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '',
+  frete_por_conta integer DEFAULT 0,
+  inscricao_estadual varchar(60) DEFAULT '',
+  inscricao_estadual_t varchar(100) DEFAULT '',
+  data_saida timestamp,
+  pedido integer DEFAULT 0,
+  serie_sat varchar(20) DEFAULT '',
+  resposta_situacao text DEFAULT ''
 );
 
 CREATE TABLE tabelasitens (
@@ -53,7 +112,28 @@ CREATE TABLE caixa_movimento (
   nota integer,
   modelo_nota integer,
   uso integer,
-  vencimento date
+  vencimento date,
+  caixa_id integer DEFAULT 0,
+  pedido integer DEFAULT 0,
+  parcela integer DEFAULT 0,
+  parcelas integer DEFAULT 0,
+  cnpj_cic varchar(20) DEFAULT '',
+  valor numeric(15,2) DEFAULT 0,
+  auxiliar integer DEFAULT 0,
+  diversos_id integer DEFAULT 0,
+  nome_conta varchar(100) DEFAULT '',
+  hora varchar(8) DEFAULT '',
+  cupom integer DEFAULT 0,
+  data timestamp,
+  status boolean DEFAULT false,
+  numero integer DEFAULT 0,
+  nrocomum integer DEFAULT 0,
+  titulo integer DEFAULT 0,
+  historico integer DEFAULT 0,
+  banco varchar(20) DEFAULT '',
+  agencia varchar(20) DEFAULT '',
+  conta varchar(30) DEFAULT '',
+  cheque varchar(30) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -116,7 +196,9 @@ CREATE TABLE empresa_clientes (
   plano_pagamento integer,
   transportadora_id integer,
   observacao2 text DEFAULT '',
-  tipo_cadastro integer
+  tipo_cadastro integer,
+  cfo varchar(10) DEFAULT '',
+  observacao text DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -145,3 +227,267 @@ CREATE TABLE log_empresa (
 
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
+
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, pedido, financeiro e configuração
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer NOT NULL,
+  uso integer,
+  modelo_nota integer,
+  item integer,
+  codigo varchar(30) DEFAULT '',
+  codigo_servico integer DEFAULT 0,
+  produto varchar(1024) DEFAULT '',
+  unidade varchar(10) DEFAULT '',
+  unidade_nro integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0,
+  total numeric(15,2) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  cliente_id integer DEFAULT 0,
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  cupom integer DEFAULT 0,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  atualizou_estoque boolean DEFAULT false,
+  tipo_produto integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  decimaisu integer DEFAULT 0,
+  decimaisq integer DEFAULT 0,
+  cst_ipi varchar(3) DEFAULT '',
+  cst_cofins varchar(3) DEFAULT '',
+  cst_pis varchar(3) DEFAULT '',
+  ncm varchar(10) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  cf varchar(10) DEFAULT '',
+  cfo varchar(10) DEFAULT '',
+  situacao_tributaria varchar(10) DEFAULT '',
+  dados_issqn varchar(60) DEFAULT '',
+  cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  icms numeric(15,2) DEFAULT 0,
+  v_icms numeric(15,2) DEFAULT 0,
+  valor_icms_st numeric(15,2) DEFAULT 0,
+  valor_ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  icms_percentual numeric(15,4) DEFAULT 0,
+  ipi_percentual numeric(15,4) DEFAULT 0,
+  r_b_icms_s_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_s_per numeric(15,4) DEFAULT 0,
+  r_b_icms_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_per numeric(15,4) DEFAULT 0,
+  aliquota_cofins numeric(15,4) DEFAULT 0,
+  aliquota_pis numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  cliente_id integer,
+  vendedor integer DEFAULT 0,
+  emissao date,
+  entrega timestamp,
+  lancamento timestamp,
+  hora time,
+  itens integer DEFAULT 0,
+  total_pedido numeric(15,2) DEFAULT 0,
+  nrocomum integer DEFAULT 0,
+  plano_pagamento_id integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  transferencia integer DEFAULT 0,
+  transporte_id integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  pedido_original varchar(20) DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  em_uso boolean DEFAULT false,
+  possui_cupom boolean DEFAULT false,
+  possui_nota boolean DEFAULT false,
+  situacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  caixa boolean DEFAULT false
+);
+
+CREATE TABLE pedido_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  item integer,
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  produto_id integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  unidade_nro integer DEFAULT 0,
+  cfo varchar(10) DEFAULT '',
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  grade integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  tabela integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  tipo_produto integer DEFAULT 0,
+  lotes varchar(60) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  observacao text DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  despesa numeric(15,2) DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0
+);
+
+CREATE TABLE corrente (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  historico_id integer DEFAULT 0,
+  valor numeric(15,2) DEFAULT 0,
+  data timestamp,
+  status boolean DEFAULT true,
+  complemento varchar(255) DEFAULT '',
+  caixa_id integer DEFAULT 0,
+  auxiliar_conta integer DEFAULT 0,
+  diversos_id integer DEFAULT 0,
+  auxiliar_centrocusto integer DEFAULT 0,
+  historico varchar(60) DEFAULT '',
+  hora varchar(8) DEFAULT '',
+  nome_conta varchar(60) DEFAULT '',
+  lancamento timestamp,
+  numero integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  numero_banco integer DEFAULT 0,
+  cartao integer DEFAULT 0,
+  operacao integer DEFAULT 0,
+  convenio_id integer DEFAULT 0,
+  pedido integer DEFAULT 0,
+  contra boolean DEFAULT false,
+  situacao boolean DEFAULT true,
+  titulo integer DEFAULT 0,
+  baixa integer DEFAULT 0,
+  nrocomum integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer DEFAULT 0,
+  modelo_nota integer DEFAULT 0
+);
+
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  origem integer DEFAULT 0,
+  vencimento date,
+  saldo numeric(15,2) DEFAULT 0,
+  valor numeric(15,2) DEFAULT 0,
+  comissao numeric(15,2) DEFAULT 0,
+  situacao boolean DEFAULT true,
+  baixas numeric(15,2) DEFAULT 0,
+  complemento varchar(255) DEFAULT '',
+  nrocomum integer DEFAULT 0,
+  titulo integer DEFAULT 0,
+  posicao boolean DEFAULT true,
+  sispag boolean DEFAULT false,
+  sequencia_duplicata integer DEFAULT 0,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer DEFAULT 0,
+  modelo_nota integer DEFAULT 0
+);
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nrocomum integer DEFAULT 0,
+  auxiliar_c integer DEFAULT 0,
+  tipo integer DEFAULT 0
+);
+
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer NOT NULL,
+  descricao varchar(100) DEFAULT '',
+  filho integer DEFAULT 0,
+  sub_conta boolean DEFAULT false,
+  tipo integer DEFAULT 0,
+  titulos boolean DEFAULT false,
+  situacao integer DEFAULT 0,
+  grupo integer DEFAULT 0,
+  contabil boolean DEFAULT false,
+  financeiro boolean DEFAULT false,
+  padrao boolean DEFAULT false
+);
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
+
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
+
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  nome varchar(120) DEFAULT '',
+  tipo integer DEFAULT 0,
+  nbs varchar(20) DEFAULT '',
+  codigo_servico varchar(10) DEFAULT '',
+  unidade integer
+);
+
+CREATE TABLE estoque_venda (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  tabela integer DEFAULT 1,
+  valor numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer,
+  nome_calculo varchar(60) DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
+);
+
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
+
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
+
+CREATE TABLE classificacao_fiscal (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uf varchar(2) DEFAULT '',
+  cf varchar(2) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  percentual numeric(15,4) DEFAULT 0,
+  aliq_municipal numeric(15,4) DEFAULT 0,
+  chave varchar(20) DEFAULT ''
+);
