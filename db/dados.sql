@@ -7,6 +7,10 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
 
+-- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
+INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
+  (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+
 -- NFS-e municipal (Ns_04_00): cidade da empresa (GINFES, gerador 1), tomador, vendedor, serviços,
 -- contas, parâmetros que a tela exige e a configuração da NFS-e
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
@@ -57,7 +61,6 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, stat
   (1, 50, 0, '', false),       -- sequência do lote de NFS-e
   (1, 52, 2, '', false),       -- ambiente da NFS-e: 2 = homologação
   (1, 54, 0, '', false),       -- sequência da nota fatura
-  (1, 58, 0, '', false),       -- e-mail da empresa (smtp|porta|ssl|endereço|senha)
   (1, 71, 5998, '', false),    -- conta da receita de NFS-e
   (1, 112, 0, '', false);      -- empresa sem controle de caixa
 INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 14, 'CONFIG_NFS', true, 0, 0, true,

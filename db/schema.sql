@@ -228,6 +228,15 @@ CREATE TABLE log_empresa (
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
 
+-- Caixa do dia (Pa_08_00); pedido, corrente e títulos (mais abaixo) são os lançamentos que o estorno desfaz (Mestre.classes.estorno).
+CREATE TABLE caixa (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  usuario varchar(30) DEFAULT 'CAIXA',
+  abertura_dia date,
+  status boolean DEFAULT true
+);
+
 -- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, pedido, financeiro e configuração
 CREATE TABLE nota_item (
   record_id serial PRIMARY KEY,
@@ -403,7 +412,7 @@ CREATE TABLE titulos (
   valor numeric(15,2) DEFAULT 0,
   comissao numeric(15,2) DEFAULT 0,
   situacao boolean DEFAULT true,
-  baixas numeric(15,2) DEFAULT 0,
+  baixas integer DEFAULT 0,
   complemento varchar(255) DEFAULT '',
   nrocomum integer DEFAULT 0,
   titulo integer DEFAULT 0,
