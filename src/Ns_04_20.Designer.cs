@@ -13,7 +13,7 @@ namespace nota
             this.components = new System.ComponentModel.Container();
             this.dts = new System.Data.DataSet();
             this.monitoracao = new System.Data.DataTable();
-            this.lote = new int();
+            this.lote = new System.Data.DataColumn();
             this.n_rps = new System.Data.DataColumn();
             this.serie = new System.Data.DataColumn();
             this.tipo = new System.Data.DataColumn();
@@ -135,7 +135,6 @@ namespace nota
             // 
             // lote
             // 
-            this.lote.Name = "lote";
             this.lote.ColumnName = "lote_nfe";
             this.lote.DataType = typeof(int);
             // 
