@@ -17,7 +17,9 @@ CREATE TABLE menus_itens (
 CREATE TABLE empresa_senhas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  usuario varchar(30) NOT NULL
+  usuario varchar(30) NOT NULL,
+  senha varchar(30) DEFAULT '',
+  tipo integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -37,7 +39,8 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
-  -- RPS da NFS-e municipal (Ns_04_00): várias colunas guardam outro dado (ver README)
+  pedido integer DEFAULT 0,
+  estornada boolean DEFAULT false,
   numero integer DEFAULT 0,
   serie integer DEFAULT 0,
   iss numeric(15,2) DEFAULT 0,
@@ -68,7 +71,6 @@ CREATE TABLE nota (
   sequencia_duplicata integer DEFAULT 0,
   motivo_cancelamento varchar(255) DEFAULT '',
   recibo_nfe varchar(60) DEFAULT '',
-  estornada boolean DEFAULT false,
   duplicata boolean DEFAULT false,
   email boolean DEFAULT false,
   destino boolean DEFAULT false,
@@ -93,7 +95,6 @@ CREATE TABLE nota (
   inscricao_estadual varchar(60) DEFAULT '',
   inscricao_estadual_t varchar(100) DEFAULT '',
   data_saida timestamp,
-  pedido integer DEFAULT 0,
   serie_sat varchar(20) DEFAULT '',
   resposta_situacao text DEFAULT ''
 );
@@ -113,7 +114,7 @@ CREATE TABLE caixa_movimento (
   modelo_nota integer,
   uso integer,
   vencimento date,
-  caixa_id integer DEFAULT 0,
+  caixa_id integer,
   pedido integer DEFAULT 0,
   parcela integer DEFAULT 0,
   parcelas integer DEFAULT 0,
@@ -228,7 +229,7 @@ CREATE TABLE log_empresa (
 CREATE TABLE codigo_servico (record_id serial PRIMARY KEY, tipo integer, codigo varchar(10), descricao text);
 CREATE TABLE enquadramento_ipi (record_id serial PRIMARY KEY, codigo varchar(3), descricao text);
 
--- Caixa do dia (Pa_08_00); pedido, corrente e títulos (mais abaixo) são os lançamentos que o estorno desfaz (Mestre.classes.estorno).
+-- Caixa do dia (Pa_08_00) e lançamentos que o estorno desfaz (Mestre.classes.estorno).
 CREATE TABLE caixa (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -237,7 +238,175 @@ CREATE TABLE caixa (
   status boolean DEFAULT true
 );
 
--- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, pedido, financeiro e configuração
+CREATE TABLE pedido (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  cliente_id integer,
+  emissao date,
+  total_pedido numeric(15,2) DEFAULT 0,
+  itens integer DEFAULT 0,
+  vendedor integer,
+  observacao text DEFAULT '',
+  caixa boolean DEFAULT false,
+  situacao boolean DEFAULT false,
+  possui_nota boolean DEFAULT false,
+  em_uso boolean DEFAULT false,
+  entrega timestamp,
+  lancamento timestamp,
+  hora time,
+  nrocomum integer DEFAULT 0,
+  plano_pagamento_id integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  transferencia integer DEFAULT 0,
+  transporte_id integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  pedido_original varchar(20) DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  possui_cupom boolean DEFAULT false,
+  status boolean DEFAULT true
+);
+
+CREATE TABLE pedido_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer NOT NULL,
+  uso integer DEFAULT 1,
+  item integer,
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  quantidade numeric(15,4) DEFAULT 0,
+  unitario numeric(15,4) DEFAULT 0,
+  produto_id integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  unidade_nro integer DEFAULT 0,
+  cfo varchar(10) DEFAULT '',
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  grade integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  tabela integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  tipo_produto integer DEFAULT 0,
+  lotes varchar(60) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  observacao text DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  despesa numeric(15,2) DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0
+);
+
+CREATE TABLE corrente (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
+  historico_id integer DEFAULT 0,
+  valor numeric(15,2) DEFAULT 0,
+  data timestamp,
+  status boolean DEFAULT true,
+  complemento varchar(255) DEFAULT '',
+  caixa_id integer DEFAULT 0,
+  auxiliar_conta integer DEFAULT 0,
+  diversos_id integer DEFAULT 0,
+  auxiliar_centrocusto integer DEFAULT 0,
+  historico varchar(60) DEFAULT '',
+  hora varchar(8) DEFAULT '',
+  nome_conta varchar(60) DEFAULT '',
+  lancamento timestamp,
+  numero integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  numero_banco integer DEFAULT 0,
+  cartao integer DEFAULT 0,
+  operacao integer DEFAULT 0,
+  convenio_id integer DEFAULT 0,
+  contra boolean DEFAULT false,
+  titulo integer DEFAULT 0,
+  baixa integer DEFAULT 0,
+  nrocomum integer DEFAULT 0
+);
+
+CREATE TABLE titulos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  pedido integer DEFAULT 0,
+  nota integer DEFAULT 0,
+  uso integer,
+  modelo_nota integer,
+  situacao boolean DEFAULT true,
+  baixas integer DEFAULT 0,
+  origem integer DEFAULT 0,
+  vencimento date,
+  saldo numeric(15,2) DEFAULT 0,
+  valor numeric(15,2) DEFAULT 0,
+  comissao numeric(15,2) DEFAULT 0,
+  complemento varchar(255) DEFAULT '',
+  nrocomum integer DEFAULT 0,
+  titulo integer DEFAULT 0,
+  posicao boolean DEFAULT true,
+  sispag boolean DEFAULT false,
+  sequencia_duplicata integer DEFAULT 0
+);
+
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
+CREATE TABLE estoque (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  nome varchar(120) DEFAULT '',
+  tipo integer DEFAULT 0,
+  nbs varchar(20) DEFAULT '',
+  codigo_servico varchar(10) DEFAULT '',
+  unidade integer
+);
+
+CREATE TABLE cfo (
+  record_id serial PRIMARY KEY,
+  codigo varchar(4) NOT NULL,
+  descricao text DEFAULT '',
+  abreviado varchar(60) DEFAULT ''
+);
+
+CREATE TABLE contas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer NOT NULL,
+  descricao varchar(100) DEFAULT '',
+  filho integer DEFAULT 0,
+  sub_conta boolean DEFAULT false,
+  tipo integer DEFAULT 0,
+  titulos boolean DEFAULT false,
+  situacao integer DEFAULT 0,
+  grupo integer DEFAULT 0,
+  contabil boolean DEFAULT false,
+  financeiro boolean DEFAULT false,
+  padrao boolean DEFAULT false
+);
+
+CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
+
+CREATE TABLE mensagens_prontas (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  descricao text DEFAULT ''
+);
+
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
 CREATE TABLE nota_item (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -294,135 +463,12 @@ CREATE TABLE nota_item (
   aliquota_pis numeric(15,4) DEFAULT 0
 );
 
-CREATE TABLE pedido (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer NOT NULL,
-  uso integer DEFAULT 1,
-  cliente_id integer,
-  vendedor integer DEFAULT 0,
-  emissao date,
-  entrega timestamp,
-  lancamento timestamp,
-  hora time,
-  itens integer DEFAULT 0,
-  total_pedido numeric(15,2) DEFAULT 0,
-  nrocomum integer DEFAULT 0,
-  plano_pagamento_id integer DEFAULT 0,
-  destino integer DEFAULT 0,
-  n_os integer DEFAULT 0,
-  transferencia integer DEFAULT 0,
-  transporte_id integer DEFAULT 0,
-  tipo integer DEFAULT 0,
-  pedido_original varchar(20) DEFAULT '',
-  atualizou_estoque boolean DEFAULT false,
-  em_uso boolean DEFAULT false,
-  possui_cupom boolean DEFAULT false,
-  possui_nota boolean DEFAULT false,
-  situacao boolean DEFAULT false,
-  status boolean DEFAULT true,
-  caixa boolean DEFAULT false
-);
-
-CREATE TABLE pedido_item (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer NOT NULL,
-  uso integer DEFAULT 1,
-  item integer,
-  codigo varchar(30) DEFAULT '',
-  produto varchar(1024) DEFAULT '',
-  produto_id integer DEFAULT 0,
-  estoque_id integer DEFAULT 0,
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
-  unidade varchar(10) DEFAULT '',
-  unidade_nro integer DEFAULT 0,
-  cfo varchar(10) DEFAULT '',
-  centro_custo integer DEFAULT 0,
-  conta_despesa integer DEFAULT 0,
-  grade integer DEFAULT 0,
-  n_os integer DEFAULT 0,
-  tabela integer DEFAULT 0,
-  tipo integer DEFAULT 0,
-  tipo_produto integer DEFAULT 0,
-  lotes varchar(60) DEFAULT '',
-  marca varchar(60) DEFAULT '',
-  observacao text DEFAULT '',
-  atualizou_estoque boolean DEFAULT false,
-  custo boolean DEFAULT false,
-  operacao boolean DEFAULT false,
-  status boolean DEFAULT true,
-  cofins numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0,
-  ipi numeric(15,2) DEFAULT 0,
-  imp_vii numeric(15,2) DEFAULT 0,
-  desconto numeric(15,2) DEFAULT 0,
-  despesa numeric(15,2) DEFAULT 0,
-  teto numeric(15,2) DEFAULT 0
-);
-
-CREATE TABLE corrente (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  historico_id integer DEFAULT 0,
-  valor numeric(15,2) DEFAULT 0,
-  data timestamp,
-  status boolean DEFAULT true,
-  complemento varchar(255) DEFAULT '',
-  caixa_id integer DEFAULT 0,
-  auxiliar_conta integer DEFAULT 0,
-  diversos_id integer DEFAULT 0,
-  auxiliar_centrocusto integer DEFAULT 0,
-  historico varchar(60) DEFAULT '',
-  hora varchar(8) DEFAULT '',
-  nome_conta varchar(60) DEFAULT '',
-  lancamento timestamp,
-  numero integer DEFAULT 0,
-  tipo integer DEFAULT 0,
-  numero_banco integer DEFAULT 0,
-  cartao integer DEFAULT 0,
-  operacao integer DEFAULT 0,
-  convenio_id integer DEFAULT 0,
-  pedido integer DEFAULT 0,
-  contra boolean DEFAULT false,
-  situacao boolean DEFAULT true,
-  titulo integer DEFAULT 0,
-  baixa integer DEFAULT 0,
-  nrocomum integer DEFAULT 0,
-  nota integer DEFAULT 0,
-  uso integer DEFAULT 0,
-  modelo_nota integer DEFAULT 0
-);
-
 CREATE TABLE contrapartida (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   conta integer,
   nrocomum integer,
   contra integer
-);
-
-CREATE TABLE titulos (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  origem integer DEFAULT 0,
-  vencimento date,
-  saldo numeric(15,2) DEFAULT 0,
-  valor numeric(15,2) DEFAULT 0,
-  comissao numeric(15,2) DEFAULT 0,
-  situacao boolean DEFAULT true,
-  baixas integer DEFAULT 0,
-  complemento varchar(255) DEFAULT '',
-  nrocomum integer DEFAULT 0,
-  titulo integer DEFAULT 0,
-  posicao boolean DEFAULT true,
-  sispag boolean DEFAULT false,
-  sequencia_duplicata integer DEFAULT 0,
-  pedido integer DEFAULT 0,
-  nota integer DEFAULT 0,
-  uso integer DEFAULT 0,
-  modelo_nota integer DEFAULT 0
 );
 
 CREATE TABLE centro_custo_m (
@@ -435,36 +481,9 @@ CREATE TABLE centro_custo_m (
 
 CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
 
-CREATE TABLE contas (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  auxiliar integer NOT NULL,
-  descricao varchar(100) DEFAULT '',
-  filho integer DEFAULT 0,
-  sub_conta boolean DEFAULT false,
-  tipo integer DEFAULT 0,
-  titulos boolean DEFAULT false,
-  situacao integer DEFAULT 0,
-  grupo integer DEFAULT 0,
-  contabil boolean DEFAULT false,
-  financeiro boolean DEFAULT false,
-  padrao boolean DEFAULT false
-);
-
 CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
 
 CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
-
-CREATE TABLE estoque (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  codigo varchar(30) NOT NULL,
-  nome varchar(120) DEFAULT '',
-  tipo integer DEFAULT 0,
-  nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT '',
-  unidade integer
-);
 
 CREATE TABLE estoque_venda (
   record_id serial PRIMARY KEY,
@@ -487,8 +506,6 @@ CREATE TABLE nota_calculos (
 );
 
 CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
-
-CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
 
 CREATE TABLE classificacao_fiscal (
   record_id serial PRIMARY KEY,
