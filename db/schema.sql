@@ -142,7 +142,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor numeric(15,4) DEFAULT 0,
+  campo_valor integer DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );
@@ -270,15 +270,15 @@ CREATE TABLE pedido (
 );
 
 CREATE TABLE pedido_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
   item integer,
   codigo varchar(30) DEFAULT '',
   produto varchar(1024) DEFAULT '',
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
+  quantidade double precision DEFAULT 0,
+  unitario double precision DEFAULT 0,
   produto_id integer DEFAULT 0,
   estoque_id integer DEFAULT 0,
   unidade varchar(10) DEFAULT '',
@@ -408,7 +408,7 @@ CREATE TABLE mensagens_prontas (
 
 -- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
 CREATE TABLE nota_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   nota integer NOT NULL,
   uso integer,
@@ -420,9 +420,9 @@ CREATE TABLE nota_item (
   unidade varchar(10) DEFAULT '',
   unidade_nro integer DEFAULT 0,
   estoque_id integer DEFAULT 0,
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
-  total numeric(15,2) DEFAULT 0,
+  quantidade double precision DEFAULT 0,
+  unitario double precision DEFAULT 0,
+  total double precision DEFAULT 0,
   desconto numeric(15,2) DEFAULT 0,
   cliente_id integer DEFAULT 0,
   centro_custo integer DEFAULT 0,

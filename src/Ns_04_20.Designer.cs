@@ -95,10 +95,6 @@ namespace nota
             this.tbrEnviarListaEmail = new System.Windows.Forms.ToolStripButton();
             this.arquivosParaEnvioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.arquivosEnviadosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            ((System.ComponentModel.ISupportInitialize)(this.dts)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.monitoracao)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.transmissao)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.MonitoracaoBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnFecharAtRPS)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grid_monitoracao)).BeginInit();
@@ -736,15 +732,9 @@ namespace nota
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.toolStrip_monitoracao);
             this.Name = "Ns_04_20";
-            this.Shown += new System.EventHandler(this.Ns_04_20_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Ns_04_20_FormClosing);
-            ((System.ComponentModel.ISupportInitialize)(this.grid_monitoracao)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnFecharAtRPS)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.MonitoracaoBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.transmissao)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.monitoracao)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dts)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnFecharAtRPS)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grid_monitoracao)).EndInit();
             this.pnAtRSP.ResumeLayout(false);
             this.pnAtRSP.PerformLayout();
             this.panel4.ResumeLayout(false);
@@ -753,6 +743,8 @@ namespace nota
             this.panel1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
+            this.Shown += new System.EventHandler(this.Ns_04_20_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Ns_04_20_FormClosing);
 
         }
 
