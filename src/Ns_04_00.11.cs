@@ -194,7 +194,7 @@ namespace nota
                         ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = 1 AND empresa_id = " + Empresa + " AND pedido = " + dtPedido.Rows[0]["pedido"]?.ToString() + "");
                     }
 
-                    var arquivo = Path.Combine(Ns_04_20.ns_04_20.caminho_envio, txtRPS.Text + ".xml");
+                    var arquivo = Path.Combine(Ns_04_20.ns_04_20.caminho_envio, txtRPS.Text + "-env-RPS.xml");
                     caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                     var oEvento = new Mestre.classes.estorno("Ns_04_00", txtRPS.Text, 12, Empresa, caixa_id);
 
@@ -268,7 +268,7 @@ namespace nota
                             ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = 1 AND empresa_id = " + Empresa + " AND pedido = " + dtPedido.Rows[0]["pedido"]?.ToString() + "");
                         }
 
-                        var arquivo = Path.Combine(Ns_04_20.ns_04_20.caminho_envio, txtRPS.Text + ".xml");
+                        var arquivo = Path.Combine(Ns_04_20.ns_04_20.caminho_envio, txtRPS.Text + "-env-RPS.xml");
                         caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         var oEvento = new Mestre.classes.estorno("Ns_04_00", txtRPS.Text, 12, Empresa, caixa_id);
                         if (File.Exists(arquivo))

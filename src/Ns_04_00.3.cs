@@ -30,7 +30,7 @@ namespace nota
 
             XmlTextWriter xmlWriter = new XmlTextWriter(stringWriter);
 
-            if (string.IsNullOrEmpty(txtSerie.Text.Trim()))
+            if (string.IsNullOrEmpty(txtSeriePadrao.Text.Trim()))
                 txtSeriePadrao.Text = "0";
 
             FileStream fs = null;
@@ -233,7 +233,7 @@ namespace nota
                     else
                     {
                         Conta_Credito_vendas = Convert.ToInt32(dt2.Rows[0]["auxiliar"]);
-                        Nome_Conta_Debito = dt2.Rows[0]["descricao"].ToString();
+                        Nome_Conta_Credito = dt2.Rows[0]["descricao"].ToString();
                     }
                 }
 

@@ -165,7 +165,7 @@ namespace nota
                                 auxiliar.ToString() + "," +
                                 "'" + this.tomador_id.ToString() + "'," +
                                 "'" + (this.lblNomeTomador.Text.Length > 50 ? this.lblNomeTomador.Text.Substring(0, 50) : this.lblNomeTomador.Text).Replace("'", "''") + "'," +
-                                "'" + DateTime.Now.ToString("hh:mm") + "'," +
+                                "'" + DateTime.Now.ToString("HH:mm") + "'," +
                                 nota.ToString() + "," +
                                 cupom.ToString() + "," +
                                 "'" + DateTime.Now.ToString() + "'," +
@@ -316,7 +316,7 @@ namespace nota
 
         public void EstornoConcluido()
         {
-            if (this.estorno_.erro_ja_baixado)
+            if (this.estorno_ != null && this.estorno_.erro_ja_baixado)
             {
                 // When the reversal reports the entry as already settled, the user may choose to
                 // mark only the nota row as estornada.

@@ -408,10 +408,8 @@ namespace nota
                                 romaneiodr = monitoracao.Select("nota = " + numero_rps);
                                 if (romaneiodr.Length == 0)
                                 {
-                                    // The inner join conditions on dc.tipo and dc.local in the
-                                    // WHERE clause make a client with no such contact return no
-                                    // row. In that case the grid is left unchanged.
-                                    monitoracao.Merge(ConsultaSQL.RetornaDataSet("SELECT n.nota, n.numero,n.data_emissao as emissao, n.serie, n.lote_nfe, n.recibo_nfe, d.nome as tomador, n.total, de.cidade, dc.descricao as email, n.motivo_erro_retorno_nfe, n.protocolo_nfe,n.status,n.email as email_enviado  FROM nota n, diversos d LEFT JOIN diversos_contatos dc ON d.record_id = dc.empresa_id, diversos_enderecos de  WHERE d.record_id = n.cliente_id AND d.record_id  = de.empresa_id AND de.tipo_endereco = 1 AND  dc.tipo = 3 and dc.local = 1  AND n.empresa_id = " + Empresa + " AND n.uso = 12 and nota = " + numero_rps + " ORDER BY nota DESC").Tables[0]);
+                                    // A client with no e-mail contact still returns its row.
+                                    monitoracao.Merge(ConsultaSQL.RetornaDataSet("SELECT n.nota, n.numero,n.data_emissao as emissao, n.serie, n.lote_nfe, n.recibo_nfe, d.nome as tomador, n.total, de.cidade, dc.descricao as email, n.motivo_erro_retorno_nfe, n.protocolo_nfe,n.status,n.email as email_enviado  FROM nota n, diversos d LEFT JOIN diversos_contatos dc ON d.record_id = dc.empresa_id AND dc.tipo = 3 and dc.local = 1, diversos_enderecos de  WHERE d.record_id = n.cliente_id AND d.record_id  = de.empresa_id AND de.tipo_endereco = 1 AND n.empresa_id = " + Empresa + " AND n.uso = 12 and nota = " + numero_rps + " ORDER BY nota DESC").Tables[0]);
                                     romaneiodr = monitoracao.Select("nota = " + numero_rps);
                                     if (romaneiodr.Length != 0)
                                     {

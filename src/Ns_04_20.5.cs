@@ -128,13 +128,13 @@ namespace nota
                 // conferir substituição
                 try
                 {
-                  // Optional block: when the reply names a substituting NFS-e, the note with that
-                  // number is deactivated. num2/num3 receive its nota and caixa_id but are not
-                  // read further in this method. A missing substitution node throws, and that is
+                  // Optional block: when the issued NFS-e replaces another (NfseSubstituida), the
+                  // replaced note is deactivated and its nota and caixa_id are kept for the reversal
+                  // in bgW1_RunWorkerCompleted. A missing substitution node throws, and that is
                   // swallowed on purpose.
-                  XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("ns4:NfseSubstituicao");
+                  XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("ns4:InfNfse");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32((object) xmlElement.GetElementsByTagName("ns4:NfseSubstituidora")[0].InnerText);
+                  int num5 = Convert.ToInt32((object) xmlElement.GetElementsByTagName("ns4:NfseSubstituida")[0].InnerText);
                   if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
                   {
                     DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
@@ -142,6 +142,8 @@ namespace nota
                     {
                       num2 = Convert.ToInt32(table.Rows[0]["nota"]);
                       num3 = Convert.ToInt32(table.Rows[0]["caixa_id"]);
+                      rps_substituido = num2;
+                      id_caixa_substituido = num3;
                     }
                   }
                 }

@@ -363,7 +363,7 @@ namespace nota
 			// email_enviado.
 			this.monitoracao.Merge(this.ConsultaSQL.RetornaDataSet(string.Concat(new string[]
 			{
-				"SELECT n.nota, n.numero,n.data_emissao as emissao, n.serie, n.lote_nfe, n.recibo_nfe, d.nome as tomador, n.total, de.cidade, dc.descricao as email, n.motivo_erro_retorno_nfe, n.protocolo_nfe, n.status,n.email  AS email_enviado, dc.descricao as email, n.estornada, true as selecionar  ,CASE WHEN n.estornada = false THEN 'FECHADA'  WHEN n.status = false THEN 'CANCELADA' WHEN n.estornada = true THEN 'ESTORNADA' END AS situacao  FROM nota n, diversos d LEFT JOIN diversos_contatos dc ON d.record_id = dc.empresa_id, diversos_enderecos de  WHERE d.record_id = n.cliente_id AND d.record_id  = de.empresa_id AND de.tipo_endereco = 1 AND  dc.tipo = 3 and dc.local = 1  AND n.empresa_id = ",
+				"SELECT n.nota, n.numero,n.data_emissao as emissao, n.serie, n.lote_nfe, n.recibo_nfe, d.nome as tomador, n.total, de.cidade, dc.descricao as email, n.motivo_erro_retorno_nfe, n.protocolo_nfe, n.status,n.email  AS email_enviado, dc.descricao as email, n.estornada, true as selecionar  ,CASE WHEN n.status = false THEN 'CANCELADA' WHEN n.estornada = false THEN 'FECHADA' WHEN n.estornada = true THEN 'ESTORNADA' END AS situacao  FROM nota n, diversos d LEFT JOIN diversos_contatos dc ON d.record_id = dc.empresa_id AND dc.tipo = 3 and dc.local = 1, diversos_enderecos de  WHERE d.record_id = n.cliente_id AND d.record_id  = de.empresa_id AND de.tipo_endereco = 1 AND n.empresa_id = ",
 				this.Empresa.ToString(),
 				" AND n.uso = 12 ",
 				text,

@@ -494,16 +494,16 @@ ORDER BY parcela
                             dtErrosXML.Rows.Clear();
                         }
 
-                        // The arrows are enabled only for numbers above 1. A box that does not
-                        // parse stops the remaining assignments.
+                        // The previous arrows are enabled only for numbers above 1, the next ones for
+                        // any number. A box that does not parse stops the remaining assignments.
                         try
                         {
                             picPedAnt.Enabled = Convert.ToInt32(txtPesqPedido.Text.Trim()) > 1;
-                            picPedProx.Enabled = Convert.ToInt32(txtPesqPedido.Text.Trim()) > 1;
+                            picPedProx.Enabled = Convert.ToInt32(txtPesqPedido.Text.Trim()) > 0;
                             picRPSAnt.Enabled = Convert.ToInt32(txtPesqRPS.Text.Trim()) > 1;
-                            picRPSProx.Enabled = Convert.ToInt32(txtPesqRPS.Text.Trim()) > 1;
+                            picRPSProx.Enabled = Convert.ToInt32(txtPesqRPS.Text.Trim()) > 0;
                             picNFSeAnt.Enabled = Convert.ToInt32(txtPesqNFs.Text.Trim()) > 1;
-                            picNFSeProx.Enabled = Convert.ToInt32(txtPesqNFs.Text.Trim()) > 1;
+                            picNFSeProx.Enabled = Convert.ToInt32(txtPesqNFs.Text.Trim()) > 0;
                         }
                         catch
                         {

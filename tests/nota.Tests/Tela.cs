@@ -17,6 +17,14 @@ namespace nota.Tests
     /// </summary>
     public static class Tela
     {
+        // A pasta do programa termina com a barra, como no Mestre.exe: as telas montam caminhos
+        // com AppDomain.CurrentDomain.BaseDirectory + "pasta\\..." (o xunit a dá sem a barra).
+        static Tela()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
+        }
+
         public static void Roda(Action corpo)
         {
             Exception erro = null;
