@@ -1,23 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using CrystalDecisions.Windows.Forms;
 using Mestre;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace nota.Tests
 {
     /// <summary>
     /// NFS-e municipal: Ns_04_00 aberto pelo menu da janela principal, com o monitor Ns_04_20 na aba
-    /// de monitoração, contra o servidor substituto (família GINFES da cidade de db/dados.sql).
+    /// de monitoração, contra o servidor substituto (família GINFES: a cidade da empresa em
+    /// db/dados.sql), e o relatório Ns_03_00 → Ns_03_10.
     /// </summary>
     public class Ns_04_00Tests
     {
-        readonly ITestOutputHelper saida;
-        public Ns_04_00Tests(ITestOutputHelper saida) { this.saida = saida; }
+        const string Tomador = "SERVICOS ALFA LTDA";
 
         static T Campo<T>(object tela, string nome)
         {
@@ -29,18 +33,23 @@ namespace nota.Tests
             tela.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(tela, args);
         }
 
-        static Ns_04_00 AbreTela()
+        static void Clica(object tela, string handler) { Chama(tela, handler, tela, EventArgs.Empty); }
+
+        static Form AbrePeloMenu(string item)
         {
             Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
             janela.Show();
-            janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Emissão de NFS-e").PerformClick();
+            int antes = janela.MdiChildren.Length;
+            janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
             Tela.Eventos();
-            return (Ns_04_00)janela.MdiChildren.Last(f => f is Ns_04_00);
+            return janela.MdiChildren.Skip(antes).First();
         }
 
+        static Ns_04_00 AbreTela() { return (Ns_04_00)AbrePeloMenu("Emissão de NFS-e"); }
+
         // Faz a ação respondendo às telas modais que ela abrir: a pesquisa de tomador escolhe o
-        // cadastro pelo nome, a de serviços dá duplo clique em cada código pedido e fecha; as caixas
-        // de mensagem são fechadas (respondendo Sim) e o texto delas volta na lista.
+        // cadastro pelo nome (ou fecha sem escolher), a de serviços dá duplo clique em cada código
+        // pedido e fecha; as caixas de mensagem são fechadas e o texto delas volta na lista.
         static List<string> Responde(Action acao, string tomador = null, params string[] servicos)
         {
             Queue<string> fila = new Queue<string>(servicos);
@@ -58,14 +67,13 @@ namespace nota.Tests
                             DataGridViewRow linha = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((DataRowView)r.DataBoundItem)["nome"].ToString() == tomador);
                             if (linha == null) { f.Close(); continue; }
                             g.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                            Chama(ge, "btnSelecionar_Click", ge, EventArgs.Empty);
+                            Clica(ge, "btnSelecionar_Click");
                         }
                         else if (f is padrao.Re_05_00 re)
                         {
                             if (fila.Count == 0) { f.Close(); continue; }
                             string codigo = fila.Dequeue();
-                            DataGridViewRow linha = re.grid31.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == codigo);
-                            re.grid31.CurrentCell = linha.Cells[0];
+                            re.grid31.CurrentCell = re.grid31.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == codigo).Cells[0];
                             Chama(re.grid31, "OnDoubleClick", EventArgs.Empty);
                         }
                     }
@@ -76,27 +84,353 @@ namespace nota.Tests
             });
         }
 
+        // F1 com o tomador escolhido (o serviço padrão entra sozinho) e F4 para os outros serviços
+        static void NovoRps(Ns_04_00 tela, params string[] outros_servicos)
+        {
+            Responde(() => Clica(tela, "tbrNovo_Click"), Tomador);
+            if (outros_servicos.Length > 0) Responde(() => Clica(tela, "btnLocServico_Click"), null, outros_servicos);
+        }
+
+        static int Salva(Ns_04_00 tela)
+        {
+            List<string> msgs = Responde(() => Clica(tela, "tbrSalvarRPS_Click"));
+            Assert.Contains(msgs, m => m.Contains("RPS gerado com sucesso!"));
+            return Convert.ToInt32(tela.txtRPS.Text);
+        }
+
+        static DataRow Nota(int rps)
+        {
+            return Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 12 AND modelo_nota = 12 AND nota = @p0", rps).Rows[0];
+        }
+
+        // envia e espera a consulta do protocolo (feita em segundo plano pelo monitor)
+        static DataRow Envia(Ns_04_00 tela, int rps)
+        {
+            Responde(() => Clica(tela, "tbrEnviarRPS_Click"));
+            for (int i = 0; i < 400 && (Convert.ToInt32(Nota(rps)["numero"]) == 0 || Ns_04_20.ns_04_20.protocolandoRPS); i++)
+            {
+                Thread.Sleep(100);
+                Tela.Eventos();
+            }
+            Thread.Sleep(300);
+            Tela.Eventos();
+            return Nota(rps);
+        }
+
+        static void Carrega(Ns_04_00 tela, int rps)
+        {
+            tela.txtPesqRPS.Text = rps.ToString();
+            Responde(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqRPS, new PreviewKeyDownEventArgs(Keys.Return)));
+        }
+
+        // nota registrada no estado do servidor substituto para o RPS
+        static System.Xml.XmlElement NfseNoServidor(int rps)
+        {
+            System.Xml.XmlDocument estado = new System.Xml.XmlDocument();
+            estado.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
+            return estado.SelectSingleNode("//nfse_prestador[@cnpj='11222333000181']/nfse[@rps='" + rps + "']") as System.Xml.XmlElement;
+        }
+
+        static Ns_04_20 Monitor(Ns_04_00 tela)
+        {
+            Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabMonitoracao;
+            Tela.Eventos();
+            Clica(tela.ns_04_20, "btnPesquisar_Click");
+            return tela.ns_04_20;
+        }
+
+        static List<DataGridViewRow> Linhas(Ns_04_20 monitor)
+        {
+            return Campo<DataGridView>(monitor, "grid_monitoracao").Rows.Cast<DataGridViewRow>().ToList();
+        }
+
         [Fact]
-        public void NovoRpsComDoisServicosCalculaOsImpostos()
+        public void RpsDeDoisServicosCalculaOsImpostosComESemIssRetido()
         {
             Tela.Roda(() =>
             {
                 Ns_04_00 tela = AbreTela();
-                List<string> msgs = Responde(() => Chama(tela, "tbrNovo_Click", tela, EventArgs.Empty), "SERVICOS ALFA LTDA");
-                msgs.AddRange(Responde(() => Chama(tela, "btnLocServico_Click", tela, EventArgs.Empty), null, "SRV002"));
-                foreach (string m in msgs) Console.WriteLine("msg: " + m);
-                foreach (DataRow r in tela.dtErrosXML.Rows) Console.WriteLine("erro: " + r["descricao"]);
-                Console.WriteLine("servicos " + tela.dtServicos.Rows.Count + " total " + tela.txtTotalServico.Text + " iss " + tela.txtValorISS.Text + " irrf " + tela.txtValorIRRF.Text + " receber " + tela.txtTotalReceber.Text);
-                msgs = Responde(() => Chama(tela, "tbrSalvarRPS_Click", tela, EventArgs.Empty));
-                foreach (string m in msgs) Console.WriteLine("salvar: " + m);
-                foreach (DataRow r in tela.dtErrosXML.Rows) Console.WriteLine("erro: " + r["descricao"]);
-                Console.WriteLine("rps " + tela.txtRPS.Text + " situacao " + Campo<Label>(tela, "lblSituacao").Text + " enviar " + tela.tbrEnviarRPS.Enabled);
-                msgs = Responde(() => Chama(tela, "tbrEnviarRPS_Click", tela, EventArgs.Empty));
-                foreach (string m in msgs) Console.WriteLine("enviar: " + m);
-                for (int i = 0; i < 300 && Ns_04_20.ns_04_20.protocolandoRPS; i++) { System.Threading.Thread.Sleep(100); Tela.Eventos(); }
-                System.Threading.Thread.Sleep(500); Tela.Eventos();
-                foreach (DataRow r in Banco.Consulta("SELECT nota, numero, protocolo_nfe, recibo_nfe, lote_nfe, motivo_erro_retorno_nfe, status FROM nota WHERE uso = 12").Rows)
-                    Console.WriteLine("nota: " + string.Join(" | ", r.ItemArray));
+                NovoRps(tela, "SRV002");
+
+                Assert.Equal(2, tela.dtServicos.Rows.Count);
+                Assert.Equal("800,00", tela.txtTotalServico.Text);
+                Assert.Equal("40,00", tela.txtValorISS.Text);
+                Assert.Equal("5,20", tela.txtValorPIS.Text);
+                Assert.Equal("24,00", tela.txtValorCofins.Text);
+                // regra da configuração: IRRF de 1,5% para pessoa jurídica acima de 666,66
+                Assert.Equal("12,00", tela.txtValorIRRF.Text);
+                Assert.Equal("0,00", tela.txtValorISSRetido.Text);
+                Assert.Equal("758,80", tela.txtTotalReceber.Text);
+
+                tela.cbISSRetido.SelectedIndex = 0;
+                Assert.Equal("40,00", tela.txtValorISSRetido.Text);
+                Assert.Equal("718,80", tela.txtTotalReceber.Text);
+                Assert.Equal(0, tela.dtErrosXML.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void SalvaORpsComItensCaixaELancamentosNumaSoTransacao()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+
+                DataRow nota = Nota(rps);
+                Assert.Equal(401, Convert.ToInt32(nota["cliente_id"]));
+                Assert.Equal(192.70m, Convert.ToDecimal(nota["total"]));
+                Assert.Equal(200m, Convert.ToDecimal(nota["servico"]));
+                Assert.Equal(rps, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 39").Rows[0][0]));
+                DataTable itens = Banco.Consulta("SELECT codigo, codigo_servico, unitario FROM nota_item WHERE empresa_id = 1 AND uso = 12 AND nota = @p0", rps);
+                Assert.Equal("SRV001", itens.Rows.Cast<DataRow>().Single()["codigo"]);
+                Assert.Equal(107, Convert.ToInt32(itens.Rows[0]["codigo_servico"]));
+                DataTable caixa = Banco.Consulta("SELECT valor, parcela, hora FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps);
+                Assert.Equal(192.70m, Convert.ToDecimal(caixa.Rows.Cast<DataRow>().Single()["valor"]));
+                Assert.Equal(DateTime.Now.ToString("HH"), caixa.Rows[0]["hora"].ToString().Substring(0, 2));
+                DataTable corrente = Banco.Consulta("SELECT valor FROM corrente WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0 ORDER BY valor", rps);
+                Assert.Equal(new[] { -192.70m, 192.70m }, corrente.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["valor"])));
+                Assert.Equal(1, Banco.Consulta("SELECT * FROM titulos WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0 AND saldo = 192.70", rps).Rows.Count);
+                int pedido = Convert.ToInt32(nota["pedido"]);
+                Assert.Equal(1, Banco.Consulta("SELECT * FROM pedido_item WHERE empresa_id = 1 AND pedido = @p0", pedido).Rows.Count);
+
+                // o RPS assinado fica na pasta de envio para o lote
+                string xml = File.ReadAllText(Path.Combine(Ns_04_20.ns_04_20.caminho_envio, rps + "-env-RPS.xml"));
+                Assert.Contains("Id=\"rps" + rps + "\"", xml);
+                Assert.Contains("<SignatureValue>", xml);
+                Assert.Equal("Normal", Campo<Label>(tela, "lblSituacao").Text);
+            });
+        }
+
+        [Fact]
+        public void EnviaConsultaOProtocoloSubstituiECancela()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+                DataRow nota = Envia(tela, rps);
+
+                int nfse = Convert.ToInt32(nota["numero"]);
+                Assert.True(nfse > 0);
+                Assert.NotEqual("", nota["recibo_nfe"].ToString());
+                Assert.Equal(NfseNoServidor(rps).GetAttribute("verificacao"), nota["protocolo_nfe"].ToString());
+                DataGridViewRow linha = Linhas(Monitor(tela)).Single(r => Convert.ToInt32(r.Cells["nota"].Value) == rps);
+                Assert.Equal("FECHADA", linha.Cells["ColSituacao"].Value);
+                Assert.Equal(nfse.ToString(), linha.Cells["numero"].Value.ToString());
+
+                // substituição: novo RPS com os itens do enviado; a NFS-e antiga é cancelada e o RPS estornado
+                Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabRPS;
+                Carrega(tela, rps);
+                Assert.True(tela.tbrSubstituir.Visible);
+                Responde(() => Clica(tela, "tbrSubstituir_Click"));
+                Assert.Equal(rps.ToString(), tela.txtRPSubst.Text);
+                int substituto = Salva(tela);
+                DataRow nova = Envia(tela, substituto);
+                Assert.True(Convert.ToInt32(nova["numero"]) > nfse);
+                Assert.Equal(nfse.ToString(), NfseNoServidor(substituto).GetAttribute("substituida"));
+                Assert.Equal("substituida", NfseNoServidor(rps).GetAttribute("situacao"));
+                DataRow antiga = Nota(rps);
+                Assert.False(Convert.ToBoolean(antiga["status"]));
+                Assert.True(Convert.ToBoolean(antiga["estornada"]));
+
+                // cancelamento da NFS-e substituta na prefeitura e estorno no sistema
+                Carrega(tela, substituto);
+                Assert.True(tela.tbrCancelarRPS.Visible);
+                Responde(() => Clica(tela, "tbrCancelarRPS_Click"));
+                Tela.Eventos();
+                Assert.Equal("cancelada", NfseNoServidor(substituto).GetAttribute("situacao"));
+                DataRow cancelada = Nota(substituto);
+                Assert.False(Convert.ToBoolean(cancelada["status"]));
+                Assert.True(Convert.ToBoolean(cancelada["estornada"]));
+                Assert.Equal(0, Banco.Consulta("SELECT * FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", substituto).Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void EstornaORpsAindaNaoEnviado()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+                Assert.True(tela.tbrEstornarRPS.Visible);
+                Responde(() => Clica(tela, "tbrEstornarRPS_Click"));
+                Tela.Eventos();
+
+                Assert.True(Convert.ToBoolean(Nota(rps)["estornada"]));
+                Assert.Equal(0, Banco.Consulta("SELECT * FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps).Rows.Count);
+                Assert.All(Banco.Consulta("SELECT situacao FROM titulos WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps).Rows.Cast<DataRow>(), r => Assert.False(Convert.ToBoolean(r["situacao"])));
+                Assert.False(File.Exists(Path.Combine(Ns_04_20.ns_04_20.caminho_envio, rps + "-env-RPS.xml")));
+            });
+        }
+
+        [Fact]
+        public void MonitorListaOsRpsEFiltraPorSituacao()
+        {
+            Banco.Executa("DELETE FROM nota WHERE nota BETWEEN 9101 AND 9103 AND uso = 12");
+            Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (403, 'CLIENTE SEM EMAIL', '11444777000161') ON CONFLICT DO NOTHING");
+            Banco.Executa("INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cidade, estado) SELECT 403, 1, 'SAO PAULO', 'SP' WHERE NOT EXISTS (SELECT 1 FROM diversos_enderecos WHERE empresa_id = 403)");
+            Banco.Executa(@"INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, estornada, data_emissao, cliente_id, numero, protocolo_nfe, motivo_erro_retorno_nfe, total) VALUES
+                (1, 9101, 12, 12, true, false, now(), 401, 501, 'AB12', '', 100),
+                (1, 9102, 12, 12, false, true, now(), 401, 502, 'CD34', '', 200),
+                (1, 9103, 12, 12, true, false, now(), 403, 0, '', 'E18-Valor dos serviços', 300)");
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                Ns_04_20 monitor = Monitor(tela);
+                Func<IEnumerable<int>> meus = () => Linhas(monitor).Select(r => Convert.ToInt32(r.Cells["nota"].Value)).Where(n => n >= 9101 && n <= 9103).OrderBy(n => n);
+
+                Assert.Equal(new[] { 9101, 9102, 9103 }, meus());
+                Assert.Equal("CANCELADA", Linhas(monitor).Single(r => r.Cells["nota"].Value.ToString() == "9102").Cells["ColSituacao"].Value);
+                Campo<RadioButton>(monitor, "rbCancelada").Checked = true;
+                Assert.Equal(new[] { 9102 }, meus());
+                Campo<RadioButton>(monitor, "rbTransmitidas").Checked = true;
+                Assert.Equal(new[] { 9101 }, meus());
+                Campo<RadioButton>(monitor, "rbCriticas").Checked = true;
+                Assert.Equal(new[] { 9103 }, meus());
+                Assert.Equal("300,00", Campo<Label>(monitor, "lblTotal").Text);
+            });
+        }
+
+        [Fact]
+        public void NumeroDaNfseInformadoAMaoECancelamentoDeRpsNuncaEnviadoRecusado()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+                Ns_04_20 monitor = Monitor(tela);
+                DataGridView grid = Campo<DataGridView>(monitor, "grid_monitoracao");
+                DataGridViewRow linha = Linhas(monitor).Single(r => Convert.ToInt32(r.Cells["nota"].Value) == rps);
+                grid.CurrentCell = linha.Cells["numero"];
+                Chama(monitor, "grid_monitoracao_CellClick", grid, new DataGridViewCellEventArgs(linha.Cells["numero"].ColumnIndex, linha.Index));
+                Assert.True(Campo<Panel>(monitor, "pnAtRSP").Visible);
+                monitor.txtNFs.Text = "777";
+                monitor.txtCodigoVerificacao.Text = "MANUAL1";
+                Responde(() => Clica(monitor, "btnSalvaConfig_Click"));
+                DataRow nota = Nota(rps);
+                Assert.Equal(777, Convert.ToInt32(nota["numero"]));
+                Assert.Equal("MANUAL1", nota["protocolo_nfe"]);
+
+                // o RPS nunca chegou à prefeitura: o cancelamento da NFS-e 777 é recusado
+                Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabRPS;
+                Carrega(tela, rps);
+                Assert.True(tela.tbrCancelarRPS.Visible);
+                Responde(() => Clica(tela, "tbrCancelarRPS_Click"));
+                Assert.Contains("E78", Ns_04_20.ns_04_20.msg_erro);
+                Assert.True(Convert.ToBoolean(Nota(rps)["status"]));
+                Assert.False(Convert.ToBoolean(Nota(rps)["estornada"]));
+            });
+        }
+
+        [Fact]
+        public void ConfiguracaoSalvaELidaDeNovo()
+        {
+            string original = Banco.Consulta("SELECT descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 14").Rows[0][0].ToString();
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_04_00 tela = AbreTela();
+                    Campo<TabControl>(tela, "tabMae").SelectedTab = Campo<TabPage>(tela, "tabConfig");
+                    tela.txtISSPadrao.Text = "3,00";
+                    tela.txtEmailContador.Text = "contador@escritorio.com.br";
+                    Clica(tela, "btnAddObras_Click");
+                    DataTable obras = Campo<DataTable>(tela, "dtObras");
+                    obras.Rows[obras.Rows.Count - 1]["codigo_obra"] = "OB-1";
+                    obras.Rows[obras.Rows.Count - 1]["codigo_art"] = "ART-9";
+                    obras.Rows[obras.Rows.Count - 1]["descricao"] = "OBRA DA PRACA";
+                    List<string> msgs = Responde(() => Clica(tela, "btnSalvaConfig_Click"));
+                    Assert.Contains(msgs, m => m.Contains("Configurações da NFS-e salvas com sucesso!"));
+                    tela.Dispose();
+
+                    Ns_04_00 outra = AbreTela();
+                    Assert.Equal("3,00", outra.txtISSPadrao.Text);
+                    Assert.Equal("contador@escritorio.com.br", outra.txtEmailContador.Text);
+                    Assert.Contains("OBRA DA PRACA", Campo<ComboBox>(outra, "cbDescObra").Items.Cast<string>());
+                    Assert.Equal("3,00", outra.txtAliquotaISS.Text);
+                });
+            }
+            finally
+            {
+                Banco.Executa("UPDATE nota_calculos SET descricao = @p0 WHERE empresa_id = 1 AND tipo_nota = 14", original);
+                Banco.Executa("DELETE FROM mensagens WHERE empresa_id = 1 AND tipo = 23");
+            }
+        }
+
+        [Fact]
+        public void RelatorioDasNfseTransmitidasECanceladasDoPeriodo()
+        {
+            Banco.Executa("DELETE FROM nota WHERE nota BETWEEN 9201 AND 9203 AND uso = 12");
+            Banco.Executa(@"INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, cliente_id, numero, protocolo_nfe, total) VALUES
+                (1, 9201, 12, 12, true, '2021-01-10', 401, 601, 'X1', 100), (1, 9202, 12, 12, true, '2021-01-20', 401, 602, 'X2', 250),
+                (1, 9203, 12, 12, false, '2021-01-25', 401, 603, 'X3', 80)");
+            Tela.Roda(() =>
+            {
+                Ns_03_00 filtro = (Ns_03_00)AbrePeloMenu("Relatório de NFS-e");
+                filtro.dateInicial.Value = new DateTime(2021, 1, 1);
+                filtro.dateFinal.Value = new DateTime(2021, 1, 31);
+                Func<ReportClass> relatorio = () =>
+                {
+                    int antes = Ge_00_00.mestre.MdiChildren.Length;
+                    Responde(() => Clica(filtro, "btnRelatorio_Click"));
+                    Tela.Eventos();
+                    Form tela = Ge_00_00.mestre.MdiChildren.Skip(antes).Single();
+                    return (ReportClass)tela.Controls.OfType<CrystalReportViewer>().Single().ReportSource;
+                };
+
+                ReportClass r = relatorio();
+                Assert.Equal(new[] { 9201, 9202 }, ((DataTable)r.DataSourceObject).Rows.Cast<DataRow>().Select(x => Convert.ToInt32(x["nota"])));
+                Assert.Equal("Relatório de NFS-e Transmitidas", ((ParameterDiscreteValue)r.DataDefinition.ParameterFields["tipo_relat"].CurrentValues.Single()).Value);
+                Assert.Equal(new DateTime(2021, 1, 31), ((ParameterDiscreteValue)r.DataDefinition.ParameterFields["data_final"].CurrentValues.Single()).Value);
+
+                filtro.radioCanceladas.Checked = true;
+                r = relatorio();
+                Assert.Equal(new[] { 9203 }, ((DataTable)r.DataSourceObject).Rows.Cast<DataRow>().Select(x => Convert.ToInt32(x["nota"])));
+            });
+        }
+
+        [Theory]
+        [InlineData(false, "Inserir o tomador do serviço!")]
+        [InlineData(true, "Inserir o serviço!")]
+        public void RpsSemTomadorOuSemServicoNaoESalvo(bool com_tomador, string erro)
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                Responde(() => Clica(tela, "tbrNovo_Click"), com_tomador ? Tomador : null);
+                if (com_tomador)
+                    foreach (DataRow r in tela.dtServicos.Rows.Cast<DataRow>().ToList()) r.Delete();
+                int notas = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 12").Rows.Count;
+                Responde(() => Clica(tela, "tbrSalvarRPS_Click"));
+                Assert.Contains(tela.dtErrosXML.Rows.Cast<DataRow>(), r => r["descricao"].ToString().StartsWith(erro));
+                Assert.Equal(notas, Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 12").Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void CertificadoDeOutroCnpjNaoEnviaORps()
+        {
+            string certificado = Mestre.Properties.Settings.Default.certificado_nfe;
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+                try
+                {
+                    Mestre.Properties.Settings.Default["certificado_nfe"] = "CN=OUTRA EMPRESA LTDA:99888777000166";
+                    List<string> msgs = Responde(() => Clica(tela, "tbrEnviarRPS_Click"));
+                    Assert.Contains(msgs, m => m.Contains("O CNPJ do Certificado não coincide com o CNPJ da empresa!"));
+                }
+                finally { Mestre.Properties.Settings.Default["certificado_nfe"] = certificado; }
+                Assert.Equal("", Nota(rps)["recibo_nfe"].ToString());
+                Assert.Null(NfseNoServidor(rps));
             });
         }
     }
