@@ -26,6 +26,8 @@ namespace nota
             this.protocolo_nfe = new System.Data.DataColumn();
             this.email = new System.Data.DataColumn();
             this.email_enviado = new System.Data.DataColumn();
+            this.dataColumn1 = new System.Data.DataColumn();
+            this.dataColumn2 = new System.Data.DataColumn();
             this.transmissao = new System.Data.DataTable();
             this.gerar = new System.Data.DataColumn();
             this.n_rps2 = new System.Data.DataColumn();
@@ -126,7 +128,10 @@ namespace nota
             this.obs,
             this.protocolo_nfe,
             this.email,
-            this.email_enviado});
+            this.email_enviado,
+            this.dataColumn1,
+            this.dataColumn2});
+            this.monitoracao.Columns.Add("selecionar", typeof(bool));
             this.monitoracao.TableName = "monitoracao";
             // 
             // lote
@@ -187,6 +192,16 @@ namespace nota
             // 
             this.email_enviado.ColumnName = "email_enviado";
             this.email_enviado.DataType = typeof(bool);
+            // 
+            // dataColumn1
+            // 
+            this.dataColumn1.ColumnName = "status";
+            this.dataColumn1.DataType = typeof(bool);
+            // 
+            // dataColumn2
+            // 
+            this.dataColumn2.ColumnName = "estornada";
+            this.dataColumn2.DataType = typeof(bool);
             // 
             // transmissao
             // 

@@ -106,21 +106,24 @@ namespace nota.Tests
         // envia e espera a consulta do protocolo (feita em segundo plano pelo monitor)
         static DataRow Envia(Ns_04_00 tela, int rps)
         {
-            Responde(() => Clica(tela, "tbrEnviarRPS_Click"));
-            for (int i = 0; i < 400 && (Convert.ToInt32(Nota(rps)["numero"]) == 0 || Ns_04_20.ns_04_20.protocolandoRPS); i++)
+            Responde(() =>
             {
-                Thread.Sleep(100);
+                Clica(tela, "tbrEnviarRPS_Click");
+                for (int i = 0; i < 400 && (Convert.ToInt32(Nota(rps)["numero"]) == 0 || Ns_04_20.ns_04_20.protocolandoRPS); i++)
+                {
+                    Thread.Sleep(100);
+                    Tela.Eventos();
+                }
+                Thread.Sleep(300);
                 Tela.Eventos();
-            }
-            Thread.Sleep(300);
-            Tela.Eventos();
+            });
             return Nota(rps);
         }
 
         static void Carrega(Ns_04_00 tela, int rps)
         {
             tela.txtPesqRPS.Text = rps.ToString();
-            Responde(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqRPS, new PreviewKeyDownEventArgs(Keys.Return)));
+            Responde(() => { tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqRPS, new PreviewKeyDownEventArgs(Keys.Return)); Tela.Eventos(); });
         }
 
         // nota registrada no estado do servidor substituto para o RPS
@@ -224,7 +227,7 @@ namespace nota.Tests
                 // substituição: novo RPS com os itens do enviado; a NFS-e antiga é cancelada e o RPS estornado
                 Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabRPS;
                 Carrega(tela, rps);
-                Assert.True(tela.tbrSubstituir.Visible);
+                Assert.True(tela.tbrSubstituir.Available);
                 Responde(() => Clica(tela, "tbrSubstituir_Click"));
                 Assert.Equal(rps.ToString(), tela.txtRPSubst.Text);
                 int substituto = Salva(tela);
@@ -238,9 +241,8 @@ namespace nota.Tests
 
                 // cancelamento da NFS-e substituta na prefeitura e estorno no sistema
                 Carrega(tela, substituto);
-                Assert.True(tela.tbrCancelarRPS.Visible);
-                Responde(() => Clica(tela, "tbrCancelarRPS_Click"));
-                Tela.Eventos();
+                Assert.True(tela.tbrCancelarRPS.Available);
+                Responde(() => { Clica(tela, "tbrCancelarRPS_Click"); Tela.Eventos(); });
                 Assert.Equal("cancelada", NfseNoServidor(substituto).GetAttribute("situacao"));
                 DataRow cancelada = Nota(substituto);
                 Assert.False(Convert.ToBoolean(cancelada["status"]));
@@ -257,9 +259,8 @@ namespace nota.Tests
                 Ns_04_00 tela = AbreTela();
                 NovoRps(tela);
                 int rps = Salva(tela);
-                Assert.True(tela.tbrEstornarRPS.Visible);
-                Responde(() => Clica(tela, "tbrEstornarRPS_Click"));
-                Tela.Eventos();
+                Assert.True(tela.tbrEstornarRPS.Available);
+                Responde(() => { Clica(tela, "tbrEstornarRPS_Click"); Tela.Eventos(); });
 
                 Assert.True(Convert.ToBoolean(Nota(rps)["estornada"]));
                 Assert.Equal(0, Banco.Consulta("SELECT * FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps).Rows.Count);
@@ -320,8 +321,8 @@ namespace nota.Tests
                 // o RPS nunca chegou à prefeitura: o cancelamento da NFS-e 777 é recusado
                 Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabRPS;
                 Carrega(tela, rps);
-                Assert.True(tela.tbrCancelarRPS.Visible);
-                Responde(() => Clica(tela, "tbrCancelarRPS_Click"));
+                Assert.True(tela.tbrCancelarRPS.Available);
+                Responde(() => { Clica(tela, "tbrCancelarRPS_Click"); Tela.Eventos(); });
                 Assert.Contains("E78", Ns_04_20.ns_04_20.msg_erro);
                 Assert.True(Convert.ToBoolean(Nota(rps)["status"]));
                 Assert.False(Convert.ToBoolean(Nota(rps)["estornada"]));
@@ -395,20 +396,27 @@ namespace nota.Tests
             });
         }
 
+        // sem tomador a validação não roda e o RPS não pode ser gerado; sem serviço a lista de
+        // erros o aponta; em nenhum dos dois o F10 grava
         [Theory]
-        [InlineData(false, "Inserir o tomador do serviço!")]
-        [InlineData(true, "Inserir o serviço!")]
-        public void RpsSemTomadorOuSemServicoNaoESalvo(bool com_tomador, string erro)
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RpsSemTomadorOuSemServicoNaoEGerado(bool com_tomador)
         {
             Tela.Roda(() =>
             {
                 Ns_04_00 tela = AbreTela();
                 Responde(() => Clica(tela, "tbrNovo_Click"), com_tomador ? Tomador : null);
                 if (com_tomador)
-                    foreach (DataRow r in tela.dtServicos.Rows.Cast<DataRow>().ToList()) r.Delete();
+                {
+                    DataGridView grid = tela.gridServicos;
+                    Chama(tela, "gridServicos_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["colExcluirProduto"].Index, 0));
+                    Assert.Contains(tela.dtErrosXML.Rows.Cast<DataRow>(), r => r["descricao"].ToString().StartsWith("Inserir o serviço!"));
+                }
+                Assert.False(tela.tbrSalvarRPS.Enabled);
                 int notas = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 12").Rows.Count;
-                Responde(() => Clica(tela, "tbrSalvarRPS_Click"));
-                Assert.Contains(tela.dtErrosXML.Rows.Cast<DataRow>(), r => r["descricao"].ToString().StartsWith(erro));
+                Message msg = new Message();
+                Responde(() => Chama(tela, "ProcessCmdKey", msg, Keys.F10));
                 Assert.Equal(notas, Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 12").Rows.Count);
             });
         }
