@@ -49,39 +49,45 @@ namespace nota.Tests
 
         // Faz a ação respondendo às telas modais que ela abrir: a pesquisa de tomador escolhe o
         // cadastro pelo nome (ou fecha sem escolher), a de serviços dá duplo clique em cada código
-        // pedido e fecha; as caixas de mensagem são fechadas e o texto delas volta na lista.
+        // pedido e fecha; as caixas de mensagem são respondidas com Sim (ou fechadas) e o texto
+        // delas volta na lista.
         static List<string> Responde(Action acao, string tomador = null, params string[] servicos)
         {
             Queue<string> fila = new Queue<string>(servicos);
-            return Tela.FechandoMensagens(() =>
+            List<string> vistas = new List<string>();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
             {
-                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 150 };
-                t.Tick += (s, e) =>
+                foreach (Form f in Tela.FormsAbertas().ToList())
                 {
-                    foreach (Form f in Tela.FormsAbertas().ToList())
+                    if (!f.Visible) continue;
+                    if (f.Modal && f.GetType().Name == "MessageBoxForm")
                     {
-                        if (!f.Visible) continue;
-                        if (f is padrao.Ge_63_00 ge)
-                        {
-                            DataGridView g = Campo<DataGridView>(ge, "grid31");
-                            DataGridViewRow linha = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((DataRowView)r.DataBoundItem)["nome"].ToString() == tomador);
-                            if (linha == null) { f.Close(); continue; }
-                            g.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                            Clica(ge, "btnSelecionar_Click");
-                        }
-                        else if (f is padrao.Re_05_00 re)
-                        {
-                            if (fila.Count == 0) { f.Close(); continue; }
-                            string codigo = fila.Dequeue();
-                            re.grid31.CurrentCell = re.grid31.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == codigo).Cells[0];
-                            Chama(re.grid31, "OnDoubleClick", EventArgs.Empty);
-                        }
+                        vistas.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                        Button sim = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Sim");
+                        if (sim != null) sim.PerformClick(); else f.Close();
                     }
-                };
-                t.Start();
-                try { acao(); }
-                finally { t.Stop(); t.Dispose(); }
-            });
+                    else if (f is padrao.Ge_63_00 ge)
+                    {
+                        DataGridView g = Campo<DataGridView>(ge, "grid31");
+                        DataGridViewRow linha = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((DataRowView)r.DataBoundItem)["nome"].ToString() == tomador);
+                        if (linha == null) { f.Close(); continue; }
+                        g.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Clica(ge, "btnSelecionar_Click");
+                    }
+                    else if (f is padrao.Re_05_00 re)
+                    {
+                        if (fila.Count == 0) { f.Close(); continue; }
+                        string codigo = fila.Dequeue();
+                        re.grid31.CurrentCell = re.grid31.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == codigo).Cells[0];
+                        Chama(re.grid31, "OnDoubleClick", EventArgs.Empty);
+                    }
+                }
+            };
+            t.Start();
+            try { acao(); }
+            finally { t.Stop(); t.Dispose(); }
+            return vistas;
         }
 
         // F1 com o tomador escolhido (o serviço padrão entra sozinho) e F4 para os outros serviços
@@ -195,7 +201,7 @@ namespace nota.Tests
                 DataTable corrente = Banco.Consulta("SELECT valor FROM corrente WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0 ORDER BY valor", rps);
                 Assert.Equal(new[] { -192.70m, 192.70m }, corrente.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["valor"])));
                 Assert.Equal(1, Banco.Consulta("SELECT * FROM titulos WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0 AND saldo = 192.70", rps).Rows.Count);
-                int pedido = Convert.ToInt32(nota["pedido"]);
+                int pedido = Convert.ToInt32(Banco.Consulta("SELECT pedido FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps).Rows[0][0]);
                 Assert.Equal(1, Banco.Consulta("SELECT * FROM pedido_item WHERE empresa_id = 1 AND pedido = @p0", pedido).Rows.Count);
 
                 // o RPS assinado fica na pasta de envio para o lote

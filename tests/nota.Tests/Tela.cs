@@ -12,34 +12,50 @@ using Xunit;
 namespace nota.Tests
 {
     /// <summary>
-    /// Roda o corpo de um teste numa thread STA com a cultura pt-BR e a pasta de trabalho dos
-    /// assemblies (a janela principal carrega "nota.dll" dali), como o programa roda.
+    /// Roda o corpo de um teste na thread STA das telas, com a cultura pt-BR e a pasta de trabalho
+    /// dos assemblies (a janela principal carrega "nota.dll" dali), como o programa roda. É uma só
+    /// thread para todos os testes, como a do programa: o Mono marca as chamadas de volta dos
+    /// BackgroundWorker e BeginInvoke para a primeira thread de telas do processo.
     /// </summary>
     public static class Tela
     {
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> fila = new System.Collections.Concurrent.BlockingCollection<Action>();
+
         // A pasta do programa termina com a barra, como no Mestre.exe: as telas montam caminhos
         // com AppDomain.CurrentDomain.BaseDirectory + "pasta\\..." (o xunit a dá sem a barra).
         static Tela()
         {
             AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
             if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
+            Thread t = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+                foreach (Action acao in fila.GetConsumingEnumerable()) acao();
+            });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
         }
 
         public static void Roda(Action corpo)
         {
             Exception erro = null;
-            Thread t = new Thread(() =>
+            using (ManualResetEventSlim feito = new ManualResetEventSlim())
             {
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
-                Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
-                try { corpo(); }
-                catch (Exception e) { erro = e; }
-                finally { foreach (Form f in new List<Form>(FormsAbertas())) f.Dispose(); }
-            });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
+                fila.Add(() =>
+                {
+                    Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
+                    try { corpo(); }
+                    catch (Exception e) { erro = e; }
+                    finally
+                    {
+                        foreach (Form f in new List<Form>(FormsAbertas())) f.Dispose();
+                        feito.Set();
+                    }
+                });
+                feito.Wait();
+            }
             if (erro != null) throw new Exception(erro.Message, erro);
         }
 
