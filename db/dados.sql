@@ -3,9 +3,23 @@ INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (1, 'EMPRESA TESTE LTDA',
 SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
-  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e');
+  (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
+  (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
+  (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
+  (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+-- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
+-- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
+-- 112 (status false: empresa sem caixa); o 58 (e-mail) vem abaixo.
+INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
+INSERT INTO estados (record_id, uf, pais_id) VALUES (26, 'SP', 31), (13, 'MG', 31);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 12, 0, '', false), (1, 26, 0, '', false), (1, 46, 0, '', false), (1, 47, 1, '', false),
+  (1, 112, 0, '', false);
 -- Regimes tributários (tabela 9) e os CFOPs mais usados, para as pesquisas de cadastro e de CFOP.
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
   (9, 1, 'NORMAL'), (9, 2, 'EPP'), (9, 3, 'MICRO'), (9, 4, 'SIMPLES NACIONAL');
@@ -21,29 +35,93 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+-- Casas decimais do preço unitário (parâmetro 29).
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor)
+  SELECT 1, 29, 2 WHERE NOT EXISTS (SELECT 1 FROM empresa_parametro WHERE empresa_id = 1 AND item = 29);
+-- Duas regras de tributação (Ge_79_50): venda tributada normal e venda com substituição tributária.
+INSERT INTO regras (empresa_id, numero, cst_icms_origem, cst_icms, cst_ipi, cst_pis, cst_cofins, icms, redBaseICMS, MVA, aliqInterna,
+    ipi, pis, cofins, CFOP_incluir, CFOP_excluir, NCM_incluir, NCM_excluir, estados, cenq, mensagem,
+    icms_base_ipi, frete_icms, seguro_icms, outras_icms, frete_ipi, frete_pis, frete_cofins) VALUES
+  (1, 1, '0', '00', '50', '01', '01', 18, 0, 0, 0, 5, 1.65, 7.6, '5102|6102', '', '', '', '', '999', '',
+    true, true, false, false, true, true, true),
+  (1, 2, '0', '10', '53', '04', '04', 12, 0, 40, 18, 0, 0, 0, '5405|6404', '', '22030000|22021000', '', 'SP|MG', '999',
+    'ICMS retido por substituição tributária', false, false, false, false, false, false, false);
+-- CFOPs das regras de tributação que faltam acima.
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5910', 'Remessa em bonificação, doação ou brinde', 'BONIFICACAO'),
+  ('6404', 'Venda de mercadoria sujeita ao regime de substituição tributária, cujo imposto já tenha sido retido anteriormente', 'VENDA DE MERCADORIA ST');
+-- Configuração fiscal inicial da NF-e (21/52) e da NFC-e (22/53), no formato que a tela Nt_03_00 grava.
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 21, 'CONFIG_NFE', true, 0, 52, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><Calcula_IPI>1</Calcula_IPI><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><Tipo_endereco_padrao>COMERCIAL</Tipo_endereco_padrao></parametros></configuracoes>'),
+  (1, 22, 'CONFIG_NFCE', true, 0, 53, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Serie_nota>1</Serie_nota><Serie_nfce>1</Serie_nfce><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS><Monitoracao>True</Monitoracao><VersaoQrcode>2</VersaoQrcode></parametros></configuracoes>');
 
--- NFS-e municipal (Ns_04_00): cidade da empresa (GINFES, gerador 1), tomador, vendedor, serviços,
--- contas, parâmetros que a tela exige e a configuração da NFS-e
+-- MDF-e: o módulo não contratado (homologação), sequência (1), logotipo (48), um proprietário de veículo,
+-- um condutor, duas NF-e da empresa e cidades de SP e MG.
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES
+  (26, 'SAO PAULO', 3550308), (26, 'Campinas', 3509502), (26, 'Santos', 3548500),
+  (13, 'Belo Horizonte', 3106200), (13, 'Uberlândia', 3170206), (13, 'Juiz de Fora', 3136702);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (301, 'TRANSPORTADORA PROPRIETARIA LTDA', '11444777000161'), (302, 'JOAO DA SILVA', '52998224725');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (301, 1, '13010000', 'RUA DAS TRANSPORTADORAS', '50', 'CENTRO', 'Campinas', 'SP'),
+  (302, 1, '30110000', 'RUA DOS MOTORISTAS', '10', 'CENTRO', 'Belo Horizonte', 'MG');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (301, '244555666777');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 1, false, NULL), (1, 301, false, 3), (1, 302, false, 3);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES (1, 1, 0, ''), (1, 48, 0, '');
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
+  (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
+  (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
+-- CT-e Simplificado (Cp_06_00): o menu; mais uma cidade de SP; contas do caixa (parâmetro 26) e do conhecimento; parâmetros
+-- 110 (último CT-e), 19 e 31 (sequências dos lançamentos e títulos) e 115 (conta do conhecimento e,
+-- separados por " | ", CFOP, série, RNTRC, modal, situação tributária, versão, orientação, tomador, produto
+-- predominante, e-mail do contador, e-mail do CT-e, ambiente 2 = homologação, CNPJs autorizados); um tomador com
+-- endereço em Campinas e duas NF-e da empresa (com o caixa da venda) para as entregas.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Cp_06_00', 0, 'CT-e Simplificado');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio)
+  SELECT e.record_id, c.nome, c.codigo FROM estados e,
+    (VALUES ('SAO CARLOS', 3548906)) AS c(nome, codigo)
+  WHERE e.uf = 'SP';
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE'),
+  ('6353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE');
+INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
+  (1, 1101, 'CAIXA'), (1, 1201, 'CLIENTES A RECEBER'), (1, 3101, 'RECEITA DE FRETES');
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 110, 0, ''), (1, 19, 0, ''), (1, 31, 0, ''),
+  (1, 115, 3101, '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (221, 'TRANSPORTES CLIENTE LTDA', '33444555000181');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (221, 1, '13010-000', 'RUA DOS CLIENTES', '200', 'CENTRO', 'Campinas', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (221, '244123456119');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (221, 3, 1, 'financeiro@clientetransportes.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 221, 1);
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, cliente_id, nfe_chave_acesso, protocolo_nfe, total) VALUES
+  (1, 2001, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020011079269192', '135250000002001', 1500.00),
+  (1, 2002, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020021134579248', '135250000002002', 2500.00);
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor) VALUES
+  (1, 1, 2001, 9, 6, '2025-01-15', 501, 1, 1500.00), (1, 1, 2002, 9, 6, '2025-01-15', 502, 1, 2500.00);
+-- Classificações tributárias do IBS/CBS (Cp_01_40): tributação integral e uma com redução de 60%.
+INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_credito_presumido, ind_gestornocred) VALUES
+  ('000001', 0, 0, -1, -1, 0), ('200001', 60, 60, -1, -1, 1);
+
+-- NFS-e municipal (Ns_04_00): a cidade da empresa (SAO PAULO, gerador 2 da própria prefeitura) e
+-- RIBEIRAO PRETO (GINFES, gerador 1); inscrição municipal e CNAE da empresa; tomador, vendedor,
+-- serviços, contas, os parâmetros que a tela exige e a configuração da NFS-e
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ns_04_00', 0, 'Emissão de NFS-e'),
   (1, 'ADMIN', 'Ns_03_00', 0, 'Relatório de NFS-e');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES (25, 5, 'CREDIARIO'), (25, 6, 'BOLETOS BANCARIOS');
-INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
-INSERT INTO estados (uf, pais_id) VALUES ('SP', 31);
-INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio, sistema_nfse)
-  SELECT record_id, 'RIBEIRAO PRETO', 3543402, 1 FROM estados WHERE uf = 'SP'
-  UNION ALL SELECT record_id, 'SAO PAULO', 3550308, 0 FROM estados WHERE uf = 'SP';
-INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
-  (1, 1, '14010000', 'RUA GENERAL OSORIO', '100', 'CENTRO', 'RIBEIRAO PRETO', 'SP');
-INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, cnae_fiscal, tipo_empresa) VALUES
-  (1, '582000000111', '123456', '6209100', 1);
-INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (1, 1, 1, '1632221000'), (1, 3, 1, 'fiscal@empresateste.com.br');
+UPDATE cidades SET sistema_nfse = 2 WHERE estado_id = 26 AND nome_cidade = 'SAO PAULO';
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio, sistema_nfse) VALUES (26, 'RIBEIRAO PRETO', 3543402, 1);
+UPDATE diversos_juridica SET inscricao_municipal = '12345678', cnae_fiscal = '6209100' WHERE empresa_id = 1;
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (1, 1, 1, '1132221000'), (1, 3, 1, 'fiscal@empresateste.com.br');
 -- tomador (401) e vendedor (402)
-INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (401, 'SERVICOS ALFA LTDA', '34028316000103'), (402, 'VENDEDOR PADRAO', '52998224725');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (401, 'SERVICOS ALFA LTDA', '34028316000103'), (402, 'VENDEDOR PADRAO', '11144477735');
 INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
   (401, 1, '01310100', 'AVENIDA PAULISTA', '1000', 'BELA VISTA', 'SAO PAULO', 'SP'),
-  (402, 1, '14010000', 'RUA GENERAL OSORIO', '200', 'CENTRO', 'RIBEIRAO PRETO', 'SP');
-INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, tipo_empresa) VALUES (401, 'ISENTO', '9876543', 1);
+  (402, 1, '01001000', 'RUA DIREITA', '200', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, tipo_empresa) VALUES (401, 'ISENTO', '98765432', 1);
 INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (401, 1, 1, '1133334444'), (401, 3, 1, 'financeiro@alfa.com.br');
 INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro) VALUES (1, 401, 0, 1), (1, 402, 0, 4);
 -- serviços (itens 1.01 e 1.07 da lista da LC 116)
@@ -54,25 +132,20 @@ INSERT INTO estoque (empresa_id, codigo, nome, tipo, nbs, codigo_servico, unidad
   (1, 'SRV001', 'SUPORTE TECNICO EM INFORMATICA', 3, '115013000', '107', 1),
   (1, 'SRV002', 'DESENVOLVIMENTO DE SISTEMAS', 3, '115021000', '101', 1);
 INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'SRV001', 1, 200), (1, 'SRV002', 1, 600);
--- plano de contas: caixa (26), clientes a receber (40) e receita de NFS-e (71)
+-- contas: caixa (26) e clientes a receber (40) do plano acima; receita de NFS-e (71)
 INSERT INTO plano (empresa_id, descricao) VALUES (1, 'PLANO CONTAS');
-INSERT INTO contas (empresa_id, auxiliar, descricao, tipo, situacao, grupo) VALUES
-  (1, 1001, 'CAIXA', 11, 3, 1), (1, 1101, 'CLIENTES A RECEBER', 11, 3, 1), (1, 5998, 'RECEITA C/ NFSE', 11, 3, 4);
+INSERT INTO contas (empresa_id, auxiliar, descricao, tipo, situacao, grupo) VALUES (1, 5998, 'RECEITA C/ NFSE', 11, 3, 4);
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
   (1, 2, 0, '', false),        -- contas do financeiro específico dos impostos (vazio)
   (1, 5, 0, '', false),        -- sequência do pedido
   (1, 7, 0, '', true),         -- guarda o XML da NFS-e
   (1, 9, 402, '', false),      -- vendedor padrão
-  (1, 19, 0, '', false),       -- sequência dos lançamentos
-  (1, 26, 1001, '', false),    -- conta de baixa do caixa
-  (1, 31, 0, '', false),       -- sequência dos títulos
   (1, 39, 0, '', false),       -- sequência do RPS
-  (1, 40, 1101, '', false),    -- conta de débito das vendas
-  (1, 48, 0, '', false),       -- logotipo
+  (1, 40, 1201, '', false),    -- conta de débito das vendas
   (1, 50, 0, '', false),       -- sequência do lote de NFS-e
   (1, 52, 2, '', false),       -- ambiente da NFS-e: 2 = homologação
   (1, 54, 0, '', false),       -- sequência da nota fatura
-  (1, 71, 5998, '', false),    -- conta da receita de NFS-e
-  (1, 112, 0, '', false);      -- empresa sem controle de caixa
+  (1, 71, 5998, '', false);    -- conta da receita de NFS-e
 INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 14, 'CONFIG_NFS', true, 0, 0, true,
 '<?xml version="1.0" encoding="utf-16"?><configuracoes><parametros><tributacao>0</tributacao><operacao>0</operacao><incentivador>1</incentivador><tipo>0</tipo><servico>1</servico><issRetido>2</issRetido><opcaoSimples>1</opcaoSimples><serie>1</serie><codServico>SRV001</codServico><DescServico>SUPORTE TECNICO EM INFORMATICA</DescServico><id_servico>1</id_servico><nbs>115013000</nbs><ISS>5,00</ISS><IRRF>0,00</IRRF><INSS>0,00</INSS><PIS>0,65</PIS><COFINS>3,00</COFINS><CSLL>0,00</CSLL><DestacaISS>False</DestacaISS><NaoGerarFinanceiro>False</NaoGerarFinanceiro><ImprimeValorProduto>True</ImprimeValorProduto><ImprimeUnidadeQuantidade>False</ImprimeUnidadeQuantidade><textoPadrao /><financeiro_especifico>False</financeiro_especifico><NaoGerarPedido>False</NaoGerarPedido><reterIssValor>0,00</reterIssValor><nao_envia_email>False</nao_envia_email><remontaFinanceiro>False</remontaFinanceiro><exigibilidadeISS>0</exigibilidadeISS><enviaArqTxt>False</enviaArqTxt><loginSistema /><ImpostoAproximado>False</ImpostoAproximado><tls>False</tls><modotransmissao>False</modotransmissao><CidadePrestacao>False</CidadePrestacao><EmailContador /><ServicoAtividade>101 - Analise e desenvolvimento de sistemas#620150100#-1#-1|107 - Suporte tecnico em informatica#620910000#-1#-1</ServicoAtividade><CondicoesImpostos><condicao>IRRF#&gt;#666,66#-#0,00#1,50#-#Pessoa Jurídica#1#-</condicao></CondicoesImpostos><ServicosEspecificos /></parametros></configuracoes>');

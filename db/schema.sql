@@ -39,64 +39,28 @@ CREATE TABLE nota (
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
+  serie integer DEFAULT 1,
+  recibo_nfe varchar(60) DEFAULT '',
+  resposta_situacao text DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
-  numero integer DEFAULT 0,
-  serie integer DEFAULT 0,
-  iss numeric(15,2) DEFAULT 0,
-  imposto_renda numeric(15,2) DEFAULT 0,
-  inss numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0,
-  cofins numeric(15,2) DEFAULT 0,
-  csll numeric(15,2) DEFAULT 0,
-  irrf numeric(15,4) DEFAULT 0,
-  ii numeric(15,4) DEFAULT 0,
-  itens integer DEFAULT 0,
-  lancamento timestamp,
-  uf_veiculo varchar(10) DEFAULT '',
-  aliquota_inss numeric(15,4) DEFAULT 0,
-  aliquota_iss numeric(15,4) DEFAULT 0,
-  peso_liquido numeric(15,4) DEFAULT 0,
-  peso_bruto numeric(15,4) DEFAULT 0,
-  total_desconto numeric(15,2) DEFAULT 0,
-  descricao_cfop varchar(60) DEFAULT '',
-  cfop integer DEFAULT 0,
-  servico numeric(15,2) DEFAULT 0,
-  tipo integer DEFAULT 0,
-  quantidade numeric(15,4) DEFAULT 0,
-  seguro numeric(15,2) DEFAULT 0,
-  outras numeric(15,2) DEFAULT 0,
-  di integer DEFAULT 0,
-  gerou_financeiro boolean DEFAULT false,
-  sequencia_duplicata integer DEFAULT 0,
-  motivo_cancelamento varchar(255) DEFAULT '',
-  recibo_nfe varchar(60) DEFAULT '',
-  duplicata boolean DEFAULT false,
-  email boolean DEFAULT false,
-  destino boolean DEFAULT false,
-  nrocomum integer DEFAULT 0,
-  uf_embarque varchar(10) DEFAULT '',
-  nota_paulista boolean DEFAULT false,
-  data_notapaulista timestamp,
-  tipo_notapaulista integer DEFAULT 0,
-  telefone text DEFAULT '',
-  financeiro integer DEFAULT 0,
-  frete numeric(15,2) DEFAULT 0,
-  ipi numeric(15,2) DEFAULT 0,
-  mercadoria numeric(15,2) DEFAULT 0,
-  icms_s numeric(15,2) DEFAULT 0,
-  icms numeric(15,2) DEFAULT 0,
-  base_icms_s numeric(15,2) DEFAULT 0,
-  base_icms numeric(15,2) DEFAULT 0,
-  marca varchar(60) DEFAULT '',
-  especie varchar(60) DEFAULT '',
-  placa_veiculo varchar(20) DEFAULT '',
-  frete_por_conta integer DEFAULT 0,
-  inscricao_estadual varchar(60) DEFAULT '',
-  inscricao_estadual_t varchar(100) DEFAULT '',
-  data_saida timestamp,
-  serie_sat varchar(20) DEFAULT '',
-  resposta_situacao text DEFAULT ''
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
+  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
+  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
+  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
+  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(10) DEFAULT '', uf_embarque varchar(10) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
+  peso_bruto numeric(15,3) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -116,21 +80,21 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer DEFAULT 0,
-  parcelas integer DEFAULT 0,
-  cnpj_cic varchar(20) DEFAULT '',
-  valor numeric(15,2) DEFAULT 0,
-  auxiliar integer DEFAULT 0,
-  diversos_id integer DEFAULT 0,
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
+  diversos_id integer,
   nome_conta varchar(100) DEFAULT '',
   hora varchar(8) DEFAULT '',
-  cupom integer DEFAULT 0,
+  cupom integer,
   data timestamp,
-  status boolean DEFAULT false,
-  numero integer DEFAULT 0,
-  nrocomum integer DEFAULT 0,
-  titulo integer DEFAULT 0,
-  historico integer DEFAULT 0,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
   banco varchar(20) DEFAULT '',
   agencia varchar(20) DEFAULT '',
   conta varchar(30) DEFAULT '',
@@ -169,7 +133,8 @@ CREATE TABLE diversos_juridica (
   cnae_fiscal varchar(10) DEFAULT '',
   tipo_empresa integer,
   contribuinte integer,
-  atividade_id integer
+  atividade_id integer,
+  nome_fantasia varchar(100) DEFAULT ''
 );
 
 CREATE TABLE diversos_contatos (
@@ -198,6 +163,8 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false,
   cfo varchar(10) DEFAULT '',
   observacao text DEFAULT ''
 );
@@ -315,29 +282,29 @@ CREATE TABLE corrente (
   uso integer,
   modelo_nota integer,
   situacao boolean DEFAULT true,
-  historico_id integer DEFAULT 0,
-  valor numeric(15,2) DEFAULT 0,
+  historico_id integer,
+  valor numeric,
   data timestamp,
-  status boolean DEFAULT true,
+  status boolean,
   complemento varchar(255) DEFAULT '',
-  caixa_id integer DEFAULT 0,
-  auxiliar_conta integer DEFAULT 0,
-  diversos_id integer DEFAULT 0,
-  auxiliar_centrocusto integer DEFAULT 0,
-  historico varchar(60) DEFAULT '',
+  caixa_id integer,
+  auxiliar_conta bigint,
+  diversos_id integer,
+  auxiliar_centrocusto integer,
+  historico varchar(100),
   hora varchar(8) DEFAULT '',
   nome_conta varchar(60) DEFAULT '',
   lancamento timestamp,
-  numero integer DEFAULT 0,
-  tipo integer DEFAULT 0,
-  numero_banco integer DEFAULT 0,
-  cartao integer DEFAULT 0,
-  operacao integer DEFAULT 0,
-  convenio_id integer DEFAULT 0,
-  contra boolean DEFAULT false,
-  titulo integer DEFAULT 0,
-  baixa integer DEFAULT 0,
-  nrocomum integer DEFAULT 0
+  numero integer,
+  tipo integer,
+  numero_banco integer,
+  cartao integer,
+  operacao integer,
+  convenio_id integer,
+  contra boolean,
+  titulo integer,
+  baixa integer,
+  nrocomum integer
 );
 
 CREATE TABLE titulos (
@@ -349,17 +316,17 @@ CREATE TABLE titulos (
   modelo_nota integer,
   situacao boolean DEFAULT true,
   baixas integer DEFAULT 0,
-  origem integer DEFAULT 0,
+  origem integer,
   vencimento date,
-  saldo numeric(15,2) DEFAULT 0,
-  valor numeric(15,2) DEFAULT 0,
-  comissao numeric(15,2) DEFAULT 0,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
   complemento varchar(255) DEFAULT '',
-  nrocomum integer DEFAULT 0,
-  titulo integer DEFAULT 0,
-  posicao boolean DEFAULT true,
-  sispag boolean DEFAULT false,
-  sequencia_duplicata integer DEFAULT 0
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer
 );
 
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
@@ -404,6 +371,97 @@ CREATE TABLE mensagens_prontas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   descricao text DEFAULT ''
+);
+
+-- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
+-- de CFOP, NCM e estados separadas por "|".
+CREATE TABLE regras (
+  empresa_id integer NOT NULL,
+  numero integer NOT NULL,
+  cst_icms_origem varchar(1) DEFAULT '0',
+  cst_icms varchar(3) DEFAULT '',
+  cst_ipi varchar(2) DEFAULT '',
+  cst_pis varchar(2) DEFAULT '',
+  cst_cofins varchar(2) DEFAULT '',
+  icms numeric(7,4) DEFAULT 0,
+  redBaseICMS numeric(7,4) DEFAULT 0,
+  MVA numeric(7,4) DEFAULT 0,
+  aliqInterna numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0,
+  pis numeric(7,4) DEFAULT 0,
+  cofins numeric(7,4) DEFAULT 0,
+  CFOP_incluir text DEFAULT '',
+  CFOP_excluir text DEFAULT '',
+  NCM_incluir text DEFAULT '',
+  NCM_excluir text DEFAULT '',
+  estados text DEFAULT '',
+  cenq varchar(3) DEFAULT '',
+  mensagem text DEFAULT '',
+  icms_base_ipi boolean DEFAULT false,
+  frete_icms boolean DEFAULT false, seguro_icms boolean DEFAULT false, outras_icms boolean DEFAULT false,
+  frete_ipi boolean DEFAULT false, seguro_ipi boolean DEFAULT false, outras_ipi boolean DEFAULT false,
+  frete_pis boolean DEFAULT false, seguro_pis boolean DEFAULT false, outras_pis boolean DEFAULT false,
+  frete_cofins boolean DEFAULT false, seguro_cofins boolean DEFAULT false, outras_cofins boolean DEFAULT false,
+  PRIMARY KEY (empresa_id, numero)
+);
+
+-- Central de NF-e (Ge_81_00) e nota_eletronica: arquivo dos XML (situacao 8 autorizada, 25 CC-e,
+-- 26 cancelada, 27 sem protocolo) e a versão do XML.
+CREATE TABLE atividade_economica (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer,
+  xml text,
+  xml_cancelado text,
+  situacao integer,
+  email boolean DEFAULT false,
+  cliente_id integer,
+  data_emissao timestamp,
+  data_hora_autorizacao timestamp,
+  total numeric(15,2),
+  pedido integer,
+  uso integer,
+  modelo_nota integer,
+  mensagem text
+);
+-- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
+CREATE TABLE nota_calculos (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo_nota integer NOT NULL,
+  nome_calculo text DEFAULT '',
+  ativo boolean DEFAULT true,
+  percentual numeric(15,4) DEFAULT 0,
+  numero integer DEFAULT 0,
+  selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
+);
+
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
 );
 
 -- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
@@ -463,14 +521,6 @@ CREATE TABLE nota_item (
   aliquota_pis numeric(15,4) DEFAULT 0
 );
 
-CREATE TABLE contrapartida (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  conta integer,
-  nrocomum integer,
-  contra integer
-);
-
 CREATE TABLE centro_custo_m (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -491,18 +541,6 @@ CREATE TABLE estoque_venda (
   codigo varchar(30) NOT NULL,
   tabela integer DEFAULT 1,
   valor numeric(15,4) DEFAULT 0
-);
-
-CREATE TABLE nota_calculos (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  tipo_nota integer,
-  nome_calculo varchar(60) DEFAULT '',
-  ativo boolean DEFAULT true,
-  percentual numeric(15,4) DEFAULT 0,
-  numero integer DEFAULT 0,
-  selecionado boolean DEFAULT false,
-  descricao text DEFAULT ''
 );
 
 CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');

@@ -14,9 +14,7 @@ using financeiro;
 using Meus_Controles;
 using System.Security.Cryptography.X509Certificates;
 using Ionic.Zip;
-using nota.Properties;
 using System.Threading;
-using Mestre.ferramentas;
 using System.Diagnostics;
 
 namespace nota
@@ -24,13 +22,6 @@ namespace nota
 {
     public partial class Ge_81_00 : Form_pai2
     {
-        #region "Designer"
-
-        private System.Windows.Forms.ListBox listBox_lote_info;
-        private Grid3 grid_recibo;
-
-        #endregion
-
         #region "Diversos"
         /// <summary>
         /// Cross-checks every batch row against its sent XML file and the database. It fills
@@ -460,7 +451,11 @@ namespace nota
                         // the poll runs only when the authority actually returned a receipt.
                         if (!sincrono)
                         {
+                            // monta_grid_recibo passa por xRecibo o recibo de cada lote da pasta retorno; a
+                            // consulta automática é a do lote que acabou de ser enviado
+                            string recibo_enviado = xRecibo;
                             monta_grid_recibo();
+                            xRecibo = recibo_enviado;
                             consulta_proc_lote_automatico();
                         }
                         else
@@ -613,7 +608,11 @@ namespace nota
                             foreach (XmlNode tagRec1 in rec1)
                             {
                                 XmlElement xEl1 = (XmlElement)tagRec1;
-                                xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
+                                // nota recusada no modo síncrono: o protNFe vem sem nProt e o motivo é a falha do lote
+                                if (xEl1.GetElementsByTagName("cStat")[0].InnerText != "100")
+                                    xMotivo = xEl1.GetElementsByTagName("xMotivo")[0].InnerText;
+                                else
+                                    xRecibo = xEl1.GetElementsByTagName("nProt")[0].InnerText;
                             }
                         }
                         sincrono = true;

@@ -221,9 +221,9 @@ namespace nota
 
             for (int i = (Arqs.Length - 1); i >= 0; i--)
             {
-                if (Arqs[i].ToString().Length >= 44)
+                if (Arqs[i].Name.Length >= 44)
                 {
-                    if (Arqs[i].ToString().Substring(0, 44) == chave_)
+                    if (Arqs[i].Name.Substring(0, 44) == chave_)
                     {
                         achou = true;
                         montaXLM_enviados_protocolo(caminho, chave_, cancelamento);
@@ -240,9 +240,9 @@ namespace nota
 
                 for (int i = (Arqs2.Length - 1); i >= 0; i--)
                 {
-                    if (Arqs2[i].ToString().Length >= 44)
+                    if (Arqs2[i].Name.Length >= 44)
                     {
-                        if (Arqs2[i].ToString().Substring(0, 44) == chave_)
+                        if (Arqs2[i].Name.Substring(0, 44) == chave_)
                         {
                             montaXLM_enviados_protocolo(Arqs2[i].DirectoryName, chave_, cancelamento);
                         }
@@ -399,7 +399,7 @@ namespace nota
             {
                 if (!cancelamento_)
                 {
-                    strSql = "INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email) VALUES(" + Empresa.ToString() + ", " + nota_.ToString() + ", '" + xml_sql + "', 8, false)";
+                    strSql = "INSERT INTO atividade_economica(empresa_id, nota, xml, situacao, email, uso, modelo_nota) VALUES(" + Empresa.ToString() + ", " + nota_.ToString() + ", '" + xml_sql + "', 8, false, 6, 9)";
                     sql_.RetornaUpdate(strSql);
 
                 }

@@ -12,50 +12,40 @@ using Xunit;
 namespace nota.Tests
 {
     /// <summary>
-    /// Roda o corpo de um teste na thread STA das telas, com a cultura pt-BR e a pasta de trabalho
-    /// dos assemblies (a janela principal carrega "nota.dll" dali), como o programa roda. É uma só
-    /// thread para todos os testes, como a do programa: o Mono marca as chamadas de volta dos
-    /// BackgroundWorker e BeginInvoke para a primeira thread de telas do processo.
+    /// Roda o corpo de um teste numa thread STA com a cultura pt-BR e a pasta de trabalho dos
+    /// assemblies (a janela principal carrega "nota.dll" dali), como o programa roda.
     /// </summary>
     public static class Tela
     {
-        static readonly System.Collections.Concurrent.BlockingCollection<Action> fila = new System.Collections.Concurrent.BlockingCollection<Action>();
-
-        // A pasta do programa termina com a barra, como no Mestre.exe: as telas montam caminhos
-        // com AppDomain.CurrentDomain.BaseDirectory + "pasta\\..." (o xunit a dá sem a barra).
+        // O xunit cria o domínio de aplicação com a pasta base sem a barra final, que o domínio do programa tem
+        // (o código junta "nota_eletronica\\..." direto em AppDomain.CurrentDomain.BaseDirectory).
         static Tela()
         {
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
-            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
-            Thread t = new Thread(() =>
-            {
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
-                foreach (Action acao in fila.GetConsumingEnumerable()) acao();
-            });
-            t.IsBackground = true;
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
+            AppDomainSetup dominio = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!dominio.ApplicationBase.EndsWith("/")) dominio.ApplicationBase += "/";
         }
 
         public static void Roda(Action corpo)
         {
             Exception erro = null;
-            using (ManualResetEventSlim feito = new ManualResetEventSlim())
+            Thread t = new Thread(() =>
             {
-                fila.Add(() =>
-                {
-                    Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
-                    try { corpo(); }
-                    catch (Exception e) { erro = e; }
-                    finally
-                    {
-                        foreach (Form f in new List<Form>(FormsAbertas())) f.Dispose();
-                        feito.Set();
-                    }
-                });
-                feito.Wait();
-            }
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+                // O contexto de sincronização do WinForms do Mono manda tudo para um controle estático, criado na
+                // primeira thread que o usou (a de um teste já acabado): aqui ele passa a ser desta thread, para o
+                // fim de um BackgroundWorker voltar à thread do teste, como volta à da janela do programa.
+                Control controle = new Control();
+                controle.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, controle);
+                Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Tela).Assembly.Location));
+                try { corpo(); }
+                catch (Exception e) { erro = e; }
+                finally { foreach (Form f in new List<Form>(FormsAbertas())) f.Dispose(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
             if (erro != null) throw new Exception(erro.Message, erro);
         }
 
