@@ -161,7 +161,7 @@ namespace nota
             // n_nfse
             // 
             this.n_nfse.ColumnName = "numero";
-            this.n_nfse.DataType = typeof(int);
+            this.n_nfse.DataType = typeof(long);
             // 
             // tomador
             // 

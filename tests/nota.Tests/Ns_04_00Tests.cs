@@ -19,9 +19,20 @@ namespace nota.Tests
     /// de monitoração, contra o servidor substituto (família GINFES: a cidade da empresa em
     /// db/dados.sql), e o relatório Ns_03_00 → Ns_03_10.
     /// </summary>
-    public class Ns_04_00Tests
+    public class Ns_04_00Tests : IDisposable
     {
         const string Tomador = "SERVICOS ALFA LTDA";
+
+        // a empresa emite pela prefeitura de RIBEIRAO PRETO (GINFES) nestes testes
+        public Ns_04_00Tests()
+        {
+            Banco.Executa("UPDATE diversos_enderecos SET cidade = 'RIBEIRAO PRETO', cep = '14010000' WHERE empresa_id = 1 AND tipo_endereco = 1");
+        }
+
+        public void Dispose()
+        {
+            Banco.Executa("UPDATE diversos_enderecos SET cidade = 'SAO PAULO', cep = '01001-000' WHERE empresa_id = 1 AND tipo_endereco = 1");
+        }
 
         static T Campo<T>(object tela, string nome)
         {
