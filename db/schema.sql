@@ -106,7 +106,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor integer DEFAULT 0,
+  campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );
