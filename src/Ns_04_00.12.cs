@@ -51,6 +51,12 @@ namespace nota
             {
                 components.Dispose();
             }
+            // O NotifyIcon do Mono não entra no container passado ao construtor: sem este Dispose o ícone
+            // continua na bandeja e o finalizador dele derruba o fim do programa.
+            if (disposing && nfIcon != null)
+            {
+                nfIcon.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
