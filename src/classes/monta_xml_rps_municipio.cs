@@ -1,9 +1,13 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Xml;
+using System.Xml.Linq;
 using Mestre.classes;
 using Npgsql;
 
@@ -13,8 +17,10 @@ namespace nota.classes
     /// Monta o RPS da prefeitura (layout do gerador da cidade, GeradorXML) e o assina com o
     /// certificado da empresa. O resultado fica em xml_assinado: a tela o grava na pasta envio e
     /// nota_servico o junta ao lote na hora do envio.
-    /// Geradores atendidos: 1 (GINFES, ABRASF 1.0, versão 3 dos esquemas). Com cancelamento = true
-    /// monta o pedido de cancelamento da NFS-e (usado pelo gerador 7, que envia por arquivo).
+    /// Geradores atendidos: 1 (GINFES, ABRASF 1.0, versão 3 dos esquemas), 2 (São Paulo: o RPS com a
+    /// assinatura da cadeia de campos do leiaute) e 11 (Porto Belo: o arquivo da NFS-e). Com
+    /// cancelamento = true monta o pedido de cancelamento da NFS-e (usado pelo gerador 7, que envia
+    /// por arquivo).
     /// </summary>
     public class monta_xml_rps_municipio
     {
@@ -60,6 +66,23 @@ namespace nota.classes
                 Elemento(doc, prest, "tipos:InscricaoMunicipal", im_prestador, ns_tipos_cancelar);
                 Elemento(doc, raiz, "NumeroNfse", numero_nfse.ToString(), ns_cancelar);
                 xml_assinado = Assinar(doc, raiz, "");
+                return;
+            }
+
+            if (gerador == 2)
+            {
+                xml_assinado = RpsSaoPaulo(im_prestador, serie, numero_rps, tipo_rps, data_emissao, operacao, iss_retido == "true", total_servico, deducao,
+                    valor_pis, valor_cofins, valor_inss, valor_irrf, valor_csll, atividade, aliquota_iss, cnpj_tomador, nome_tomador, endereco_tomador,
+                    numero_tomador, complemento_tomador, bairro_tomador, cidade_tomador, uf_tomador, cep_tomador, email_tomador,
+                    servicos.Rows[0]["produto"].ToString().Trim() + (string.IsNullOrEmpty(mensagem_imposto.Trim()) ? "" : "\n" + mensagem_imposto.Trim()));
+                return;
+            }
+            if (gerador == 11)
+            {
+                xml_assinado = NfsePortoBelo(cnpj_prestador, cidade_prestador, operacao, tributacao, total_servico, desconto_incondicionado, valor_irrf,
+                    valor_inss, valor_csll, valor_pis, valor_cofins, valor_iss_retido, deducao, aliquota_iss, servicos.Rows[0]["codigo_servico"].ToString(),
+                    servicos.Rows[0]["produto"].ToString().Trim(), codigo_municipio_prestacao, cnpj_tomador, nome_tomador, inscricao_estadual, endereco_tomador,
+                    numero_tomador, complemento_tomador, bairro_tomador, cidade_tomador, cep_tomador, email_tomador, fone_tomador);
                 return;
             }
 
@@ -155,6 +178,84 @@ namespace nota.classes
             }
 
             xml_assinado = Assinar(doc, rps, "#rps" + numero_rps);
+        }
+
+        // RPS de São Paulo (sem namespace, como dentro do PedidoEnvioLoteRPS), com a Assinatura: a
+        // cadeia de 86 caracteres do leiaute assinada em RSA-SHA1 com o certificado da empresa
+        static string RpsSaoPaulo(string im, string serie, string numero, string tipo, DateTime emissao, string tributacao, bool iss_retido,
+            double valor, double deducao, double pis, double cofins, double inss, double ir, double csll, string codigo_servico, double aliquota,
+            string documento_tomador, string nome, string endereco, string numero_endereco, string complemento, string bairro, string cidade,
+            string uf, string cep, string email, string discriminacao)
+        {
+            string tipoRps = (tipo ?? "").Split('=')[0].Trim();
+            string codigo = new string((codigo_servico ?? "").Where(char.IsDigit).ToArray());
+            string cadeia = CadeiaRpsSaoPaulo(im, serie, numero, emissao, tributacao, iss_retido, valor, deducao, codigo, documento_tomador);
+            XElement rps = new XElement("RPS",
+                new XElement("Assinatura", Convert.ToBase64String(AssinaCadeia(cadeia))),
+                new XElement("ChaveRPS", new XElement("InscricaoPrestador", im), new XElement("SerieRPS", serie), new XElement("NumeroRPS", numero)),
+                new XElement("TipoRPS", tipoRps == "" ? "RPS" : tipoRps),
+                new XElement("DataEmissao", emissao.ToString("yyyy-MM-dd")),
+                new XElement("StatusRPS", "N"),
+                new XElement("TributacaoRPS", tributacao),
+                new XElement("ValorServicos", Valor(valor)), new XElement("ValorDeducoes", Valor(deducao)),
+                new XElement("ValorPIS", Valor(pis)), new XElement("ValorCOFINS", Valor(cofins)), new XElement("ValorINSS", Valor(inss)),
+                new XElement("ValorIR", Valor(ir)), new XElement("ValorCSLL", Valor(csll)),
+                new XElement("CodigoServico", codigo),
+                new XElement("AliquotaServicos", (aliquota / 100).ToString("0.0000", ci)),
+                new XElement("ISSRetido", iss_retido ? "true" : "false"),
+                new XElement("CPFCNPJTomador", new XElement(documento_tomador.Length == 11 ? "CPF" : "CNPJ", documento_tomador)),
+                new XElement("RazaoSocialTomador", nome),
+                new XElement("EnderecoTomador", new XElement("Logradouro", endereco), new XElement("NumeroEndereco", numero_endereco),
+                    new XElement("ComplementoEndereco", complemento), new XElement("Bairro", bairro), new XElement("Cidade", CodigoMunicipio(cidade, uf)),
+                    new XElement("UF", uf), new XElement("CEP", cep)),
+                new XElement("EmailTomador", email),
+                new XElement("Discriminacao", discriminacao));
+            return rps.ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>
+        /// Cadeia que a assinatura do RPS de São Paulo cobre: inscrição (8), série (5), número (12),
+        /// data AAAAMMDD, tributação, situação N, ISS retido S/N, valor e deduções em centavos (15),
+        /// código do serviço (5), tipo do documento do tomador (1 CPF, 2 CNPJ, 3 nenhum) e documento (14).
+        /// </summary>
+        public static string CadeiaRpsSaoPaulo(string im, string serie, string numero, DateTime emissao, string tributacao, bool iss_retido,
+            double valor, double deducao, string codigo_servico, string documento_tomador)
+        {
+            return im.PadLeft(8, '0') + serie.PadRight(5, ' ') + numero.PadLeft(12, '0') + emissao.ToString("yyyyMMdd") + tributacao + "N" +
+                (iss_retido ? "S" : "N") + Math.Round(valor * 100).ToString("000000000000000", ci) + Math.Round(deducao * 100).ToString("000000000000000", ci) +
+                codigo_servico.PadLeft(5, '0') + (documento_tomador.Length == 11 ? "1" : documento_tomador.Length == 14 ? "2" : "3") + documento_tomador.PadLeft(14, '0');
+        }
+
+        /// <summary> RSA-SHA1 da cadeia (ASCII) com a chave do certificado da empresa. </summary>
+        public static byte[] AssinaCadeia(string cadeia)
+        {
+            RSA chave = (RSA)Certificado().PrivateKey;
+            return chave.SignData(Encoding.ASCII.GetBytes(cadeia), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1);
+        }
+
+        // arquivo da NFS-e de Porto Belo: nota, prestador, tomador e o item do serviço
+        static string NfsePortoBelo(string cnpj_prestador, string cidade_prestador, string operacao, string tributacao, double valor, double desconto,
+            double ir, double inss, double csll, double pis, double cofins, double iss_retido, double deducao, double aliquota, string item_lista,
+            string descricao, string codigo_municipio_prestacao, string documento_tomador, string nome, string ie, string endereco, string numero,
+            string complemento, string bairro, string cidade, string cep, string email, string fone)
+        {
+            string v(double x) => Math.Round(x, 2).ToString("0.00", CultureInfo.GetCultureInfo("pt-BR"));
+            XElement nfse = new XElement("nfse",
+                new XElement("nf", new XElement("valor_total", v(valor)), new XElement("valor_desconto", v(desconto)), new XElement("valor_ir", v(ir)),
+                    new XElement("valor_inss", v(inss)), new XElement("valor_contribuicao_social", v(csll)), new XElement("valor_pis", v(pis)),
+                    new XElement("valor_cofins", v(cofins)), new XElement("observacao", descricao)),
+                new XElement("prestador", new XElement("cpfcnpj", cnpj_prestador), new XElement("cidade", cidade_prestador)),
+                new XElement("tomador", new XElement("tipo", documento_tomador.Length == 11 ? "F" : "J"), new XElement("cpfcnpj", documento_tomador),
+                    new XElement("ie", ie), new XElement("nome_razao_social", nome), new XElement("logradouro", endereco), new XElement("email", email),
+                    new XElement("numero_residencia", numero), new XElement("complemento", complemento), new XElement("bairro", bairro),
+                    new XElement("cidade", cidade), new XElement("cep", cep), new XElement("fone_comercial", fone)),
+                new XElement("itens", new XElement("lista",
+                    new XElement("tributa_municipio_prestador", operacao == "1" ? "S" : "N"),
+                    new XElement("codigo_local_prestacao_servico", codigo_municipio_prestacao),
+                    new XElement("codigo_item_lista_servico", item_lista), new XElement("descritivo", descricao),
+                    new XElement("aliquota_item_lista_servico", v(aliquota)), new XElement("situacao_tributaria", tributacao),
+                    new XElement("valor_tributavel", v(valor - deducao)), new XElement("valor_deducao", v(deducao)), new XElement("valor_issrf", v(iss_retido)))));
+            return new XDocument(new XDeclaration("1.0", "utf-8", null), nfse).ToString();
         }
 
         static XmlElement Elemento(XmlDocument doc, XmlElement pai, string nome, string texto, string ns)

@@ -15,7 +15,8 @@ namespace nota.classes
     /// RPS, cancela, consulta a NFS-e para impressão e valida o XML do RPS no esquema do gerador.
     /// A resposta da prefeitura fica em XMLRetorno; falha de comunicação em ErroRetorno; aviso do
     /// próprio cliente em msg_erro. O endereço da prefeitura passa por Mestre.classes.redireciona.
-    /// Geradores atendidos: 1 (GINFES, SOAP com cabeçalho e dados em texto, versão 3).
+    /// Geradores atendidos: 1 (GINFES, SOAP com cabeçalho e dados em texto, versão 3) e 2 (São Paulo:
+    /// envio do lote e cancelamento, SOAP com a mensagem XML em texto; a NFS-e volta na hora).
     /// </summary>
     public class nota_servico
     {
@@ -34,6 +35,7 @@ namespace nota.classes
         const string ns_ginfes_ws_producao = "http://producao.ginfes.com.br";
         const string ns_ginfes_ws_homologacao = "http://homologacao.ginfes.com.br";
         const string ns_tipos = monta_xml_rps_municipio.ns_tipos;
+        const string ns_sao_paulo = "http://www.prefeitura.sp.gov.br/nfe";
 
         string xml_dados = "";
 
@@ -59,6 +61,22 @@ namespace nota.classes
             Executa(() =>
             {
                 XmlNfeDadosMsg = xml_rps;
+                if (GeradorXML == 2)
+                {
+                    XmlDocument sp = PedidoSaoPaulo("PedidoEnvioLoteRPS", cnpj, out XmlElement cab);
+                    XmlDocument rps_sp = new XmlDocument();
+                    rps_sp.LoadXml(xml_rps);
+                    XmlElement r = rps_sp.DocumentElement;
+                    string data = r.SelectSingleNode("DataEmissao").InnerText;
+                    Elemento(sp, cab, "dtInicio", data, "");
+                    Elemento(sp, cab, "dtFim", data, "");
+                    Elemento(sp, cab, "QtdRPS", quantidade, "");
+                    Elemento(sp, cab, "ValorTotalServicos", r.SelectSingleNode("ValorServicos").InnerText, "");
+                    Elemento(sp, cab, "ValorTotalDeducoes", r.SelectSingleNode("ValorDeducoes").InnerText, "");
+                    sp.DocumentElement.AppendChild(sp.ImportNode(r, true));
+                    XMLRetorno = ChamaSaoPaulo("EnvioLoteRPS", monta_xml_rps_municipio.Assinar(sp, sp.DocumentElement, ""));
+                    return;
+                }
                 XmlDocument doc = new XmlDocument();
                 XmlElement raiz = doc.CreateElement("EnviarLoteRpsEnvio", monta_xml_rps_municipio.ns_envio_lote);
                 raiz.SetAttribute("xmlns:tipos", ns_tipos);
@@ -118,6 +136,17 @@ namespace nota.classes
         {
             Executa(() =>
             {
+                if (GeradorXML == 2)
+                {
+                    XmlDocument sp = PedidoSaoPaulo("PedidoCancelamentoNFe", cnpj, out XmlElement cab);
+                    XmlElement detalhe = Elemento(sp, sp.DocumentElement, "Detalhe", null, "");
+                    XmlElement chave = Elemento(sp, detalhe, "ChaveNFe", null, "");
+                    Elemento(sp, chave, "InscricaoPrestador", im, "");
+                    Elemento(sp, chave, "NumeroNFe", numero_nfse, "");
+                    Elemento(sp, detalhe, "AssinaturaCancelamento", Convert.ToBase64String(monta_xml_rps_municipio.AssinaCadeia(im.PadLeft(8, '0') + numero_nfse.PadLeft(12, '0'))), "");
+                    XMLRetorno = ChamaSaoPaulo("CancelamentoNFe", monta_xml_rps_municipio.Assinar(sp, sp.DocumentElement, ""));
+                    return;
+                }
                 XmlDocument doc = new XmlDocument();
                 XmlElement raiz = doc.CreateElement("CancelarNfseEnvio", monta_xml_rps_municipio.ns_cancelar);
                 raiz.SetAttribute("xmlns:tipos", monta_xml_rps_municipio.ns_tipos_cancelar);
@@ -146,7 +175,7 @@ namespace nota.classes
         void Executa(Action acao)
         {
             XMLRetorno = ""; ErroRetorno = ""; msg_erro = "";
-            if (GeradorXML != 1)
+            if (GeradorXML != 1 && GeradorXML != 2)
             {
                 msg_erro = "Gerador de NFS-e " + GeradorXML + " (" + MunicipioPrestador + ") não atendido pelo módulo.";
                 return;
@@ -179,13 +208,20 @@ namespace nota.classes
                 corpo.Append("<arg0>" + Escape(cabecalho) + "</arg0><arg1>" + Escape(dados) + "</arg1>");
             corpo.Append("</ns1:" + operacao + "></soap:Body></soap:Envelope>");
 
+            XmlDocument env = Post(Endereco(), "", corpo.ToString());
+            XmlNode ret = env.SelectSingleNode("//*[local-name()='return']");
+            return ret == null ? "" : ret.InnerText;
+        }
+
+        XmlDocument Post(string url, string acao, string corpo)
+        {
             if (utilizar_tls) ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(Endereco()));
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(url));
             req.Method = "POST";
             req.ContentType = "text/xml; charset=utf-8";
-            req.Headers.Add("SOAPAction", "\"\"");
+            req.Headers.Add("SOAPAction", "\"" + acao + "\"");
             if (oCertificado != null) req.ClientCertificates.Add(oCertificado);
-            byte[] bytes = Encoding.UTF8.GetBytes(corpo.ToString());
+            byte[] bytes = Encoding.UTF8.GetBytes(corpo);
             using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
             string resposta;
             try
@@ -205,7 +241,29 @@ namespace nota.classes
             }
             XmlDocument env = new XmlDocument();
             env.LoadXml(resposta);
-            XmlNode ret = env.SelectSingleNode("//*[local-name()='return']");
+            return env;
+        }
+
+        // São Paulo: pedido no namespace da prefeitura, com os elementos filhos sem namespace
+        XmlDocument PedidoSaoPaulo(string nome, string cnpj, out XmlElement cabecalho)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement(nome, ns_sao_paulo));
+            cabecalho = Elemento(doc, doc.DocumentElement, "Cabecalho", null, "");
+            cabecalho.SetAttribute("Versao", "1");
+            Elemento(doc, Elemento(doc, cabecalho, "CPFCNPJRemetente", null, ""), "CNPJ", cnpj, "");
+            Elemento(doc, cabecalho, "transacao", "true", "");
+            return doc;
+        }
+
+        string ChamaSaoPaulo(string operacao, string mensagem)
+        {
+            string corpo = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<" + operacao + "Request xmlns=\"" + ns_sao_paulo + "\"><VersaoSchema>1</VersaoSchema><MensagemXML>" + Escape(mensagem) + "</MensagemXML></" +
+                operacao + "Request></soap:Body></soap:Envelope>";
+            string url = vAmbiente == 1 ? "https://nfe.prefeitura.sp.gov.br/ws/lotenfe.asmx" : "https://testenfe.prefeitura.sp.gov.br/ws/lotenfe.asmx";
+            XmlDocument env = Post(url, ns_sao_paulo + "/ws/" + char.ToLower(operacao[0]) + operacao.Substring(1), corpo);
+            XmlNode ret = env.SelectSingleNode("//*[local-name()='RetornoXML']");
             return ret == null ? "" : ret.InnerText;
         }
 

@@ -268,6 +268,41 @@ namespace nota.Tests
             });
         }
 
+        // A empresa na cidade dos dados (SAO PAULO, gerador 2): a NFS-e volta na resposta do envio
+        [Fact]
+        public void SaoPauloEmiteANfseNaRespostaDoEnvioECancela()
+        {
+            Banco.Executa("UPDATE diversos_enderecos SET cidade = 'SAO PAULO', cep = '01001-000' WHERE empresa_id = 1 AND tipo_endereco = 1");
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                Assert.Equal(2, tela.GeradorXML);
+                NovoRps(tela);
+                int rps = Salva(tela);
+                DataRow nota = Envia(tela, rps);
+
+                System.Xml.XmlDocument estado = new System.Xml.XmlDocument();
+                estado.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
+                System.Xml.XmlElement nfse = (System.Xml.XmlElement)estado.SelectSingleNode("//nfsesp[@im='12345678' and @rps='" + rps + "']");
+                Assert.NotNull(nfse);
+                Assert.Equal(nfse.GetAttribute("numero"), nota["numero"].ToString());
+                Assert.Equal(nfse.GetAttribute("verificacao"), nota["protocolo_nfe"].ToString());
+                Assert.Equal("", nota["motivo_erro_retorno_nfe"].ToString());
+                DataGridViewRow linha = Linhas(Monitor(tela)).Single(r => Convert.ToInt32(r.Cells["nota"].Value) == rps);
+                Assert.Equal("FECHADA", linha.Cells["ColSituacao"].Value);
+
+                // São Paulo não substitui pelo RPS: a tela esconde a substituição e cancela direto
+                Campo<TabControl>(tela, "tabMae").SelectedTab = tela.tabRPS;
+                Carrega(tela, rps);
+                Assert.False(tela.tbrSubstituir.Available);
+                Assert.True(tela.tbrCancelarRPS.Available);
+                Responde(() => { Clica(tela, "tbrCancelarRPS_Click"); Tela.Eventos(); });
+                estado.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
+                Assert.Equal("cancelada", ((System.Xml.XmlElement)estado.SelectSingleNode("//nfsesp[@im='12345678' and @rps='" + rps + "']")).GetAttribute("situacao"));
+                Assert.True(Convert.ToBoolean(Nota(rps)["estornada"]));
+            });
+        }
+
         [Fact]
         public void EstornaORpsAindaNaoEnviado()
         {
