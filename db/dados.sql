@@ -129,9 +129,9 @@ INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
   (1, '101', 'Analise e desenvolvimento de sistemas'), (1, '107', 'Suporte tecnico em informatica');
 INSERT INTO unidade (record_id, abreviado) VALUES (1, 'UN');
 INSERT INTO estoque (empresa_id, codigo, nome, tipo, nbs, codigo_servico, unidade) VALUES
-  (1, 'SRV001', 'SUPORTE TECNICO EM INFORMATICA', 3, '115013000', '107', 1),
-  (1, 'SRV002', 'DESENVOLVIMENTO DE SISTEMAS', 3, '115021000', '101', 1);
-INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'SRV001', 1, 200), (1, 'SRV002', 1, 600);
+  (1, 'SRV107', 'SUPORTE TECNICO EM INFORMATICA', 3, '115013000', '107', 1),
+  (1, 'SRV101', 'DESENVOLVIMENTO DE SISTEMAS', 3, '115021000', '101', 1);
+INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'SRV107', 1, 200), (1, 'SRV101', 1, 600);
 -- contas: caixa (26) e clientes a receber (40) do plano acima; receita de NFS-e (71)
 INSERT INTO plano (empresa_id, descricao) VALUES (1, 'PLANO CONTAS');
 INSERT INTO contas (empresa_id, auxiliar, descricao, tipo, situacao, grupo) VALUES (1, 5998, 'RECEITA C/ NFSE', 11, 3, 4);
@@ -148,4 +148,42 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, stat
   (1, 54, 0, '', false),       -- sequência da nota fatura
   (1, 71, 5998, '', false);    -- conta da receita de NFS-e
 INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 14, 'CONFIG_NFS', true, 0, 0, true,
-'<?xml version="1.0" encoding="utf-16"?><configuracoes><parametros><tributacao>0</tributacao><operacao>0</operacao><incentivador>1</incentivador><tipo>0</tipo><servico>1</servico><issRetido>2</issRetido><opcaoSimples>1</opcaoSimples><serie>1</serie><codServico>SRV001</codServico><DescServico>SUPORTE TECNICO EM INFORMATICA</DescServico><id_servico>1</id_servico><nbs>115013000</nbs><ISS>5,00</ISS><IRRF>0,00</IRRF><INSS>0,00</INSS><PIS>0,65</PIS><COFINS>3,00</COFINS><CSLL>0,00</CSLL><DestacaISS>False</DestacaISS><NaoGerarFinanceiro>False</NaoGerarFinanceiro><ImprimeValorProduto>True</ImprimeValorProduto><ImprimeUnidadeQuantidade>False</ImprimeUnidadeQuantidade><textoPadrao /><financeiro_especifico>False</financeiro_especifico><NaoGerarPedido>False</NaoGerarPedido><reterIssValor>0,00</reterIssValor><nao_envia_email>False</nao_envia_email><remontaFinanceiro>False</remontaFinanceiro><exigibilidadeISS>0</exigibilidadeISS><enviaArqTxt>False</enviaArqTxt><loginSistema /><ImpostoAproximado>False</ImpostoAproximado><tls>False</tls><modotransmissao>False</modotransmissao><CidadePrestacao>False</CidadePrestacao><EmailContador /><ServicoAtividade>101 - Analise e desenvolvimento de sistemas#02800#-1#-1|107 - Suporte tecnico em informatica#02919#-1#-1</ServicoAtividade><CondicoesImpostos><condicao>IRRF#&gt;#666,66#-#0,00#1,50#-#Pessoa Jurídica#1#-</condicao></CondicoesImpostos><ServicosEspecificos /></parametros></configuracoes>');
+'<?xml version="1.0" encoding="utf-16"?><configuracoes><parametros><tributacao>0</tributacao><operacao>0</operacao><incentivador>1</incentivador><tipo>0</tipo><servico>1</servico><issRetido>2</issRetido><opcaoSimples>1</opcaoSimples><serie>1</serie><codServico>SRV107</codServico><DescServico>SUPORTE TECNICO EM INFORMATICA</DescServico><id_servico>1</id_servico><nbs>115013000</nbs><ISS>5,00</ISS><IRRF>0,00</IRRF><INSS>0,00</INSS><PIS>0,65</PIS><COFINS>3,00</COFINS><CSLL>0,00</CSLL><DestacaISS>False</DestacaISS><NaoGerarFinanceiro>False</NaoGerarFinanceiro><ImprimeValorProduto>True</ImprimeValorProduto><ImprimeUnidadeQuantidade>False</ImprimeUnidadeQuantidade><textoPadrao /><financeiro_especifico>False</financeiro_especifico><NaoGerarPedido>False</NaoGerarPedido><reterIssValor>0,00</reterIssValor><nao_envia_email>False</nao_envia_email><remontaFinanceiro>False</remontaFinanceiro><exigibilidadeISS>0</exigibilidadeISS><enviaArqTxt>False</enviaArqTxt><loginSistema /><ImpostoAproximado>False</ImpostoAproximado><tls>False</tls><modotransmissao>False</modotransmissao><CidadePrestacao>False</CidadePrestacao><EmailContador /><ServicoAtividade>101 - Analise e desenvolvimento de sistemas#02800#-1#-1|107 - Suporte tecnico em informatica#02919#-1#-1</ServicoAtividade><CondicoesImpostos><condicao>IRRF#&gt;#666,66#-#0,00#1,50#-#Pessoa Jurídica#1#-</condicao></CondicoesImpostos><ServicosEspecificos /></parametros></configuracoes>');
+
+-- NFS-e de entrada (Ns_05_00): menu, cidades, plano de contas (a conta caixa do parâmetro 26 vem acima;
+-- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 66, 71 (a linha é a da NFS-e acima), 121 (conta e favorecido de
+-- cada imposto), 122 (gerais: cálculo manual; ISS retido; listar notas a importar; despesa padrão), um
+-- fornecedor, os favorecidos dos impostos, um serviço no estoque, um pedido de compra fechado (uso 7)
+-- e a árvore de centros de custo.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
+  (1, 'ADMIN', 'Ns_05_00', 0, 'Entrada de NFS-e');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (26, 'ARARAQUARA', 3503208);
+INSERT INTO contas (empresa_id, auxiliar, descricao, grupo, situacao) VALUES
+  (1, 1002, 'FORNECEDORES', 2, 3),
+  (1, 3001, 'SERVICOS DE TERCEIROS', 3, 3), (1, 3002, 'MANUTENCAO E REPAROS', 3, 3),
+  (1, 2101, 'ISS A RECOLHER', 2, 3), (1, 2102, 'IRRF A RECOLHER', 2, 3), (1, 2103, 'INSS A RECOLHER', 2, 3),
+  (1, 2104, 'PIS/COFINS/CSLL A RECOLHER', 2, 3);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (501, 'ALFA MANUTENCAO INDUSTRIAL LTDA', '45678901000155'),
+  (502, 'PREFEITURA MUNICIPAL DE SAO CARLOS', '45358249000101'),
+  (503, 'RECEITA FEDERAL DO BRASIL', '00394460000141');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (501, 1, '14801-000', 'AVENIDA BRASIL', '250', 'VILA XAVIER', 'ARARAQUARA', 'SP'),
+  (502, 1, '13560-000', 'RUA EPISCOPAL', '1575', 'CENTRO', 'SAO CARLOS', 'SP'),
+  (503, 1, '13560-000', 'RUA SAO JOAQUIM', '500', 'CENTRO', 'SAO CARLOS', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_municipal, tipo_empresa) VALUES (501, '12345', 1);
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 501, 2), (1, 502, 2), (1, 503, 2);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 66, 1002, ''),
+  (1, 121, 0, 'ISS;2101;502|INSS;2103;503|IRRF;2102;503|CSLL;2104;503|PIS;2104;503|COFINS;2104;503|IBS UF;0;0|IBS MUN;0;0|CBS;0;0'),
+  (1, 122, 0, 'False;NÃO;True;3001');
+INSERT INTO estoque (empresa_id, codigo, nome, tipo, unidade, codigo_servico) VALUES
+  (1, 'SRV001', 'SERVICO DE MANUTENCAO', 3, 1, '1401');
+INSERT INTO pedido (empresa_id, pedido, uso, situacao, cliente_id, emissao) VALUES
+  (1, 700, 7, true, 501, '2024-03-01');
+INSERT INTO pedido_item (empresa_id, uso, pedido, codigo, produto, unitario, quantidade, pis, cofins) VALUES
+  (1, 7, 700, 'SRV001', 'MANUTENCAO PREVENTIVA DA LINHA 2', 1500, 1, 0.65, 3);
+INSERT INTO centro_custo (record_id, empresa_id, auxiliar, grupo, sequencia, filho, descricao) VALUES
+  (1, 1, 1, 0, 1, 0, 'PRESIDENCIA'), (2, 1, 2, 1, 1, 1, 'ADMINISTRATIVO'),
+  (3, 1, 3, 1, 2, 1, 'PRODUCAO'), (4, 1, 4, 2, 1, 3, 'MANUTENCAO');
+SELECT setval('centro_custo_record_id_seq', 100);

@@ -60,7 +60,10 @@ CREATE TABLE nota (
   di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
   placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
   serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
-  peso_bruto numeric(15,3) DEFAULT 0
+  peso_bruto numeric(15,3) DEFAULT 0,
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -220,10 +223,10 @@ CREATE TABLE pedido (
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
   em_uso boolean DEFAULT false,
+  nrocomum integer DEFAULT 0,
   entrega timestamp,
   lancamento timestamp,
   hora time,
-  nrocomum integer DEFAULT 0,
   plano_pagamento_id integer DEFAULT 0,
   destino integer DEFAULT 0,
   n_os integer DEFAULT 0,
@@ -246,6 +249,8 @@ CREATE TABLE pedido_item (
   produto varchar(1024) DEFAULT '',
   quantidade double precision DEFAULT 0,
   unitario double precision DEFAULT 0,
+  pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0,
   produto_id integer DEFAULT 0,
   estoque_id integer DEFAULT 0,
   unidade varchar(10) DEFAULT '',
@@ -265,8 +270,6 @@ CREATE TABLE pedido_item (
   custo boolean DEFAULT false,
   operacao boolean DEFAULT false,
   status boolean DEFAULT true,
-  cofins numeric(15,2) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0,
   ipi numeric(15,2) DEFAULT 0,
   imp_vii numeric(15,2) DEFAULT 0,
   desconto numeric(15,2) DEFAULT 0,
@@ -351,14 +354,14 @@ CREATE TABLE cfo (
 CREATE TABLE contas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  auxiliar integer NOT NULL,
+  auxiliar bigint NOT NULL,
   descricao varchar(100) DEFAULT '',
+  grupo integer DEFAULT 0,
+  situacao integer DEFAULT 0,
   filho integer DEFAULT 0,
   sub_conta boolean DEFAULT false,
   tipo integer DEFAULT 0,
   titulos boolean DEFAULT false,
-  situacao integer DEFAULT 0,
-  grupo integer DEFAULT 0,
   contabil boolean DEFAULT false,
   financeiro boolean DEFAULT false,
   padrao boolean DEFAULT false
@@ -464,22 +467,24 @@ CREATE TABLE reducao_base (
   ind_gestornocred integer DEFAULT 0
 );
 
--- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
+-- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
+-- centro de custo.
 CREATE TABLE nota_item (
   record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  nota integer NOT NULL,
   uso integer,
+  nota integer,
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  unitario double precision DEFAULT 0,
+  quantidade double precision DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  dados_issqn varchar(60) DEFAULT '',
+  codigo_servico varchar(20),
   modelo_nota integer,
   item integer,
-  codigo varchar(30) DEFAULT '',
-  codigo_servico integer DEFAULT 0,
-  produto varchar(1024) DEFAULT '',
-  unidade varchar(10) DEFAULT '',
   unidade_nro integer DEFAULT 0,
   estoque_id integer DEFAULT 0,
-  quantidade double precision DEFAULT 0,
-  unitario double precision DEFAULT 0,
   total double precision DEFAULT 0,
   desconto numeric(15,2) DEFAULT 0,
   cliente_id integer DEFAULT 0,
@@ -502,7 +507,6 @@ CREATE TABLE nota_item (
   cf varchar(10) DEFAULT '',
   cfo varchar(10) DEFAULT '',
   situacao_tributaria varchar(10) DEFAULT '',
-  dados_issqn varchar(60) DEFAULT '',
   cofins numeric(15,2) DEFAULT 0,
   pis numeric(15,2) DEFAULT 0,
   ipi numeric(15,2) DEFAULT 0,
@@ -521,14 +525,38 @@ CREATE TABLE nota_item (
   aliquota_pis numeric(15,4) DEFAULT 0
 );
 
+CREATE TABLE centro_custo (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
+);
+
 CREATE TABLE centro_custo_m (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
+  auxiliar integer,
+  auxiliar_c bigint DEFAULT 0,
+  valor double precision,
+  data date,
   nrocomum integer DEFAULT 0,
-  auxiliar_c integer DEFAULT 0,
-  tipo integer DEFAULT 0
+  tipo integer DEFAULT 0,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
 );
 
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
 CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
 
 CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);

@@ -170,7 +170,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Ns_04_00 tela = AbreTela();
-                NovoRps(tela, "SRV002");
+                NovoRps(tela, "SRV101");
 
                 Assert.Equal(2, tela.dtServicos.Rows.Count);
                 Assert.Equal("800,00", tela.txtTotalServico.Text);
@@ -204,7 +204,7 @@ namespace nota.Tests
                 Assert.Equal(200m, Convert.ToDecimal(nota["servico"]));
                 Assert.Equal(rps, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 39").Rows[0][0]));
                 DataTable itens = Banco.Consulta("SELECT codigo, codigo_servico, unitario FROM nota_item WHERE empresa_id = 1 AND uso = 12 AND nota = @p0", rps);
-                Assert.Equal("SRV001", itens.Rows.Cast<DataRow>().Single()["codigo"]);
+                Assert.Equal("SRV107", itens.Rows.Cast<DataRow>().Single()["codigo"]);
                 Assert.Equal(107, Convert.ToInt32(itens.Rows[0]["codigo_servico"]));
                 DataTable caixa = Banco.Consulta("SELECT valor, parcela, hora FROM caixa_movimento WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps);
                 Assert.Equal(192.70m, Convert.ToDecimal(caixa.Rows.Cast<DataRow>().Single()["valor"]));
