@@ -81,6 +81,7 @@ namespace nota
             this.label45 = new System.Windows.Forms.Label();
             this.txtCancelar = new Meus_Controles.TextBox_global();
             this.btnConfirmaCanc = new Meus_Controles.BotaoGrad2(this.components);
+            this.pnInferior = new System.Windows.Forms.Panel();
             this.tabMae = new Meus_Controles.FlatTabControl();
             this.tabRPS = new System.Windows.Forms.TabPage();
             this.tabDanfe = new System.Windows.Forms.TabPage();
@@ -351,7 +352,6 @@ namespace nota
             this.impostoDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.colRemServEsp = new System.Windows.Forms.DataGridViewImageColumn();
             this.btnSalvaConfig = new Meus_Controles.BotaoGrad2(this.components);
-            this.pnInferior = new System.Windows.Forms.Panel();
             this.tabInferior = new System.Windows.Forms.TabControl();
             this.tabErros = new System.Windows.Forms.TabPage();
             this.gridErros = new Meus_Controles.Grid3();
@@ -417,6 +417,7 @@ namespace nota
             ((System.ComponentModel.ISupportInitialize)(this.imgAtalhos)).BeginInit();
             this.pnCancelar.SuspendLayout();
             this.panel1.SuspendLayout();
+            this.pnInferior.SuspendLayout();
             this.tabMae.SuspendLayout();
             this.tabRPS.SuspendLayout();
             this.tabDanfe.SuspendLayout();
@@ -438,7 +439,6 @@ namespace nota
             this.groupBoxCustom6.SuspendLayout();
             this.gpObras.SuspendLayout();
             this.groupBoxCustom7.SuspendLayout();
-            this.pnInferior.SuspendLayout();
             this.tabInferior.SuspendLayout();
             this.tabErros.SuspendLayout();
             this.PnPesquisas.SuspendLayout();
@@ -844,6 +844,13 @@ namespace nota
             this.btnConfirmaCanc.UseVisualStyleBackColor = true;
             this.btnConfirmaCanc.Text = "Confirmar";
             this.btnConfirmaCanc.Click += new System.EventHandler(this.btnConfirmaCanc_Click);
+            // 
+            // pnInferior
+            // 
+            this.pnInferior.Size = new System.Drawing.Size(1084, 110);
+            this.pnInferior.Name = "pnInferior";
+            this.pnInferior.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnInferior.Controls.Add(this.tabInferior);
             // 
             // tabMae
             // 
@@ -3242,13 +3249,6 @@ namespace nota
             this.btnSalvaConfig.Text = "Salvar configurações";
             this.btnSalvaConfig.Click += new System.EventHandler(this.btnSalvaConfig_Click);
             // 
-            // pnInferior
-            // 
-            this.pnInferior.Size = new System.Drawing.Size(1084, 110);
-            this.pnInferior.Name = "pnInferior";
-            this.pnInferior.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnInferior.Controls.Add(this.tabInferior);
-            // 
             // tabInferior
             // 
             this.tabInferior.Name = "tabInferior";
@@ -3613,8 +3613,8 @@ namespace nota
             this.KeyPreview = true;
             this.Text = "GERAR NFS-e";
             this.Controls.Add(this.pnCancelar);
-            this.Controls.Add(this.tabMae);
             this.Controls.Add(this.pnInferior);
+            this.Controls.Add(this.tabMae);
             this.Controls.Add(this.PnPesquisas);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.painelGradiente_Controles);
@@ -3647,6 +3647,8 @@ namespace nota
             this.pnCancelar.PerformLayout();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
+            this.pnInferior.ResumeLayout(false);
+            this.pnInferior.PerformLayout();
             this.tabMae.ResumeLayout(false);
             this.tabMae.PerformLayout();
             this.tabRPS.ResumeLayout(false);
@@ -3689,8 +3691,6 @@ namespace nota
             this.gpObras.PerformLayout();
             this.groupBoxCustom7.ResumeLayout(false);
             this.groupBoxCustom7.PerformLayout();
-            this.pnInferior.ResumeLayout(false);
-            this.pnInferior.PerformLayout();
             this.tabInferior.ResumeLayout(false);
             this.tabInferior.PerformLayout();
             this.tabErros.ResumeLayout(false);

@@ -278,6 +278,9 @@ namespace nota.Tests
                 Ns_04_00 tela = AbreTela();
                 Assert.Equal(2, tela.GeradorXML);
                 NovoRps(tela);
+                // o RPS ainda sem número (0) passa no esquema da cidade: a gravação fica liberada
+                Assert.Equal(0, tela.dtErrosXML.Rows.Count);
+                Assert.True(tela.tbrSalvarRPS.Enabled);
                 int rps = Salva(tela);
                 DataRow nota = Envia(tela, rps);
 
