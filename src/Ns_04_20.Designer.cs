@@ -11,6 +11,7 @@ namespace nota
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Ns_04_20));
             this.dts = new System.Data.DataSet();
             this.monitoracao = new System.Data.DataTable();
             this.lote = new System.Data.DataColumn();
@@ -473,30 +474,40 @@ namespace nota
             // 
             this.colEnviar.Name = "colEnviar";
             this.colEnviar.Width = 55;
+            this.colEnviar.Image = ((System.Drawing.Image)(resources.GetObject("colEnviar.Image")));
+            this.colEnviar.CellTemplate = new nota.classes.CelulaImagemDaColuna();
             this.colEnviar.HeaderText = "Enviar";
             // 
             // colEstornar
             // 
             this.colEstornar.Name = "colEstornar";
             this.colEstornar.Width = 55;
+            this.colEstornar.Image = ((System.Drawing.Image)(resources.GetObject("colEstornar.Image")));
+            this.colEstornar.CellTemplate = new nota.classes.CelulaImagemDaColuna();
             this.colEstornar.HeaderText = "Estornar";
             // 
             // colCancelar
             // 
             this.colCancelar.Name = "colCancelar";
             this.colCancelar.Width = 55;
+            this.colCancelar.Image = ((System.Drawing.Image)(resources.GetObject("colCancelar.Image")));
+            this.colCancelar.CellTemplate = new nota.classes.CelulaImagemDaColuna();
             this.colCancelar.HeaderText = "Cancelar";
             // 
             // colImprimir
             // 
             this.colImprimir.Name = "colImprimir";
             this.colImprimir.Width = 55;
+            this.colImprimir.Image = ((System.Drawing.Image)(resources.GetObject("colImprimir.Image")));
+            this.colImprimir.CellTemplate = new nota.classes.CelulaImagemDaColuna();
             this.colImprimir.HeaderText = "Imprimir";
             // 
             // colEmail
             // 
             this.colEmail.Name = "colEmail";
             this.colEmail.Width = 55;
+            this.colEmail.Image = ((System.Drawing.Image)(resources.GetObject("colEmail.Image")));
+            this.colEmail.CellTemplate = new nota.classes.CelulaImagemDaColuna();
             this.colEmail.HeaderText = "E-mail";
             // 
             // colEmailDesc
