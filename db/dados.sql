@@ -36,10 +36,9 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
 
--- NFS-e nacional (Ns_06_00): cidades do PR, contas (40 clientes, 5998 receita; a tela põe a 5998 no
--- parâmetro 71 quando ele vale 0), parâmetros,
--- vendedor, tomadores e serviços com código de tributação nacional e NBS (a inscrição municipal da
--- empresa vai com os dados jurídicos acima).
+-- NFS-e nacional (Ns_06_00): cidades do PR, vendedor, tomadores, serviços com NBS e os códigos de
+-- tributação nacional (tipo 2; os itens da LC 116, o plano, a conta 5998 e os parâmetros 2 a 71 vêm
+-- com a NFS-e municipal, abaixo; a inscrição municipal da empresa, com os dados jurídicos acima).
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Ns_06_00', 0, 'NFS-e Nacional');
 INSERT INTO estados (record_id, uf, pais_id) VALUES (16, 'PR', 31);
 INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (16, 'CURITIBA', 4106902), (16, 'LONDRINA', 4113700);
@@ -57,21 +56,15 @@ INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES
   (1, 3, 1, 'empresa@teste.com.br'), (11, 1, 1, '1132104000'), (11, 3, 1, 'financeiro@clienteservicos.com.br'), (13, 3, 1, 'jose@exemplo.com.br');
 INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro) VALUES
   (1, 11, 0, 1), (1, 12, 0, 4), (1, 13, 0, 1), (1, 14, 0, 1);
-INSERT INTO plano (empresa_id, descricao) VALUES (1, 'PLANO CONTAS');
-INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
-  (1, 1102, 'CLIENTES A RECEBER'), (1, 5998, 'RECEITA C/ NFSE');
 INSERT INTO contatitulos (empresa, conta, titulos) VALUES (1, 1201, 5);
--- 52 = 2: homologação (produção restrita); 105: último DPS
-INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
-  (1, 2, 0, '', false), (1, 5, 0, '', false), (1, 7, 0, '', true), (1, 39, 0, '', false),
-  (1, 40, 1102, '', false), (1, 50, 0, '', false), (1, 52, 2, '', false), (1, 54, 0, '', false), (1, 105, 0, '', false);
+-- 105: último DPS (os demais parâmetros que a tela exige vêm com os da NFS-e municipal, abaixo)
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES (1, 105, 0, '', false);
 INSERT INTO unidade (record_id, abreviado) VALUES (3, 'UN'), (4, 'HR');
 INSERT INTO estoque (empresa_id, codigo, nome, unidade, codigo_servico, tipo, nbs) VALUES
   (1, 'NFS001', 'DESENVOLVIMENTO DE SISTEMAS', 4, '101', 3, '115021000'),
   (1, 'NFS002', 'SUPORTE TECNICO EM INFORMATICA', 4, '107', 3, '115013000');
 INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'NFS001', 1, 150), (1, 'NFS002', 1, 80);
 INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
-  (1, '101', 'Análise e desenvolvimento de sistemas'), (1, '107', 'Suporte técnico em informática'),
   (2, '010101', 'Análise e desenvolvimento de sistemas'), (2, '010701', 'Suporte técnico em informática, inclusive instalação, configuração e manutenção de programas de computação e bancos de dados');
 INSERT INTO classificacao_fiscal (empresa_id, uf, cf, codigo, percentual, aliq_estadual, aliq_municipal, chave) VALUES
   (1, 'SP', '2', '115021000', 13.45, 0, 2.00, 'IBPT'), (1, 'SP', '2', '115013000', 13.45, 0, 2.00, 'IBPT');
@@ -145,8 +138,53 @@ INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, venciment
 INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_credito_presumido, ind_gestornocred) VALUES
   ('000001', 0, 0, -1, -1, 0), ('200001', 60, 60, -1, -1, 1);
 
+-- NFS-e municipal (Ns_04_00): a cidade da empresa (SAO PAULO, gerador 2 da própria prefeitura) e
+-- RIBEIRAO PRETO (GINFES, gerador 1); inscrição municipal e CNAE da empresa; tomador, vendedor,
+-- serviços, contas, os parâmetros que a tela exige e a configuração da NFS-e
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
+  (1, 'ADMIN', 'Ns_04_00', 0, 'Emissão de NFS-e'),
+  (1, 'ADMIN', 'Ns_03_00', 0, 'Relatório de NFS-e');
+INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES (25, 5, 'CREDIARIO'), (25, 6, 'BOLETOS BANCARIOS');
+UPDATE cidades SET sistema_nfse = 2 WHERE estado_id = 26 AND nome_cidade = 'SAO PAULO';
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio, sistema_nfse) VALUES (26, 'RIBEIRAO PRETO', 3543402, 1);
+UPDATE diversos_juridica SET inscricao_municipal = '12345678', cnae_fiscal = '6209100' WHERE empresa_id = 1;
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (1, 1, 1, '1132221000'), (1, 3, 1, 'fiscal@empresateste.com.br');
+-- tomador (401) e vendedor (402)
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (401, 'SERVICOS ALFA LTDA', '34028316000103'), (402, 'VENDEDOR PADRAO', '11144477735');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (401, 1, '01310100', 'AVENIDA PAULISTA', '1000', 'BELA VISTA', 'SAO PAULO', 'SP'),
+  (402, 1, '01001000', 'RUA DIREITA', '200', 'SE', 'SAO PAULO', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, tipo_empresa) VALUES (401, 'ISENTO', '98765432', 1);
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (401, 1, 1, '1133334444'), (401, 3, 1, 'financeiro@alfa.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro) VALUES (1, 401, 0, 1), (1, 402, 0, 4);
+-- serviços (itens 1.01 e 1.07 da lista da LC 116)
+INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
+  (1, '101', 'Analise e desenvolvimento de sistemas'), (1, '107', 'Suporte tecnico em informatica');
+INSERT INTO unidade (record_id, abreviado) VALUES (1, 'UN');
+INSERT INTO estoque (empresa_id, codigo, nome, tipo, nbs, codigo_servico, unidade) VALUES
+  (1, 'SRV107', 'SUPORTE TECNICO EM INFORMATICA', 3, '115013000', '107', 1),
+  (1, 'SRV101', 'DESENVOLVIMENTO DE SISTEMAS', 3, '115021000', '101', 1);
+INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'SRV107', 1, 200), (1, 'SRV101', 1, 600);
+-- contas: caixa (26) e clientes a receber (40) do plano acima; receita de NFS-e (71)
+INSERT INTO plano (empresa_id, descricao) VALUES (1, 'PLANO CONTAS');
+INSERT INTO contas (empresa_id, auxiliar, descricao, tipo, situacao, grupo) VALUES (1, 5998, 'RECEITA C/ NFSE', 11, 3, 4);
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 2, 0, '', false),        -- contas do financeiro específico dos impostos (vazio)
+  (1, 5, 0, '', false),        -- sequência do pedido
+  (1, 7, 0, '', true),         -- guarda o XML da NFS-e
+  (1, 9, 402, '', false),      -- vendedor padrão
+  (1, 39, 0, '', false),       -- sequência do RPS
+  (1, 40, 1201, '', false),    -- conta de débito das vendas
+  (1, 50, 0, '', false),       -- sequência do lote de NFS-e
+  (1, 52, 2, '', false),       -- ambiente da NFS-e: 2 = homologação
+  (1, 54, 0, '', false),       -- sequência da nota fatura
+  (1, 71, 5998, '', false);    -- conta da receita de NFS-e
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 14, 'CONFIG_NFS', true, 0, 0, true,
+'<?xml version="1.0" encoding="utf-16"?><configuracoes><parametros><tributacao>0</tributacao><operacao>0</operacao><incentivador>1</incentivador><tipo>0</tipo><servico>1</servico><issRetido>2</issRetido><opcaoSimples>1</opcaoSimples><serie>1</serie><codServico>SRV107</codServico><DescServico>SUPORTE TECNICO EM INFORMATICA</DescServico><id_servico>1</id_servico><nbs>115013000</nbs><ISS>5,00</ISS><IRRF>0,00</IRRF><INSS>0,00</INSS><PIS>0,65</PIS><COFINS>3,00</COFINS><CSLL>0,00</CSLL><DestacaISS>False</DestacaISS><NaoGerarFinanceiro>False</NaoGerarFinanceiro><ImprimeValorProduto>True</ImprimeValorProduto><ImprimeUnidadeQuantidade>False</ImprimeUnidadeQuantidade><textoPadrao /><financeiro_especifico>False</financeiro_especifico><NaoGerarPedido>False</NaoGerarPedido><reterIssValor>0,00</reterIssValor><nao_envia_email>False</nao_envia_email><remontaFinanceiro>False</remontaFinanceiro><exigibilidadeISS>0</exigibilidadeISS><enviaArqTxt>False</enviaArqTxt><loginSistema /><ImpostoAproximado>False</ImpostoAproximado><tls>False</tls><modotransmissao>False</modotransmissao><CidadePrestacao>False</CidadePrestacao><EmailContador /><ServicoAtividade>101 - Analise e desenvolvimento de sistemas#02800#-1#-1|107 - Suporte tecnico em informatica#02919#-1#-1</ServicoAtividade><CondicoesImpostos><condicao>IRRF#&gt;#666,66#-#0,00#1,50#-#Pessoa Jurídica#1#-</condicao></CondicoesImpostos><ServicosEspecificos /></parametros></configuracoes>');
+
 -- NFS-e de entrada (Ns_05_00): menu, cidades, plano de contas (a conta caixa do parâmetro 26 vem acima;
--- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 66, 71, 121 (conta e favorecido de
+-- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 66, 71 (a linha é a da NFS-e acima), 121 (conta e favorecido de
 -- cada imposto), 122 (gerais: cálculo manual; ISS retido; listar notas a importar; despesa padrão), um
 -- fornecedor, os favorecidos dos impostos, um serviço no estoque, um pedido de compra fechado (uso 7)
 -- e a árvore de centros de custo.
@@ -169,7 +207,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
 INSERT INTO diversos_juridica (empresa_id, inscricao_municipal, tipo_empresa) VALUES (501, '12345', 1);
 INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 501, 2), (1, 502, 2), (1, 503, 2);
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
-  (1, 66, 1002, ''), (1, 71, 0, ''),
+  (1, 66, 1002, ''),
   (1, 121, 0, 'ISS;2101;502|INSS;2103;503|IRRF;2102;503|CSLL;2104;503|PIS;2104;503|COFINS;2104;503|IBS UF;0;0|IBS MUN;0;0|CBS;0;0'),
   (1, 122, 0, 'False;NÃO;True;3001');
 INSERT INTO estoque (empresa_id, codigo, nome, tipo, unidade, codigo_servico) VALUES

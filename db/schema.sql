@@ -34,14 +34,17 @@ CREATE TABLE nota (
   cliente_id integer,
   transportadora integer,
   local_embarque text DEFAULT '',
-  nfe_chave_acesso varchar(50) DEFAULT '',
-  protocolo_nfe varchar(20) DEFAULT '',
+  nfe_chave_acesso varchar(60) DEFAULT '',
+  protocolo_nfe varchar(60) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe text DEFAULT '',
   total numeric(15,2) DEFAULT 0,
-  -- NF-e, NFC-e, NFS-e recebida (Ns_05_00) e NFS-e nacional (Ns_06_00), que reaproveita colunas (ns06.md §A.7)
-  serie integer DEFAULT 1, recibo_nfe varchar(60) DEFAULT '', resposta_situacao varchar(255) DEFAULT '',
-  motivo_cancelamento varchar(255) DEFAULT '', pedido integer DEFAULT 0, estornada boolean DEFAULT false,
+  serie integer DEFAULT 1,
+  recibo_nfe varchar(60) DEFAULT '',
+  resposta_situacao text DEFAULT '',
+  motivo_cancelamento varchar(255) DEFAULT '',
+  pedido integer DEFAULT 0,
+  estornada boolean DEFAULT false,
   iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
   cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
   aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
@@ -52,14 +55,15 @@ CREATE TABLE nota (
   sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0, tipo_notapaulista integer DEFAULT 0,
   financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
   gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
-  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false, lancamento timestamp,
-  data_saida timestamp, data_notapaulista timestamp, uf_veiculo varchar(2) DEFAULT '',
-  uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
-  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
-  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '',
-  inscricao_estadual_t varchar(100) DEFAULT '', serie_sat varchar(10) DEFAULT '',
-  tipo_calculo varchar(10) DEFAULT '', peso_bruto numeric(15,3) DEFAULT 0, perc_ibs_uf numeric DEFAULT 0,
-  total_ibs_uf numeric DEFAULT 0, perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(10) DEFAULT '', uf_embarque varchar(10) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
+  peso_bruto numeric(15,3) DEFAULT 0,
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
   perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
@@ -86,8 +90,8 @@ CREATE TABLE caixa_movimento (
   valor double precision,
   auxiliar bigint,
   diversos_id integer,
-  nome_conta varchar(50),
-  hora varchar(5),
+  nome_conta varchar(100) DEFAULT '',
+  hora varchar(8) DEFAULT '',
   cupom integer,
   data timestamp,
   status boolean,
@@ -95,10 +99,10 @@ CREATE TABLE caixa_movimento (
   nrocomum integer,
   titulo integer,
   historico varchar(100),
-  banco varchar(10),
-  agencia varchar(10),
-  conta varchar(20),
-  cheque varchar(20)
+  banco varchar(20) DEFAULT '',
+  agencia varchar(20) DEFAULT '',
+  conta varchar(30) DEFAULT '',
+  cheque varchar(30) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -208,51 +212,44 @@ CREATE TABLE caixa (
 CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar bigint NOT NULL, descricao varchar(100) DEFAULT '',
   filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
   grupo integer DEFAULT 0, contabil boolean DEFAULT false, financeiro boolean DEFAULT false, padrao boolean DEFAULT false);
-CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(100) DEFAULT '');
-CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer NOT NULL, titulos integer NOT NULL);
-CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(6) NOT NULL);
-CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, nome varchar(120) DEFAULT '',
+CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(30) NOT NULL, nome varchar(120) DEFAULT '',
   unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 0, nbs varchar(20) DEFAULT '');
-CREATE TABLE estoque_venda (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(20) NOT NULL, tabela integer NOT NULL, valor numeric(15,4) DEFAULT 0);
 CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
-  codigo varchar(20), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
-  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(20), cliente_id integer,
+  codigo varchar(30), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
+  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(60), cliente_id integer,
   cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
   r_b_icms_s_valor numeric(15,2) DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms numeric(15,2) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
   valor_ipi numeric(15,2) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, icms_percentual numeric(15,4) DEFAULT 0, ipi_percentual numeric(15,4) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
   destino integer DEFAULT 0, icms numeric(15,2) DEFAULT 0, ncm varchar(10) DEFAULT '', marca varchar(60) DEFAULT '', status boolean DEFAULT true,
-  tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(5) DEFAULT '', atualizou_estoque boolean DEFAULT false,
+  tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(10) DEFAULT '', atualizou_estoque boolean DEFAULT false,
   r_b_icms_s_per numeric(15,4) DEFAULT 0, r_b_icms_valor numeric(15,2) DEFAULT 0, r_b_icms_per numeric(15,4) DEFAULT 0, aliquota_cofins numeric(15,4) DEFAULT 0,
-  cst_cofins integer DEFAULT 0, aliquota_pis numeric(15,4) DEFAULT 0, cst_pis integer DEFAULT 0, decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
-CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer NOT NULL, descricao text DEFAULT '');
+  cst_cofins varchar(3) DEFAULT '', aliquota_pis numeric(15,4) DEFAULT 0, cst_pis varchar(3) DEFAULT '', decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
 CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
   emissao date, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
-  atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora varchar(8) DEFAULT '',
+  atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora time,
   itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original varchar(20) DEFAULT '', possui_cupom boolean DEFAULT false,
   possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
   transferencia integer DEFAULT 0, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '');
 CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
-  codigo varchar(20), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
-  unidade varchar(6), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
+  codigo varchar(30), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
+  unidade varchar(10), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
   atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric DEFAULT 0,
   pis numeric DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
   lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
   teto numeric(15,2) DEFAULT 0);
 CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric DEFAULT 0, data timestamp,
-  status boolean DEFAULT true, complemento varchar(200) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
-  auxiliar_centrocusto integer DEFAULT 0, historico varchar(100) DEFAULT '', hora varchar(5) DEFAULT '', nome_conta varchar(50) DEFAULT '', lancamento timestamp,
+  status boolean DEFAULT true, complemento varchar(255) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
+  auxiliar_centrocusto integer DEFAULT 0, historico varchar(100) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
   numero integer DEFAULT 0, tipo integer DEFAULT 0, numero_banco integer DEFAULT 0, cartao integer DEFAULT 0, operacao integer DEFAULT 0,
   convenio_id integer DEFAULT 0, pedido integer DEFAULT 0, contra boolean DEFAULT false, situacao boolean DEFAULT true, titulo integer DEFAULT 0,
   baixa integer DEFAULT 0, nrocomum integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
 CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento date, saldo numeric DEFAULT 0,
   comissao numeric DEFAULT 0, valor numeric DEFAULT 0, situacao boolean DEFAULT true, baixas integer DEFAULT 0,
-  complemento varchar(200) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
+  complemento varchar(255) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
   sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
-CREATE TABLE classificacao_fiscal (record_id serial PRIMARY KEY, empresa_id integer, uf varchar(2), cf varchar(2), codigo varchar(12),
-  percentual numeric(15,4) DEFAULT 0, aliq_estadual numeric(15,4) DEFAULT 0, aliq_municipal numeric(15,4) DEFAULT 0, chave varchar(20) DEFAULT '');
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
 CREATE TABLE cfo (
   record_id serial PRIMARY KEY,
@@ -377,8 +374,8 @@ CREATE TABLE centro_custo_m (
   auxiliar_c bigint,
   valor double precision,
   data date,
-  nrocomum integer,
-  tipo integer,
+  nrocomum integer DEFAULT 0,
+  tipo integer DEFAULT 0,
   id_pedido integer,
   quantidade numeric,
   pedido integer,
@@ -388,4 +385,33 @@ CREATE TABLE centro_custo_m (
   id_seq integer,
   item_pedido integer,
   situacao boolean
+);
+
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
+
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
+
+CREATE TABLE estoque_venda (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  tabela integer DEFAULT 1,
+  valor numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
+
+CREATE TABLE classificacao_fiscal (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uf varchar(2) DEFAULT '',
+  cf varchar(2) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  percentual numeric(15,4) DEFAULT 0,
+  aliq_estadual numeric(15,4) DEFAULT 0,
+  aliq_municipal numeric(15,4) DEFAULT 0,
+  chave varchar(20) DEFAULT ''
 );
