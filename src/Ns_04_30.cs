@@ -13,6 +13,8 @@ namespace nota
     public partial class Ns_04_30 : Form
     {
         int uso;
+        // Tela que abriu a pesquisa (Ns_06_00 põe o próprio nome): o DPS escolhido é carregado nela.
+        public string FORMULARIO = "Ns_04_00";
 
         public Ns_04_30(int uso)
         {
@@ -36,6 +38,13 @@ namespace nota
 
         private void dgvRps_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex >= 0 && FORMULARIO == "Ns_06_00" && Ns_06_00.ns_06_00 != null && !Ns_06_00.ns_06_00.IsDisposed)
+            {
+                Ns_06_00.ns_06_00.txtPesqDPS.Text = dgvRps.Rows[e.RowIndex].Cells["rps"].Value.ToString();
+                Close();
+                Ns_06_00.ns_06_00.CarregarNFSe(1);
+                return;
+            }
             if (e.RowIndex < 0 || Ns_04_00.ns_04_00 == null || Ns_04_00.ns_04_00.IsDisposed) return;
             Ns_04_00.ns_04_00.txtPesqRPS.Text = dgvRps.Rows[e.RowIndex].Cells["rps"].Value.ToString();
             Close();

@@ -8,6 +8,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Xml;
 using System.Xml.Linq;
+using System.Windows.Forms;
 using Mestre.classes;
 using Npgsql;
 
@@ -317,6 +318,199 @@ namespace nota.classes
             sx.ComputeSignature();
             pai.AppendChild(doc.ImportNode(sx.GetXml(), true));
             return doc.OuterXml;
+        }
+
+        // --- NFS-e nacional (Ns_06_00): DPS e pedido de cancelamento, leiaute nacional 1.00 ---
+        const string ns_nfse_nacional = "http://www.sped.fazenda.gov.br/nfse";
+
+        // DPS sem assinatura da última chamada de CriarXMLNFSeNacional (para a validação).
+        public string xml_nao_assinado = "";
+
+        /// <summary>
+        /// Monta a DPS da tela Ns_06_00 aberta (prestador, tomador, intermediário, serviço, valores,
+        /// tributos e IBS/CBS); com assinado, a devolve assinada com o certificado da empresa.
+        /// </summary>
+        public string CriarXMLNFSeNacional(bool assinado)
+        {
+            Ns_06_00 t = Ns_06_00.ns_06_00;
+            CultureInfo pt = new CultureInfo("pt-BR");
+            Func<string, string> v = s => { decimal d; return decimal.TryParse(s, NumberStyles.Number, pt, out d) ? d.ToString("0.00", CultureInfo.InvariantCulture) : "0.00"; };
+            Func<ComboBox, string> cod = c => c.Text.Split(new[] { '-', '–', '=' }, 2)[0].Trim();
+            Func<string, string> num = s => new string((s ?? "").Where(char.IsDigit).ToArray());
+
+            string cnpj_prest = num(t.drEmitente["cgc_cic"].ToString());
+            string serie = num(t.txtSerie.Text), ndps = num(t.txtDPS.Text);
+            string id = "DPS" + t.lblCidadeEmitente.Tag + (cnpj_prest.Length == 11 ? "1" : "2") + cnpj_prest.PadLeft(14, '0') + serie.PadLeft(5, '0') + ndps.PadLeft(15, '0');
+
+            XmlDocument doc = new XmlDocument();
+            XmlElement dps = doc.CreateElement("DPS", ns_nfse_nacional);
+            dps.SetAttribute("versao", "1.00");
+            doc.AppendChild(dps);
+            XmlElement inf = Filho(dps, "infDPS");
+            inf.SetAttribute("Id", id);
+            Filho(inf, "tpAmb", t.ambiente_nfse == 1 ? "1" : "2");
+            Filho(inf, "dhEmi", t.dtEmissao.Value.ToString("yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture));
+            Filho(inf, "verAplic", "NOTA_1.00");
+            Filho(inf, "serie", serie);
+            Filho(inf, "nDPS", ndps);
+            Filho(inf, "dCompet", t.dtCompetencia.Value.ToString("yyyy-MM-dd"));
+            Filho(inf, "tpEmit", "1");
+            if (t.cbMotvEmissao.SelectedIndex > 0) Filho(inf, "cMotivoEmisTI", cod(t.cbMotvEmissao));
+            if (t.txtChaveRejeitada.Text.Trim() != "") Filho(inf, "chNFSeRej", t.txtChaveRejeitada.Text.Trim());
+            Filho(inf, "cLocEmi", t.lblCidadeEmitente.Tag.ToString());
+            if (t.cbTipoNFSe.SelectedIndex == 1)
+            {
+                XmlElement subst = Filho(inf, "subst");
+                Filho(subst, "chSubstda", t.txtChavesubst.Text.Trim());
+                Filho(subst, "cMotivo", cod(t.cbMotivoSubst));
+                if (cod(t.cbMotivoSubst) == "99") Filho(subst, "xMotivo", t.txtOutroMotivoSubst.Text.Trim());
+            }
+
+            XmlElement prest = Filho(inf, "prest");
+            Filho(prest, cnpj_prest.Length == 11 ? "CPF" : "CNPJ", cnpj_prest);
+            if (t.inscricao_municipal_prestador.Trim() != "") Filho(prest, "IM", num(t.inscricao_municipal_prestador));
+            Filho(prest, "xNome", t.lblRazaoEmitente.Text.Trim());
+            Endereco(prest, t.drEmitente["codigo_municipio"].ToString(), t.drEmitente["cep"].ToString(), t.lblEnderecoEmitente.Text, t.lblNumeroEmitente.Text, t.lblComplementoEmitente.Text, t.lblBairroEmitente.Text);
+            XmlElement regTrib = Filho(prest, "regTrib");
+            Filho(regTrib, "opSimpNac", cod(t.cbOpcSimplesPadrao));
+            if (cod(t.cbOpcSimplesPadrao) == "3") Filho(regTrib, "regApTribSN", cod(t.cbApuracaoTribSN));
+            Filho(regTrib, "regEspTrib", cod(t.cbOperacaoPadrao));
+
+            Pessoa(inf, "toma", t.drTomador, t.txtNIFTomador.Text, t.cbNaoNifTomador, t.txtCaepfTomador.Text, t.txtEndPostalTomador.Text, num);
+            if (t.drIntermediador != null)
+                Pessoa(inf, "interm", t.drIntermediador, t.txtNIFIntermed.Text, t.cbNaoNifIntermed, t.txtCaepfIntermed.Text, t.txtEndeIntermed.Text, num);
+
+            XmlElement serv = Filho(inf, "serv");
+            Filho(Filho(serv, "locPrest"), "cLocPrestacao", t.codigo_municipio_servico_prestado);
+            XmlElement cServ = Filho(serv, "cServ");
+            Filho(cServ, "cTribNac", cod(t.cbSubItemServico));
+            if (t.txtCodTribMunicipal.Text.Trim() != "") Filho(cServ, "cTribMun", t.txtCodTribMunicipal.Text.Trim());
+            Filho(cServ, "xDescServ", t.txtDescServico.Text.Trim());
+            string nbs = t.dtServicos.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => r["nbs"].ToString()).FirstOrDefault(n => n != "") ?? "";
+            if (nbs != "") Filho(cServ, "cNBS", nbs);
+
+            XmlElement valores = Filho(inf, "valores");
+            Filho(Filho(valores, "vServPrest"), "vServ", v(t.txtTotalServico.Text));
+            if (v(t.txtDescIncondicionado.Text) != "0.00" || v(t.txtDescCondicionado.Text) != "0.00")
+            {
+                XmlElement desc = Filho(valores, "vDescCondIncond");
+                Filho(desc, "vDescIncond", v(t.txtDescIncondicionado.Text));
+                Filho(desc, "vDescCond", v(t.txtDescCondicionado.Text));
+            }
+            if (v(t.txtPDeducaoReducao.Text) != "0.00") Filho(Filho(valores, "vDedRed"), "vDR", v(t.txtPDeducaoReducao.Text));
+            XmlElement trib = Filho(valores, "trib");
+            XmlElement tribMun = Filho(trib, "tribMun");
+            Filho(tribMun, "tribISSQN", cod(t.cbTribISSNPadrao));
+            if (cod(t.cbTribISSNPadrao) == "2" && t.cbTipoImunidadeIss.Text.Trim() != "") Filho(tribMun, "tpImunidade", cod(t.cbTipoImunidadeIss));
+            if (cod(t.cbTribISSNPadrao) == "1") Filho(tribMun, "pAliq", v(t.txtAliquotaISS.Text));
+            Filho(tribMun, "tpRetISSQN", cod(t.cbISSRetido));
+            XmlElement tribFed = Filho(trib, "tribFed");
+            XmlElement piscofins = Filho(tribFed, "piscofins");
+            Filho(piscofins, "CST", cod(t.cbCSTPISCOFINS));
+            Filho(piscofins, "vBCPisCofins", v(t.txtBCPISCofins.Text));
+            Filho(piscofins, "pAliqPis", v(t.txtAliquotaPIS.Text));
+            Filho(piscofins, "pAliqCofins", v(t.txtAliquotaCofins.Text));
+            Filho(piscofins, "vPis", v(t.txtValorPIS.Text));
+            Filho(piscofins, "vCofins", v(t.txtValorCofins.Text));
+            Filho(piscofins, "tpRetPisCofins", cod(t.cbPISCofinsRetido));
+            Filho(tribFed, "vRetCP", v(t.txtValorINSS.Text));
+            Filho(tribFed, "vRetIRRF", v(t.txtValorIRRF.Text));
+            Filho(tribFed, "vRetCSLL", v(t.txtValorCSLL.Text));
+            XmlElement vTotTrib = Filho(Filho(trib, "totTrib"), "vTotTrib");
+            Filho(vTotTrib, "vTotTribFed", t.valor_trib_federal.ToString("0.00", CultureInfo.InvariantCulture));
+            Filho(vTotTrib, "vTotTribEst", t.valor_trib_estadual.ToString("0.00", CultureInfo.InvariantCulture));
+            Filho(vTotTrib, "vTotTribMun", t.valor_trib_municipal.ToString("0.00", CultureInfo.InvariantCulture));
+
+            if (t.ckCalculaIBSUF.Checked || t.ckCalculaIBSMun.Checked || t.ckCalculaCBS.Checked)
+            {
+                XmlElement ibscbs = Filho(inf, "IBSCBS");
+                Filho(ibscbs, "finNFSe", cod(t.cbFinalidadeEmiIBSCBS));
+                Filho(ibscbs, "indFinal", cod(t.cbOpUsoConsumoIBSCBS));
+                Filho(ibscbs, "cIndOp", cod(t.cbIndicOpFornIBSCBS));
+                Filho(ibscbs, "indDest", cod(t.cbDestServicoIBSCBS));
+                XmlElement tribIbs = Filho(Filho(ibscbs, "valores"), "trib");
+                XmlElement g = Filho(tribIbs, "gIBSCBS");
+                Filho(g, "CST", cod(t.cbCstIBSCBS));
+                Filho(g, "cClassTrib", cod(t.cbClassCBSIBS));
+                Filho(g, "pIBSUF", v(t.txtPercIBSUF.Text));
+                Filho(g, "pRedAliqUF", v(t.txtReducaoIBSUf.Text));
+                Filho(g, "pIBSMun", v(t.txtPercIBSMun.Text));
+                Filho(g, "pRedAliqMun", v(t.txtReducaoIBSMun.Text));
+                Filho(g, "pCBS", v(t.txtPercCBS.Text));
+                Filho(g, "pRedAliqCBS", v(t.txtReducaoCBS.Text));
+            }
+
+            xml_nao_assinado = doc.OuterXml;
+            if (assinado) Assinar(doc, dps, "#" + id);
+            return doc.OuterXml;
+        }
+
+        /// <summary>
+        /// Pedido de registro do evento de cancelamento (e101101) da NFS-e da chave, assinado.
+        /// </summary>
+        public string CriaXMLCancelamentoNFSe(string chave, string codigo, string descricao)
+        {
+            Ns_06_00 t = Ns_06_00.ns_06_00;
+            string cnpj = new string(t.drEmitente["cgc_cic"].ToString().Where(char.IsDigit).ToArray());
+            XmlDocument doc = new XmlDocument();
+            XmlElement ped = doc.CreateElement("pedRegEvento", ns_nfse_nacional);
+            ped.SetAttribute("versao", "1.00");
+            doc.AppendChild(ped);
+            XmlElement inf = Filho(ped, "infPedReg");
+            inf.SetAttribute("Id", "PRE" + chave + "101101" + "001");
+            Filho(inf, "tpAmb", t.ambiente_nfse == 1 ? "1" : "2");
+            Filho(inf, "verAplic", "NOTA_1.00");
+            Filho(inf, "dhEvento", DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture));
+            Filho(inf, cnpj.Length == 11 ? "CPFAutor" : "CNPJAutor", cnpj);
+            Filho(inf, "chNFSe", chave);
+            Filho(inf, "nPedRegEvento", "1");
+            XmlElement canc = Filho(inf, "e101101");
+            Filho(canc, "xDesc", "Cancelamento de NFS-e");
+            Filho(canc, "cMotivo", codigo);
+            Filho(canc, "xMotivo", descricao);
+            Assinar(doc, ped, "#" + inf.GetAttribute("Id"));
+            return doc.OuterXml;
+        }
+
+        // Tomador ou intermediário: CNPJ/CPF do cadastro, NIF ou o motivo de não ter NIF (só do
+        // estrangeiro, com endereço no exterior), inscrição municipal, nome, endereço e contatos.
+        void Pessoa(XmlElement inf, string nome, DataRow dr, string nif, ComboBox naoNif, string caepf, string exterior, Func<string, string> num)
+        {
+            XmlElement p = Filho(inf, nome);
+            string doc = num(dr["cgc_cic"].ToString());
+            if (doc.Length == 14) Filho(p, "CNPJ", doc);
+            else if (doc.Length == 11) Filho(p, "CPF", doc);
+            else if (nif.Trim() != "") Filho(p, "NIF", nif.Trim());
+            else if (exterior.Trim() != "") Filho(p, "cNaoNIF", naoNif.Text.Substring(0, 1));
+            if (caepf.Trim() != "") Filho(p, "CAEPF", num(caepf));
+            if (num(dr["inscricao_municipal"].ToString()) != "") Filho(p, "IM", num(dr["inscricao_municipal"].ToString()));
+            Filho(p, "xNome", padrao.utilitarios.RemoverAcentos(dr["nome"].ToString().Trim()));
+            if (exterior.Trim() == "")
+                Endereco(p, dr["codigo_municipio"].ToString(), dr["cep"].ToString(), dr["endereco"].ToString(), dr["numero_imovel"].ToString(), dr["complemento"].ToString(), dr["bairro"].ToString());
+            else
+                Filho(Filho(Filho(p, "end"), "endExt"), "xEndPost", exterior.Trim());
+            if (num(dr["fone"].ToString()) != "") Filho(p, "fone", num(dr["fone"].ToString()));
+            if (dr["email"].ToString().Trim() != "") Filho(p, "email", dr["email"].ToString().Trim());
+        }
+
+        void Endereco(XmlElement pai, string cMun, string cep, string xLgr, string nro, string xCpl, string xBairro)
+        {
+            XmlElement end = Filho(pai, "end");
+            XmlElement endNac = Filho(end, "endNac");
+            Filho(endNac, "cMun", cMun);
+            Filho(endNac, "CEP", new string(cep.Where(char.IsDigit).ToArray()));
+            Filho(end, "xLgr", xLgr.Trim());
+            Filho(end, "nro", nro.Trim() == "" ? "S/N" : nro.Trim());
+            if (xCpl.Trim() != "") Filho(end, "xCpl", xCpl.Trim());
+            Filho(end, "xBairro", xBairro.Trim());
+        }
+
+        static XmlElement Filho(XmlElement pai, string nome, string texto = null)
+        {
+            XmlElement e = pai.OwnerDocument.CreateElement(nome, ns_nfse_nacional);
+            if (texto != null) e.InnerText = texto;
+            pai.AppendChild(e);
+            return e;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -318,6 +319,33 @@ namespace nota.classes
             {
                 erros_validacao.Add(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Confere na DPS nacional (sem assinatura) os campos que o leiaute exige e a tela monta:
+        /// identificação do tomador, municípios, código de tributação nacional, discriminação e
+        /// valor do serviço; cada falta vai para erros_validacao.
+        /// </summary>
+        public void ValidarXMLNFSe(string arquivo, string xml)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            Func<string, string> texto = nome => { XmlNodeList l = doc.GetElementsByTagName(nome); return l.Count > 0 ? l[0].InnerText.Trim() : ""; };
+            XmlElement toma = (XmlElement)doc.GetElementsByTagName("toma")[0];
+            if (toma == null || !new[] { "CNPJ", "CPF", "NIF", "cNaoNIF" }.Any(n => toma.GetElementsByTagName(n).Count > 0))
+                erros_validacao.Add("Tomador sem CNPJ/CPF, NIF ou motivo de não informar o NIF!");
+            if (!System.Text.RegularExpressions.Regex.IsMatch(texto("cLocEmi"), "^[0-9]{7}$"))
+                erros_validacao.Add("Código do município emissor (cLocEmi) inválido: " + texto("cLocEmi"));
+            if (!System.Text.RegularExpressions.Regex.IsMatch(texto("cLocPrestacao"), "^[0-9]{7}$"))
+                erros_validacao.Add("Código do município da prestação (cLocPrestacao) inválido: " + texto("cLocPrestacao"));
+            if (!System.Text.RegularExpressions.Regex.IsMatch(texto("cTribNac"), "^[0-9]{6}$"))
+                erros_validacao.Add("Código de tributação nacional (cTribNac) deve ter 6 dígitos: " + texto("cTribNac"));
+            if (texto("xDescServ") == "") erros_validacao.Add("Discriminação do serviço (xDescServ) não informada!");
+            decimal valor;
+            if (!decimal.TryParse(texto("vServ"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out valor) || valor <= 0)
+                erros_validacao.Add("Valor do serviço (vServ) deve ser maior que zero!");
+            if (mostrar_msgbox && erros_validacao.Count > 0)
+                MessageBox.Show(string.Join(Environment.NewLine, erros_validacao), "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }

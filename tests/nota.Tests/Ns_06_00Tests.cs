@@ -1,0 +1,384 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using Mestre;
+using Xunit;
+
+namespace nota.Tests
+{
+    /// <summary>
+    /// NFS-e nacional (Ns_06_00) aberta pelo menu da janela principal, contra o servidor substituto:
+    /// configuração, DPS de dois serviços para um tomador de db/dados.sql, gravação, envio, consulta,
+    /// DANFS-e, cancelamento, substituição, estorno e as recusas.
+    /// </summary>
+    public class Ns_06_00Tests
+    {
+        public Ns_06_00Tests()
+        {
+            foreach (string tabela in new[] { "nota", "nota_item", "corrente", "titulos", "centro_custo_m" })
+                Banco.Executa("DELETE FROM " + tabela + " WHERE uso = 39");
+            Banco.Executa("DELETE FROM caixa_movimento WHERE modelo_nota = 39");
+            Banco.Executa("DELETE FROM nota_calculos WHERE tipo_nota IN (31, 32)");
+        }
+
+        static T Campo<T>(object o, string nome)
+        {
+            return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static Ns_06_00 AbreTela()
+        {
+            Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
+            janela.Show();
+            List<string> msgs = Atende(() => janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "NFS-e Nacional").PerformClick());
+            Assert.Empty(msgs);
+            return (Ns_06_00)janela.MdiChildren.Last(f => f is Ns_06_00);
+        }
+
+        /// <summary>
+        /// Faz a ação atendendo às janelas modais que ela abrir: caixas de mensagem (responde Sim às
+        /// perguntas), a pesquisa de tomador (escolhe o nome), a de serviços (dá duplo clique no
+        /// código) e a abertura do caixa. Devolve o título e o texto de cada mensagem.
+        /// </summary>
+        static List<string> Atende(Action acao, string tomador = "CLIENTE SERVICOS LTDA", string servico = "NFS002")
+        {
+            List<string> vistas = new List<string>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Tela.FormsAbertas().FirstOrDefault(x => x.Modal);
+                if (f == null) return;
+                switch (f.GetType().Name)
+                {
+                    case "MessageBoxForm":
+                        string texto = f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        vistas.Add(texto);
+                        Button sim = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
+                        if (sim != null) sim.PerformClick(); else f.Close();
+                        break;
+                    case "Ge_63_00":
+                        if (tomador == null) { f.Close(); break; }
+                        Escolhe(Campo<DataGridView>(f, "grid31"), "nome", tomador);
+                        Campo<Button>(f, "btnSelecionar").PerformClick();
+                        break;
+                    case "Re_05_00":
+                        DataGridView grid = Campo<DataGridView>(f, "grid31");
+                        Escolhe(grid, "codigo", servico);
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                        f.Close();
+                        break;
+                    case "Pa_08_00":
+                        Campo<Button>(f, "btnConfirmar").PerformClick();
+                        break;
+                    default:
+                        f.Close();
+                        break;
+                }
+            };
+            timer.Start();
+            try { acao(); Tela.Eventos(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistas;
+        }
+
+        static void Escolhe(DataGridView grid, string coluna, string valor)
+        {
+            DataGridViewRow linha = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)[coluna].ToString() == valor);
+            grid.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        // Aba Configurações: serviço padrão NFS001 (101 / 010101), ISS de 2%, atividade do serviço.
+        static void Configura(Ns_06_00 tela)
+        {
+            tela.cbServPadrao.SelectedIndex = 0;
+            tela.cbSubItemServico.SelectedIndex = 0;
+            tela.txtCodServicoPadrao.Text = "NFS001";
+            tela.txtCodServicoPadrao.Tag = Banco.Consulta("SELECT record_id FROM estoque WHERE codigo = 'NFS001'").Rows[0][0].ToString();
+            tela.txtDescServPadrao.Text = "DESENVOLVIMENTO DE SISTEMAS";
+            tela.nbs_padrao = "115021000";
+            tela.ckCalculaISS.Checked = true;
+            tela.txtISSPadrao.Text = "2,00";
+            tela.txtSeriePadrao.Text = "7";
+            tela.btnAdd.PerformClick();
+            tela.dtServAtividade.Rows[0]["servico"] = tela.cbServPadrao.Items[0];
+            tela.dtServAtividade.Rows[0]["valor_imposto"] = 2.0;
+            tela.dtServAtividade.Rows[0]["valor_municipal"] = 2.0;
+        }
+
+        // A tela pronta para emitir: sem configuração salva, ela só mostra a aba Configurações, que
+        // é preenchida e salva (e a tela se fecha); depois é reaberta.
+        static Ns_06_00 Configurada()
+        {
+            Ns_06_00 tela = AbreTela();
+            Configura(tela);
+            Assert.Contains("Atenção!: Configurações da NFS-e salvas com sucesso!", Atende(() => tela.btnSalvaConfig.PerformClick()));
+            return AbreTela();
+        }
+
+        // DPS novo (F1) para o tomador, com o serviço padrão e NFS002 (F4); 150,00 + 80,00.
+        static Ns_06_00 DpsDeDoisServicos(string tomador = "CLIENTE SERVICOS LTDA")
+        {
+            Ns_06_00 tela = Configurada();
+            Atende(() => tela.tbrNovo.PerformClick(), tomador);
+            Atende(() => tela.btnLocServico.PerformClick());
+            return tela;
+        }
+
+        static List<string> Salva(Ns_06_00 tela) { return Atende(() => tela.tbrSalvarNFSe.PerformClick()); }
+
+        static List<string> Envia(Ns_06_00 tela) { return Atende(() => tela.tbrEnviarNFSe.PerformClick()); }
+
+        static DataRow Nota(string dps)
+        {
+            return Banco.Consulta("SELECT * FROM nota WHERE uso = 39 AND modelo_nota = 39 AND nota = " + dps).Rows[0];
+        }
+
+        [Fact]
+        public void ConfiguracaoSalvaNaAbaVoltaAoReabrirATela()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = AbreTela();
+                Assert.False(tela.tabMae.TabPages.Contains(tela.tabRPS));
+                Configura(tela);
+                tela.ckCalculaCBS.Checked = true;
+                tela.txtCBSPadrao.Text = "0,90";
+                Atende(() => tela.btnSalvaConfig.PerformClick());
+                Assert.True(tela.IsDisposed);
+
+                tela = AbreTela();
+                Assert.True(tela.tabMae.TabPages.Contains(tela.tabRPS));
+                Assert.Equal("7", tela.txtSeriePadrao.Text);
+                Assert.Equal("2,00", tela.txtISSPadrao.Text);
+                Assert.Equal("0,90", tela.txtCBSPadrao.Text);
+                Assert.True(tela.ckCalculaISS.Checked && tela.ckCalculaCBS.Checked);
+                Assert.Equal("NFS001", tela.txtCodServicoPadrao.Text);
+                Assert.Equal(tela.cbServPadrao.Items[0], tela.dtServAtividade.Rows[0]["servico"]);
+                Assert.Equal("7", tela.txtSerie.Text);
+            });
+        }
+
+        [Fact]
+        public void DpsDeDoisServicosCalculaIssRetidoOuNaoEIbsCbsNaDps()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Assert.Equal("CLIENTE SERVICOS LTDA", tela.lblNomeTomador.Text);
+                Assert.Equal(2, tela.dtServicos.Rows.Count);
+                Assert.Equal("230,00", tela.txtTotalServico.Text);
+                Assert.Equal("4,60", tela.txtValorAlqISS.Text);
+                Assert.Equal("230,00", tela.txtValorLiquido.Text);
+
+                tela.cbISSRetido.SelectedIndex = 1;
+                tela.ChamandoValidacao_Validating(tela, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("4,60", tela.txtValorISSRetido.Text);
+                Assert.Equal("225,40", tela.txtValorLiquido.Text);
+
+                tela.ckCalculaCBS.Checked = true;
+                tela.cbUFIncIBS.Text = "SP";
+                tela.cbCidadeIncIBS.Items.Add("SAO PAULO");
+                tela.cbCidadeIncIBS.Text = "SAO PAULO";
+                tela.txtPercCBS.Text = "0,90";
+                tela.cbClassCBSIBS.SelectedIndex = tela.cbClassCBSIBS.FindString("200028");
+                tela.ChamandoValidacao_Validating(tela, new System.ComponentModel.CancelEventArgs());
+                Assert.Empty(tela.dtErrosXML.Rows);
+                System.Xml.XmlDocument dps = new System.Xml.XmlDocument();
+                dps.LoadXml(tela.XMLGerado);
+                Assert.Equal("2", dps.GetElementsByTagName("tpRetISSQN")[0].InnerText);
+                Assert.Equal("230.00", dps.GetElementsByTagName("vServ")[0].InnerText);
+                Assert.Equal("200028", dps.GetElementsByTagName("cClassTrib")[0].InnerText);
+                Assert.Equal("0.90", dps.GetElementsByTagName("pCBS")[0].InnerText);
+            });
+        }
+
+        [Fact]
+        public void SalvarGravaADpsComItensELancamentos()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Assert.Contains("Atenção!: DPS gerado com sucesso!", Salva(tela));
+                string dps = tela.txtDPS.Text;
+                DataRow nota = Nota(dps);
+                Assert.Equal(230m, Convert.ToDecimal(nota["total"]));
+                Assert.Equal(4.60m, Convert.ToDecimal(nota["iss"]));
+                Assert.Equal(2, Banco.Consulta("SELECT * FROM nota_item WHERE uso = 39 AND nota = " + dps).Rows.Count);
+                DataTable cx = Banco.Consulta("SELECT valor FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps);
+                Assert.Equal(230m, Convert.ToDecimal(cx.Rows[0]["valor"]));
+                Assert.Equal(2, Banco.Consulta("SELECT * FROM corrente WHERE uso = 39 AND nota = " + dps).Rows.Count);
+                string xml = Banco.Consulta("SELECT descricao FROM nota_calculos WHERE tipo_nota = 31 AND numero = " + dps).Rows[0][0].ToString();
+                Assert.Contains("<Signature", xml);
+                Assert.Equal("Normal", tela.lblSituacao.Text);
+            });
+        }
+
+        [Fact]
+        public void EnviarTrazChaveENumeroQueAConsultaEODanfseConfirmam()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Assert.Contains("Atenção!: Nota enviada com sucesso!\n", Envia(tela).Select(m => m.Replace("\r", "")));
+                DataRow nota = Nota(tela.txtDPS.Text);
+                string chave = nota["nfe_chave_acesso"].ToString();
+                Assert.Equal(50, chave.Length);
+                Assert.Equal(tela.txtNFs.Text, nota["numero"].ToString());
+                Assert.Equal(Convert.ToInt32(chave.Substring(23, 13)).ToString(), tela.txtNFs.Text);
+                Assert.Equal("Enviada", tela.lblSituacao.Text);
+                Assert.True(File.Exists(Path.Combine(tela.pasta_enviados, DateTime.Now.ToString("yyyyMM"), chave + "-procNFSe.xml")));
+
+                Assert.Equal(new[] { "Atenção!: A nota está correta!" }, Atende(() => tela.btnConsultarNFe.PerformClick()));
+
+                string pdf = Path.Combine(tela.pasta_pdf, chave + ".pdf");
+                File.Delete(pdf);
+                try { tela.ImprimirDANFSe(chave); } catch (System.ComponentModel.Win32Exception) { } // nenhum leitor de PDF aqui
+                Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                Assert.Contains(chave, File.ReadAllText(pdf));
+            });
+        }
+
+        [Fact]
+        public void CancelarExigeMotivoERegistraOEventoNoServidor()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Envia(tela);
+                string dps = tela.txtDPS.Text, chave = tela.txtChaveAcesso.Text;
+                tela.tbrCancelarNFSe.PerformClick();
+                tela.txtCancelar.Text = "curto";
+                Assert.Equal(new[] { "Atenção!: Digite o motivo de cancelamento com no mínimo 15 caracteres!" }, Atende(() => tela.btnConfirmaCanc.PerformClick()));
+                Assert.True(Convert.ToBoolean(Nota(dps)["status"]));
+
+                tela.txtCancelar.Text = "Servico cobrado em duplicidade";
+                Atende(() => tela.btnConfirmaCanc.PerformClick());
+                DataRow nota = Nota(dps);
+                Assert.False(Convert.ToBoolean(nota["status"]));
+                Assert.True(Convert.ToBoolean(nota["estornada"]));
+                string evento = File.ReadAllText(Path.Combine(tela.pasta_enviados, DateTime.Now.ToString("yyyyMM"), chave + "-canc.xml"));
+                Assert.Contains("<chNFSe>" + chave + "</chNFSe>", evento);
+                Assert.Contains("<xMotivo>Servico cobrado em duplicidade</xMotivo>", evento);
+            });
+        }
+
+        [Fact]
+        public void SubstituirEmiteNovaNfseQueDesativaASubstituida()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Envia(tela);
+                string dps = tela.txtDPS.Text, chave = tela.txtChaveAcesso.Text;
+                Atende(() => tela.tbrSubstituir.PerformClick());
+                Assert.Equal(1, tela.cbTipoNFSe.SelectedIndex);
+                Assert.Equal(chave, tela.txtChavesubst.Text);
+                Assert.Equal("230,00", tela.txtTotalServico.Text);
+                tela.cbMotivoSubst.SelectedIndex = 1;
+                Envia(tela);
+                DataRow nova = Nota(tela.txtDPS.Text);
+                Assert.NotEqual(dps, tela.txtDPS.Text);
+                Assert.Equal(chave, nova["recibo_nfe"].ToString());
+                Assert.Equal(50, nova["nfe_chave_acesso"].ToString().Length);
+                Assert.False(Convert.ToBoolean(Nota(dps)["status"]));
+            });
+        }
+
+        [Fact]
+        public void EstornarDpsSalvoDesfazOsLancamentos()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Salva(tela);
+                string dps = tela.txtDPS.Text;
+                Atende(() => tela.tbrEstornarNFSe.PerformClick());
+                Assert.True(Convert.ToBoolean(Nota(dps)["estornada"]));
+                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows);
+            });
+        }
+
+        [Fact]
+        public void SemTomadorOuComTomadorSemDocumentoADpsNaoSeGrava()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = Configurada();
+                Atende(() => tela.tbrNovo.PerformClick(), null);
+                Assert.False(tela.tbrSalvarNFSe.Enabled);
+                Assert.Equal("", tela.SalvarDados());
+                Assert.Contains("Inserir o tomador do serviço!", tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+
+                Atende(() => tela.tbrNovo.PerformClick(), "TOMADOR SEM DOCUMENTO");
+                Assert.Equal("TOMADOR SEM DOCUMENTO", tela.lblNomeTomador.Text);
+                Assert.Contains(tela.dtErrosXML.Rows.Cast<DataRow>(), r => r["descricao"].ToString().Contains("CNPJ/CPF"));
+                Assert.False(tela.tbrSalvarNFSe.Enabled);
+                Assert.Empty(Banco.Consulta("SELECT * FROM nota WHERE uso = 39").Rows);
+            });
+        }
+
+        [Fact]
+        public void CertificadoDeOutroCnpjERecusadoPeloServidor()
+        {
+            string assunto = "CN=OUTRA EMPRESA LTDA:99888777000166";
+            string anterior = Mestre.Properties.Settings.Default.certificado_nfe;
+            InstalaCertificado(assunto);
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                try
+                {
+                    Mestre.Properties.Settings.Default["certificado_nfe"] = assunto;
+                    List<string> msgs = Envia(tela);
+                    Assert.True(msgs.Any(m => m.Contains("E0312")), string.Join(" | ", msgs));
+                    DataRow nota = Banco.Consulta("SELECT * FROM nota WHERE uso = 39 ORDER BY record_id DESC LIMIT 1").Rows[0];
+                    Assert.Contains("E0312", nota["motivo_erro_retorno_nfe"].ToString());
+                    Assert.Equal("", nota["nfe_chave_acesso"].ToString());
+                }
+                finally { Mestre.Properties.Settings.Default["certificado_nfe"] = anterior; }
+            });
+        }
+
+        // Certificado de teste de outro CNPJ no repositório My (gerado de novo até o Mono devolver a
+        // chave privada, como em scripts/ambiente.sh).
+        static void InstalaCertificado(string assunto)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ns06cert");
+            for (int tentativa = 0; tentativa < 8 && !ComChave(assunto); tentativa++)
+            {
+                Directory.CreateDirectory(dir);
+                Roda("openssl", "req -x509 -newkey rsa:2048 -nodes -days 30 -subj \"/" + assunto + "\" -keyout " + dir + "/k.pem -out " + dir + "/c.pem");
+                Roda("openssl", "pkcs12 -export -inkey " + dir + "/k.pem -in " + dir + "/c.pem -out " + dir + "/c.pfx -passout pass:1234 -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+                Roda("openssl", "x509 -in " + dir + "/c.pem -outform DER -out " + dir + "/c.cer");
+                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadWrite);
+                foreach (X509Certificate2 c in store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, assunto, false)) store.Remove(c);
+                store.Close();
+                Roda("certmgr", "-add -c My " + dir + "/c.cer");
+                Roda("certmgr", "-importKey -c -p 1234 My " + dir + "/c.pfx");
+            }
+        }
+
+        static bool ComChave(string assunto)
+        {
+            X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            return store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, assunto, false).Cast<X509Certificate2>().Any(c => c.HasPrivateKey);
+        }
+
+        static void Roda(string programa, string argumentos)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo(programa, argumentos) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
+        }
+    }
+}
