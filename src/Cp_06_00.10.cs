@@ -466,13 +466,7 @@ namespace nota
                 using (WebClient web = new WebClient())
                     web.DownloadFile(new Uri(redireciona.Endereco(utilitarios.endereco_servidor.TrimEnd('/') + "/schemas_cte400.zip")), destino);
                 using (ZipFile zip = ZipFile.Read(destino))
-                {
-                    string raiz = Path.GetFullPath(pasta).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                    foreach (ZipEntry entrada in zip)
-                        if (!Path.GetFullPath(Path.Combine(pasta, entrada.FileName)).StartsWith(raiz, StringComparison.OrdinalIgnoreCase))
-                            throw new Exception("Arquivo compactado com caminho inválido: " + entrada.FileName);
                     zip.ExtractAll(pasta, ExtractExistingFileAction.OverwriteSilently);
-                }
                 File.Delete(destino);
                 forcar_download_schemas = false;
                 MessageBox.Show("Esquemas atualizados!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);

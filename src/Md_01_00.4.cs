@@ -613,6 +613,8 @@ namespace nota
 				tabMae.TabPages.Remove(tabMDFe);
 				tabMae.TabPages.Remove(tabMonitoracao);
 				tabMae.SelectedTab = tabConfig;
+				// No Mono a aba que passa a ocupar o índice da removida fica selecionada sem ser mostrada.
+				tabConfig.Show();
 			}
 		}
 		/// <summary>

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Mestre.classes;
+using Npgsql;
 
 namespace nota
 {
@@ -17,7 +18,8 @@ namespace nota
             dtParametros.Rows.Clear();
             dtParametros.Merge(ConsultaSQL.RetornaDataSet("SELECT ep.item, ep.campo_valor, ep.campo_string, c.descricao, c.auxiliar " +
                             " FROM empresa_parametro ep LEFT JOIN contas c ON c.auxiliar = ep.campo_valor AND c.empresa_id = ep.empresa_id " +
-                            " WHERE ep.empresa_id = " + Empresa + " AND (ep.item IN (71, 121, 122) OR (ep.item IN (26, 66) AND c.auxiliar IS NOT NULL))").Tables[0]);
+                            " WHERE ep.empresa_id = @empresa AND (ep.item IN (71, 121, 122) OR (ep.item IN (26, 66) AND c.auxiliar IS NOT NULL))",
+                            new NpgsqlParameter("empresa", Empresa)).Tables[0]);
         }
 
         // Estorno: a NFS-e volta a ABERTA para ser corrigida e salva de novo; os lançamentos dela (mesmo
@@ -42,20 +44,25 @@ namespace nota
 
                 int id = Convert.ToInt32(dtNFSe.Rows[0]["record_id"]);
                 int nrocomum = dtNFSe.Rows[0]["nrocomum"] == DBNull.Value ? 0 : Convert.ToInt32(dtNFSe.Rows[0]["nrocomum"]);
-                string filtro = " WHERE empresa_id = " + Empresa + " AND uso = 28 AND nrocomum = " + nrocomum;
+                const string filtro = " WHERE empresa_id = @empresa AND uso = 28 AND nrocomum = @nrocomum";
 
                 // Títulos já baixados não são estornados aqui: a baixa tem de ser estornada antes.
-                if (nrocomum > 0 && ConsultaSQL.RetornaDataSet("SELECT record_id FROM titulos" + filtro + " AND situacao = true AND baixas > 0").Tables[0].Rows.Count > 0)
+                if (nrocomum > 0 && ConsultaSQL.RetornaDataSet("SELECT record_id FROM titulos" + filtro + " AND situacao = true AND baixas > 0",
+                    new NpgsqlParameter("empresa", Empresa), new NpgsqlParameter("nrocomum", nrocomum)).Tables[0].Rows.Count > 0)
                     throw new Exception("A NFS-e " + txtNNFSe.Text + " possui título(s) baixado(s). Estorne a(s) baixa(s) antes!");
 
-                List<string> script = new List<string>();
-                script.Add("UPDATE nota SET estornada = true" + (cancela ? ", status = false" : "") + " WHERE record_id = " + id);
+                List<NpgsqlCommand> script = new List<NpgsqlCommand>();
+                script.Add(new NpgsqlCommand("UPDATE nota SET estornada = true" + (cancela ? ", status = false" : "") + " WHERE record_id = @id"));
+                script[0].Parameters.AddWithValue("id", id);
                 if (nrocomum > 0)
                 {
-                    script.Add("UPDATE corrente SET situacao = false" + filtro);
-                    script.Add("UPDATE titulos SET situacao = false" + filtro);
-                    script.Add("DELETE FROM caixa_movimento" + filtro);
-                    script.Add("DELETE FROM centro_custo_m" + filtro);
+                    foreach (string sql in new[] { "UPDATE corrente SET situacao = false", "UPDATE titulos SET situacao = false", "DELETE FROM caixa_movimento", "DELETE FROM centro_custo_m" })
+                    {
+                        NpgsqlCommand cmd = new NpgsqlCommand(sql + filtro);
+                        cmd.Parameters.AddWithValue("empresa", Empresa);
+                        cmd.Parameters.AddWithValue("nrocomum", nrocomum);
+                        script.Add(cmd);
+                    }
                 }
 
                 if (ConsultaSQL.RetornaUpdate(script) > 0)

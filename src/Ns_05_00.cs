@@ -437,6 +437,8 @@ namespace nota
         
         public void CarregaDespesa()
         {
+            // No Mono o combo religado fica sem seleção: a despesa escolhida volta depois da carga.
+            object despesa = combDespesa.SelectedValue;
             // Clearing before the merge keeps reloads from duplicating rows.
             dtDespesa.Rows.Clear();
             // Only accounts of this company in group 3 with situation 3 are listed as expense
@@ -446,6 +448,8 @@ namespace nota
                 " WHERE empresa_id = " + Empresa +
                 " AND grupo = 3 AND situacao = 3" +
                 " ORDER BY descricao").Tables[0], true, MissingSchemaAction.Add);
+            if (despesa != null)
+                combDespesa.SelectedValue = despesa;
 
             // An empty result only warns. The form stays usable with an empty expense list.
             if (!(dtDespesa.Rows.Count > 0))

@@ -2,7 +2,6 @@
 // Status do serviço, autorização por lote (recibo 103, depois o retorno 104 com um protCTe por CT-e) e o evento
 // de cancelamento 110111. Cada resposta sai do pedido e do estado: CT-e autorizados (cte), lotes (lote_cte) e
 // eventos (evento_cte) ficam em estado.xml. Códigos e leiautes do Manual de Orientação do Contribuinte do CT-e.
-// Serve ainda o pacote de esquemas do CT-e que a tela baixa (servidor de arquivos do fornecedor).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,16 +20,17 @@ namespace servidor
             Program.RegistraSoap("enviCTe", Autorizacao);
             Program.RegistraSoap("consReciCTe", RetAutorizacao);
             Program.RegistraSoap("eventoCTe", Evento);
-            Program.RegistraCaminho("/schemas_cte400.zip", PacoteEsquemas);
         }
 
         static string Status(Pedido p)
         {
             XmlElement r = p.Documento.DocumentElement;
-            string tpAmb = V(r, "tpAmb");
+            // cUF do pedido; sem ele (o consStatServCTe do módulo não o traz), o do autorizador do caminho: SP em
+            // /CTeWS/, senão a SVRS (RS)
+            string tpAmb = V(r, "tpAmb"), cUF = V(r, "cUF") != "" ? V(r, "cUF") : p.Caminho.StartsWith("/CTeWS/", StringComparison.OrdinalIgnoreCase) ? "35" : "43";
             return Abre("retConsStatServCTe", r) + T("tpAmb", tpAmb) + T("verAplic", Program.VerAplic) +
                 (V(r, "xServ") != "STATUS" ? T("cStat", "215") + T("xMotivo", "Rejeicao: Falha no schema XML") :
-                T("cStat", "107") + T("xMotivo", "Servico em Operacao")) + T("cUF", "35") + T("dhRecbto", Program.Agora()) + T("tMed", "1") + "</retConsStatServCTe>";
+                T("cStat", "107") + T("xMotivo", "Servico em Operacao")) + T("cUF", cUF) + T("dhRecbto", Program.Agora()) + T("tMed", "1") + "</retConsStatServCTe>";
         }
 
         // enviCTe: o lote recebido (103) com o recibo; o resultado de cada CT-e fica para o consReciCTe.
@@ -146,18 +146,6 @@ namespace servidor
                 cte.SetAttribute("situacao", "101");
             }
             return retorno;
-        }
-
-        // Servidor de arquivos do fornecedor: o pacote de esquemas que a tela baixa, só com a pasta schemas_cte400
-        // (os XSD da SEFAZ não vêm com o projeto).
-        static Resposta PacoteEsquemas(Pedido p)
-        {
-            using (System.IO.MemoryStream m = new System.IO.MemoryStream())
-            {
-                using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(m, System.IO.Compression.ZipArchiveMode.Create, true))
-                    zip.CreateEntry("schemas_cte400/");
-                return new Resposta { TipoConteudo = "application/zip", Bytes = m.ToArray() };
-            }
         }
 
         static XmlNamespaceManager NovoNsm()

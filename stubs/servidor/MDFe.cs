@@ -2,9 +2,6 @@
 // autorização por lote (recibo e retorno), consulta pela chave e os eventos 110111 (cancelamento)
 // e 110112 (encerramento). Cada resposta sai do pedido e do estado: manifestos autorizados, lotes e
 // eventos ficam em estado.xml. Códigos e leiautes do Manual de Orientação do Contribuinte do MDF-e.
-// Também faz as vezes do servidor de arquivos do fornecedor para o pacote de esquemas que a tela do
-// MDF-e baixa (schemas_mdfe300.zip): a pasta schemas_mdfe300, sem os arquivos XSD da SEFAZ, que não
-// vêm com o projeto (sem eles a montagem do XML não valida pelo esquema).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,17 +21,6 @@ namespace servidor
             Program.RegistraSoap("consReciMDFe", RetAutorizacao);
             Program.RegistraSoap("consSitMDFe", Consulta);
             Program.RegistraSoap("eventoMDFe", Evento);
-            Program.RegistraCaminho("/schemas_mdfe300.zip", PacoteEsquemas);
-        }
-
-        static Resposta PacoteEsquemas(Pedido p)
-        {
-            using (System.IO.MemoryStream m = new System.IO.MemoryStream())
-            {
-                using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(m, System.IO.Compression.ZipArchiveMode.Create, true))
-                    zip.CreateEntry("schemas_mdfe300/");
-                return new Resposta { TipoConteudo = "application/zip", Bytes = m.ToArray() };
-            }
         }
 
         // a UF vem do cabeçalho mdfeCabecMsg

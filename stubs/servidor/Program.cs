@@ -33,6 +33,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -64,6 +65,37 @@ namespace servidor
         {
             caminhos.Add(new KeyValuePair<string, ServicoRest>(prefixo, servico));
             caminhos.Sort((a, b) => b.Key.Length.CompareTo(a.Key.Length));
+        }
+
+        // Servidor de arquivos do fornecedor (appSettings endereco_servidor, pelo redirecionamento): os pacotes
+        // de esquemas que as telas do CT-e e do MDF-e baixam. O caminho nomeia a pasta (/schemas_cte400.zip:
+        // schemas_cte400), que vai compactada de servidor_arquivos, ao lado do servidor.exe, com os arquivos que o
+        // servidor tiver nela; sem nenhum, o pacote leva só a pasta.
+        public static void Registra()
+        {
+            foreach (string pacote in new[] { "/schemas_cte400.zip", "/schemas_mdfe300.zip" })
+                RegistraCaminho(pacote, Pacote);
+        }
+
+        static Resposta Pacote(Pedido pedido)
+        {
+            string nome = Path.GetFileNameWithoutExtension(pedido.Caminho);
+            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor_arquivos", nome);
+            using (MemoryStream m = new MemoryStream())
+            {
+                using (ZipArchive zip = new ZipArchive(m, ZipArchiveMode.Create, true))
+                {
+                    zip.CreateEntry(nome + "/");
+                    if (Directory.Exists(pasta))
+                        foreach (string arquivo in Directory.GetFiles(pasta, "*", SearchOption.AllDirectories))
+                            using (Stream s = zip.CreateEntry(nome + "/" + arquivo.Substring(pasta.Length + 1)).Open())
+                            {
+                                byte[] bytes = File.ReadAllBytes(arquivo);
+                                s.Write(bytes, 0, bytes.Length);
+                            }
+                }
+                return new Resposta { TipoConteudo = "application/zip", Bytes = m.ToArray() };
+            }
         }
 
         static int Main(string[] args)

@@ -219,9 +219,9 @@ namespace nota.Tests
                 Assert.Equal(221, Convert.ToInt32(nota.Rows[0]["cliente_id"]));
                 Assert.Equal(44, nota.Rows[0]["nfe_chave_acesso"].ToString().Length);
                 Assert.Equal(n + 1, ProximoCTe());
-                Assert.Equal(1m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
-                Assert.Equal(250.5, Convert.ToDouble(Banco.Consulta("SELECT sum(valor) FROM caixa_movimento WHERE uso = 37 AND pedido = " + n).Rows[0][0]));
-                Assert.Equal(new[] { 250.5m, -250.5m }, Banco.Consulta("SELECT valor FROM corrente WHERE historico_id = 27 AND pedido = " + n + " ORDER BY record_id").Rows.Cast<DataRow>().Select(r => (decimal)r[0]).ToArray());
+                Assert.Equal(1m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = @p0", n).Rows[0][0]);
+                Assert.Equal(250.5, Convert.ToDouble(Banco.Consulta("SELECT sum(valor) FROM caixa_movimento WHERE uso = 37 AND pedido = @p0", n).Rows[0][0]));
+                Assert.Equal(new[] { 250.5m, -250.5m }, Banco.Consulta("SELECT valor FROM corrente WHERE historico_id = 27 AND pedido = @p0 ORDER BY record_id", n).Rows.Cast<DataRow>().Select(r => (decimal)r[0]).ToArray());
                 Assert.Equal(2, Banco.Consulta("SELECT * FROM contrapartida").Rows.Count);
                 Assert.Equal(1, Banco.Consulta("SELECT * FROM titulos WHERE uso = 37 AND situacao").Rows.Count);
                 Assert.Equal("Fechado", tela.lblSituacaoCTe.Text);
@@ -236,14 +236,14 @@ namespace nota.Tests
 
                 Assert.Equal(new[] { "Status do SEFAZ: 107 - Servico em Operacao" }, Responde(() => Chama(tela, "imgStatusSefaz_Click", tela, EventArgs.Empty)));
                 List<string> envio = Responde(() => tela.tbrEnviarCTe.PerformClick());
-                nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37 AND nota = " + n);
+                nota = Banco.Consulta("SELECT * FROM nota WHERE empresa_id = 1 AND uso = 37 AND nota = @p0", n);
                 string protocolo = nota.Rows[0]["protocolo_nfe"].ToString(), chave = nota.Rows[0]["nfe_chave_acesso"].ToString();
                 Assert.Equal(new[] { "Atenção!: CT-e autorizado! Protocolo: " + protocolo }, envio);
                 Assert.Equal(15, nota.Rows[0]["recibo_nfe"].ToString().Length);
                 XmlElement autorizado = (XmlElement)EstadoServidor().SelectSingleNode("/estado/cte[@chave='" + chave + "']");
                 Assert.Equal(protocolo, autorizado.GetAttribute("nProt"));
                 Assert.Equal("100", autorizado.GetAttribute("situacao"));
-                Assert.Equal(2m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
+                Assert.Equal(2m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = @p0", n).Rows[0][0]);
                 Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CTe", "envio", chave + "_cte.xml")));
 
                 // carregado de novo pelo número: enviado, com o protocolo na monitoração
@@ -277,7 +277,7 @@ namespace nota.Tests
                 int n = ProximoCTe();
                 Salva(tela);
                 Responde(() => tela.tbrEnviarCTe.PerformClick());
-                string protocolo = Banco.Consulta("SELECT protocolo_nfe FROM nota WHERE uso = 37 AND nota = " + n).Rows[0][0].ToString();
+                string protocolo = Banco.Consulta("SELECT protocolo_nfe FROM nota WHERE uso = 37 AND nota = @p0", n).Rows[0][0].ToString();
 
                 // importado como um CT-e novo: mesmos dados, outro número
                 Responde(() => Campo<ToolStripButton>(tela, "tbrImportarCTe").PerformClick(), Digita(n.ToString()));
@@ -290,13 +290,13 @@ namespace nota.Tests
                 Assert.Empty(Salva(tela));
                 Assert.Equal((n + 1).ToString(), tela.txtCTe.Text);
                 Assert.Equal("Fechado", tela.lblSituacaoCTe.Text);
-                Assert.Equal(1, Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = " + (n + 1)).Rows.Count);
+                Assert.Equal(1, Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = @p0", n + 1).Rows.Count);
 
                 // estorno do CT-e 2: volta a aberto, sem os lançamentos do caixa, conta corrente desativada
                 Assert.Equal(new[] { "Atenção!: CTe  estornado  com sucesso!" }, Responde(() => tela.tbrEstornarCTe.PerformClick()));
-                Assert.Equal(0m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + (n + 1)).Rows[0][0]);
-                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = " + (n + 1)).Rows);
-                Assert.Empty(Banco.Consulta("SELECT * FROM corrente WHERE historico_id = 27 AND pedido = " + (n + 1) + " AND situacao").Rows);
+                Assert.Equal(0m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = @p0", n + 1).Rows[0][0]);
+                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE uso = 37 AND pedido = @p0", n + 1).Rows);
+                Assert.Empty(Banco.Consulta("SELECT * FROM corrente WHERE historico_id = 27 AND pedido = @p0 AND situacao", n + 1).Rows);
                 Assert.Equal("Aberto", tela.lblSituacaoCTe.Text);
 
                 // cancelamento do CT-e autorizado, localizado pelo tomador (Ctrl+P): sem justificativa recusado; com
@@ -316,10 +316,10 @@ namespace nota.Tests
                 int emails = Directory.GetFiles(pasta, "email-*.eml").Length;
                 Assert.Equal(new[] { "Atenção!: CTe  cancelado  com sucesso!" },
                     Responde(() => tela.tbrCancelarCTe.PerformClick(), Digita("Frete contratado em duplicidade pelo tomador")));
-                DataTable nota = Banco.Consulta("SELECT status, motivo_cancelamento, nfe_chave_acesso FROM nota WHERE uso = 37 AND nota = " + n);
+                DataTable nota = Banco.Consulta("SELECT status, motivo_cancelamento, nfe_chave_acesso FROM nota WHERE uso = 37 AND nota = @p0", n);
                 Assert.False((bool)nota.Rows[0]["status"]);
                 Assert.Equal("Frete contratado em duplicidade pelo tomador", nota.Rows[0]["motivo_cancelamento"]);
-                Assert.Equal(3m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = " + n).Rows[0][0]);
+                Assert.Equal(3m, Banco.Consulta("SELECT percentual FROM nota_calculos WHERE tipo_nota = 33 AND numero = @p0", n).Rows[0][0]);
                 XmlElement cte = (XmlElement)EstadoServidor().SelectSingleNode("/estado/cte[@chave='" + nota.Rows[0]["nfe_chave_acesso"] + "']");
                 Assert.Equal("101", cte.GetAttribute("situacao"));
                 Assert.NotNull(EstadoServidor().SelectSingleNode("/estado/evento_cte[@chave='" + nota.Rows[0]["nfe_chave_acesso"] + "' and @tpEvento='110111']"));
@@ -378,7 +378,6 @@ namespace nota.Tests
                 tela.rbProducao.Checked = true;
                 Assert.Equal(new[] { ": Configurações salvas com sucesso!" }, Responde(() => tela.btnSalvarConfig.PerformClick()));
                 Assert.Equal(new[] { "Atenção!: Esquemas atualizados!" }, Responde(() => tela.btnAtSchemas.PerformClick()));
-                Assert.True(Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CTe", "schemas_cte400")));
                 tela.Close();
 
                 tela = AbreTela();

@@ -60,13 +60,11 @@ namespace nota.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
-        // A janela principal mais alta que os 850 px padrão: a tela tem AutoSize e a altura que o
-        // Resize dela impõe (principal - 110) precisa caber, senão o Mono redimensiona sem parar.
+        // A tela pelo menu da janela principal, no tamanho padrão dela.
         static Ns_05_00 AbreTela(List<string> mensagens = null)
         {
             Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
             janela.Show();
-            janela.Height = 1000;
             List<string> m = Tela.FechandoMensagens(() =>
             {
                 janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Entrada de NFS-e").PerformClick();
@@ -107,8 +105,9 @@ namespace nota.Tests
             };
         }
 
-        // Duplo clique nos centros da árvore (cada um leva o que falta ratear); valores dados trocam o
-        // valor da linha no grid como o usuário digita; depois Salvar.
+        // Duplo clique nos centros da árvore (cada um leva o que falta ratear); valores dados são
+        // digitados, um após o outro, no valor da primeira linha, e restos guarda depois de cada um o
+        // valor da célula e o resto; depois Salvar.
         static Action<Form> Rateio(string[] centros, decimal[] valores, List<string> restos = null)
         {
             return f =>
@@ -122,12 +121,12 @@ namespace nota.Tests
                 }
                 for (int i = 0; valores != null && i < valores.Length; i++)
                 {
-                    g.CurrentCell = g.Rows[i].Cells["colValorCentro"];
+                    g.CurrentCell = g.Rows[0].Cells["colValorCentro"];
                     g.BeginEdit(true);
                     g.EditingControl.Text = valores[i].ToString();
-                    g.CurrentCell = g.Rows[i].Cells[0];
+                    g.CurrentCell = g.Rows[0].Cells[0];
+                    if (restos != null) restos.Add(g.Rows[0].Cells["colValorCentro"].Value + " " + Campo<Label>(f, "lblRestoCentro").Text);
                 }
-                if (restos != null) restos.Add(Campo<Label>(f, "lblRestoCentro").Text);
                 Campo<ToolStripButton>(f, "tbrSalvar").PerformClick();
                 if (f.Visible) f.Close();
             };
@@ -181,7 +180,13 @@ namespace nota.Tests
             {
                 List<string> m = new List<string>();
                 Ns_05_00 tela = AbreTela(m);
-                m.AddRange(Digita(tela, 101, 5501, "10.000,00", new[] { "ADMINISTRATIVO" }, null));
+                // sem a cidade da prestação o Salvar recusa; com ela, salva com a despesa escolhida
+                m.AddRange(Digita(tela, 101, 5501, "10.000,00", new[] { "ADMINISTRATIVO" }, null, false));
+                Chama(tela, "combUF_Click", tela.combUF, EventArgs.Empty);
+                Assert.Contains(Com(() => tela.btnSalvarNFSe.PerformClick()), x => x.Contains("Selecione a cidade onde o serviço será prestado"));
+                Chama(tela, "combCidade_Click", tela.combCidade, EventArgs.Empty);
+                tela.combCidade.Text = "ARARAQUARA";
+                m.AddRange(Com(() => tela.btnSalvarNFSe.PerformClick()));
                 Assert.Contains(m, x => x.Contains("NFS-e 5501 salva com sucesso"));
 
                 DataRow n = Nota(101).Rows.Cast<DataRow>().Single();
@@ -193,6 +198,7 @@ namespace nota.Tests
                 Assert.Equal(500m, n["base_icms_s"]);
                 Assert.Equal(150m, n["imposto_renda"]);
                 Assert.Equal(9350m, n["total"]);
+                Assert.Equal(3001m, n["peso_bruto"]);
                 int nrocomum = (int)n["nrocomum"];
                 // plano: 2 lançamentos e 1 título; ISS e IRRF: 2 lançamentos e 1 título cada
                 Assert.Equal(6, Conta("corrente", nrocomum, " AND uso = 28 AND situacao"));
@@ -352,7 +358,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Ns_05_00 tela = AbreTela();
-                Com(() => Clica(tela, "importarNFSeWelnozoToolStripMenuItem"));
+                Com(() => Campo<ToolStripDropDownItem>(tela, "tbrImportarArq").DropDownItems[1].PerformClick());
                 DataGridView g = tela.gridNotas;
                 Assert.Equal(1, g.Rows.Count);
                 Chama(tela, "gridNotas_CellClick", g, new DataGridViewCellEventArgs(Campo<DataGridViewColumn>(tela, "colNota").Index, 0));
@@ -401,11 +407,13 @@ namespace nota.Tests
                 tela.txtValorLiquido.Text = "1.000,00";
                 List<string> restos = new List<string>();
                 List<string> m = Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(),
-                    Rateio(new[] { "ADMINISTRATIVO", "PRODUCAO", "ADMINISTRATIVO" }, new[] { 600m }, restos));
+                    Rateio(new[] { "ADMINISTRATIVO", "PRODUCAO", "ADMINISTRATIVO" }, new[] { 1500m, 600m }, restos));
                 Assert.Contains(m, x => x.Contains("O valor dos centros já foi completado"));
                 Assert.Contains(m, x => x.Contains("Este centro de custo já foi incluído"));
+                // acima do líquido: recusado e o valor da linha volta a 0
+                Assert.Contains(m, x => x.Contains("Valor ultrapassa o valor"));
                 Assert.Contains(m, x => x.Contains("O centro de custo não está completo. É necessário lançar 400,00"));
-                Assert.Equal(new[] { "400,00" }, restos);
+                Assert.Equal(new[] { "0 1.000,00", "600 400,00" }, restos);
                 Assert.Equal(0, tela.dtCentroCusto.Rows.Count);
             });
         }
