@@ -34,32 +34,33 @@ CREATE TABLE nota (
   cliente_id integer,
   transportadora integer,
   local_embarque text DEFAULT '',
-  nfe_chave_acesso varchar(44) DEFAULT '',
-  protocolo_nfe varchar(20) DEFAULT '',
+  nfe_chave_acesso varchar(60) DEFAULT '',
+  protocolo_nfe varchar(60) DEFAULT '',
   lote_nfe integer DEFAULT 0,
-  motivo_erro_retorno_nfe varchar(255) DEFAULT '',
+  motivo_erro_retorno_nfe text DEFAULT '',
   total numeric(15,2) DEFAULT 0,
   serie integer DEFAULT 1,
-  recibo_nfe varchar(20) DEFAULT '',
-  resposta_situacao varchar(255) DEFAULT '',
+  recibo_nfe varchar(60) DEFAULT '',
+  resposta_situacao text DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
   iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
   cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
   aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
-  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
-  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
-  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
-  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
-  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0,
+  outras numeric DEFAULT 0, frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0,
+  icms_s numeric DEFAULT 0, icms numeric DEFAULT 0, base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0,
+  servico numeric DEFAULT 0, itens integer DEFAULT 0, tipo integer DEFAULT 0,
+  sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0, tipo_notapaulista integer DEFAULT 0,
+  financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
   gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
   destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
   lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
-  uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
-  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
-  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
-  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
+  uf_veiculo varchar(10) DEFAULT '', uf_embarque varchar(10) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
   peso_bruto numeric(15,3) DEFAULT 0,
   perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
   perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
@@ -89,8 +90,8 @@ CREATE TABLE caixa_movimento (
   valor double precision,
   auxiliar bigint,
   diversos_id integer,
-  nome_conta varchar(50),
-  hora varchar(5),
+  nome_conta varchar(100) DEFAULT '',
+  hora varchar(8) DEFAULT '',
   cupom integer,
   data timestamp,
   status boolean,
@@ -98,10 +99,10 @@ CREATE TABLE caixa_movimento (
   nrocomum integer,
   titulo integer,
   historico varchar(100),
-  banco varchar(10),
-  agencia varchar(10),
-  conta varchar(20),
-  cheque varchar(20)
+  banco varchar(20) DEFAULT '',
+  agencia varchar(20) DEFAULT '',
+  conta varchar(30) DEFAULT '',
+  cheque varchar(30) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -109,7 +110,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor numeric(15,4) DEFAULT 0,
+  campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false,
   campo_byte bytea,
@@ -170,10 +171,9 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
+  cfo varchar(10) DEFAULT '', observacao text DEFAULT '',
   curva_abc varchar(255) DEFAULT '',
   contratado boolean DEFAULT false,
-  cfo varchar(4) DEFAULT '',
-  observacao text DEFAULT '',
   numero integer
 );
 
@@ -213,120 +213,13 @@ CREATE TABLE caixa (
   status boolean DEFAULT true
 );
 
-CREATE TABLE pedido (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer NOT NULL,
-  uso integer DEFAULT 1,
-  cliente_id integer,
-  emissao date,
-  total_pedido numeric(15,2) DEFAULT 0,
-  itens integer DEFAULT 0,
-  vendedor integer,
-  observacao text DEFAULT '',
-  caixa boolean DEFAULT false,
-  situacao boolean DEFAULT false,
-  possui_nota boolean DEFAULT false,
-  em_uso boolean DEFAULT false,
-  valor_troco numeric(15,2) DEFAULT 0,
-  plano_pagamento_id integer DEFAULT 0,
-  lancamento integer DEFAULT 0,
-  nrocomum integer DEFAULT 0
-);
-
-CREATE TABLE pedido_item (
-  record_id bigserial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer NOT NULL,
-  uso integer DEFAULT 1,
-  item integer,
-  codigo varchar(20) DEFAULT '',
-  produto varchar(120) DEFAULT '',
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
-  cfo varchar(4) DEFAULT '',
-  marca varchar(60) DEFAULT '',
-  unidade varchar(6) DEFAULT 'UN',
-  unidade_nro integer DEFAULT 1,
-  atualizou_estoque boolean DEFAULT false,
-  desconto numeric(15,2) DEFAULT 0,
-  frete double precision DEFAULT 0,
-  seguro double precision DEFAULT 0,
-  outras_despesas double precision DEFAULT 0,
-  custo boolean DEFAULT true,
-  icms_percentual numeric(7,4) DEFAULT 0,
-  ipi numeric(7,4) DEFAULT 0,
-  imp_vii numeric(15,2) DEFAULT 0,
-  observacao text DEFAULT '',
-  impostos text DEFAULT '',
-  pis numeric DEFAULT 0,
-  cofins numeric DEFAULT 0
-);
-
-CREATE TABLE corrente (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer DEFAULT 0,
-  nota integer DEFAULT 0,
-  uso integer,
-  modelo_nota integer,
-  situacao boolean DEFAULT true,
-  historico_id integer,
-  valor numeric,
-  data timestamp,
-  status boolean,
-  complemento varchar(200),
-  caixa_id integer,
-  auxiliar_conta bigint,
-  diversos_id integer,
-  auxiliar_centrocusto integer,
-  historico varchar(100),
-  hora varchar(5),
-  nome_conta varchar(50),
-  lancamento timestamp,
-  numero integer,
-  tipo integer,
-  numero_banco integer,
-  cartao integer,
-  operacao integer,
-  convenio_id integer,
-  contra boolean,
-  titulo integer,
-  baixa integer,
-  nrocomum integer
-);
-
-CREATE TABLE titulos (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  pedido integer DEFAULT 0,
-  nota integer DEFAULT 0,
-  uso integer,
-  modelo_nota integer,
-  situacao boolean DEFAULT true,
-  baixas integer DEFAULT 0,
-  origem integer,
-  vencimento date,
-  saldo numeric,
-  comissao numeric,
-  valor numeric,
-  complemento varchar(200),
-  nrocomum integer,
-  titulo integer,
-  posicao boolean,
-  sispag boolean,
-  sequencia_duplicata integer
-);
-
--- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
-CREATE TABLE estoque (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  codigo varchar(20) NOT NULL,
-  nome varchar(120) DEFAULT '',
-  tipo integer DEFAULT 0,
-  nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT '',
+-- NFS-e nacional (Ns_06_00): contas, pedido, itens, lançamentos e configuração
+CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, auxiliar bigint NOT NULL, descricao varchar(100) DEFAULT '',
+  filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
+  grupo integer DEFAULT 0, contabil boolean DEFAULT false, financeiro boolean DEFAULT false, padrao boolean DEFAULT false);
+CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(30) NOT NULL, nome varchar(120) DEFAULT '',
+  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 0, nbs varchar(20) DEFAULT '',
+  -- dados fiscais que a NFC-e (Nt_08_00) lê do produto
   cf_codigo varchar(10) DEFAULT '',
   cest varchar(10) DEFAULT '',
   codigo_anp varchar(10) DEFAULT '',
@@ -368,46 +261,61 @@ CREATE TABLE estoque (
   cod_class_ibs_cbs varchar(6) DEFAULT '',
   perc_imp_sel_especifico numeric(15,4) DEFAULT 0,
   cst_imp_sel varchar(3) DEFAULT '',
-  cod_class_imp_sel varchar(6) DEFAULT '',
-  unidade integer
-);
-
+  cod_class_imp_sel varchar(6) DEFAULT '');
+CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
+  codigo varchar(30), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
+  total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(60), cliente_id integer,
+  cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
+  r_b_icms_s_valor double precision DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms double precision DEFAULT 0, valor_icms_st double precision DEFAULT 0,
+  valor_ipi double precision DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0, icms_percentual numeric(15,4) DEFAULT 0, ipi_percentual numeric(15,4) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
+  destino integer DEFAULT 0, icms numeric(15,2) DEFAULT 0, ncm varchar(10) DEFAULT '', marca varchar(60) DEFAULT '', status boolean DEFAULT true,
+  tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(10) DEFAULT '', atualizou_estoque boolean DEFAULT false,
+  r_b_icms_s_per numeric(15,4) DEFAULT 0, r_b_icms_valor numeric(15,2) DEFAULT 0, r_b_icms_per numeric(15,4) DEFAULT 0, aliquota_cofins numeric(15,4) DEFAULT 0,
+  cst_cofins varchar(3) DEFAULT '', aliquota_pis numeric(15,4) DEFAULT 0, cst_pis varchar(3) DEFAULT '', decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0,
+  serie_sat varchar(20) DEFAULT '');
+CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
+  emissao date, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
+  atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora time,
+  itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original varchar(20) DEFAULT '', possui_cupom boolean DEFAULT false,
+  possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
+  transferencia integer DEFAULT 0, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '',
+  valor_troco numeric(15,2) DEFAULT 0);
+CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
+  codigo varchar(30), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
+  unidade varchar(10), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
+  atualizou_estoque boolean DEFAULT false, centro_custo integer DEFAULT 0, cfo varchar(10) DEFAULT '', cofins numeric DEFAULT 0,
+  pis numeric DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
+  desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
+  lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
+  teto numeric(15,2) DEFAULT 0,
+  -- NFC-e (Nt_08_00): frete, seguro e outras despesas do item em double precision, como a nota os lê
+  frete double precision DEFAULT 0, seguro double precision DEFAULT 0, outras_despesas double precision DEFAULT 0,
+  icms_percentual numeric(7,4) DEFAULT 0, impostos text DEFAULT '');
+CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric DEFAULT 0, data timestamp,
+  status boolean DEFAULT true, complemento varchar(255) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
+  auxiliar_centrocusto integer DEFAULT 0, historico varchar(100) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
+  numero integer DEFAULT 0, tipo integer DEFAULT 0, numero_banco integer DEFAULT 0, cartao integer DEFAULT 0, operacao integer DEFAULT 0,
+  convenio_id integer DEFAULT 0, pedido integer DEFAULT 0, contra boolean DEFAULT false, situacao boolean DEFAULT true, titulo integer DEFAULT 0,
+  baixa integer DEFAULT 0, nrocomum integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
+CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento date, saldo numeric DEFAULT 0,
+  comissao numeric DEFAULT 0, valor numeric DEFAULT 0, situacao boolean DEFAULT true, baixas integer DEFAULT 0,
+  complemento varchar(255) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
+  sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
+CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
+-- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
 CREATE TABLE cfo (
   record_id serial PRIMARY KEY,
   codigo varchar(4) NOT NULL,
   descricao text DEFAULT '',
   abreviado varchar(60) DEFAULT ''
 );
-
-CREATE TABLE contas (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  auxiliar bigint NOT NULL,
-  descricao varchar(100) DEFAULT '',
-  grupo integer,
-  situacao integer
-);
-
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
-CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer DEFAULT 0);
-
 CREATE TABLE mensagens_prontas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   descricao text DEFAULT ''
 );
-
--- Mensagens por tipo: tipo '21' = modelos de equipamento SAT (numero, descricao "modelo|dll").
-CREATE TABLE mensagens (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  tipo varchar(5) NOT NULL,
-  numero integer DEFAULT 0,
-  sequencia integer DEFAULT 0,
-  modelo_nota integer DEFAULT 0,
-  descricao text DEFAULT ''
-);
-
 -- Regras de tributação e formação de preço (Ge_79_50; as colunas que as regras leem). Listas
 -- de CFOP, NCM e estados separadas por "|".
 CREATE TABLE regras (
@@ -499,48 +407,8 @@ CREATE TABLE reducao_base (
   ind_gestornocred integer DEFAULT 0
 );
 
--- Itens das notas: NFS-e de entrada (Ns_05_00, Ns_05_02) e NFC-e (Nt_08_00); rateio por centro de custo.
-CREATE TABLE nota_item (
-  record_id serial PRIMARY KEY,
-  empresa_id integer NOT NULL,
-  uso integer,
-  nota integer,
-  codigo varchar(20),
-  produto varchar(200),
-  unitario numeric DEFAULT 0,
-  quantidade numeric DEFAULT 0,
-  unidade varchar(10),
-  dados_issqn varchar(20),
-  codigo_servico varchar(20),
-  modelo_nota integer,
-  serie_sat varchar(20) DEFAULT '',
-  item integer,
-  cfo varchar(4) DEFAULT '',
-  ncm varchar(10) DEFAULT '',
-  marca varchar(60) DEFAULT '',
-  unidade_nro integer DEFAULT 1,
-  atualizou_estoque boolean DEFAULT false,
-  desconto numeric(15,2) DEFAULT 0,
-  situacao_tributaria varchar(4) DEFAULT '',
-  icms_percentual numeric(7,4) DEFAULT 0,
-  v_icms numeric(15,2) DEFAULT 0,
-  cst_ipi varchar(2) DEFAULT '',
-  ipi_percentual numeric(7,4) DEFAULT 0,
-  valor_ipi numeric(15,2) DEFAULT 0,
-  conta_despesa integer DEFAULT 0,
-  custo boolean DEFAULT true,
-  cst_pis varchar(2) DEFAULT '',
-  aliquota_pis numeric(7,4) DEFAULT 0,
-  imp_vii numeric(15,2) DEFAULT 0,
-  cst_cofins varchar(2) DEFAULT '',
-  aliquota_cofins numeric(7,4) DEFAULT 0,
-  r_b_icms_s_valor double precision DEFAULT 0,
-  r_b_icms_s_per numeric(7,4) DEFAULT 0,
-  valor_icms_st double precision DEFAULT 0,
-  icms numeric(7,4) DEFAULT 0,
-  ipi numeric(7,4) DEFAULT 0
-);
-
+-- NFS-e de entrada (Ns_05_00, Ns_05_02) e nacional (Ns_06_00): rateio por centro de custo (os itens
+-- das notas e as contrapartidas estão acima).
 CREATE TABLE centro_custo (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
@@ -555,12 +423,12 @@ CREATE TABLE centro_custo (
 CREATE TABLE centro_custo_m (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  auxiliar integer,
+  auxiliar bigint,
   auxiliar_c bigint,
   valor double precision,
   data date,
-  nrocomum integer,
-  tipo integer,
+  nrocomum integer DEFAULT 0,
+  tipo integer DEFAULT 0,
   id_pedido integer,
   quantidade numeric,
   pedido integer,
@@ -572,18 +440,33 @@ CREATE TABLE centro_custo_m (
   situacao boolean
 );
 
--- Emissão de NFC-e (Nt_08_00): conta de crediário (contatitulos tipo 2, titulos 5) e alíquotas do IBPT por NCM
--- e UF (classificacao_fiscal).
-CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, tipo integer, titulos integer, conta integer);
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer, tipo integer);
+
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
+
+CREATE TABLE estoque_venda (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  tabela integer DEFAULT 1,
+  valor numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '',
+  numero integer DEFAULT 0, sequencia integer DEFAULT 0, modelo_nota integer DEFAULT 0);
 
 CREATE TABLE classificacao_fiscal (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  codigo varchar(10) NOT NULL,
   uf varchar(2) DEFAULT '',
-  percentual numeric(7,4) DEFAULT 0,
-  aliq_estadual numeric(7,4) DEFAULT 0,
-  aliq_municipal numeric(7,4) DEFAULT 0,
-  aliqimp numeric(7,4) DEFAULT 0,
+  cf varchar(2) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  percentual numeric(15,4) DEFAULT 0,
+  aliq_estadual numeric(15,4) DEFAULT 0,
+  aliq_municipal numeric(15,4) DEFAULT 0,
+  aliqimp numeric(15,4) DEFAULT 0,
   chave varchar(20) DEFAULT ''
 );

@@ -5,21 +5,15 @@ using System.Windows.Forms;
 using System.IO;
 using Mestre.classes;
 using System.Resources;
-using Mestre.framework;
-using Mestre.dominios;
 using nota.classes;
 using System.ComponentModel;
 using Meus_Controles;
 using System.Data;
-using fiscal;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using financeiro;
-using compras;
 using padrao;
-using cls_padrao;
 using System.Security.Cryptography.X509Certificates;
-using padrao.classes;
 using MessagingToolkit.QRCode.Codec;
 
 namespace nota {
@@ -36,12 +30,12 @@ namespace nota {
             try {
                 Newtonsoft.Json.Linq.JObject erroEnvio = Newtonsoft.Json.Linq.JObject.Parse(envioResposta);
                 try {
-                    // Code E0014 is treated as success: if a DPS_16* reply file sits in the
+                    // Code E0014 is treated as success: if a reply file of this DPS sits in the
                     // retorno folder, the first match is saved as the sent invoice. Any failure on
                     // this path, including a reply without "erros", is swallowed, and the reply is
                     // then read as an ordinary error list below.
                     if (Convert.ToString(erroEnvio["erros"][0]["Codigo"]) == "E0014") {
-                        string[] fName = Directory.GetFiles(Path.Combine(Application.StartupPath, "nota_servico/retorno"), "DPS_16*");
+                        string[] fName = Directory.GetFiles(Path.Combine(Application.StartupPath, "nota_servico/retorno"), "DPS_" + numero_dps + "_*");
                         if (fName.Length > 0) {
                             using (var sr = new StreamReader(fName[0])) {
                                 string txt = sr.ReadToEnd();
@@ -208,8 +202,8 @@ namespace nota {
                 if (DialogResult.Yes ==
                     MessageBox.Show("Deseja realizar o cancelamento da NFS-e?", "Atenção!",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                    // Convert.ToInt32 on txtNFs throws if the field is empty or not numeric.
-                    bool cancelou_nfse = CancelarNFSe(Convert.ToInt32(this.txtNFs.Text), this.txtChaveAcesso.Text.Trim(), cbTipoCancelamento.Text.Substring(0), this.txtCancelar.Text.Trim());
+                    // Convert.ToInt32 on txtDPS throws if the field is empty or not numeric.
+                    bool cancelou_nfse = CancelarNFSe(Convert.ToInt32(this.txtDPS.Text), this.txtChaveAcesso.Text.Trim(), cbTipoCancelamento.Text.Substring(0, 1), this.txtCancelar.Text.Trim());
 
                     if (cancelou_nfse) {
                         // Releases the linked order's in-use flag so it can be invoiced again.

@@ -6,9 +6,6 @@ using System.Data; // Necessário para trabalhar com bancos de dados.
 using System.IO; // Fluxo de arquivos
 using System.Windows.Forms; // Necessário para trabalhar com o visual.
 using Meus_Controles;        // Controles personalizados do Mestre.
-using Meus_Comandos;         // Namespaces criados no Mestre
-using Mtz_03_xxx;            // Namespaces criados no Projeto.
-using Meus_Relatorios;       // Namespaces criados no Projeto.
 using System.Data.OleDb;     // Declarações para trabalhar com o Access.
 using System.Text;           // Necessário para a funcão : Encoding.ASCII.GetBytes
 using System.Drawing;
@@ -48,13 +45,11 @@ namespace nota
                     return;
                 }
 
-                // The address from this code goes into the work-site fields, the same ones filled
-                // by txtCEPObra.
+                // The address from this code goes into the property fields of the Imóvel tab.
                 var endObra = this.ConsultarCEP(this.txtCEPImovel.Text.ToString());
-                this.txtEndPostObra.Text = endObra["logradouro"];
-                this.txtBairroObra.Text = endObra["bairro"];
-                txtComplementoObra.Text = endObra["complemento"];
-                txtCidadeLocalObra.Text = Convert.ToString(endObra["localidade"]).ToString();
+                this.txtEnderecoImovel.Text = endObra["logradouro"];
+                this.txtBairroImovel.Text = endObra["bairro"];
+                txtComplImovel.Text = endObra["complemento"];
             }
         }
         #endregion

@@ -32,7 +32,7 @@ namespace nota
             dtServicos.Rows.Clear();
             // Merge with preserveChanges true adds the columns from the query when dtServicos
             // lacks them. The items are copied from the invoice being replaced.
-            dtServicos.Merge(ConsultaSQL.RetornaDataSet(@"SELECT ni.record_id, ni.codigo as codigo_servico, ni.produto, ni.total as valor, ni.estoque_id, ni.quantidade,  ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.tipo as tipo_produto, ni.codigo_servico as cod_serv_municipal " +
+            dtServicos.Merge(ConsultaSQL.RetornaDataSet(@"SELECT ni.record_id, ni.codigo as codigo_servico, ni.produto, ni.unitario as valor, ni.estoque_id, ni.quantidade,  ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.tipo as tipo_produto, ni.codigo_servico as cod_serv_municipal " +
                 $"  FROM nota_item ni, estoque e WHERE ni.empresa_id = e.empresa_id AND ni.codigo = e.codigo" +
                 $"   AND ni.empresa_id = {Empresa} AND ni.nota = {nota_select} AND ni.uso = {uso_nfse_nacional}").Tables[0], true, MissingSchemaAction.Add);
             
@@ -196,7 +196,7 @@ namespace nota
                                     codigo_municipio_servico_prestado = "";
                             }
                             else
-                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS);
+                                InserirErro("Cidade não encontrada: " + cbCidadePrestacao.Text, cbCidadePrestacao, tabRPS, null, null);
                         }
                     }
                 }
@@ -474,7 +474,7 @@ namespace nota
         {
         }
 
-        public object ConsultarCEP(string cep)
+        public dynamic ConsultarCEP(string cep)
         {
             // Dashes are removed, so "01001-000" is queried as 01001000.
             string url = "https://viacep.com.br/ws/" + cep.Replace("-", "").Trim() + "/json/";
@@ -484,12 +484,15 @@ namespace nota
 
             try
             {
-                System.Net.WebRequest requestObjGet = System.Net.WebRequest.Create(url);
+                System.Net.WebRequest requestObjGet = System.Net.WebRequest.Create(Mestre.classes.redireciona.Endereco(url));
                 System.Net.WebResponse responseObjGet = requestObjGet.GetResponse();
 
                 System.IO.Stream stream = responseObjGet.GetResponseStream();
                 StreamReader sr = new StreamReader(stream);
                 string strting = sr.ReadToEnd();
+                // The response is closed so the connection goes back to the pool; two open ones
+                // would block every later call to the same host.
+                responseObjGet.Close();
 
                 var result = JsonConvert.DeserializeObject<dynamic>(strting);
 

@@ -290,10 +290,10 @@ namespace nota
                 "cst_cofins", "cenq", "iss_retido" })
                 this.dsNotas.Columns.Add(coluna, typeof(string));
             this.dsNotas.Columns.Add("item", typeof(int));
-            foreach (string coluna in new string[] { "quantidade", "unitario", "total", "desconto", "r_b_icms_per", "r_b_icms_valor",
-                "icms_percentual", "v_icms", "aliquota_pis", "pis", "aliquota_cofins", "cofins" })
+            foreach (string coluna in new string[] { "desconto", "r_b_icms_per", "icms_percentual", "aliquota_pis", "aliquota_cofins" })
                 this.dsNotas.Columns.Add(coluna, typeof(decimal));
-            foreach (string coluna in new string[] { "item_frete", "item_seguro", "item_outras", "base_icms", "aliquota_interestadual",
+            foreach (string coluna in new string[] { "quantidade", "unitario", "total", "r_b_icms_valor", "v_icms", "pis", "cofins",
+                "item_frete", "item_seguro", "item_outras", "base_icms", "aliquota_interestadual",
                 "bc_ibs_cbs", "icms_produto", "ipi_produto", "reducao_produto", "val_deducoes", "outras_retencoes", "desc_cond",
                 "desc_indcond", "val_retido", "perc_iss", "valor_servico", "pAliqEfetCBS", "pAliqEfetEstadual", "pAliqEfetMunicipal",
                 "pDifCBS", "pDifEstadualIBS", "pDifMunicipalIBS", "pRedAliqCBS", "pRedAliqEstadual", "pRedAliqMunicipal", "vBCImpSel",
