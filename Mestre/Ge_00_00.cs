@@ -19,6 +19,9 @@ namespace Mestre
         // Tipo do item de menu aberto por último; as telas leem para saber o documento a tratar.
         public int Tipo;
         public DataTable dt_menus_itens;
+        // tipo do usuário (empresa_senhas.tipo; 2 = gerente) e o vendedor ligado a ele
+        public int TipoUsuario;
+        public classes.configuracao_usuario configUsuario = new classes.configuracao_usuario();
 
         public MenuStrip menu;
         public ToolStripMenuItem menu_modulos;
@@ -49,6 +52,13 @@ namespace Mestre
             dt_menus_itens = sql_.RetornaDataSet("SELECT programa, tipo, descricao FROM menus_itens WHERE empresa_id = @empresa AND usuario = @usuario ORDER BY descricao",
                 new NpgsqlParameter("empresa", empresa), new NpgsqlParameter("usuario", usuario)).Tables[0];
             Text = nome_empresa + " - " + usuario;
+            DataTable senha = sql_.RetornaDataSet("SELECT tipo, vendedor FROM empresa_senhas WHERE empresa_id = @empresa AND usuario = @usuario",
+                new NpgsqlParameter("empresa", empresa), new NpgsqlParameter("usuario", usuario)).Tables[0];
+            if (senha.Rows.Count > 0)
+            {
+                TipoUsuario = senha.Rows[0]["tipo"] == DBNull.Value ? 0 : Convert.ToInt32(senha.Rows[0]["tipo"]);
+                configUsuario.Vendedor = senha.Rows[0]["vendedor"] == DBNull.Value ? 0 : Convert.ToInt32(senha.Rows[0]["vendedor"]);
+            }
             foreach (DataRow dr in dt_menus_itens.Rows)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(dr["descricao"].ToString()) { Tag = dr };

@@ -71,3 +71,40 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALU
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
   (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
   (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
+
+-- Emissão pela tela de pedidos (Nt_02_00): ICMS interno de SP, um cliente e uma transportadora de SP, dois
+-- produtos, as contas e as sequências da NF-e (45), da NFC-e (2) e do CF-e (69), dois pedidos fechados com
+-- as parcelas no caixa (5001 a prazo para a NF-e, 5002 à vista para o CF-e), a mensagem da CFOP 5102, as
+-- alíquotas aproximadas (IBPT), a configuração do SAT (10/50) e os menus da emissão.
+UPDATE estados SET icms = 18 WHERE uf = 'SP';
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (401, 'COMERCIAL EXEMPLO LTDA', '45997418000153'), (402, 'TRANSPORTES RAPIDOS LTDA', '34028316000103');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (401, 1, '01310100', 'AVENIDA PAULISTA', '1000', 'BELA VISTA', 'SAO PAULO', 'SP'),
+  (402, 1, '13015000', 'RUA DO TRANSPORTE', '200', 'CENTRO', 'Campinas', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, contribuinte) VALUES (401, '111222333444', 1), (402, '244111222333', 1);
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (401, 1, 1, '1133334444'), (401, 3, 2, 'nfe@comercialexemplo.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 401, false, 1), (1, 402, false, 5);
+INSERT INTO contas (empresa_id, auxiliar, descricao, situacao) VALUES (1, 101, 'RECEITA DE VENDAS', 4), (1, 102, 'CLIENTES A RECEBER', 4);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
+  (1, 2, 0, '', false), (1, 25, 101, '', false), (1, 40, 102, '', false), (1, 45, 1100, '', false), (1, 53, 2, '', false), (1, 69, 0, '', false);
+INSERT INTO estoque (empresa_id, codigo, nome, tipo, cf_codigo, st, cst_ipi, cst_pis, aliquota_pis, cst_cofins, aliquota_cofins, peso, gtin) VALUES
+  (1, 'P001', 'PARAFUSO SEXTAVADO M10', 0, '73181500', '000', '50', '01', 1.65, '01', 7.6, 0.050, '7891234567895'),
+  (1, 'P002', 'PORCA SEXTAVADA M10', 0, '73181600', '000', '50', '01', 1.65, '01', 7.6, 0.020, '');
+INSERT INTO pedido (empresa_id, pedido, uso, cliente_id, emissao, total_pedido, itens, caixa, situacao) VALUES
+  (1, 5001, 1, 401, CURRENT_DATE, 250.00, 2, false, true), (1, 5002, 1, 401, CURRENT_DATE, 20.00, 1, true, true);
+INSERT INTO pedido_item (empresa_id, pedido, uso, item, codigo, produto, quantidade, unitario, cfo, icms_percentual, ipi, unidade) VALUES
+  (1, 5001, 1, 1, 'P001', 'PARAFUSO SEXTAVADO M10', 100, 1.50, '5102', 18, 5, 'UN'),
+  (1, 5001, 1, 2, 'P002', 'PORCA SEXTAVADA M10', 200, 0.50, '5102', 18, 5, 'UN'),
+  (1, 5002, 1, 1, 'P001', 'PARAFUSO SEXTAVADO M10', 10, 2.00, '5102', 18, 0, 'UN');
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor, auxiliar) VALUES
+  (1, 4, 0, 0, 1, CURRENT_DATE + 30, 5001, 1, 250.00, 102), (1, 1, 0, 0, 1, CURRENT_DATE, 5002, 1, 20.00, 101);
+INSERT INTO mensagens (empresa_id, tipo, numero, sequencia, descricao) VALUES (1, '2', 5102, 1, 'VENDA DE MERCADORIA ADQUIRIDA DE TERCEIROS');
+INSERT INTO classificacao_fiscal (empresa_id, codigo, uf, percentual, aliq_estadual, aliq_municipal, chave) VALUES
+  (1, '73181500', 'SP', 13.45, 18, 0, '24.1.A'), (1, '73181600', 'SP', 13.45, 18, 0, '24.1.A');
+INSERT INTO nota_calculos (empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES
+  (1, 10, 'CONFIG_SAT', true, 0, 50, true, '<configuracoes><parametros><Tipo_regime>3</Tipo_regime><Cfop_padrao>5102</Cfop_padrao><Calcula_ICMS>1</Calcula_ICMS><CalculaPIS>1</CalculaPIS><CalculaCOFINS>1</CalculaCOFINS></parametros><DataSet1><dtSAT><codigo_ativacao>123456789</codigo_ativacao><caixa_padrao>1</caixa_padrao><dados_adicionais>OBRIGADO PELA PREFERENCIA</dados_adicionais><versaoSAT>0.08</versaoSAT><assinaturaSat>SGR-SAT SISTEMA DE GESTAO E RETAGUARDA DO SAT</assinaturaSat><ativarSAT>True</ativarSAT><modeloSat>0</modeloSat><impressaoDireta>False</impressaoDireta></dtSAT></DataSet1></configuracoes>');
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
+  (1, 'ADMIN', 'Nt_02_00', 0, 'Emissão de nota pelo pedido (NF-e)'),
+  (1, 'ADMIN', 'Nt_02_00', 22, 'Cupom fiscal (CF-e SAT)'),
+  (1, 'ADMIN', 'Nt_02_50', 0, 'Escolher o documento a emitir');

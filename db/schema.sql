@@ -19,7 +19,8 @@ CREATE TABLE empresa_senhas (
   empresa_id integer NOT NULL,
   usuario varchar(30) NOT NULL,
   senha varchar(30) DEFAULT '',
-  tipo integer DEFAULT 0
+  tipo integer DEFAULT 0,
+  vendedor integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -45,7 +46,21 @@ CREATE TABLE nota (
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
-  peso_bruto numeric(15,3) DEFAULT 0
+  peso_bruto numeric(15,3) DEFAULT 0,
+  -- emissão pela tela de pedidos (Nt_02_00): dados da operação, totais, transporte e o CF-e (série do SAT)
+  cfop integer DEFAULT 0, descricao_cfop varchar(60) DEFAULT '', itens integer DEFAULT 0, lancamento timestamp,
+  mercadoria numeric(15,2) DEFAULT 0, servico numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0,
+  outras numeric(15,2) DEFAULT 0, total_desconto numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, icms numeric(15,2) DEFAULT 0,
+  base_icms numeric(15,2) DEFAULT 0, icms_s numeric(15,2) DEFAULT 0, base_icms_s numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0,
+  cofins numeric(15,2) DEFAULT 0, iss numeric(15,2) DEFAULT 0, imposto_renda numeric(15,2) DEFAULT 0, inss numeric(15,2) DEFAULT 0,
+  csll numeric(15,2) DEFAULT 0, irrf numeric(15,2) DEFAULT 0, ii numeric(15,2) DEFAULT 0, di numeric(15,2) DEFAULT 0,
+  aliquota_inss numeric(7,4) DEFAULT 0, aliquota_iss numeric(7,4) DEFAULT 0, financeiro numeric(15,2) DEFAULT 0, tipo integer DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, sequencia_duplicata integer DEFAULT 0, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT true, nrocomum integer DEFAULT 0, uf_embarque varchar(2) DEFAULT '', nota_paulista boolean DEFAULT false,
+  data_notapaulista timestamp, tipo_notapaulista integer DEFAULT 0, telefone varchar(30) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '',
+  inscricao_estadual_t varchar(20) DEFAULT '', frete_por_conta varchar(1) DEFAULT '9', placa_veiculo varchar(8) DEFAULT '',
+  uf_veiculo varchar(2) DEFAULT '', especie varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', numero integer DEFAULT 0,
+  quantidade numeric(15,3) DEFAULT 0, peso_liquido numeric(15,3) DEFAULT 0, data_saida date, serie_sat varchar(20) DEFAULT ''
 );
 
 CREATE TABLE tabelasitens (
@@ -65,7 +80,8 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer
+  parcela integer,
+  valor numeric(15,2) DEFAULT 0, auxiliar integer
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -112,7 +128,7 @@ CREATE TABLE diversos_contatos (
   descricao varchar(100) DEFAULT ''
 );
 
-CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer);
+CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer, icms numeric(7,4) DEFAULT 12);
 CREATE TABLE pais (record_id serial PRIMARY KEY, nome varchar(60) NOT NULL);
 CREATE TABLE cidades (
   record_id serial PRIMARY KEY,
@@ -131,7 +147,8 @@ CREATE TABLE empresa_clientes (
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
   curva_abc varchar(255) DEFAULT '',
-  contratado boolean DEFAULT false
+  contratado boolean DEFAULT false,
+  cfo varchar(4) DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -184,7 +201,8 @@ CREATE TABLE pedido (
   caixa boolean DEFAULT false,
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
-  em_uso boolean DEFAULT false
+  em_uso boolean DEFAULT false,
+  valor_troco numeric(15,2) DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
@@ -196,7 +214,10 @@ CREATE TABLE pedido_item (
   codigo varchar(20) DEFAULT '',
   produto varchar(120) DEFAULT '',
   quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0
+  unitario numeric(15,4) DEFAULT 0,
+  cfo varchar(4) DEFAULT '', marca varchar(60) DEFAULT '', unidade varchar(6) DEFAULT 'UN', desconto numeric(15,2) DEFAULT 0,
+  frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras_despesas numeric(15,2) DEFAULT 0, icms_percentual numeric(7,4) DEFAULT 0,
+  ipi numeric(7,4) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, observacao text DEFAULT '', impostos text DEFAULT ''
 );
 
 CREATE TABLE corrente (
@@ -217,7 +238,8 @@ CREATE TABLE titulos (
   uso integer,
   modelo_nota integer,
   situacao boolean DEFAULT true,
-  baixas integer DEFAULT 0
+  baixas integer DEFAULT 0,
+  parcela integer DEFAULT 1, vencimento date, valor numeric(15,2) DEFAULT 0
 );
 
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
@@ -228,7 +250,15 @@ CREATE TABLE estoque (
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT ''
+  codigo_servico varchar(10) DEFAULT '',
+  -- dados fiscais do produto que a nota lê (NCM, CST de origem+ICMS, CSOSN, PIS/COFINS, GTIN, combustível)
+  cf_codigo varchar(10) DEFAULT '', cest varchar(7) DEFAULT '', st varchar(3) DEFAULT '000', csosn varchar(3) DEFAULT '102',
+  r_b_icms numeric(7,4) DEFAULT 0, cst_ipi varchar(2) DEFAULT '', cst_pis varchar(2) DEFAULT '01', aliquota_pis numeric(7,4) DEFAULT 0,
+  cst_cofins varchar(2) DEFAULT '01', aliquota_cofins numeric(7,4) DEFAULT 0, iva numeric(7,4) DEFAULT 0, peso numeric(15,3) DEFAULT 0,
+  gtin varchar(14) DEFAULT '', codigo_barra varchar(14) DEFAULT '', fci varchar(36) DEFAULT '', codigo_anp varchar(9) DEFAULT '',
+  desc_anp varchar(95) DEFAULT '', perc_gas_petroleo numeric(7,4) DEFAULT 0, perc_gas_nacional numeric(7,4) DEFAULT 0,
+  perc_gas_import numeric(7,4) DEFAULT 0, val_part_comb numeric(15,2) DEFAULT 0, qtemp_comb numeric(15,4) DEFAULT 0,
+  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT ''
 );
 
 CREATE TABLE cfo (
@@ -242,7 +272,8 @@ CREATE TABLE contas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   auxiliar integer NOT NULL,
-  descricao varchar(100) DEFAULT ''
+  descricao varchar(100) DEFAULT '',
+  situacao integer DEFAULT 0
 );
 
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
@@ -318,4 +349,48 @@ CREATE TABLE nota_calculos (
   numero integer DEFAULT 0,
   selecionado boolean DEFAULT false,
   descricao text DEFAULT ''
+);
+
+-- Itens das notas emitidas pela tela de pedidos (Nt_02_00): situacao_tributaria = origem + CST (ou CSOSN),
+-- impostos = XML com os campos gerais e o imposto de importação do item.
+CREATE TABLE nota_item (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  nota integer NOT NULL,
+  modelo_nota integer,
+  uso integer,
+  serie_sat varchar(20) DEFAULT '',
+  item integer,
+  cfo varchar(4), ncm varchar(10), codigo varchar(20), produto varchar(120), marca varchar(60) DEFAULT '', unidade varchar(6),
+  quantidade numeric(15,4), unitario numeric(15,4), desconto numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0,
+  seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0, situacao_tributaria varchar(4), r_b_icms numeric(7,4) DEFAULT 0,
+  base_icms numeric(15,2) DEFAULT 0, icms_percentual numeric(7,4) DEFAULT 0, v_icms numeric(15,2) DEFAULT 0, cst_ipi varchar(2),
+  ipi_percentual numeric(7,4) DEFAULT 0, valor_ipi numeric(15,2) DEFAULT 0, cst_pis varchar(2), aliquota_pis numeric(7,4) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0, cst_cofins varchar(2), aliquota_cofins numeric(7,4) DEFAULT 0, cofins numeric(15,2) DEFAULT 0,
+  r_b_icms_s_valor numeric(15,2) DEFAULT 0, r_b_icms_s_per numeric(7,4) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, impostos text DEFAULT ''
+);
+-- Mensagens por CFOP (tipo 2, numero = CFOP) e dados extras de cada nota (tipo 1, numero = nota, uma linha
+-- por sequencia, campos separados por ";"); as gravadas para um pedido antes da nota têm numero 0.
+CREATE TABLE mensagens (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo varchar(2) NOT NULL,
+  numero bigint DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  modelo_nota integer DEFAULT 0,
+  pedido integer DEFAULT 0,
+  descricao text DEFAULT ''
+);
+-- Alíquotas aproximadas dos tributos por NCM/NBS e UF (IBPT) para o consumidor final.
+CREATE TABLE classificacao_fiscal (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(10) NOT NULL,
+  uf varchar(2) DEFAULT '',
+  percentual numeric(7,4) DEFAULT 0,
+  aliq_estadual numeric(7,4) DEFAULT 0,
+  aliq_municipal numeric(7,4) DEFAULT 0,
+  aliqImp numeric(7,4) DEFAULT 0,
+  chave varchar(20) DEFAULT ''
 );

@@ -466,7 +466,7 @@ namespace nota
                 pnTransportadora.Focus();
 
                 //Gravando transportadora padrão
-                if (Convert.ToInt32(drCliente[0]["transportadora_id"]) == 0) //atualiza cliente somente se transp. não for selecionada
+                if (drCliente[0]["transportadora_id"] == DBNull.Value || Convert.ToInt32(drCliente[0]["transportadora_id"]) == 0) //atualiza cliente somente se transp. não for selecionada
                 {
                     if (MessageBox.Show("Deseja fixar a transportadora " + ge_63_00.drRetorno["nome"].ToString() + " como padrão?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {

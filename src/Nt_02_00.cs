@@ -16,20 +16,7 @@ using System.Security.Cryptography;
 using Parallel = System.Threading.Tasks.Parallel;
 using ParallelOptions = System.Threading.Tasks.ParallelOptions;
 using TaskScheduler = System.Threading.Tasks.TaskScheduler;
-using nota.nota_eletronica.classes.neg;
-using Mestre.Ge_00_00.Controller;
-using nota.nota_eletronica;
-using Mestre.basico;
-using Mestre.classes.basico;
-using dataset.compras;
-using financeiro.Ge_23_23;
-using Mestre.classes.ecommerce;
 using Newtonsoft.Json.Linq;
-using Mestre.classes.monta_nfe;
-using Mestre.classes.servicos.google;
-using nota.classes.vendas.negocios;
-using nota.classes.@base;
-using nota.classes.controles.padrao;
 using static System.Windows.Forms.AxHost;
 
 namespace nota
@@ -2039,7 +2026,7 @@ namespace nota
                         }
                         catch { }
 
-                        tbrNFCeContinuo.Visible = true;
+                        Nt_04_00.nt_04_00.tbrNFCeContinuo.Visible = true;
 
                         // When a coupon for this order was already generated but the order still
                         // has no note number, it is recovered instead of being issued again. The

@@ -63,9 +63,6 @@ namespace nota
                             rowArray[0]["cfops"] = string.Join(",", (string[])source.ToArray());
                             rowArray[0]["nome"] = this.txtNomeSomatoria.Text;
                             rowArray[0]["ncm"] = string.Join(",", (System.Collections.Generic.IEnumerable<string>)values2.ToArray());
-                            // In edit mode the state grid is read from its "uf" column; the
-                            // new-sum branch below reads the "estado" column of the same grid
-                            // instead.
                             rowArray[0]["estado"] = string.Join(",", (System.Collections.Generic.IEnumerable<string>)values.ToArray());
                             rowArray[0]["regime"] = this.cbRegimeTribSoma.Text;
                         }
@@ -85,8 +82,7 @@ namespace nota
                         }
                         for (int i = 0; i < this.dtSomaUF.Rows.Count; i++)
                         {
-                            // Reads the "estado" column, unlike the edit branch, which reads "uf".
-                            values2.Add(this.dtSomaUF.Rows[i]["estado"].ToString());
+                            values2.Add(this.dtSomaUF.Rows[i]["uf"].ToString());
                         }
                         DataRow row = Nt_03_00.nt_03_00.dsConfig.dtSomatoria.NewRow();
                         row["cfops"] = string.Join(",", (System.Collections.Generic.IEnumerable<string>)source.ToArray());

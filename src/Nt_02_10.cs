@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using Meus_Controles;
-using Mestre.gerais;
-using compras;
 using Npgsql;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
@@ -13,7 +11,6 @@ using dataset;
 using System.Security.Cryptography;
 using Mestre;
 using MessagingToolkit.QRCode.Codec;
-using Mestre.relatorio;
 using System.Net.Http;
 using Mestre.classes;
 
@@ -40,7 +37,7 @@ namespace nota
             // Removes every tab page except the one whose Name equals tabVisivel, so each opening
             // of the window shows a single section; a name that matches no page leaves the tab
             // control with no pages.
-            foreach (TabPage tabpage in this.tabGeral .TabPages)
+            foreach (TabPage tabpage in new System.Collections.ArrayList(this.tabGeral.TabPages))
             {
                 // Pages are removed through tabGeral.Controls while the TabPages collection is
                 // being enumerated; the comparison is an exact, case-sensitive match on the

@@ -8,508 +8,6 @@ namespace nota
 {
     public partial class Nt_02_10 : Form_pai2
     {
-        #region Componentes
-
-        private TabControl tabGeral;
-        private TabPage tabAdicionaisImp;
-        private Button_2 btnAddAdicoes;
-        /// <summary>
-        /// AutoGenerateColumns is false, so only the seven declared columns appear. Users cannot
-        /// add or delete rows in the grid itself. DataError is routed to
-        /// gridCloneValores_DataError, the same handler name used for the clone grid, so changing
-        /// that handler affects this grid too.
-        /// </summary>
-        private Grid3 gridImportacaoAdicioanis;
-        private DataGridViewImageColumn colExcImp;
-        /// <summary>
-        /// Input is capped at 3 characters, so the int column never receives more than three digits
-        /// from this grid; nSeqAdicC has the same cap.
-        /// </summary>
-        private DataGridViewTextBoxColumn nAdicaoDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn nSeqAdicCDataGridViewTextBoxColumn;
-        /// <summary>
-        /// Input is capped at 60 characters; the cFabricante column itself sets no length limit.
-        /// </summary>
-        private DataGridViewTextBoxColumn cFabricanteDataGridViewTextBoxColumn;
-        /// <summary>
-        /// Shown with format N2, for example 1234.5 displays as 1,234.50 under a culture that
-        /// groups with commas. A DBNull value displays as "0" without being written back as zero.
-        /// </summary>
-        private DataGridViewTextBoxColumn vDescDIDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn nDrawDataGridViewTextBoxColumn;
-        /// <summary>
-        /// Hidden column bound to codigo_produto. It keeps the product code on each row without
-        /// showing it to the user.
-        /// </summary>
-        private DataGridViewTextBoxColumn codigo_produto;
-        private BindingSource bsAdicionais;
-        /// <summary>
-        /// Holds the ten tables behind the grids. Each BindingSource finds its table by a
-        /// DataMember string equal to the table's TableName, and each grid column finds its field
-        /// by DataPropertyName. Renaming a table or a column without updating these strings leaves
-        /// the grid empty or unbound.
-        /// </summary>
-        private System.Data.DataSet dsManual;
-        /// <summary>
-        /// Import additions table. nAdicao, nSeqAdicC and nDraw are int and vDescDI is double, so
-        /// non-numeric text typed into those grid cells fails conversion and raises the grid's
-        /// DataError event. cFabricante and codigo_produto are strings.
-        /// </summary>
-        private System.Data.DataTable dtAdicoesImp;
-        private System.Data.DataColumn dataColumn68;
-        private System.Data.DataColumn dataColumn77;
-        private System.Data.DataColumn dataColumn78;
-        private System.Data.DataColumn dataColumn79;
-        private System.Data.DataColumn dataColumn80;
-        private System.Data.DataColumn dataColumn81;
-        /// <summary>
-        /// item is AutoIncrement, so the table assigns it on each new row, starting from the
-        /// DataColumn default seed.
-        /// </summary>
-        private System.Data.DataTable dtVeiculoTransp;
-        private System.Data.DataColumn dataColumn1;
-        private System.Data.DataColumn dataColumn2;
-        private System.Data.DataColumn dataColumn3;
-        private System.Data.DataColumn dataColumn4;
-        /// <summary>
-        /// Unlike dtVeiculoTransp and dtVolumes, item here is a plain int with no AutoIncrement.
-        /// New rows get no number unless the code that adds them sets one.
-        /// </summary>
-        private System.Data.DataTable dtReboqueTransp;
-        private System.Data.DataColumn dataColumn5;
-        private System.Data.DataColumn dataColumn6;
-        private System.Data.DataColumn dataColumn7;
-        private System.Data.DataColumn dataColumn8;
-        private System.Data.DataColumn dataColumn9;
-        private System.Data.DataColumn dataColumn10;
-        /// <summary>
-        /// qVol, pesoL and pesoB are double. esp, marca and nVol are strings. item is
-        /// AutoIncrement.
-        /// </summary>
-        private System.Data.DataTable dtVolumes;
-        private System.Data.DataColumn dataColumn11;
-        private System.Data.DataColumn dataColumn12;
-        private System.Data.DataColumn dataColumn13;
-        private System.Data.DataColumn dataColumn14;
-        private System.Data.DataColumn dataColumn15;
-        private System.Data.DataColumn dataColumn16;
-        private System.Data.DataColumn dataColumn17;
-        /// <summary>
-        /// item is a plain int with no AutoIncrement, as in dtReboqueTransp, so each seal row needs
-        /// its number set when it is added.
-        /// </summary>
-        private System.Data.DataTable dtLacre;
-        private System.Data.DataColumn dataColumn18;
-        private System.Data.DataColumn dataColumn19;
-        private System.Data.DataTable dtSomaCFOP;
-        private System.Data.DataColumn dataColumn20;
-        private System.Data.DataTable dtSomaNCM;
-        private System.Data.DataColumn dataColumn21;
-        private System.Data.DataTable dtSomaUF;
-        private System.Data.DataColumn dataColumn22;
-        /// <summary>
-        /// campo and original are strings, and valor is double. Only valor rejects non-numeric
-        /// input through the grid.
-        /// </summary>
-        private System.Data.DataTable dtCloneValor;
-        private System.Data.DataColumn dataColumn23;
-        private System.Data.DataColumn dataColumn24;
-        private System.Data.DataColumn dataColumn25;
-        /// <summary>
-        /// auxiliar is int and conta is a string.
-        /// </summary>
-        private System.Data.DataTable dtContas;
-        private System.Data.DataColumn dataColumn26;
-        private System.Data.DataColumn dataColumn27;
-        /// <summary>
-        /// Docked to fill the additions tab. Clipboard copy is disabled. It shares tabPage_Paint
-        /// with tabVeiculos, so changes to that handler repaint both.
-        /// </summary>
-        private Grid3 gridErros;
-        private TabPage tabVeiculos;
-        private Label label23;
-        private TextBox_global txtCMT;
-        private ComboBox cbRestricao;
-        private ComboBox cbTipoVeiculo;
-        private TextBox_global txtSerial;
-        private TextBox_global txtCapacidadeMaxima;
-        private TextBox_global txtAnoFabricacao;
-        private TextBox_global txtAnoModelo;
-        private TextBox_Monetario txtPesoBruto;
-        private TextBox_Monetario txtPesoLiquido;
-        private TextBox_global txtDistanciaEixos;
-        private ComboBox cbCondicaoVeiculo;
-        private TextBox_global txtTipoPintura;
-        private TextBox_global txtCilindradas;
-        private TextBox_global txtPotenciaMotor;
-        private ComboBox cbCorDenatran;
-        private TextBox_global txtDescCorDenatram;
-        private TextBox_global txtCodCor;
-        private ComboBox cbEspecie;
-        private ComboBox cbTipoCombustivel;
-        private ComboBox cbTipoOperacao;
-        private Label label22;
-        private TextBox_global txtMarcaModelo;
-        private Label label21;
-        private Label label20;
-        private Label label19;
-        private Label label18;
-        private ComboBox cbCondicaoVIN;
-        private Label label17;
-        private Label label16;
-        private Label label15;
-        private Label label14;
-        private Label label13;
-        private Label label12;
-        private Label label11;
-        private Label label10;
-        private Label label9;
-        private TextBox_global txtNumeroMotor;
-        private Label label8;
-        private Label label7;
-        private Label label6;
-        private Label label5;
-        private Label label4;
-        private Label label3;
-        private Label label2;
-        private Label label1;
-        private Label Chassi;
-        private Label label_X;
-        private TextBox_global txtChassi;
-        private TabPage tabVeicTransporte;
-        private GroupBoxCustom gbLacres;
-        private Grid3 gridLacres;
-        private DataGridViewImageColumn dataGridViewImageColumn4;
-        private DataGridViewTextBoxColumn itemDataGridViewTextBoxColumn3;
-        private DataGridViewTextBoxColumn nLacreDataGridViewTextBoxColumn;
-        private BindingSource bsLacres;
-        private Button_2 btnAddLacre;
-        private GroupBoxCustom gpReboques;
-        private Button_2 btnAddReboque;
-        private Grid3 gridReboques;
-        private DataGridViewImageColumn dataGridViewImageColumn2;
-        private DataGridViewTextBoxColumn itemDataGridViewTextBoxColumn1;
-        private DataGridViewTextBoxColumn placaDataGridViewTextBoxColumn1;
-        /// <summary>
-        /// Despite its name, this is a combo box column, so the UF cell takes its value from the
-        /// column's item list.
-        /// </summary>
-        private DataGridViewComboBoxColumn uFDataGridViewTextBoxColumn1;
-        private DataGridViewTextBoxColumn rNTCDataGridViewTextBoxColumn1;
-        private DataGridViewTextBoxColumn vagaoDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn balsaDataGridViewTextBoxColumn;
-        private BindingSource bsReboque;
-        private GroupBoxCustom gbVolumes;
-        private Grid3 gridVolumes;
-        private DataGridViewImageColumn dataGridViewImageColumn3;
-        private DataGridViewTextBoxColumn qVolDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn espDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn marcaDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn nVolDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn pesoLDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn pesoBDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn itemDataGridViewTextBoxColumn2;
-        private BindingSource bsVolumes;
-        private Button_2 btnAddVolume;
-        private GroupBoxCustom gbVeicTransp;
-        private Label label38;
-        private TextBox_global txtRNTCVeiculo;
-        private ComboBox cbUFVeicTransp;
-        private Label label33;
-        private Label label26;
-        private TextBox_global txtPlacaVeiculo;
-        private TabPage tabCriaNota;
-        private Panel panel1;
-        private Label lblOcorrencia;
-        private Label lblDanfe;
-        private Label lblEmail;
-        private Label lblSefaz;
-        private Label lblSalvar;
-        private Label lblXML;
-        private Label lblValida;
-        private PictureBox picDanfe;
-        private PictureBox picEmail;
-        private PictureBox picSefaz;
-        private PictureBox picSalvar;
-        private PictureBox pixXML;
-        private PictureBox picValida;
-        private TabPage tabSomatoria;
-        private GroupBoxCustom groupBoxCustom1;
-        private TextBox_global txtCFOPs;
-        private TextBox_global txtSomaNCM;
-        private ComboBox cbUFSoma;
-        private Label label24;
-        private Grid3 gridSomaCFOPs;
-        private DataGridViewImageColumn dataGridViewImageColumn7;
-        private DataGridViewTextBoxColumn cFOPDataGridViewTextBoxColumn;
-        private BindingSource bsSomaCFOPs;
-        private Button_2 btnAddCFOP;
-        private Grid3 gridSomaNCM;
-        private DataGridViewImageColumn dataGridViewImageColumn5;
-        private DataGridViewTextBoxColumn ncmDataGridViewTextBoxColumn;
-        private BindingSource bsSomaNCM;
-        private Button_2 btnAddNCM;
-        private Label label29;
-        private Grid3 gridSomaUF;
-        private DataGridViewImageColumn dataGridViewImageColumn6;
-        private DataGridViewTextBoxColumn ufDataGridViewTextBoxColumn2;
-        private BindingSource bsSomaUF;
-        private Button_2 btnAddUF;
-        private Label label30;
-        private ComboBox cbRegimeTribSoma;
-        private Label label32;
-        private TextBox_global txtNomeSomatoria;
-        private Label label31;
-        private TabPage tabFormulas;
-        private GroupBoxCustom groupBoxCustom4;
-        private Label label28;
-        private TextBox txtFormula;
-        private Label lblCalculo;
-        private Label label27;
-        private TextBox_global txtNomeFormula;
-        private Button_2 btnLimpar;
-        private Button_2 btnParenteses;
-        private ComboBox cbFoperador;
-        private GroupBoxCustom gbCondicoesFormula;
-        private ComboBox cbCampo2Condicao;
-        private ComboBox cbCondicao;
-        private ComboBox cbCampoCondicao;
-        private TextBox_Monetario txtValorCondicao;
-        private CheckBox ckValCondicao;
-        private Label label36;
-        private Label label35;
-        private Label label34;
-        private GroupBoxCustom groupBoxCustom3;
-        private TreeView tvFormulas;
-        private TabPage tabDados;
-        private Button_2 btnLocalizar;
-        private TextBox_global txtDado;
-        private GroupBoxCustom groupBoxCustom2;
-        private RadioButton rbDiferente;
-        private RadioButton rbExatamente;
-        private RadioButton rbContem;
-        private RadioButton rbComecaCom;
-        /// <summary>
-        /// A RadioButton despite the tb prefix. It sits with the other match options in
-        /// groupBoxCustom2.
-        /// </summary>
-        private RadioButton tbTerminaCom;
-        private Label lblDado;
-        private TabPage tabClonar;
-        private GroupBoxCustom groupBoxCustom5;
-        private ComboBox cbCampoClonar;
-        private ComboBox cbNCMOrigem;
-        private ComboBox cbOperadorDestino;
-        private ListBox lstDestino;
-        private Button_2 btnAddNCMDest;
-        private TextBox_global txtNCMDestino;
-        private Label label25;
-        private CheckBox ckClonePadroes;
-        private Grid3 gridCloneValores;
-        private DataGridViewTextBoxColumn campoDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn valorDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn originalDataGridViewTextBoxColumn;
-        private BindingSource bsClone;
-        private Label label37;
-        private Button_2 btnClonar;
-        private Label lblNCMOrigem;
-        private Label lblNCMDestino;
-        private TabPage tabContas;
-        private ComboBox cbTipoConta;
-        private Label label39;
-        private TabPage tabCombustiveis;
-        private Label label86;
-        private TextBox_global txtClassTrib;
-        private Panel pnIBSCBS;
-        private Panel pnTotalIBSCBS;
-        private Label label112;
-        private TextBox_Monetario txtvTotIBSMono;
-        private Label label113;
-        private TextBox_Monetario txtvTotCBSMono;
-        private Label label114;
-        private Panel pnQtdeIBSCBSRetida;
-        private TextBox_Monetario txtQtdeRetida;
-        private Label label110;
-        private Label label111;
-        private Panel pnQtdeIBSCBSRetencao;
-        private TextBox_Monetario txtQtdeRetencaoMonoIBS;
-        private Label label91;
-        private Label label109;
-        private Panel pnQtdeIBSCBSMono;
-        private TextBox_Monetario txtQtdeMonofasica;
-        private Label label81;
-        private Label label108;
-        private Panel pnCBSRetida;
-        private Label label99;
-        private TextBox_Monetario txtVRetidaCBS;
-        private Label label100;
-        private Label label102;
-        private TextBox_Monetario txtAdRemRetidaCBS;
-        private Panel pnIBSRetida;
-        private Label label105;
-        private TextBox_Monetario txtVRetidaIBS;
-        private Label label106;
-        private Label label107;
-        private TextBox_Monetario txtAdRemRetidaIBS;
-        private Panel pnMonoIBS;
-        private Label label101;
-        private TextBox_Monetario txtadRemIBSMono;
-        private Label label79;
-        private TextBox_Monetario txtvIBSMono;
-        private Label label77;
-        private Panel pnMonoCBS;
-        private Label label82;
-        private TextBox_Monetario txtadRemCBS;
-        private Label label78;
-        private TextBox_Monetario txtvCBSMono;
-        private Label label76;
-        private Panel pnMonoRetencaoCBS;
-        private Label label98;
-        private TextBox_Monetario txtvCBSMonoReten;
-        private Label label103;
-        private Label label104;
-        private TextBox_Monetario txtadRemCBSREten;
-        private Panel pnDiferimentoIBSCBS;
-        private TextBox_Monetario txtpDifCBS;
-        private Label label92;
-        private TextBox_Monetario txtvCBSMonoDif;
-        private TextBox_Monetario txtvIBSMonoDif;
-        private TextBox_Monetario txtpDifIBS;
-        private Label label93;
-        private Label label94;
-        private Label label96;
-        private Label label97;
-        private Panel pnMonoRetencaoIBS;
-        private Label label95;
-        private TextBox_Monetario txtvIBSMonoReten;
-        private Label label85;
-        private Label label83;
-        private TextBox_Monetario txtadRemIBSREten;
-        private Label label80;
-        private Panel panel7;
-        private TextBox_Monetario txtValorSTRetFCP;
-        private Label label70;
-        private TextBox_Monetario txtPercSTRetFCP;
-        private Label label71;
-        private TextBox_Monetario txtBCSTRetFCP;
-        private Label label72;
-        private Label label73;
-        private Panel panel6;
-        private TextBox_Monetario txtvICMSSubstituto;
-        private Label label69;
-        private TextBox_Monetario txtpst;
-        private Label label68;
-        private TextBox_Monetario txtvICMSSTDest;
-        private TextBox_Monetario txtvBCSTDest;
-        private TextBox_Monetario txtvICMSSTRet;
-        private TextBox_Monetario txtvBCSTRet;
-        private Label label63;
-        private Label label64;
-        private Label label65;
-        private Label label66;
-        private Label label67;
-        private Panel pnAdhem;
-        private Panel pnvICMSMonoOp;
-        private TextBox_Monetario txtvICMSMonoOp;
-        private Label label75;
-        private Panel pnpDif;
-        private TextBox_Monetario txtpDif;
-        private Label label74;
-        private Panel pnvICMSMonoRet;
-        private TextBox_Monetario txtvICMSMonoRet;
-        private Label label60;
-        private Panel pnadRemICMSRet;
-        private TextBox_Monetario txtadRemICMSRet;
-        private Label label59;
-        private Panel pnqBCMonoRet;
-        private TextBox_Monetario txtqBCMonoRet;
-        private Label label52;
-        private Panel pnvICMSMonoDif;
-        private TextBox_Monetario txtvICMSMonoDif;
-        private Label label58;
-        private Panel pnadRemICMSDif;
-        private TextBox_Monetario txtadRemICMSDif;
-        private Label label53;
-        private Panel pnqBCMonoDif;
-        private TextBox_Monetario txtqBCMonoDif;
-        private Label lblQtdeTribDif;
-        private Panel pnmotRedAdRem;
-        private ComboBox cbmotRedAdRem;
-        private Label lblMotivoAdRem;
-        private Panel pnpRedAdRem;
-        private TextBox_Monetario txtpRedAdRem;
-        private Label label61;
-        private Panel pnvICMSMonoReten;
-        private TextBox_Monetario txtvICMSMonoReten;
-        private Label label50;
-        private Panel pnadRemICMSReten;
-        private TextBox_Monetario txtadRemICMSReten;
-        private Label label49;
-        private Panel pnqBCMonoReten;
-        private TextBox_Monetario txtqBCMonoReten;
-        private Label lblQtdTribRet;
-        private Panel pnvICMSMono;
-        private TextBox_Monetario txtvICMSMono;
-        private Label lblvICMSMono;
-        private Panel pnadRemICMS;
-        private TextBox_Monetario txtadRemICMS;
-        private Label lbladRemICMS;
-        private Panel pnqBCMono;
-        private TextBox_Monetario txtqBCMono;
-        private Label lblQtdeTribAdRem;
-        private Label label62;
-        private Panel panel4;
-        private TextBox_Monetario txtValPartilha;
-        private TextBox_Monetario txtGasImp;
-        private TextBox_Monetario txtPercGas;
-        private TextBox_Monetario txtPerGLP;
-        private Label label57;
-        private Label label51;
-        private Label label54;
-        private Label label55;
-        private Label label56;
-        private Panel panel2;
-        private TextBox_Monetario txtValCID;
-        private Label label48;
-        private TextBox_Monetario txtAliqCid;
-        private Label label47;
-        private TextBox_Monetario txtBCCID;
-        private Label label117;
-        private Label label46;
-        private Panel pnCompras;
-        private Label label84;
-        private Label label45;
-        private TextBox_global txtCodANP;
-        private TextBox_global txtDescANP;
-        private Label label43;
-        private Label label44;
-        private TextBox_global txtCodAutorizacao;
-        private Label label42;
-        private TextBox_global txtCSTComb;
-        private Label label41;
-        private TextBox_global txtProdutoComb;
-        private Label label40;
-        private TextBox_global txtCodProdComb;
-        /// <summary>
-        /// Tab icons are chosen by index: tabAdicionaisImp uses image 0 and tabVeiculos uses image
-        /// 1. Reordering the images changes which icon each tab shows.
-        /// </summary>
-        private ImageList imageList1;
-        private BindingSource bsVeicTransp;
-        /// <summary>
-        /// Placed on the inherited painelGradiente_Controles. The SetChildIndex(…, 0) calls each
-        /// move a control to the front in turn, and btnSalvaDados is moved last, so it ends up
-        /// above label_Controles, checkBox_controles and pictureBox_helpControles.
-        /// </summary>
-        private Button_2 btnSalvaDados;
-        private ToolTip toolTip1;
-        private Panel pnGMono;
-        private Panel pnGRetencaoMono;
-        private Panel pnGRetMono;
-        private Panel pnGMonoDiferimento;
-
-        #endregion
-
         #region InitializeComponent
 
         /// <summary>
@@ -956,11 +454,11 @@ namespace nota
             pnGRetMono = new Panel();
             pnGMonoDiferimento = new Panel();
             painelGradiente_Controles.SuspendLayout();
-            pictureBox_helpControles.BeginInit();
+            ((ISupportInitialize)pictureBox_helpControles).BeginInit();
             tabGeral.SuspendLayout();
             tabAdicionaisImp.SuspendLayout();
             gridImportacaoAdicioanis.BeginInit();
-            bsAdicionais.BeginInit();
+            ((ISupportInitialize)bsAdicionais).BeginInit();
             dsManual.BeginInit();
             dtAdicoesImp.BeginInit();
             dtVeiculoTransp.BeginInit();
@@ -977,30 +475,30 @@ namespace nota
             tabVeicTransporte.SuspendLayout();
             gbLacres.SuspendLayout();
             gridLacres.BeginInit();
-            bsLacres.BeginInit();
+            ((ISupportInitialize)bsLacres).BeginInit();
             gpReboques.SuspendLayout();
             gridReboques.BeginInit();
-            bsReboque.BeginInit();
+            ((ISupportInitialize)bsReboque).BeginInit();
             gbVolumes.SuspendLayout();
             gridVolumes.BeginInit();
-            bsVolumes.BeginInit();
+            ((ISupportInitialize)bsVolumes).BeginInit();
             gbVeicTransp.SuspendLayout();
             tabCriaNota.SuspendLayout();
             panel1.SuspendLayout();
-            picDanfe.BeginInit();
-            picEmail.BeginInit();
-            picSefaz.BeginInit();
-            picSalvar.BeginInit();
-            pixXML.BeginInit();
-            picValida.BeginInit();
+            ((ISupportInitialize)picDanfe).BeginInit();
+            ((ISupportInitialize)picEmail).BeginInit();
+            ((ISupportInitialize)picSefaz).BeginInit();
+            ((ISupportInitialize)picSalvar).BeginInit();
+            ((ISupportInitialize)pixXML).BeginInit();
+            ((ISupportInitialize)picValida).BeginInit();
             tabSomatoria.SuspendLayout();
             groupBoxCustom1.SuspendLayout();
             gridSomaCFOPs.BeginInit();
-            bsSomaCFOPs.BeginInit();
+            ((ISupportInitialize)bsSomaCFOPs).BeginInit();
             gridSomaNCM.BeginInit();
-            bsSomaNCM.BeginInit();
+            ((ISupportInitialize)bsSomaNCM).BeginInit();
             gridSomaUF.BeginInit();
-            bsSomaUF.BeginInit();
+            ((ISupportInitialize)bsSomaUF).BeginInit();
             tabFormulas.SuspendLayout();
             groupBoxCustom4.SuspendLayout();
             gbCondicoesFormula.SuspendLayout();
@@ -1010,7 +508,7 @@ namespace nota
             tabClonar.SuspendLayout();
             groupBoxCustom5.SuspendLayout();
             gridCloneValores.BeginInit();
-            bsClone.BeginInit();
+            ((ISupportInitialize)bsClone).BeginInit();
             tabContas.SuspendLayout();
             tabCombustiveis.SuspendLayout();
             pnIBSCBS.SuspendLayout();
@@ -1047,7 +545,7 @@ namespace nota
             panel4.SuspendLayout();
             panel2.SuspendLayout();
             pnCompras.SuspendLayout();
-            bsVeicTransp.BeginInit();
+            ((ISupportInitialize)bsVeicTransp).BeginInit();
             pnGMono.SuspendLayout();
             pnGRetencaoMono.SuspendLayout();
             pnGRetMono.SuspendLayout();

@@ -31,8 +31,8 @@ namespace nota
                     {
                         string strSQL = "SELECT n.nota as nNF, n.data_emissao as AAMMM, n.serie, d.cgc_cic as cnpj, de.estado as cUF   FROM nota n, diversos d, diversos_enderecos de " +
                                         " WHERE d.record_id = n.cliente_id AND de.empresa_id = d.record_id " +
-                                        " AND n.empresa_id = " + Nt_08_00.nt_08_00.Empresa + " and n.uso = 1 and n.nota = " + numeroNota;
-                        dt = Nt_08_00.nt_08_00.ConsultaSQL.RetornaDataSet(strSQL).Tables[0];
+                                        " AND n.empresa_id = " + Tela.Empresa + " and n.uso = 1 and n.nota = " + numeroNota;
+                        dt = Tela.ConsultaSQL.RetornaDataSet(strSQL).Tables[0];
                     }
                     // A match fills a new referenced-invoice row. No match keeps the typed text
                     // selected so the user can correct it.
@@ -40,11 +40,11 @@ namespace nota
                     {
                         DataRow dr = dtNFref.NewRow();
                         dr["nNF"] = txtNNfRef.Text;
-                        dr["cUF"] = dt.Rows[0]["nfe_chave_acesso"];
+                        dr["cUF"] = dt.Rows[0]["cUF"];
                         dr["mod"] = "01";
-                        dr["AAMM"] = dt.Rows[0]["nfe_chave_acesso"];
-                        dr["CNPJ"] = "01";
-                        dr["serie"] = "";
+                        dr["AAMM"] = Convert.ToDateTime(dt.Rows[0]["AAMMM"]).ToString("yyMM");
+                        dr["CNPJ"] = dt.Rows[0]["cnpj"];
+                        dr["serie"] = dt.Rows[0]["serie"];
                         dtNFref.Rows.Add(dr);
                         // The box is cleared and refocused so the next number can be typed at
                         // once.
@@ -52,7 +52,7 @@ namespace nota
                         txtNNfRef.Focus();
                         // The validation is run again because the set of referenced invoices has
                         // changed.
-                        Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+                        Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
                     }else{
                         MessageBox.Show("Nota não encontrada!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         txtNNfRef.Focus();
@@ -73,7 +73,7 @@ namespace nota
 
                 // The validation is rerun after the removal so it no longer counts the deleted
                 // reference.
-                Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+                Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
             }
         }
 
@@ -85,7 +85,7 @@ namespace nota
             dr["cUF"] = "SP";
             dr["mod"] = "04";
             dtrefNFP.Rows.Add(dr);
-            Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+            Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
         }
 
         private void gridNFRefPR_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -96,7 +96,7 @@ namespace nota
             {
                 ((DataRowView) bsNfeRefPR.Current).Delete();
 
-                Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+                Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
             }
                 
         }
@@ -107,7 +107,7 @@ namespace nota
             // New fiscal-coupon references always start with this model code.
             dr["mod"] = "2B";
             dtrefECF.Rows.Add(dr);
-            Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+            Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
         }
 
         private void gridNFRefCF_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -118,7 +118,7 @@ namespace nota
             {
                 ((DataRowView) bsrefECF.Current).Delete();
 
-                Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+                Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
             }
                 
         }
@@ -154,51 +154,51 @@ namespace nota
             // The table is cleared first, so reloading never duplicates rows.
             dtCombustiveis.Rows.Clear();
 
-            for (int i = 0; i < Nt_08_00.nt_08_00.dsNotas.Rows.Count; i++)
+            for (int i = 0; i < Tela.dsNotas.Rows.Count; i++)
             {
                 // Only items with indtot set become fuel rows, and only when their cfo is in
                 // monta_nfe.cfo_combustiveis.
-                if (Convert.ToBoolean(Nt_08_00.nt_08_00.dsNotas.Rows[i]["indtot"]))
+                if (Convert.ToBoolean(Tela.dsNotas.Rows[i]["indtot"]))
                 {
-                    if (monta_nfe.cfo_combustiveis.Contains(Nt_08_00.nt_08_00.dsNotas.Rows[i]["cfo"].ToString()))
+                    if (monta_nfe.cfo_combustiveis.Contains(Tela.dsNotas.Rows[i]["cfo"].ToString()))
                     {
                         DataRow dr = dtCombustiveis.NewRow();
-                        dr["codigo"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["codigo"];
-                        dr["produto"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["produto"];
-                        dr["cProdANP"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["codigo_anp"];
-                        dr["descANP"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["desc_anp"];
+                        dr["codigo"] = Tela.dsNotas.Rows[i]["codigo"];
+                        dr["produto"] = Tela.dsNotas.Rows[i]["produto"];
+                        dr["cProdANP"] = Tela.dsNotas.Rows[i]["codigo_anp"];
+                        dr["descANP"] = Tela.dsNotas.Rows[i]["desc_anp"];
                         // CODIF starts empty and UFCons starts with a fixed state. The CIDE and
                         // mix fields start at zero for the user to fill in.
                         dr["CODIF"] = "";
-                        dr["qTemp"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["qtemp_comb"];
+                        dr["qTemp"] = Tela.dsNotas.Rows[i]["qtemp_comb"];
                         dr["UFCons"] = "SP";
                         dr["qBCprod"] = 0;
                         dr["vAliqProd"] = 0;
                         dr["vCIDE"] = 0;
                         dr["pMixGN"] = 0;
-                        dr["pGLP"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["perc_gas_petroleo"];
-                        dr["pGNn"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["perc_gas_nacional"];
-                        dr["pGNi"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["perc_gas_import"];
-                        dr["vPart"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["val_part_comb"];
+                        dr["pGLP"] = Tela.dsNotas.Rows[i]["perc_gas_petroleo"];
+                        dr["pGNn"] = Tela.dsNotas.Rows[i]["perc_gas_nacional"];
+                        dr["pGNi"] = Tela.dsNotas.Rows[i]["perc_gas_import"];
+                        dr["vPart"] = Tela.dsNotas.Rows[i]["val_part_comb"];
 
-                        dr["qBCMonoRet"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["qtemp_comb"];
-                        dr["dRemICMSRet"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremicmsret"];
+                        dr["qBCMonoRet"] = Tela.dsNotas.Rows[i]["qtemp_comb"];
+                        dr["dRemICMSRet"] = Tela.dsNotas.Rows[i]["adremicmsret"];
                         // The retained ICMS value is the quantity times the ad rem rate, rounded
                         // to 2 places. For example, 100 × 1.2345 gives 123.45. Math.Round with no
                         // mode rounds half to even, so 0.125 becomes 0.12.
-                        dr["vICMSMonoRet"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["qtemp_comb"]) *
-                                                        Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremicmsret"]), 2);
+                        dr["vICMSMonoRet"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["qtemp_comb"]) *
+                                                        Convert.ToDouble(Tela.dsNotas.Rows[i]["adremicmsret"]), 2);
 
                         // The IBS/CBS monophase fields are computed only when either tax is
                         // switched on. Every branch still writes each column, so none is left
                         // DBNull.
-                        if (Nt_08_00.nt_08_00.Configuracoes.CalculaIBS > 0 || Nt_08_00.nt_08_00.Configuracoes.CalculaCBS > 0)
+                        if (Tela.Configuracoes.CalculaIBS > 0 || Tela.Configuracoes.CalculaCBS > 0)
                         {
                             // The filter text is built from the item's classification code. A null
                             // code yields codigo = '', which matches no row and leads to the
                             // all-zero branch.
-                            DataRow[] drIbsCbs = Nt_08_00.nt_08_00.dtDadosIBSCBS.Select("codigo = '" +
-                                                                               Nt_08_00.nt_08_00.dsNotas.Rows[i][
+                            DataRow[] drIbsCbs = Tela.dtDadosIBSCBS.Select("codigo = '" +
+                                                                               Tela.dsNotas.Rows[i][
                                                                                        "cod_class_ibs_cbs"]
                                                                                    ?.ToString() + "'");
 
@@ -209,16 +209,16 @@ namespace nota
                                 // group that is switched off is zeroed.
                                 if (drIbsCbs[0]["ind_mono"].ToString() == "1")
                                 {
-                                    dr["qBCMonoIBS"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"];
-                                    dr["adRemIBS"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremibs"];
-                                    dr["adRemCBS"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremcbs"];
+                                    dr["qBCMonoIBS"] = Tela.dsNotas.Rows[i]["total"];
+                                    dr["adRemIBS"] = Tela.dsNotas.Rows[i]["adremibs"];
+                                    dr["adRemCBS"] = Tela.dsNotas.Rows[i]["adremcbs"];
                                     // The value is the item total times the ad rem rate, rounded
                                     // to 2 places. For example, 50 × 0.1234 = 6.17.
-                                    dr["vIBSMono"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["adRemIBS"]),
+                                    dr["vIBSMono"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                Convert.ToDouble(Tela.dsNotas.Rows[i]["adRemIBS"]),
                                         2);
-                                    dr["vCBSMono"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["adRemCBS"]),
+                                    dr["vCBSMono"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                Convert.ToDouble(Tela.dsNotas.Rows[i]["adRemCBS"]),
                                         2);
                                 }
                                 else
@@ -232,15 +232,15 @@ namespace nota
 
                                 if (drIbsCbs[0]["ind_mono_reten"].ToString() == "1")
                                 {
-                                    dr["qBCMonoRetenIBS"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"];
-                                    dr["adRemIBSReten"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremibs"];
-                                    dr["vIBSMonoReten"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                     Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i][
+                                    dr["qBCMonoRetenIBS"] = Tela.dsNotas.Rows[i]["total"];
+                                    dr["adRemIBSReten"] = Tela.dsNotas.Rows[i]["adremibs"];
+                                    dr["vIBSMonoReten"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                     Convert.ToDouble(Tela.dsNotas.Rows[i][
                                                                          "adremibs"]), 2);
 
-                                    dr["adRemCBSReten"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremcbs"];
-                                    dr["vCBSMonoReten"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                     Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i][
+                                    dr["adRemCBSReten"] = Tela.dsNotas.Rows[i]["adremcbs"];
+                                    dr["vCBSMonoReten"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                     Convert.ToDouble(Tela.dsNotas.Rows[i][
                                                                          "adremcbs"]), 2);
                                 }
                                 else
@@ -254,15 +254,15 @@ namespace nota
 
                                 if (drIbsCbs[0]["ind_mono_ret"].ToString() == "1")
                                 {
-                                    dr["qBCMonoRetIBS"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"];
-                                    dr["adRemIBSRet"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremibs"];
-                                    dr["vIBSMonoRet"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                   Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i][
+                                    dr["qBCMonoRetIBS"] = Tela.dsNotas.Rows[i]["total"];
+                                    dr["adRemIBSRet"] = Tela.dsNotas.Rows[i]["adremibs"];
+                                    dr["vIBSMonoRet"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                   Convert.ToDouble(Tela.dsNotas.Rows[i][
                                                                        "adremibs"]), 2);
 
-                                    dr["adRemCBSRet"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["adremcbs"];
-                                    dr["vCBSMonoRet"] = Math.Round(Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i]["total"]) *
-                                                                   Convert.ToDouble(Nt_08_00.nt_08_00.dsNotas.Rows[i][
+                                    dr["adRemCBSRet"] = Tela.dsNotas.Rows[i]["adremcbs"];
+                                    dr["vCBSMonoRet"] = Math.Round(Convert.ToDouble(Tela.dsNotas.Rows[i]["total"]) *
+                                                                   Convert.ToDouble(Tela.dsNotas.Rows[i][
                                                                        "adremcbs"]), 2);
                                 }
                                 else
@@ -346,16 +346,16 @@ namespace nota
         {
             dtVeiculosNovos.Rows.Clear();
 
-            for (int i = 0; i < Nt_08_00.nt_08_00.dsNotas.Rows.Count; i++)
+            for (int i = 0; i < Tela.dsNotas.Rows.Count; i++)
             {
                 // A direct cast is used here, so indtot must hold a real bool. DBNull would throw.
-                if (((bool) Nt_08_00.nt_08_00.dsNotas.Rows[i]["indtot"]))
+                if (((bool) Tela.dsNotas.Rows[i]["indtot"]))
                 {
                     DataRow dr = dtVeiculosNovos.NewRow();
-                    dr["codigo_produto"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["codigo"];
-                    dr["produto"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["produto"];
+                    dr["codigo_produto"] = Tela.dsNotas.Rows[i]["codigo"];
+                    dr["produto"] = Tela.dsNotas.Rows[i]["produto"];
                     dr["cadastro"] = false;
-                    dr["item"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["item"];
+                    dr["item"] = Tela.dsNotas.Rows[i]["item"];
 
                     dtVeiculosNovos.Rows.Add(dr);
                 }
@@ -366,21 +366,21 @@ namespace nota
         {
             dtMedicamentos.Rows.Clear();
 
-            for (int i = 0; i < Nt_08_00.nt_08_00.dsNotas.Rows.Count; i++)
+            for (int i = 0; i < Tela.dsNotas.Rows.Count; i++)
             {
-                if (Convert.ToBoolean(Nt_08_00.nt_08_00.dsNotas.Rows[i]["indtot"]))
+                if (Convert.ToBoolean(Tela.dsNotas.Rows[i]["indtot"]))
                 {
                     DataRow dr = dtMedicamentos.NewRow();
                     // Every medicine row starts selected. Lot number is "0", lot quantity is the
                     // item quantity, and both dates are today as dd/MM/yyyy text.
                     dr["selecionar"] = true;
-                    dr["codigo"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["codigo"];
-                    dr["produto"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["produto"];
+                    dr["codigo"] = Tela.dsNotas.Rows[i]["codigo"];
+                    dr["produto"] = Tela.dsNotas.Rows[i]["produto"];
                     dr["nLote"] = "0";
-                    dr["qLote"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["quantidade"];
+                    dr["qLote"] = Tela.dsNotas.Rows[i]["quantidade"];
                     dr["dFab"] = DateTime.Now.ToString("dd/MM/yyyy");
                     dr["dVal"] = DateTime.Now.ToString("dd/MM/yyyy");
-                    dr["vPMC"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["item"];
+                    dr["vPMC"] = Tela.dsNotas.Rows[i]["item"];
 
                     dtMedicamentos.Rows.Add(dr);
                 }
@@ -391,13 +391,13 @@ namespace nota
         {
             dtArmamento.Rows.Clear();
 
-            for (int i = 0; i < Nt_08_00.nt_08_00.dsNotas.Rows.Count; i++)
+            for (int i = 0; i < Tela.dsNotas.Rows.Count; i++)
             {
-                if ((bool) Nt_08_00.nt_08_00.dsNotas.Rows[i]["indtot"])
+                if ((bool) Tela.dsNotas.Rows[i]["indtot"])
                 {
                     DataRow dr = dtArmamento.NewRow();
-                    dr["codigo"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["codigo"];
-                    dr["produto"] = Nt_08_00.nt_08_00.dsNotas.Rows[i]["produto"];
+                    dr["codigo"] = Tela.dsNotas.Rows[i]["codigo"];
+                    dr["produto"] = Tela.dsNotas.Rows[i]["produto"];
                     // Every weapon row starts with this fixed type text.
                     dr["tpArma"] = "0=Uso permitido";
 
@@ -412,7 +412,7 @@ namespace nota
             gridCombustiveis.Columns["colCombBCCIDE"].Visible = ckCIDE.Checked;
             gridCombustiveis.Columns["colCombValAliqCIDE"].Visible = ckCIDE.Checked;
             gridCombustiveis.Columns["colCombValorCIDE"].Visible = ckCIDE.Checked;
-            Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+            Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
         }
 
         private void gridKeyPress(object sender, KeyPressEventArgs e)
@@ -696,13 +696,13 @@ namespace nota
             // runs.
             try
             {
-                Nt_08_00.nt_08_00.CalcularTotais();
+                Tela.CalcularTotais();
             }
             catch (Exception)
             {
             }
 
-            Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+            Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
         }
 
         /// <summary>
@@ -736,7 +736,7 @@ namespace nota
             // becomes "00000000000123".
             dr["CNPJ"] = Settings.Default.SettingCnpj.PadLeft(14, '0');
             dtNFref.Rows.Add(dr);
-            Nt_08_00.nt_08_00.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
+            Tela.ChamandoValidacao_Validating(new object(), new System.ComponentModel.CancelEventArgs());
         }
     }
 }

@@ -1994,8 +1994,8 @@ public string ErroRetorno { get; set; }
     /// <summary>
     /// Builds and sends the batch. On success it files the invoice XML and the batch under their
     /// yyyyMM folders and clears the related error files. The invoice file name and number come
-    /// from the static fields of Nt_08_00.nt_08_00, so those must describe the same invoice as
-    /// string_xml.
+    /// from the static fields of the screen named in Formulario (Nt_02_00 or Nt_08_00), so those
+    /// must describe the same invoice as string_xml.
     /// </summary>
     public void Recepcao(string string_xml, int numero_lote,string Formulario)
     {
@@ -2008,10 +2008,14 @@ public string ErroRetorno { get; set; }
         {
             //Renomeia o arquivo XML
 
-            MoveDeleteArq(vPastaXMLEnviados, vPastaXMLEnvio + @"\" + Nt_08_00.nt_08_00.chave_acesso + "-nfce.xml", "M");
+            // A NFC-e também é emitida pela tela de pedidos (Nt_02_00): a chave e o número vêm da
+            // tela informada em Formulario.
+            string chave_tela = Formulario == "Nt_02_00" ? Nt_02_00.nt_02_00.chave_acesso : Nt_08_00.nt_08_00.chave_acesso;
+            int numero_tela = Formulario == "Nt_02_00" ? Nt_02_00.nt_02_00.numero_nota : Nt_08_00.nt_08_00.numero_nota;
+            MoveDeleteArq(vPastaXMLEnviados, vPastaXMLEnvio + @"\" + chave_tela + "-nfce.xml", "M");
             // The number is padded to 9 digits so that it matches the nine characters
             // DeletarArqXMLErro reads from 52-character error file names.
-            DeletarArqXMLErro(vPastaXMLErro + @"\notas", Nt_08_00.nt_08_00.numero_nota.ToString().PadLeft(9, '0'), "ENVIO");
+            DeletarArqXMLErro(vPastaXMLErro + @"\notas", numero_tela.ToString().PadLeft(9, '0'), "ENVIO");
 
             //Move o arquivo Lote salvo na pasta Lotes
             MoveDeleteArq(vPastaXMLLotes, vXmlNfeDadosMsg, "M");

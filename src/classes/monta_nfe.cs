@@ -76,6 +76,7 @@ namespace Mestre.classes
                     config.DsConfig.EnforceConstraints = false;
                     config.DsConfig.ReadXml(new XmlNodeReader(tabelas), XmlReadMode.IgnoreSchema);
                 }
+                ConfigSAT = new ConfiguracoesSAT(config);
                 config.CarregouConfigCompleto = true;
             }
             catch (Exception erro)
