@@ -74,9 +74,10 @@ INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_ac
 
 -- Emissão pela tela de pedidos (Nt_02_00): ICMS interno de SP, um cliente e uma transportadora de SP, dois
 -- produtos, as contas e as sequências da NF-e (45), da NFC-e (2) e do CF-e (69), dois pedidos fechados com
--- as parcelas no caixa (5001 a prazo para a NF-e, 5002 à vista para o CF-e), a mensagem da CFOP 5102, as
+-- as parcelas no caixa (5001 a prazo para a NF-e, 5002 à vista para o CF-e), a NF-e gerando o financeiro, a mensagem da CFOP 5102, as
 -- alíquotas aproximadas (IBPT), a configuração do SAT (10/50) e os menus da emissão.
 UPDATE estados SET icms = 18 WHERE uf = 'SP';
+UPDATE nota_calculos SET descricao = replace(descricao, '</parametros>', '<Gera_financeiro>True</Gera_financeiro></parametros>') WHERE empresa_id = 1 AND tipo_nota = 21 AND numero = 52;
 INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
   (401, 'COMERCIAL EXEMPLO LTDA', '45997418000153'), (402, 'TRANSPORTES RAPIDOS LTDA', '34028316000103');
 INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES

@@ -465,7 +465,7 @@ namespace nota
                                         cmds.Add("INSERT INTO nota_calculos(empresa_id,tipo_nota,nome_calculo,ativo,percentual,numero,selecionado, descricao) " +
                                                          "VALUES( " + Empresa.ToString() + ", 24, 'BACKUP SAT CANC',true,0," + número.ToString() + ",true, '" + StrXMLTXT2.Replace("'", "''") + "')");
 
-                                        cmds.Add("UPDATE nota SET status = false, estornada = true, numero = " + nota_r + " WHERE record_id = " + dtNota.Rows[0]["record_id"]);
+                                        cmds.Add("UPDATE nota SET status = false, estornada = true, numero = " + número + " WHERE record_id = " + dtNota.Rows[0]["record_id"]);
 
                                         StrSQL =
                                         "INSERT INTO nota(nota, empresa_id, iss, imposto_renda, inss, pis, cofins, csll, itens, cliente_id, lancamento, status, " +

@@ -78,7 +78,7 @@ namespace nota
             nt_02_30 = new Nt_02_30 { TopLevel = false, Dock = DockStyle.Fill };
             tabImportacao.Controls.Add(nt_02_30);
             nt_02_30.Show();
-            nt_04_00 = new Nt_04_00 { TopLevel = false, Dock = DockStyle.Fill };
+            nt_04_00 = new Nt_04_00 { TopLevel = false, Dock = DockStyle.Fill, FormBorderStyle = FormBorderStyle.None };
             nt_04_00.Chamando = "Nt_02_00";
             tabMonitoracao.Controls.Add(nt_04_00);
             nt_04_00.Show();
@@ -583,7 +583,7 @@ namespace nota
             string documento = utilitarios.RetornaNumeros(txtCNPJDestinatario.Text);
             bool exterior = cbPaisDestinatario.Text.Trim().ToUpper() != "BRASIL" && cbPaisDestinatario.Text.Trim() != "";
 
-            if (modelo != 2 && MontaNFe.pega_certificado() == null)
+            if (modelo != 2 && (MontaNFe.pega_certificado() == null || !MontaNFe.pega_certificado().HasPrivateKey))
                 InserirErro("Certificado digital não encontrado!", picCertificado, tabNota, null, null);
             if (modelo == 2 && string.IsNullOrEmpty(ConfigSAT.codigo_ativacao))
                 InserirErro("Código de ativação do SAT não configurado!", null, tabNota, null, null);
@@ -878,6 +878,12 @@ namespace nota
             resultado_envio = "";
             try
             {
+                // a montagem final do XML acusou erro: nada é gravado nem enviado
+                if (dtErrosXML.Rows.Count > 0 || !File.Exists(caminho_xml))
+                {
+                    resultado_envio = string.Join("\n", dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                    return;
+                }
                 if (def_modelo_nota == 22)
                 {
                     resultado_envio = EnviaSAT();
@@ -909,15 +915,16 @@ namespace nota
         {
             Enabled = true;
             gerando_documento = false;
+            bool salva = nota_salva_ok;
             try { nt_02_10_geraNota.Close(); } catch { }
-            if (nota_salva_ok)
+            if (salva)
             {
                 // recarrega pelo modelo emitido (o pedido passou a ter esta nota no caixa)
                 cbModeloPesquisa.SelectedIndex = cbModelo.SelectedIndex;
                 EstornoConcluido();
                 CarregarPedidoCompleto(0, "");
             }
-            MessageBox.Show(resultado_envio, "Atenção!", MessageBoxButtons.OK, nota_salva_ok ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            MessageBox.Show(resultado_envio, "Atenção!", MessageBoxButtons.OK, salva ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
 
         // veículo, reboques, volumes e lacres do transporte

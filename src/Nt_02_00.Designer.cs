@@ -359,9 +359,9 @@ namespace nota
             ckCalculosManuais = new CheckBox { Name = "ckCalculosManuais", Text = "Cálculos manuais", Location = new Point(6, 4), AutoSize = true };
             ckCalculosManuais.Click += ckCalculosManuais_Click;
             rbEstoque = new RadioButton { Name = "rbEstoque", Text = "Estoque", Location = new Point(160, 4), AutoSize = true, Checked = true };
-            rbDebito = new RadioButton { Name = "rbDebito", Text = "Despesa", Location = new Point(240, 4), AutoSize = true };
+            rbDebito = new RadioButton { Name = "rbDebito", Text = "Despesa", Location = new Point(260, 4), AutoSize = true };
             pnTopoItensNota.Controls.AddRange(new Control[] { ckCalculosManuais, rbEstoque, rbDebito });
-            gridItensNota = new Grid3 { Name = "gridItensNota", Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, DataSource = dsNotas };
+            gridItensNota = new Grid3 { Name = "gridItensNota", Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, DataSource = dsNotas.DefaultView };
             codigo = Coluna(gridItensNota, "codigo", "Código");
             codigo.ReadOnly = true;
             produto = Coluna(gridItensNota, "produto", "Produto");

@@ -727,7 +727,7 @@ namespace nota
                     txtInscricaoMunicipal.Text = utilitarios.RetornaNumeros(drCliente[0]["inscricao_municipal"].ToString());
                     txtSuframa.Text = utilitarios.RetornaNumeros(drCliente[0]["suframa"].ToString());
 
-                    txtEmailEnvio.Text = utilitarios.RetornaNumeros(drCliente[0]["email_nfe"].ToString());
+                    txtEmailEnvio.Text = drCliente[0]["email_nfe"].ToString().Trim();
                     txtRazaoDestinatario.Text = utilitarios.RemoverCaracteresEspeciais2(utilitarios.RemoverAcentos(VerificaTamanho(dtPedido.Rows[0]["nome_cliente"].ToString(), 59)));
                     txtCEPDestinatario.Text = utilitarios.RetornaNumeros(drCliente[0]["cep"].ToString());
                     txtEnderecoDestinatario.Text = utilitarios.RemoverCaracteresEspeciais(utilitarios.RemoverAcentos(VerificaTamanho(drCliente[0]["endereco"].ToString(), 59)));
@@ -1100,10 +1100,10 @@ namespace nota
 
                         if (dr.Length > 0)
                         {
-                            dsNotas.Rows[w]["item_frete"] = dtPedidoItem.Rows[w]["item_frete"];
-                            dsNotas.Rows[w]["item_seguro"] = dtPedidoItem.Rows[w]["item_seguro"];
-                            dsNotas.Rows[w]["item_outras"] = dtPedidoItem.Rows[w]["item_outras"];
-                            dsNotas.Rows[w]["observacao"] = dtPedidoItem.Rows[w]["observacao"];
+                            dsNotas.Rows[w]["item_frete"] = dr[0]["item_frete"];
+                            dsNotas.Rows[w]["item_seguro"] = dr[0]["item_seguro"];
+                            dsNotas.Rows[w]["item_outras"] = dr[0]["item_outras"];
+                            dsNotas.Rows[w]["observacao"] = dr[0]["observacao"];
 
                             dsNotas.Rows[w]["ipi_produto"] = dsNotas.Rows[w]["ipi_percentual"];
                             dsNotas.Rows[w]["icms_produto"] = dsNotas.Rows[w]["icms_percentual"];

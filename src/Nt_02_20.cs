@@ -25,7 +25,7 @@ namespace nota
             Text = "PRÉ-PARCELAS";
             Size = new Size(560, 300);
             foreach (string c in new[] { "parcela", "vencimento", "valor", "valor_anterior", "tipo", "tipo_string", "nome_conta", "auxiliar" })
-                dtPreParcelas.Columns.Add(c, c == "vencimento" ? typeof(DateTime) : c == "valor" || c == "valor_anterior" ? typeof(decimal) : typeof(string));
+                dtPreParcelas.Columns.Add(c, c == "parcela" ? typeof(int) : c == "vencimento" ? typeof(DateTime) : c == "valor" || c == "valor_anterior" ? typeof(decimal) : typeof(string));
             gridParcelas = new DataGridView { Dock = DockStyle.Fill, DataSource = dtPreParcelas, AllowUserToAddRows = false, ReadOnly = true };
             Controls.Add(gridParcelas);
         }

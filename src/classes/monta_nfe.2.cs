@@ -194,6 +194,21 @@ namespace Mestre.classes
         string MontaXML(string mod, int item_sequencia, bool definitivo, string pasta, string final)
         {
             dynamic tela = Tela();
+            try
+            {
+                return MontaXML(tela, mod, item_sequencia, definitivo, pasta, final);
+            }
+            catch (Exception ex)
+            {
+                // o erro de montagem vai para a lista de erros da tela (que apaga o arquivo começado)
+                new sql_padrao1().relata_erros((string)tela.Name, ex.Message, "monta_nfe.MontaXML()", ex.StackTrace);
+                tela.InserirErro(ex.Message, null, null, null, null);
+                return "";
+            }
+        }
+
+        string MontaXML(dynamic tela, string mod, int item_sequencia, bool definitivo, string pasta, string final)
+        {
             ConfiguracoesNFe config = tela.Configuracoes;
             DataRow emit = ((DataRow[])tela.drEmitente)[0];
             string uf_emit = emit["estado"].ToString().Trim();
