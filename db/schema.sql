@@ -34,33 +34,37 @@ CREATE TABLE nota (
   hora_saida time,
   cliente_id integer,
   transportadora integer,
-  local_embarque varchar(100) DEFAULT '',
-  nfe_chave_acesso varchar(44) DEFAULT '',
-  protocolo_nfe varchar(20) DEFAULT '',
+  local_embarque text DEFAULT '',
+  nfe_chave_acesso varchar(60) DEFAULT '',
+  protocolo_nfe varchar(60) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
   serie integer DEFAULT 1,
-  recibo_nfe varchar(20) DEFAULT '',
-  resposta_situacao varchar(255) DEFAULT '',
+  recibo_nfe varchar(60) DEFAULT '',
+  resposta_situacao text DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
+  iss numeric DEFAULT 0, imposto_renda numeric DEFAULT 0, inss numeric DEFAULT 0, pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0, csll numeric DEFAULT 0, irrf numeric DEFAULT 0, ii numeric DEFAULT 0,
+  aliquota_inss numeric DEFAULT 0, aliquota_iss numeric DEFAULT 0, peso_liquido numeric DEFAULT 0,
+  total_desconto numeric DEFAULT 0, quantidade numeric DEFAULT 0, seguro numeric DEFAULT 0, outras numeric DEFAULT 0,
+  frete numeric DEFAULT 0, ipi numeric DEFAULT 0, mercadoria numeric DEFAULT 0, icms_s numeric DEFAULT 0, icms numeric DEFAULT 0,
+  base_icms_s numeric DEFAULT 0, base_icms numeric DEFAULT 0, servico numeric DEFAULT 0,
+  itens integer DEFAULT 0, tipo integer DEFAULT 0, sequencia_duplicata integer DEFAULT 0, nrocomum integer DEFAULT 0,
+  tipo_notapaulista integer DEFAULT 0, financeiro integer DEFAULT 0, frete_por_conta integer DEFAULT 0, numero bigint DEFAULT 0,
+  gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
+  destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
+  lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
+  uf_veiculo varchar(10) DEFAULT '', uf_embarque varchar(10) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
   peso_bruto numeric(15,3) DEFAULT 0,
-  -- emissão pela tela de pedidos (Nt_02_00): dados da operação, totais, transporte e o CF-e (série do SAT)
-  cfop integer DEFAULT 0, descricao_cfop varchar(60) DEFAULT '', itens integer DEFAULT 0, lancamento timestamp,
-  mercadoria numeric(15,2) DEFAULT 0, servico numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0,
-  outras numeric(15,2) DEFAULT 0, total_desconto numeric(15,2) DEFAULT 0, ipi numeric(15,2) DEFAULT 0, icms numeric(15,2) DEFAULT 0,
-  base_icms numeric(15,2) DEFAULT 0, icms_s numeric(15,2) DEFAULT 0, base_icms_s numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0,
-  cofins numeric(15,2) DEFAULT 0, iss numeric(15,2) DEFAULT 0, imposto_renda numeric(15,2) DEFAULT 0, inss numeric(15,2) DEFAULT 0,
-  csll numeric(15,2) DEFAULT 0, irrf numeric(15,2) DEFAULT 0, ii numeric(15,2) DEFAULT 0, di numeric(15,2) DEFAULT 0,
-  aliquota_inss numeric(7,4) DEFAULT 0, aliquota_iss numeric(7,4) DEFAULT 0, financeiro numeric(15,2) DEFAULT 0, tipo integer DEFAULT 0,
-  gerou_financeiro boolean DEFAULT false, sequencia_duplicata integer DEFAULT 0, duplicata boolean DEFAULT false, email boolean DEFAULT false,
-  destino boolean DEFAULT true, nrocomum integer DEFAULT 0, uf_embarque varchar(2) DEFAULT '', nota_paulista boolean DEFAULT false,
-  data_notapaulista timestamp, tipo_notapaulista integer DEFAULT 0, telefone varchar(30) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '',
-  inscricao_estadual_t varchar(20) DEFAULT '', frete_por_conta varchar(1) DEFAULT '9', placa_veiculo varchar(8) DEFAULT '',
-  uf_veiculo varchar(2) DEFAULT '', especie varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', numero integer DEFAULT 0,
-  quantidade numeric(15,3) DEFAULT 0, peso_liquido numeric(15,3) DEFAULT 0, data_saida date, serie_sat varchar(20) DEFAULT ''
+  perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
+  perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
+  perc_cbs numeric DEFAULT 0, total_cbs numeric DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -80,8 +84,25 @@ CREATE TABLE caixa_movimento (
   vencimento date,
   caixa_id integer,
   pedido integer DEFAULT 0,
-  parcela integer,
-  valor numeric(15,2) DEFAULT 0, auxiliar integer
+  parcela smallint,
+  parcelas integer,
+  cnpj_cic varchar(20),
+  valor double precision,
+  auxiliar bigint,
+  diversos_id integer,
+  nome_conta varchar(100) DEFAULT '',
+  hora varchar(8) DEFAULT '',
+  cupom integer,
+  data timestamp,
+  status boolean,
+  numero integer,
+  nrocomum integer,
+  titulo integer,
+  historico varchar(100),
+  banco varchar(20) DEFAULT '',
+  agencia varchar(20) DEFAULT '',
+  conta varchar(30) DEFAULT '',
+  cheque varchar(30) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -89,7 +110,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor numeric(15,4) DEFAULT 0,
+  campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );
@@ -148,7 +169,8 @@ CREATE TABLE empresa_clientes (
   tipo_cadastro integer,
   curva_abc varchar(255) DEFAULT '',
   contratado boolean DEFAULT false,
-  cfo varchar(4) DEFAULT ''
+  cfo varchar(10) DEFAULT '',
+  observacao text DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -202,22 +224,61 @@ CREATE TABLE pedido (
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
   em_uso boolean DEFAULT false,
+  nrocomum integer DEFAULT 0,
+  entrega timestamp,
+  lancamento timestamp,
+  hora time,
+  plano_pagamento_id integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  transferencia integer DEFAULT 0,
+  transporte_id integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  pedido_original varchar(20) DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  possui_cupom boolean DEFAULT false,
+  status boolean DEFAULT true,
   valor_troco numeric(15,2) DEFAULT 0
 );
 
 CREATE TABLE pedido_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
   item integer,
-  codigo varchar(20) DEFAULT '',
-  produto varchar(120) DEFAULT '',
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
-  cfo varchar(4) DEFAULT '', marca varchar(60) DEFAULT '', unidade varchar(6) DEFAULT 'UN', desconto numeric(15,2) DEFAULT 0,
-  frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras_despesas numeric(15,2) DEFAULT 0, icms_percentual numeric(7,4) DEFAULT 0,
-  ipi numeric(7,4) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, observacao text DEFAULT '', impostos text DEFAULT ''
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  quantidade double precision DEFAULT 0,
+  unitario double precision DEFAULT 0,
+  pis numeric DEFAULT 0,
+  cofins numeric DEFAULT 0,
+  produto_id integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  unidade_nro integer DEFAULT 0,
+  cfo varchar(10) DEFAULT '',
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  grade integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  tabela integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  tipo_produto integer DEFAULT 0,
+  lotes varchar(60) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  observacao text DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  despesa numeric(15,2) DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0,
+  frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras_despesas numeric(15,2) DEFAULT 0,
+  icms_percentual numeric(7,4) DEFAULT 0, impostos text DEFAULT ''
 );
 
 CREATE TABLE corrente (
@@ -227,7 +288,30 @@ CREATE TABLE corrente (
   nota integer DEFAULT 0,
   uso integer,
   modelo_nota integer,
-  situacao boolean DEFAULT true
+  situacao boolean DEFAULT true,
+  historico_id integer,
+  valor numeric,
+  data timestamp,
+  status boolean,
+  complemento varchar(255) DEFAULT '',
+  caixa_id integer,
+  auxiliar_conta bigint,
+  diversos_id integer,
+  auxiliar_centrocusto integer,
+  historico varchar(100),
+  hora varchar(8) DEFAULT '',
+  nome_conta varchar(60) DEFAULT '',
+  lancamento timestamp,
+  numero integer,
+  tipo integer,
+  numero_banco integer,
+  cartao integer,
+  operacao integer,
+  convenio_id integer,
+  contra boolean,
+  titulo integer,
+  baixa integer,
+  nrocomum integer
 );
 
 CREATE TABLE titulos (
@@ -239,14 +323,25 @@ CREATE TABLE titulos (
   modelo_nota integer,
   situacao boolean DEFAULT true,
   baixas integer DEFAULT 0,
-  parcela integer DEFAULT 1, vencimento date, valor numeric(15,2) DEFAULT 0
+  origem integer,
+  vencimento date,
+  saldo numeric,
+  comissao numeric,
+  valor numeric,
+  complemento varchar(255) DEFAULT '',
+  nrocomum integer,
+  titulo integer,
+  posicao boolean,
+  sispag boolean,
+  sequencia_duplicata integer,
+  parcela integer DEFAULT 1
 );
 
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
 CREATE TABLE estoque (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  codigo varchar(20) NOT NULL,
+  codigo varchar(30) NOT NULL,
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
@@ -258,7 +353,8 @@ CREATE TABLE estoque (
   gtin varchar(14) DEFAULT '', codigo_barra varchar(14) DEFAULT '', fci varchar(36) DEFAULT '', codigo_anp varchar(9) DEFAULT '',
   desc_anp varchar(95) DEFAULT '', perc_gas_petroleo numeric(7,4) DEFAULT 0, perc_gas_nacional numeric(7,4) DEFAULT 0,
   perc_gas_import numeric(7,4) DEFAULT 0, val_part_comb numeric(15,2) DEFAULT 0, qtemp_comb numeric(15,4) DEFAULT 0,
-  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT ''
+  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT '',
+  unidade integer
 );
 
 CREATE TABLE cfo (
@@ -271,9 +367,17 @@ CREATE TABLE cfo (
 CREATE TABLE contas (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  auxiliar integer NOT NULL,
+  auxiliar bigint NOT NULL,
   descricao varchar(100) DEFAULT '',
-  situacao integer DEFAULT 0
+  grupo integer DEFAULT 0,
+  situacao integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  sub_conta boolean DEFAULT false,
+  tipo integer DEFAULT 0,
+  titulos boolean DEFAULT false,
+  contabil boolean DEFAULT false,
+  financeiro boolean DEFAULT false,
+  padrao boolean DEFAULT false
 );
 
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
@@ -351,46 +455,151 @@ CREATE TABLE nota_calculos (
   descricao text DEFAULT ''
 );
 
--- Itens das notas emitidas pela tela de pedidos (Nt_02_00): situacao_tributaria = origem + CST (ou CSOSN),
--- impostos = XML com os campos gerais e o imposto de importação do item.
+-- Contrapartidas dos lançamentos da conta corrente (CT-e Simplificado, Cp_06_00).
+CREATE TABLE contrapartida (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  conta integer,
+  nrocomum integer,
+  contra integer
+);
+
+-- Classificações tributárias do IBS/CBS (cClassTrib): reduções e indicadores que o item da nota lê (Cp_01_40).
+CREATE TABLE reducao_base (
+  record_id serial PRIMARY KEY,
+  codigo varchar(6) NOT NULL,
+  pred_ibs numeric DEFAULT 0,
+  pred_cbs numeric DEFAULT 0,
+  ind_redutorbc integer DEFAULT 0,
+  ind_trib_regular integer DEFAULT 0,
+  ind_credito_presumido integer DEFAULT 0,
+  ind_mono integer DEFAULT 0,
+  ind_mono_reten integer DEFAULT 0,
+  ind_mono_ret integer DEFAULT 0,
+  ind_mono_dif integer DEFAULT 0,
+  ind_gestornocred integer DEFAULT 0
+);
+
+-- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
+-- centro de custo.
 CREATE TABLE nota_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  nota integer NOT NULL,
-  modelo_nota integer,
   uso integer,
-  serie_sat varchar(20) DEFAULT '',
+  nota integer,
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  unitario double precision DEFAULT 0,
+  quantidade double precision DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  dados_issqn varchar(60) DEFAULT '',
+  codigo_servico varchar(20),
+  modelo_nota integer,
   item integer,
-  cfo varchar(4), ncm varchar(10), codigo varchar(20), produto varchar(120), marca varchar(60) DEFAULT '', unidade varchar(6),
-  quantidade numeric(15,4), unitario numeric(15,4), desconto numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0,
-  seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0, situacao_tributaria varchar(4), r_b_icms numeric(7,4) DEFAULT 0,
-  base_icms numeric(15,2) DEFAULT 0, icms_percentual numeric(7,4) DEFAULT 0, v_icms numeric(15,2) DEFAULT 0, cst_ipi varchar(2),
-  ipi_percentual numeric(7,4) DEFAULT 0, valor_ipi numeric(15,2) DEFAULT 0, cst_pis varchar(2), aliquota_pis numeric(7,4) DEFAULT 0,
-  pis numeric(15,2) DEFAULT 0, cst_cofins varchar(2), aliquota_cofins numeric(7,4) DEFAULT 0, cofins numeric(15,2) DEFAULT 0,
-  r_b_icms_s_valor numeric(15,2) DEFAULT 0, r_b_icms_s_per numeric(7,4) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
-  imp_vii numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, impostos text DEFAULT ''
+  unidade_nro integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  total double precision DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  cliente_id integer DEFAULT 0,
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  cupom integer DEFAULT 0,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  atualizou_estoque boolean DEFAULT false,
+  tipo_produto integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  decimaisu integer DEFAULT 0,
+  decimaisq integer DEFAULT 0,
+  cst_ipi varchar(3) DEFAULT '',
+  cst_cofins varchar(3) DEFAULT '',
+  cst_pis varchar(3) DEFAULT '',
+  ncm varchar(10) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  cf varchar(10) DEFAULT '',
+  cfo varchar(10) DEFAULT '',
+  situacao_tributaria varchar(10) DEFAULT '',
+  cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  icms numeric(15,2) DEFAULT 0,
+  v_icms numeric(15,2) DEFAULT 0,
+  valor_icms_st numeric(15,2) DEFAULT 0,
+  valor_ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  icms_percentual numeric(15,4) DEFAULT 0,
+  ipi_percentual numeric(15,4) DEFAULT 0,
+  r_b_icms_s_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_s_per numeric(15,4) DEFAULT 0,
+  r_b_icms_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_per numeric(15,4) DEFAULT 0,
+  aliquota_cofins numeric(15,4) DEFAULT 0,
+  aliquota_pis numeric(15,4) DEFAULT 0,
+  -- emissão pela tela de pedidos (Nt_02_00): série do SAT, despesas, base do ICMS e o XML dos campos gerais e do II
+  serie_sat varchar(20) DEFAULT '', frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0,
+  base_icms numeric(15,2) DEFAULT 0, impostos text DEFAULT ''
 );
--- Mensagens por CFOP (tipo 2, numero = CFOP) e dados extras de cada nota (tipo 1, numero = nota, uma linha
--- por sequencia, campos separados por ";"); as gravadas para um pedido antes da nota têm numero 0.
-CREATE TABLE mensagens (
+
+CREATE TABLE centro_custo (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  tipo varchar(2) NOT NULL,
-  numero bigint DEFAULT 0,
+  auxiliar integer,
+  grupo integer DEFAULT 0,
   sequencia integer DEFAULT 0,
-  modelo_nota integer DEFAULT 0,
-  pedido integer DEFAULT 0,
-  descricao text DEFAULT ''
+  filho integer DEFAULT 0,
+  descricao varchar(100) NOT NULL DEFAULT '',
+  situacao integer DEFAULT 0
 );
--- Alíquotas aproximadas dos tributos por NCM/NBS e UF (IBPT) para o consumidor final.
+
+CREATE TABLE centro_custo_m (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  auxiliar integer,
+  auxiliar_c bigint DEFAULT 0,
+  valor double precision,
+  data date,
+  nrocomum integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  id_pedido integer,
+  quantidade numeric,
+  pedido integer,
+  nota integer,
+  uso integer,
+  modelo_nota integer,
+  id_seq integer,
+  item_pedido integer,
+  situacao boolean
+);
+
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
+
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
+
+CREATE TABLE estoque_venda (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  tabela integer DEFAULT 1,
+  valor numeric(15,4) DEFAULT 0
+);
+
+-- Mensagens: por CFOP (tipo 2, numero = CFOP) e dados extras de cada nota emitida pela tela de pedidos (tipo 1,
+-- numero = nota, uma linha por sequencia, campos separados por ";"; as gravadas para um pedido antes da nota têm numero 0).
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '',
+  numero bigint DEFAULT 0, sequencia integer DEFAULT 0, modelo_nota integer DEFAULT 0, pedido integer DEFAULT 0);
+
 CREATE TABLE classificacao_fiscal (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  codigo varchar(10) NOT NULL,
   uf varchar(2) DEFAULT '',
-  percentual numeric(7,4) DEFAULT 0,
-  aliq_estadual numeric(7,4) DEFAULT 0,
-  aliq_municipal numeric(7,4) DEFAULT 0,
-  aliqImp numeric(7,4) DEFAULT 0,
+  cf varchar(2) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  percentual numeric(15,4) DEFAULT 0,
+  aliq_municipal numeric(15,4) DEFAULT 0,
+  aliq_estadual numeric(15,4) DEFAULT 0, aliqImp numeric(15,4) DEFAULT 0,
   chave varchar(20) DEFAULT ''
 );

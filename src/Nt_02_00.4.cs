@@ -286,8 +286,8 @@ namespace nota
             dsNotas.Clear();
             dtItensTroca.Clear();
             DataTable itens = ConsultaSQL.RetornaDataSet(
-                "SELECT pi.item, pi.cfo, pi.cfo AS cfo_antiga, e.cf_codigo AS ncm, e.cf_codigo, pi.codigo, pi.produto, pi.marca, pi.quantidade, pi.unidade, pi.unitario, " +
-                " pi.desconto, pi.frete AS item_frete, pi.seguro AS item_seguro, pi.outras_despesas AS item_outras, round(pi.quantidade * pi.unitario, 2) AS total, " +
+                "SELECT pi.item, pi.cfo, pi.cfo AS cfo_antiga, e.cf_codigo AS ncm, e.cf_codigo, pi.codigo, pi.produto, pi.marca, CAST(pi.quantidade AS numeric) AS quantidade, pi.unidade, CAST(pi.unitario AS numeric) AS unitario, " +
+                " pi.desconto, pi.frete AS item_frete, pi.seguro AS item_seguro, pi.outras_despesas AS item_outras, round(CAST(pi.quantidade * pi.unitario AS numeric), 2) AS total, " +
                 " substring(e.st, 1, 1) AS origem_cst, substring(e.st, 2) AS cst_icms, e.csosn, e.r_b_icms AS r_b_icms_per, CAST(0 AS numeric) AS base_icms, " +
                 " CAST(0 AS numeric) AS r_b_icms_valor, pi.icms_percentual, CAST(0 AS numeric) AS v_icms, e.cst_ipi, pi.ipi AS ipi_percentual, CAST(0 AS numeric) AS valor_ipi, " +
                 " e.cst_pis, e.aliquota_pis, CAST(0 AS numeric) AS pis, e.cst_cofins, e.aliquota_cofins, CAST(0 AS numeric) AS cofins, pi.imp_vii, " +
@@ -341,10 +341,10 @@ namespace nota
             dtPedidoItem.Clear();
             dtPedidoItem.Merge(dsNotas, true, MissingSchemaAction.Add);
             DataTable itens = ConsultaSQL.RetornaDataSet(
-                "SELECT ni.item, ni.cfo, ni.cfo AS cfo_antiga, ni.ncm, ni.codigo, ni.produto, ni.marca, ni.quantidade, ni.unidade, ni.unitario, ni.desconto, " +
-                " ni.frete AS item_frete, ni.seguro AS item_seguro, ni.outras AS item_outras, round(ni.quantidade * ni.unitario, 2) AS total, " +
+                "SELECT ni.item, ni.cfo, ni.cfo AS cfo_antiga, ni.ncm, ni.codigo, ni.produto, ni.marca, CAST(ni.quantidade AS numeric) AS quantidade, ni.unidade, CAST(ni.unitario AS numeric) AS unitario, ni.desconto, " +
+                " ni.frete AS item_frete, ni.seguro AS item_seguro, ni.outras AS item_outras, round(CAST(ni.quantidade * ni.unitario AS numeric), 2) AS total, " +
                 " substring(ni.situacao_tributaria, 1, 1) AS origem_cst, substring(ni.situacao_tributaria, 2) AS cst_icms, substring(ni.situacao_tributaria, 2) AS csosn, " +
-                " ni.r_b_icms AS r_b_icms_per, ni.base_icms, ni.icms_percentual, ni.v_icms, ni.cst_ipi, ni.ipi_percentual, ni.valor_ipi, ni.cst_pis, ni.aliquota_pis, ni.pis, " +
+                " ni.r_b_icms_per, ni.base_icms, ni.icms_percentual, ni.v_icms, ni.cst_ipi, ni.ipi_percentual, ni.valor_ipi, ni.cst_pis, ni.aliquota_pis, ni.pis, " +
                 " ni.cst_cofins, ni.aliquota_cofins, ni.cofins, ni.imp_vii, ni.r_b_icms_s_valor AS base_icms_sub, ni.r_b_icms_s_per AS iva, ni.valor_icms_st AS valor_substituicao, " +
                 " CAST(0 AS numeric) AS valorTributo, e.tipo AS tipo_produto, e.nbs, e.cest, e.fci, e.peso, e.gtin, e.codigo_barra, ni.conta_despesa, ni.impostos, " +
                 " true AS indtot, '' AS observacao " +
@@ -723,7 +723,7 @@ namespace nota
                 { "base_icms_s", csTotais_nota.Base_icms_subst }, { "pis", csTotais_nota.Valor_pis }, { "cofins", csTotais_nota.Valor_cofins },
                 { "desconto", csTotais_nota.Total_desconto }, { "itens", dsNotas.Rows.Count }, { "gerou_financeiro", gerou_financeiro },
                 { "chave", chave_acesso }, { "destino", rbEstoque.Checked }, { "modelo", def_modelo_nota }, { "uso", def_uso_nota },
-                { "transportadora", transportadora_id }, { "frete_por_conta", (cbFreteConta.Text + "9").Substring(0, 1) },
+                { "transportadora", transportadora_id }, { "frete_por_conta", char.IsDigit((cbFreteConta.Text + "9")[0]) ? (cbFreteConta.Text + "9")[0] - '0' : 9 },
                 { "placa", veiculo == null ? "" : veiculo["placa"].ToString() }, { "uf_veiculo", veiculo == null ? "" : veiculo["UF"].ToString() },
                 { "especie", dtVolumes.Rows.Count > 0 ? dtVolumes.Rows[0]["esp"].ToString() : "" }, { "marca", dtVolumes.Rows.Count > 0 ? dtVolumes.Rows[0]["marca"].ToString() : "" },
                 { "quantidade", volumes }, { "peso_liquido", peso_liquido > 0 ? peso_liquido : total_peso }, { "peso_bruto", peso_bruto > 0 ? peso_bruto : total_peso },
@@ -759,7 +759,7 @@ namespace nota
                     Numero(dr["vBCII"]).ToString(System.Globalization.CultureInfo.InvariantCulture) + "</vBC><vDespAdu>" + Numero(dr["vDespAdu"]).ToString(System.Globalization.CultureInfo.InvariantCulture) +
                     "</vDespAdu><vIOF>" + Numero(dr["vIOF"]).ToString(System.Globalization.CultureInfo.InvariantCulture) + "</vIOF></ii></impostos>";
                 cmds.Add(Comando("INSERT INTO nota_item(empresa_id, nota, item, cfo, ncm, codigo, produto, marca, quantidade, unidade, unitario, desconto, frete, seguro, outras, " +
-                    " situacao_tributaria, r_b_icms, base_icms, icms_percentual, v_icms, cst_ipi, ipi_percentual, valor_ipi, cst_pis, aliquota_pis, pis, cst_cofins, aliquota_cofins, " +
+                    " situacao_tributaria, r_b_icms_per, base_icms, icms_percentual, v_icms, cst_ipi, ipi_percentual, valor_ipi, cst_pis, aliquota_pis, pis, cst_cofins, aliquota_cofins, " +
                     " cofins, r_b_icms_s_valor, r_b_icms_s_per, valor_icms_st, imp_vii, conta_despesa, impostos, modelo_nota, serie_sat, uso) VALUES(@empresa, @nota, @item, @cfo, " +
                     " @ncm, @codigo, @produto, @marca, @quantidade, @unidade, @unitario, @desconto, @frete, @seguro, @outras, @cst, @r_b_icms, @base_icms, @icms_percentual, @v_icms, " +
                     " @cst_ipi, @ipi_percentual, @valor_ipi, @cst_pis, @aliquota_pis, @pis, @cst_cofins, @aliquota_cofins, @cofins, @base_st, @iva, @valor_st, @imp_vii, " +

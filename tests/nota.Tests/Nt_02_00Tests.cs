@@ -31,9 +31,9 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM caixa_movimento WHERE empresa_id = 1 AND pedido IN (5001, 5002)");
             Banco.Executa("DELETE FROM caixa WHERE empresa_id = 1");
             Banco.Executa("UPDATE pedido SET situacao = true, em_uso = false, possui_nota = false WHERE empresa_id = 1 AND pedido IN (5001, 5002)");
-            Banco.Executa("UPDATE empresa_clientes SET transportadora_id = NULL WHERE cliente_id = 401");
+            Banco.Executa("UPDATE empresa_clientes SET transportadora_id = NULL WHERE cliente_id = 411");
             Banco.Executa("INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor, auxiliar) VALUES " +
-                "(1, 4, 0, 0, 1, CURRENT_DATE + 30, 5001, 1, 250.00, 102), (1, 1, 0, 0, 1, CURRENT_DATE, 5002, 1, 20.00, 101)");
+                "(1, 4, 0, 0, 1, CURRENT_DATE + 30, 5001, 1, 250.00, 1201), (1, 1, 0, 0, 1, CURRENT_DATE, 5002, 1, 20.00, 1101)");
         }
 
         static T Campo<T>(object tela, string nome)
@@ -186,7 +186,7 @@ namespace nota.Tests
         static void NotaPendente(bool caixa_fechado)
         {
             Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, estornada, pedido, cliente_id, nfe_chave_acesso, data_emissao, data_saida, cfop, descricao_cfop) " +
-                "VALUES (1, 1150, 9, 6, true, false, 5001, 401, '35240111222333000181550010000011501000000015', CURRENT_DATE, CURRENT_DATE, 5102, 'VENDA')");
+                "VALUES (1, 1150, 9, 6, true, false, 5001, 411, '35240111222333000181550010000011501000000015', CURRENT_DATE, CURRENT_DATE, 5102, 'VENDA')");
             Banco.Executa("INSERT INTO caixa (record_id, empresa_id, abertura_dia, status) VALUES (77, 1, CURRENT_DATE, @p0)", !caixa_fechado);
             Banco.Executa("UPDATE caixa_movimento SET nota = 1150, modelo_nota = 9, caixa_id = 77 WHERE pedido = 5001");
         }
@@ -254,9 +254,9 @@ namespace nota.Tests
                     grade.CurrentCell = grade.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["nome"].ToString() == "TRANSPORTES RAPIDOS LTDA").Cells[0];
                     Evento(f, "btnSelecionar_Click", EventArgs.Empty);
                 });
-                Assert.Equal(402, tela.transportadora_id);
+                Assert.Equal(412, tela.transportadora_id);
                 Assert.Equal("TRANSPORTES RAPIDOS LTDA", tela.lblRazaoTransportadora.Text);
-                Assert.Equal(402, Convert.ToInt32(Banco.Consulta("SELECT transportadora_id FROM empresa_clientes WHERE empresa_id = 1 AND cliente_id = 401").Rows[0][0]));
+                Assert.Equal(412, Convert.ToInt32(Banco.Consulta("SELECT transportadora_id FROM empresa_clientes WHERE empresa_id = 1 AND cliente_id = 411").Rows[0][0]));
                 Assert.True(tela.btnVolumeVeic.Enabled);
 
                 // veículo do transporte: placa fora do padrão recusada, a do Mercosul aceita
@@ -278,7 +278,7 @@ namespace nota.Tests
         [Fact]
         public void NF_modelo_1_referenciada_pelo_numero()
         {
-            Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, cliente_id, data_emissao, serie) VALUES (1, 777, 1, 1, 401, '2024-03-10', 2)");
+            Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, cliente_id, data_emissao, serie) VALUES (1, 777, 1, 1, 411, '2024-03-10', 2)");
             Tela.Roda(() =>
             {
                 Nt_02_00 tela = AbrePedido("5001");
