@@ -19,7 +19,8 @@ CREATE TABLE empresa_senhas (
   empresa_id integer NOT NULL,
   usuario varchar(30) NOT NULL,
   senha varchar(30) DEFAULT '',
-  tipo integer DEFAULT 0
+  tipo integer DEFAULT 0,
+  vendedor integer DEFAULT 0
 );
 
 CREATE TABLE nota (
@@ -149,7 +150,7 @@ CREATE TABLE diversos_contatos (
   descricao varchar(100) DEFAULT ''
 );
 
-CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer);
+CREATE TABLE estados (record_id serial PRIMARY KEY, uf varchar(2) NOT NULL, pais_id integer, icms numeric(7,4) DEFAULT 12);
 CREATE TABLE pais (record_id serial PRIMARY KEY, nome varchar(60) NOT NULL);
 CREATE TABLE cidades (
   record_id serial PRIMARY KEY,
@@ -213,7 +214,15 @@ CREATE TABLE contas (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, 
   filho integer DEFAULT 0, sub_conta boolean DEFAULT false, tipo integer DEFAULT 0, titulos boolean DEFAULT false, situacao integer DEFAULT 0,
   grupo integer DEFAULT 0, contabil boolean DEFAULT false, financeiro boolean DEFAULT false, padrao boolean DEFAULT false);
 CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, codigo varchar(30) NOT NULL, nome varchar(120) DEFAULT '',
-  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 0, nbs varchar(20) DEFAULT '');
+  unidade integer, codigo_servico varchar(10) DEFAULT '', tipo integer DEFAULT 0, nbs varchar(20) DEFAULT '', 
+  -- dados fiscais do produto que a nota lê (NCM, CST de origem+ICMS, CSOSN, PIS/COFINS, GTIN, combustível)
+  cf_codigo varchar(10) DEFAULT '', cest varchar(7) DEFAULT '', st varchar(3) DEFAULT '000', csosn varchar(3) DEFAULT '102',
+  r_b_icms numeric(7,4) DEFAULT 0, cst_ipi varchar(2) DEFAULT '', cst_pis varchar(2) DEFAULT '01', aliquota_pis numeric(7,4) DEFAULT 0,
+  cst_cofins varchar(2) DEFAULT '01', aliquota_cofins numeric(7,4) DEFAULT 0, iva numeric(7,4) DEFAULT 0, peso numeric(15,3) DEFAULT 0,
+  gtin varchar(14) DEFAULT '', codigo_barra varchar(14) DEFAULT '', fci varchar(36) DEFAULT '', codigo_anp varchar(9) DEFAULT '',
+  desc_anp varchar(95) DEFAULT '', perc_gas_petroleo numeric(7,4) DEFAULT 0, perc_gas_nacional numeric(7,4) DEFAULT 0,
+  perc_gas_import numeric(7,4) DEFAULT 0, val_part_comb numeric(15,2) DEFAULT 0, qtemp_comb numeric(15,4) DEFAULT 0,
+  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT '');
 CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
   codigo varchar(30), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
   total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(60), cliente_id integer,
@@ -224,13 +233,16 @@ CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT 
   destino integer DEFAULT 0, icms numeric(15,2) DEFAULT 0, ncm varchar(10) DEFAULT '', marca varchar(60) DEFAULT '', status boolean DEFAULT true,
   tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(10) DEFAULT '', atualizou_estoque boolean DEFAULT false,
   r_b_icms_s_per numeric(15,4) DEFAULT 0, r_b_icms_valor numeric(15,2) DEFAULT 0, r_b_icms_per numeric(15,4) DEFAULT 0, aliquota_cofins numeric(15,4) DEFAULT 0,
-  cst_cofins varchar(3) DEFAULT '', aliquota_pis numeric(15,4) DEFAULT 0, cst_pis varchar(3) DEFAULT '', decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0);
+  cst_cofins varchar(3) DEFAULT '', aliquota_pis numeric(15,4) DEFAULT 0, cst_pis varchar(3) DEFAULT '', decimaisu integer DEFAULT 0, decimaisq integer DEFAULT 0, 
+  -- emissão pela tela de pedidos (Nt_02_00): série do SAT, despesas, base do ICMS e o XML dos campos gerais e do II
+  serie_sat varchar(20) DEFAULT '', frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras numeric(15,2) DEFAULT 0,
+  base_icms numeric(15,2) DEFAULT 0, impostos text DEFAULT '');
 CREATE TABLE pedido (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, cliente_id integer,
   emissao date, situacao boolean DEFAULT false, caixa boolean DEFAULT false, plano_pagamento_id integer DEFAULT 0, lancamento timestamp,
   atualizou_estoque boolean DEFAULT false, destino integer DEFAULT 0, em_uso boolean DEFAULT false, entrega timestamp, hora time,
   itens integer DEFAULT 0, n_os integer DEFAULT 0, nrocomum integer DEFAULT 0, pedido_original varchar(20) DEFAULT '', possui_cupom boolean DEFAULT false,
   possui_nota boolean DEFAULT false, status boolean DEFAULT true, tipo integer DEFAULT 0, total_pedido numeric(15,2) DEFAULT 0,
-  transferencia integer DEFAULT 0, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '');
+  transferencia integer DEFAULT 0, transporte_id integer DEFAULT 0, vendedor integer DEFAULT 0, observacao text DEFAULT '', valor_troco numeric(15,2) DEFAULT 0);
 CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, pedido integer NOT NULL, uso integer DEFAULT 1, item integer,
   codigo varchar(30), produto text, produto_id integer DEFAULT 0, estoque_id integer, unitario double precision DEFAULT 0, quantidade double precision DEFAULT 0,
   unidade varchar(10), unidade_nro integer, tipo_produto integer, tipo integer DEFAULT 0, tabela integer DEFAULT 1, status boolean DEFAULT true,
@@ -238,7 +250,8 @@ CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NO
   pis numeric DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
   lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
-  teto numeric(15,2) DEFAULT 0);
+  teto numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras_despesas numeric(15,2) DEFAULT 0,
+  icms_percentual numeric(7,4) DEFAULT 0, impostos text DEFAULT '');
 CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric DEFAULT 0, data timestamp,
   status boolean DEFAULT true, complemento varchar(255) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
   auxiliar_centrocusto integer DEFAULT 0, historico varchar(100) DEFAULT '', hora varchar(8) DEFAULT '', nome_conta varchar(60) DEFAULT '', lancamento timestamp,
@@ -248,7 +261,7 @@ CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL
 CREATE TABLE titulos (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, origem integer, vencimento date, saldo numeric DEFAULT 0,
   comissao numeric DEFAULT 0, valor numeric DEFAULT 0, situacao boolean DEFAULT true, baixas integer DEFAULT 0,
   complemento varchar(255) DEFAULT '', nrocomum integer, titulo integer, posicao boolean DEFAULT true, sispag boolean DEFAULT false,
-  sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0);
+  sequencia_duplicata integer DEFAULT 0, pedido integer DEFAULT 0, nota integer DEFAULT 0, uso integer DEFAULT 0, modelo_nota integer DEFAULT 0, parcela integer DEFAULT 1);
 CREATE TABLE planos_condicoes (record_id serial PRIMARY KEY, plano_id integer NOT NULL, dias integer NOT NULL);
 -- Pesquisas e diálogos comuns (Re_05_00, Ge_74_00, Ns_04_10, Fn_02_00, Ge_97_00).
 CREATE TABLE cfo (
@@ -402,7 +415,10 @@ CREATE TABLE estoque_venda (
   valor numeric(15,4) DEFAULT 0
 );
 
-CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
+-- Mensagens: por CFOP (tipo 2, numero = CFOP) e dados extras de cada nota emitida pela tela de pedidos (tipo 1,
+-- numero = nota, uma linha por sequencia, campos separados por ";"; as gravadas para um pedido antes da nota têm numero 0).
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '',
+  numero bigint DEFAULT 0, sequencia integer DEFAULT 0, modelo_nota integer DEFAULT 0, pedido integer DEFAULT 0);
 
 CREATE TABLE classificacao_fiscal (
   record_id serial PRIMARY KEY,
@@ -413,5 +429,6 @@ CREATE TABLE classificacao_fiscal (
   percentual numeric(15,4) DEFAULT 0,
   aliq_estadual numeric(15,4) DEFAULT 0,
   aliq_municipal numeric(15,4) DEFAULT 0,
+  aliqImp numeric(15,4) DEFAULT 0,
   chave varchar(20) DEFAULT ''
 );
