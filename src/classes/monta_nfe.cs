@@ -92,16 +92,5 @@ namespace Mestre.classes
         {
             return new comandos_sql().RetornaDataSet("SELECT uf FROM estados ORDER BY uf").Tables[0];
         }
-
-        /// <summary> QR code (PNG) do texto; o DANFS-e nacional (Ns_06_00) o leva na coluna logotipo da tabela banco. </summary>
-        public byte[] CriarQrCode(string texto)
-        {
-            using (System.Drawing.Bitmap imagem = new MessagingToolkit.QRCode.Codec.QRCodeEncoder().Encode(texto))
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-            {
-                imagem.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                return ms.ToArray();
-            }
-        }
     }
 }
