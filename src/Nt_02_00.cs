@@ -16,20 +16,7 @@ using System.Security.Cryptography;
 using Parallel = System.Threading.Tasks.Parallel;
 using ParallelOptions = System.Threading.Tasks.ParallelOptions;
 using TaskScheduler = System.Threading.Tasks.TaskScheduler;
-using nota.nota_eletronica.classes.neg;
-using Mestre.Ge_00_00.Controller;
-using nota.nota_eletronica;
-using Mestre.basico;
-using Mestre.classes.basico;
-using dataset.compras;
-using financeiro.Ge_23_23;
-using Mestre.classes.ecommerce;
 using Newtonsoft.Json.Linq;
-using Mestre.classes.monta_nfe;
-using Mestre.classes.servicos.google;
-using nota.classes.vendas.negocios;
-using nota.classes.@base;
-using nota.classes.controles.padrao;
 using static System.Windows.Forms.AxHost;
 
 namespace nota
@@ -740,7 +727,7 @@ namespace nota
                     txtInscricaoMunicipal.Text = utilitarios.RetornaNumeros(drCliente[0]["inscricao_municipal"].ToString());
                     txtSuframa.Text = utilitarios.RetornaNumeros(drCliente[0]["suframa"].ToString());
 
-                    txtEmailEnvio.Text = utilitarios.RetornaNumeros(drCliente[0]["email_nfe"].ToString());
+                    txtEmailEnvio.Text = drCliente[0]["email_nfe"].ToString().Trim();
                     txtRazaoDestinatario.Text = utilitarios.RemoverCaracteresEspeciais2(utilitarios.RemoverAcentos(VerificaTamanho(dtPedido.Rows[0]["nome_cliente"].ToString(), 59)));
                     txtCEPDestinatario.Text = utilitarios.RetornaNumeros(drCliente[0]["cep"].ToString());
                     txtEnderecoDestinatario.Text = utilitarios.RemoverCaracteresEspeciais(utilitarios.RemoverAcentos(VerificaTamanho(drCliente[0]["endereco"].ToString(), 59)));
@@ -1113,10 +1100,10 @@ namespace nota
 
                         if (dr.Length > 0)
                         {
-                            dsNotas.Rows[w]["item_frete"] = dtPedidoItem.Rows[w]["item_frete"];
-                            dsNotas.Rows[w]["item_seguro"] = dtPedidoItem.Rows[w]["item_seguro"];
-                            dsNotas.Rows[w]["item_outras"] = dtPedidoItem.Rows[w]["item_outras"];
-                            dsNotas.Rows[w]["observacao"] = dtPedidoItem.Rows[w]["observacao"];
+                            dsNotas.Rows[w]["item_frete"] = dr[0]["item_frete"];
+                            dsNotas.Rows[w]["item_seguro"] = dr[0]["item_seguro"];
+                            dsNotas.Rows[w]["item_outras"] = dr[0]["item_outras"];
+                            dsNotas.Rows[w]["observacao"] = dr[0]["observacao"];
 
                             dsNotas.Rows[w]["ipi_produto"] = dsNotas.Rows[w]["ipi_percentual"];
                             dsNotas.Rows[w]["icms_produto"] = dsNotas.Rows[w]["icms_percentual"];
@@ -2039,7 +2026,7 @@ namespace nota
                         }
                         catch { }
 
-                        tbrNFCeContinuo.Visible = true;
+                        Nt_04_00.nt_04_00.tbrNFCeContinuo.Visible = true;
 
                         // When a coupon for this order was already generated but the order still
                         // has no note number, it is recovered instead of being issued again. The

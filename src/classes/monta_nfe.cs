@@ -76,6 +76,7 @@ namespace Mestre.classes
                     config.DsConfig.EnforceConstraints = false;
                     config.DsConfig.ReadXml(new XmlNodeReader(tabelas), XmlReadMode.IgnoreSchema);
                 }
+                ConfigSAT = new ConfiguracoesSAT(config);
                 config.CarregouConfigCompleto = true;
             }
             catch (Exception erro)
@@ -90,17 +91,6 @@ namespace Mestre.classes
         public DataTable CarregaUFAliquota()
         {
             return new comandos_sql().RetornaDataSet("SELECT uf, icms FROM estados ORDER BY uf").Tables[0];
-        }
-
-        /// <summary> QR code (PNG) do texto; o DANFS-e nacional (Ns_06_00) o leva na coluna logotipo da tabela banco. </summary>
-        public byte[] CriarQrCode(string texto)
-        {
-            using (System.Drawing.Bitmap imagem = new MessagingToolkit.QRCode.Codec.QRCodeEncoder().Encode(texto))
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-            {
-                imagem.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                return ms.ToArray();
-            }
         }
     }
 }
