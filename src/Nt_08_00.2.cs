@@ -223,6 +223,10 @@ namespace nota
 
                 tela = "240";
                 nt_02_40 = new Nt_02_40();
+                nt_02_40.TopLevel = false;
+                nt_02_40.Dock = DockStyle.Fill;
+                tabOutros.Controls.Add(nt_02_40);
+                nt_02_40.Show();
 
                 tela = "230";
                 nt_02_30 = new Nt_02_30();
@@ -237,6 +241,7 @@ namespace nota
             nt_02_30.AutoScroll = true;
             nt_02_30.Height = nt_02_30.pnImportacao.Height + nt_02_30.pnExportacao.Height;
             nt_02_30.Left = 0;
+            nt_02_30.Dock = DockStyle.Top;
             tabOutros.Controls.Add(nt_02_30);
             nt_02_30.Show();
 

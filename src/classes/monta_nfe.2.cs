@@ -300,7 +300,7 @@ namespace Mestre.classes
                 infNFe.Add(Cobranca(tela, numero, vNF));
             infNFe.Add(Pagamento(tela, nfce, vNF));
 
-            string fisco = Texto(tela.txtDadosFisco.Text, 2000);
+            string fisco = nfce ? "" : Texto(tela.txtDadosFisco.Text, 2000);
             string complementar = Texto((((string)tela.txtDadosAdicionais.Text).Trim() + " " + ((string)tela.txtDadosManuais.Text).Trim()).Replace("\r", " ").Replace("\n", " "), 5000);
             if (fisco != "" || complementar != "")
                 infNFe.Add(E("infAdic", Opc("infAdFisco", fisco), Opc("infCpl", complementar)));
