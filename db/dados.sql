@@ -8,13 +8,13 @@ INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
   (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)');
 INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES
-  (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO');
+  (25, 1, 'DINHEIRO'), (25, 2, 'CHEQUE'), (25, 3, 'CARTAO DE CREDITO'), (25, 4, 'BOLETO'), (25, 5, 'CREDIARIO');
 -- Endereço (SP) e dados jurídicos da empresa; parâmetros que a central de NF-e lê: 12 e 26 (status false
 -- ligam a cópia para a contabilidade e o arquivo dos XML), 46 último lote, 47 ambiente (1 = homologação),
 -- 112 (status false: empresa sem caixa); o 58 (e-mail) vem abaixo.
 INSERT INTO pais (record_id, nome) VALUES (31, 'BRASIL');
 INSERT INTO estados (record_id, uf, pais_id) VALUES (26, 'SP', 31), (13, 'MG', 31);
-INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', 'EMPRESA TESTE', 1);
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, nome_fantasia, tipo_empresa) VALUES (1, '110042490114', '0102030405', 'EMPRESA TESTE', 1);
 INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
   (1, 1, '01001-000', 'PRACA DA SE', '100', 'SE', 'SAO PAULO', 'SP');
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
@@ -35,6 +35,39 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+
+-- NFS-e nacional (Ns_06_00): cidades do PR, vendedor, tomadores, serviços com NBS e os códigos de
+-- tributação nacional (tipo 2; os itens da LC 116, o plano, a conta 5998 e os parâmetros 2 a 71 vêm
+-- com a NFS-e municipal, abaixo; a inscrição municipal da empresa, com os dados jurídicos acima).
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Ns_06_00', 0, 'NFS-e Nacional');
+INSERT INTO estados (record_id, uf, pais_id) VALUES (16, 'PR', 31);
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (16, 'CURITIBA', 4106902), (16, 'LONDRINA', 4113700);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (11, 'CLIENTE SERVICOS LTDA', '45723174000110'), (12, 'VENDEDOR PADRAO', '12345678909'),
+  (13, 'JOSE DA SILVA', '98765432100'), (14, 'TOMADOR SEM DOCUMENTO', '');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, complemento, bairro, cidade, estado) VALUES
+  (11, 1, '01001000', 'PRACA DA SE', '50', '', 'SE', 'SAO PAULO', 'SP'),
+  (12, 1, '80010000', 'RUA XV DE NOVEMBRO', '200', '', 'CENTRO', 'CURITIBA', 'PR'),
+  (13, 1, '86010000', 'AVENIDA PARANA', '10', '', 'CENTRO', 'LONDRINA', 'PR'),
+  (14, 1, '80010000', 'RUA XV DE NOVEMBRO', '300', '', 'CENTRO', 'CURITIBA', 'PR');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, inscricao_municipal, tipo_empresa) VALUES
+  (11, '', '998877', 3), (13, '', '', 1), (14, '', '', 1);
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES
+  (1, 3, 1, 'empresa@teste.com.br'), (11, 1, 1, '1132104000'), (11, 3, 1, 'financeiro@clienteservicos.com.br'), (13, 3, 1, 'jose@exemplo.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro) VALUES
+  (1, 11, 0, 1), (1, 12, 0, 4), (1, 13, 0, 1), (1, 14, 0, 1);
+INSERT INTO contatitulos (empresa, conta, titulos) VALUES (1, 1201, 5);
+-- 105: último DPS (os demais parâmetros que a tela exige vêm com os da NFS-e municipal, abaixo)
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES (1, 105, 0, '', false);
+INSERT INTO unidade (record_id, abreviado) VALUES (3, 'UN'), (4, 'HR');
+INSERT INTO estoque (empresa_id, codigo, nome, unidade, codigo_servico, tipo, nbs) VALUES
+  (1, 'NFS001', 'DESENVOLVIMENTO DE SISTEMAS', 4, '101', 3, '115021000'),
+  (1, 'NFS002', 'SUPORTE TECNICO EM INFORMATICA', 4, '107', 3, '115013000');
+INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'NFS001', 1, 150), (1, 'NFS002', 1, 80);
+INSERT INTO codigo_servico (tipo, codigo, descricao) VALUES
+  (2, '010101', 'Análise e desenvolvimento de sistemas'), (2, '010701', 'Suporte técnico em informática, inclusive instalação, configuração e manutenção de programas de computação e bancos de dados');
+INSERT INTO classificacao_fiscal (empresa_id, uf, cf, codigo, percentual, aliq_estadual, aliq_municipal, chave) VALUES
+  (1, 'SP', '2', '115021000', 13.45, 0, 2.00, 'IBPT'), (1, 'SP', '2', '115013000', 13.45, 0, 2.00, 'IBPT');
 -- Casas decimais do preço unitário (parâmetro 29).
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor)
   SELECT 1, 29, 2 WHERE NOT EXISTS (SELECT 1 FROM empresa_parametro WHERE empresa_id = 1 AND item = 29);

@@ -12,9 +12,7 @@ using System.Windows.Forms;
 
 using Mestre;
 using Mestre.classes;
-using Mestre.dialogos;
 using Mestre.Properties;
-using Ionic.Zip;
 
 using Newtonsoft.Json.Linq;
 using System.Net;
@@ -108,7 +106,7 @@ namespace nota
                 urlx = "https://sefin.producaorestrita.nfse.gov.br/SefinNacional/nfse";
             }
 
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Accept = "application/json";
@@ -374,7 +372,7 @@ namespace nota
                 urlx = "https://adn.producaorestrita.nfse.gov.br/danfse/";
             }
             urlx = urlx + chave_acesso;
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "GET";
             request.UserAgent = "nfse-client";
             request.ClientCertificates.Add(oCertificado);
@@ -451,7 +449,7 @@ namespace nota
                 urlx = "https://sefin.producaorestrita.nfse.gov.br/SefinNacional/nfse/";
             }
             urlx = urlx + chave_acesso;
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "GET";
             request.UserAgent = "nfse-client";
             request.ClientCertificates.Add(oCertificado);
@@ -470,12 +468,9 @@ namespace nota
                 DataTable dtCalculo = new DataTable();
                 comandos_sql func = new comandos_sql();
   
-                // Same key slice as in `SalvarNotaEnviada`. Here it is used to match
-                // `nota_calculos.numero`.
-                string recibo = Convert.ToInt32(chave_acesso.Substring(23, 13)).ToString();
-
+                // The calculation rows are keyed by the DPS number, as SalvarNotaEnviada updates them.
                 dtCalculo.Merge(func.RetornaDataSet("SELECT * FROM public.nota_calculos" +
-                " WHERE ativo = true AND tipo_nota = 31 and empresa_id = " + Settings.Default.SettingEmpresa + " and numero =  " + recibo.Trim()).Tables[0], true, MissingSchemaAction.Add);
+                " WHERE ativo = true AND tipo_nota = 31 and empresa_id = " + Settings.Default.SettingEmpresa + " and numero =  " + numero_dps.ToString()).Tables[0], true, MissingSchemaAction.Add);
 
                 if (dtCalculo.Rows.Count > 0)
                 {
@@ -540,7 +535,7 @@ namespace nota
             // field.
             var json = "{\"pedidoRegistroEventoXmlGZipB64\":\"" + compactedXml + "\"}";
 
-            var request = (HttpWebRequest)WebRequest.Create(urlx);
+            var request = (HttpWebRequest)WebRequest.Create(Mestre.classes.redireciona.Endereco(urlx));
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Accept = "application/json";

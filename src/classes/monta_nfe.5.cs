@@ -159,19 +159,7 @@ namespace Mestre.classes
         #endregion
 
         #region DANFE, extrato e e-mail
-        /// <summary> QR code do texto, em PNG. </summary>
-        public byte[] CriarQrCode(string texto)
-        {
-            QRCodeEncoder codificador = new QRCodeEncoder();
-            codificador.QRCodeScale = 4;
-            using (Bitmap imagem = codificador.Encode(texto, Encoding.UTF8))
-            using (MemoryStream ms = new MemoryStream())
-            {
-                imagem.Save(ms, ImageFormat.Png);
-                return ms.ToArray();
-            }
-        }
-
+        // (CriarQrCode, o QR code em PNG, está em monta_nfe.cs)
         // a imagem do QR code na coluna logotipo da tabela banco, como os relatórios a leem
         DataTable TabelaQrCode(string texto)
         {
