@@ -113,7 +113,11 @@ CREATE TABLE empresa_parametro (
   item integer NOT NULL,
   campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
-  status boolean DEFAULT false
+  status boolean DEFAULT false,
+  campo_byte bytea,
+  usuario integer,
+  grupo integer,
+  tabela integer
 );
 
 CREATE TABLE diversos_enderecos (
@@ -170,7 +174,8 @@ CREATE TABLE empresa_clientes (
   tipo_cadastro integer,
   cfo varchar(10) DEFAULT '', observacao text DEFAULT '',
   curva_abc varchar(255) DEFAULT '',
-  contratado boolean DEFAULT false
+  contratado boolean DEFAULT false,
+  numero integer
 );
 
 CREATE TABLE log_erros (
@@ -222,13 +227,19 @@ CREATE TABLE estoque (record_id serial PRIMARY KEY, empresa_id integer NOT NULL,
   gtin varchar(14) DEFAULT '', codigo_barra varchar(14) DEFAULT '', fci varchar(36) DEFAULT '', codigo_anp varchar(9) DEFAULT '',
   desc_anp varchar(95) DEFAULT '', perc_gas_petroleo numeric(7,4) DEFAULT 0, perc_gas_nacional numeric(7,4) DEFAULT 0,
   perc_gas_import numeric(7,4) DEFAULT 0, val_part_comb numeric(15,2) DEFAULT 0, qtemp_comb numeric(15,4) DEFAULT 0,
-  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT '');
+  adremicmsret numeric(15,4) DEFAULT 0, adremibs numeric(15,4) DEFAULT 0, adremcbs numeric(15,4) DEFAULT 0, cod_class_ibs_cbs varchar(6) DEFAULT '',
+  -- e os que a NFC-e (Nt_08_00) lê a mais
+  icms numeric(7,4) DEFAULT 0, ipi numeric(7,4) DEFAULT 0, indescala varchar(1) DEFAULT '', id_fornecedor integer DEFAULT 0,
+  perc_ibs_uf numeric(7,4) DEFAULT 0, perc_ibs_municipal numeric(7,4) DEFAULT 0, perc_cbs numeric(7,4) DEFAULT 0, perc_imp_sel numeric(7,4) DEFAULT 0,
+  perc_red_base_ibs_cbs numeric(7,4) DEFAULT 0, perc_dif_ibs_uf numeric(7,4) DEFAULT 0, perc_dif_ibs_municipal numeric(7,4) DEFAULT 0,
+  perc_dif_cbs numeric(7,4) DEFAULT 0, cst_ibs_cbs varchar(3) DEFAULT '', perc_imp_sel_especifico numeric(15,4) DEFAULT 0, cst_imp_sel varchar(3) DEFAULT '',
+  cod_class_imp_sel varchar(6) DEFAULT '');
 CREATE TABLE nota_item (record_id bigserial PRIMARY KEY, empresa_id integer NOT NULL, nota integer NOT NULL, uso integer, modelo_nota integer, item integer,
   codigo varchar(30), produto text, unidade varchar(10), unidade_nro integer, quantidade double precision DEFAULT 0, unitario double precision DEFAULT 0,
   total double precision DEFAULT 0, estoque_id integer, codigo_servico varchar(20), dados_issqn varchar(60), cliente_id integer,
   cofins numeric(15,2) DEFAULT 0, pis numeric(15,2) DEFAULT 0, centro_custo integer DEFAULT 0, conta_despesa integer DEFAULT 0,
-  r_b_icms_s_valor numeric(15,2) DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms numeric(15,2) DEFAULT 0, valor_icms_st numeric(15,2) DEFAULT 0,
-  valor_ipi numeric(15,2) DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
+  r_b_icms_s_valor double precision DEFAULT 0, cst_ipi varchar(3) DEFAULT '', v_icms double precision DEFAULT 0, valor_icms_st double precision DEFAULT 0,
+  valor_ipi double precision DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0, cupom integer DEFAULT 0, custo boolean DEFAULT false, operacao boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, icms_percentual numeric(15,4) DEFAULT 0, ipi_percentual numeric(15,4) DEFAULT 0, ipi numeric(15,2) DEFAULT 0,
   destino integer DEFAULT 0, icms numeric(15,2) DEFAULT 0, ncm varchar(10) DEFAULT '', marca varchar(60) DEFAULT '', status boolean DEFAULT true,
   tipo_produto integer, cf varchar(10) DEFAULT '', cfo varchar(10) DEFAULT '', situacao_tributaria varchar(10) DEFAULT '', atualizou_estoque boolean DEFAULT false,
@@ -250,7 +261,9 @@ CREATE TABLE pedido_item (record_id bigserial PRIMARY KEY, empresa_id integer NO
   pis numeric DEFAULT 0, ipi numeric(15,2) DEFAULT 0, conta_despesa integer DEFAULT 0, custo boolean DEFAULT false,
   desconto numeric(15,2) DEFAULT 0, despesa numeric(15,2) DEFAULT 0, grade integer DEFAULT 0, imp_vii numeric(15,2) DEFAULT 0,
   lotes varchar(60) DEFAULT '', marca varchar(60) DEFAULT '', n_os integer DEFAULT 0, observacao text DEFAULT '', operacao boolean DEFAULT false,
-  teto numeric(15,2) DEFAULT 0, frete numeric(15,2) DEFAULT 0, seguro numeric(15,2) DEFAULT 0, outras_despesas numeric(15,2) DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0,
+  -- frete, seguro e outras despesas do item em double precision, como a nota da NFC-e (Nt_08_00) os lê
+  frete double precision DEFAULT 0, seguro double precision DEFAULT 0, outras_despesas double precision DEFAULT 0,
   icms_percentual numeric(7,4) DEFAULT 0, impostos text DEFAULT '');
 CREATE TABLE corrente (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, historico_id integer, valor numeric DEFAULT 0, data timestamp,
   status boolean DEFAULT true, complemento varchar(255) DEFAULT '', caixa_id integer DEFAULT 0, auxiliar_conta bigint DEFAULT 0, diversos_id integer DEFAULT 0,
@@ -403,7 +416,7 @@ CREATE TABLE centro_custo_m (
 -- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
 CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
 
-CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer, tipo integer);
 
 CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
 

@@ -9,9 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Meus_Controles;
 using Mestre;
-using Mestre.abstratos;
 using Mestre.classes;
-using Mestre.ge;
 using financeiro;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -218,6 +216,10 @@ namespace nota
                 tela = "400";
                 nt_04_00 = new Nt_04_00();
                 nt_04_00.Chamando = "Nt_08_00";
+                nt_04_00.TopLevel = false;
+                tabMonitoracao.Controls.Add(nt_04_00);
+                nt_04_00.cbModelo.Text = "NFC-e";
+                nt_04_00.Show();
 
                 tela = "240";
                 nt_02_40 = new Nt_02_40();
@@ -235,6 +237,7 @@ namespace nota
             nt_02_30.AutoScroll = true;
             nt_02_30.Height = nt_02_30.pnImportacao.Height + nt_02_30.pnExportacao.Height;
             nt_02_30.Left = 0;
+            tabOutros.Controls.Add(nt_02_30);
             nt_02_30.Show();
 
             tabMae.Height = tabInferior.Top + tabMae.Top - 50;
@@ -360,7 +363,8 @@ namespace nota
                         () => CarregarConfiguracoes(),
                         () => PreenchePaises(),
                         () => PegaContaCredito(),
-                        () => CarregarDadosIBSCBS()
+                        () => CarregarDadosIBSCBS(),
+                        () => dtEstado = MontaNFe.CarregaUFAliquota()
                     );
 
                 //primeiro passo carrega os dados do emitente
