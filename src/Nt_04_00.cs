@@ -51,11 +51,11 @@ namespace nota
         public string envio_nfce       = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nfce\envio\";
         public string pasta_erros_nfce = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nfce\erros\notas\";
         /// <summary>
-        /// The CF-e paths are relative and resolve against the current working directory.
+        /// The CF-e paths sit under the program folder, like the others.
         /// </summary>
-        public string envio_cfe        = @"cfe\envio\";
-        public string enviados_cfe     = @"cfe\enviados\" + Mestre.Properties.Settings.Default.SettingCnpj + @"\";
-        public string cancelados_cfe   = @"cfe\cancelados\" + Mestre.Properties.Settings.Default.SettingCnpj + @"\";
+        public string envio_cfe        = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\envio\";
+        public string enviados_cfe     = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\enviados\" + Mestre.Properties.Settings.Default.SettingCnpj + @"\";
+        public string cancelados_cfe   = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\cancelados\" + Mestre.Properties.Settings.Default.SettingCnpj + @"\";
         public string pasta_cfes       = @"C:\SAT\CFes\";
         /// <summary>
         /// Name of the calling form, "Nt_02_00" or "Nt_08_00". Most handlers treat any value other
@@ -153,8 +153,6 @@ namespace nota
             CaminhoExiste(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\erros\cfe\");
             CaminhoExiste(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\envio\temp\");
             CaminhoExiste(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"cfe\retorno\");
-            // envio_cfe is relative, so this folder is created under the current working
-            // directory, not under BaseDirectory.
             CaminhoExiste(envio_cfe);
 
             CaminhoExiste(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nfce\enviados\");
@@ -1868,8 +1866,6 @@ namespace nota
                             string nome_xml = "CFe" + dt.Rows[i]["chave"].ToString() + ".xml";
                             string caminho = Path.Combine(pasta_xml, Convert.ToDateTime(dt.Rows[i]["emissao"]).ToString("yyyyMM"), nome_xml);
 
-                            // cancelados_cfe is relative, so cancelled coupons go under the
-                            // current working directory.
                             string pasta_canc = cancelados_cfe;
                             string caminho_canc = Path.Combine(pasta_canc, Convert.ToDateTime(dt.Rows[i]["emissao"]).ToString("yyyyMM"), nome_xml);
 
