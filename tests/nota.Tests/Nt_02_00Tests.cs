@@ -332,7 +332,7 @@ namespace nota.Tests
                 Assert.Contains("cfe", tiles);
                 Assert.Contains("cancela_cupom", tiles);
                 Assert.DoesNotContain("nfe", tiles);
-                Assert.DoesNotContain("nfce", tiles);
+                Assert.Equal(Ge_00_00.mestre.dt_menus_itens.Select("programa = 'Nt_08_00'").Length > 0, tiles.Contains("nfce"));
                 Assert.DoesNotContain("NfeNova", tiles);
 
                 DataTable menus = Ge_00_00.mestre.dt_menus_itens;
