@@ -11,6 +11,22 @@ namespace nota
 {
     public partial class Nt_08_00 : Meus_Controles.Form_pai3
     {
+        // as telas que esta cria e embute, a montagem da NFC-e, as linhas do emitente, do cliente e da
+        // transportadora e a tabela do IBPT
+        public Mestre.classes.monta_nfe MontaNFe;
+        public Nt_04_00 nt_04_00;
+        public Nt_04_10 nt_04_10;
+        public Nt_02_30 nt_02_30;
+        public Nt_02_40 nt_02_40;
+        public Nt_02_10 nt_02_10_geraNota;
+        public padrao.Ge_63_00 ge_63_00;
+        public financeiro.Ge_23_23 ge_23_00;
+        public DataRow[] drEmitente;
+        public DataRow[] drCliente;
+        public DataRow[] drTransportadora;
+        public DataTable TableNCMS = new DataTable();
+        System.Drawing.Size tabOutros_original;
+
         /// <summary>
         /// Toda alteração da tela passa por aqui: refaz os totais, as conferências da tela e, sem erros,
         /// monta e valida o XML; só sem erros a NFC-e pode ser gerada.

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace nota.Tests
+{
+    /// <summary>
+    /// Monitor de XML (Nt_04_00) como a emissão de NFC-e (Nt_08_00) o embute na aba de monitoração: as pastas
+    /// de NFC-e ao lado dos assemblies, a inutilização no servidor substituto e o e-mail ao contador pelo
+    /// receptor de SMTP dele.
+    /// </summary>
+    public class Nt_04_00Tests
+    {
+        static string Cnpj { get { return Mestre.Properties.Settings.Default.SettingCnpj; } }
+
+        static T Campo<T>(object tela, string nome)
+        {
+            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
+        }
+
+        // chave de acesso da NFC-e (modelo 65, série 1) do número dado, com o dígito verificador
+        static string Chave(int nota)
+        {
+            string k = "35" + DateTime.Today.ToString("yyMM") + Cnpj + "65001" + nota.ToString().PadLeft(9, '0') + "1" + "12345678";
+            int soma = 0, peso = 2;
+            for (int i = k.Length - 1; i >= 0; i--) { soma += (k[i] - '0') * peso; peso = peso == 9 ? 2 : peso + 1; }
+            return k + (soma % 11 < 2 ? 0 : 11 - soma % 11);
+        }
+
+        // XML de NFC-e gravado na pasta; com protocolo, o procNFe autorizado
+        static string Arquivo(string pasta, int nota, bool autorizada)
+        {
+            Directory.CreateDirectory(pasta);
+            string chave = Chave(nota);
+            string nfe = "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe Id=\"NFe" + chave + "\" versao=\"4.00\"><ide><mod>65</mod><nNF>" + nota +
+                "</nNF><dhEmi>" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz") + "</dhEmi></ide><emit><CNPJ>" + Cnpj + "</CNPJ></emit><dest><xNome>MARIA CONSUMIDORA</xNome></dest>" +
+                "<total><ICMSTot><vNF>25.80</vNF></ICMSTot></total></infNFe><infNFeSupl><qrCode>http://consulta/qrcode?p=" + chave + "</qrCode></infNFeSupl></NFe>";
+            string caminho = Path.Combine(pasta, chave + (autorizada ? "-procNFe.xml" : "-nfce.xml"));
+            File.WriteAllText(caminho, autorizada ? "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\">" + nfe +
+                "<protNFe><infProt><chNFe>" + chave + "</chNFe><nProt>135260000000" + nota + "</nProt><cStat>100</cStat></infProt></protNFe></nfeProc>" : nfe);
+            return caminho;
+        }
+
+        static string Enviados { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nfce", "enviados", Cnpj, DateTime.Today.ToString("yyyyMM")); } }
+
+        // monitor da NFC-e aberta pelo menu, na lista de enviados, com o mês corrente escolhido na árvore
+        static Nt_04_00 MesCorrente()
+        {
+            Nt_08_00Tests.AbreTela();
+            Nt_04_00 monitor = Nt_04_00.nt_04_00;
+            monitor.cbTipoMonitoracao.Text = "Enviados";
+            TreeView arvore = Campo<TreeView>(monitor, "tvMesAno");
+            TreeNode mes = arvore.Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single(n => n.Tag.ToString().EndsWith(DateTime.Today.ToString("yyyyMM")));
+            arvore.SelectedNode = mes;
+            monitor.GetType().GetMethod("tvMesAno_NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(monitor, new object[] { arvore, new TreeNodeMouseClickEventArgs(mes, MouseButtons.Left, 1, 0, 0) });
+            return monitor;
+        }
+
+        [Fact]
+        public void ListaOsXmlEnviadosDoMes()
+        {
+            Tela.Roda(() =>
+            {
+                Arquivo(Enviados, 31, true);
+                Nt_04_00 monitor = MesCorrente();
+                DataGridViewRow linha = monitor.gridArquivos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["notaDataGridViewTextBoxColumn"].Value.ToString() == "31");
+                Assert.Equal(Chave(31), linha.Cells["chave"].Value);
+                Assert.Equal("13526000000031", linha.Cells["protocoloDataGridViewTextBoxColumn"].Value);
+            });
+        }
+
+        [Fact]
+        public void EnviaOZipDoMesAoContador()
+        {
+            Tela.Roda(() =>
+            {
+                Arquivo(Enviados, 32, true);
+                Nt_04_00 monitor = MesCorrente();
+                string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor");
+                int antes = Directory.GetFiles(pasta, "email-*.eml").Length;
+                List<string> msgs = Nt_08_00Tests.Responde(() => Campo<ToolStripButton>(monitor, "tbrEmailContador").PerformClick());
+                Assert.Contains(msgs, m => m.Contains("E-mail dos arquivos XML enviado com sucesso!"));
+                string email = File.ReadAllText(Directory.GetFiles(pasta, "email-*.eml").OrderBy(f => f).Skip(antes).Single());
+                Assert.Contains("contador@escritorio.com.br", email);
+                Assert.Contains(DateTime.Today.ToString("yyyyMM") + ".zip", email);
+            });
+        }
+
+        [Fact]
+        public void InutilizaUmNumeroNaoUsado()
+        {
+            Tela.Roda(() =>
+            {
+                string envio = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nfce", "envio");
+                string arquivo = Arquivo(envio, 90, false);
+                Nt_08_00Tests.AbreTela();
+                Nt_04_00 monitor = Nt_04_00.nt_04_00;
+                monitor.cbTipoMonitoracao.Text = "Notas com erro";
+                monitor.cbTipoMonitoracao.Text = "Enviar";
+                DataGridView grade = monitor.gridArquivos;
+                DataGridViewRow linha = grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["notaDataGridViewTextBoxColumn"].Value.ToString() == "90");
+                linha.Cells["justificativa"].Value = "NUMERO PULADO POR FALHA NA EMISSAO";
+                grade.CurrentCell = linha.Cells["colInutilizar"];
+                List<string> msgs = Nt_08_00Tests.Responde(() => monitor.GetType().GetMethod("gridArquivos_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(monitor, new object[] { grade, new DataGridViewCellEventArgs(grade.Columns["colInutilizar"].Index, linha.Index) }));
+                File.Delete(arquivo);
+                Assert.Contains(msgs, m => m.Contains("Inutilizacao de numero homologado"));
+                string estado = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
+                Assert.Contains("nNFIni=\"90\"", estado);
+            });
+        }
+    }
+}
