@@ -219,7 +219,8 @@ CREATE TABLE estoque (
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
-  codigo_servico varchar(10) DEFAULT ''
+  codigo_servico varchar(10) DEFAULT '',
+  cf_codigo varchar(10) DEFAULT ''
 );
 
 CREATE TABLE cfo (
@@ -256,5 +257,16 @@ CREATE TABLE nota_calculos (
   percentual numeric(15,4) DEFAULT 0,
   numero integer DEFAULT 0,
   selecionado boolean DEFAULT false,
+  descricao text DEFAULT ''
+);
+
+-- Mensagens por tipo: tipo '21' = modelos de equipamento SAT (numero, descricao "modelo|dll").
+CREATE TABLE mensagens (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  tipo varchar(5) NOT NULL,
+  numero integer DEFAULT 0,
+  sequencia integer DEFAULT 0,
+  modelo_nota integer DEFAULT 0,
   descricao text DEFAULT ''
 );

@@ -1,15 +1,10 @@
 using Meus_Controles;
-using Finan;
 using Microsoft.Win32;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Mestre;
 using Mestre.classes;
-using Mestre.Funcoes;
-using Mestre.gdi;
-using Mestre.Ops;
-using dataset.DataSetAmbienteTableAdapters;
 
 namespace nota
 {

@@ -54,5 +54,16 @@ namespace Meus_Controles
             painelGradiente_Controles.PerformLayout();
             ResumeLayout(false);
         }
+
+        /// <summary> Há uma tela filha da janela principal com este nome aberta. </summary>
+        public bool Verifica_AbertoAntigo(string nome_form)
+        {
+            if (Mestre.Ge_00_00.mestre == null)
+                return false;
+            foreach (Form filha in Mestre.Ge_00_00.mestre.MdiChildren)
+                if (filha.Name == nome_form)
+                    return true;
+            return false;
+        }
     }
 }
