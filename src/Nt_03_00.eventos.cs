@@ -202,8 +202,9 @@ namespace nota
         #region Linhas das grades
         private void NovaLinha(BindingSource bs, DataGridView grid)
         {
-            bs.AddNew();
-            bs.EndEdit();
+            DataTable tabela = dsConfig.Tables[bs.DataMember];
+            tabela.Rows.Add(tabela.NewRow());
+            bs.Position = bs.Count - 1;
             grid.Focus();
         }
 
