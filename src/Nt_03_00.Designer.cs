@@ -1061,13 +1061,16 @@ namespace nota
             this.txtAliquotaICMS.Location = new System.Drawing.Point(191, 45);
             this.txtAliquotaICMS.Size = new System.Drawing.Size(70, 23);
             this.txtAliquotaICMS.Name = "txtAliquotaICMS";
+            this.txtAliquotaICMS.Text = "0,00";
             this.txtPercISSQN.Location = new System.Drawing.Point(271, 6);
             this.txtPercISSQN.Size = new System.Drawing.Size(70, 23);
             this.txtPercISSQN.Name = "txtPercISSQN";
+            this.txtPercISSQN.Text = "0,00";
             this.txtSerie.Location = new System.Drawing.Point(92, 6);
             this.txtSerie.Size = new System.Drawing.Size(50, 23);
             this.txtSerie.Tipo = Meus_Controles.TextBox_global.TipoValida.Inteiro;
             this.txtSerie.Name = "txtSerie";
+            this.txtSerie.Text = "1";
             this.txtCFOP.Location = new System.Drawing.Point(394, 6);
             this.txtCFOP.Size = new System.Drawing.Size(60, 23);
             this.txtCFOP.Tipo = Meus_Controles.TextBox_global.TipoValida.Inteiro;
@@ -1080,6 +1083,7 @@ namespace nota
             this.txtPercICMSPF.Location = new System.Drawing.Point(394, 131);
             this.txtPercICMSPF.Size = new System.Drawing.Size(70, 23);
             this.txtPercICMSPF.Name = "txtPercICMSPF";
+            this.txtPercICMSPF.Text = "0,00";
             this.label18.Location = new System.Drawing.Point(272, 131);
             this.label18.AutoSize = true;
             this.label18.Name = "label18";
@@ -1364,6 +1368,7 @@ namespace nota
             this.txtPercCSLL.Location = new System.Drawing.Point(27, 72);
             this.txtPercCSLL.Size = new System.Drawing.Size(70, 23);
             this.txtPercCSLL.Name = "txtPercCSLL";
+            this.txtPercCSLL.Text = "0,00";
             this.label35.Location = new System.Drawing.Point(6, 72);
             this.label35.AutoSize = true;
             this.label35.Name = "label35";
@@ -1396,6 +1401,7 @@ namespace nota
             this.txtIRRF.Location = new System.Drawing.Point(27, 72);
             this.txtIRRF.Size = new System.Drawing.Size(70, 23);
             this.txtIRRF.Name = "txtIRRF";
+            this.txtIRRF.Text = "0,00";
             this.label33.Location = new System.Drawing.Point(6, 72);
             this.label33.AutoSize = true;
             this.label33.Name = "label33";
@@ -1428,6 +1434,7 @@ namespace nota
             this.txtPercINSS.Location = new System.Drawing.Point(27, 72);
             this.txtPercINSS.Size = new System.Drawing.Size(70, 23);
             this.txtPercINSS.Name = "txtPercINSS";
+            this.txtPercINSS.Text = "0,00";
             this.label30.Location = new System.Drawing.Point(6, 72);
             this.label30.AutoSize = true;
             this.label30.Name = "label30";
@@ -1840,6 +1847,7 @@ namespace nota
             this.txtSerieNFCe.Size = new System.Drawing.Size(50, 23);
             this.txtSerieNFCe.Tipo = Meus_Controles.TextBox_global.TipoValida.Inteiro;
             this.txtSerieNFCe.Name = "txtSerieNFCe";
+            this.txtSerieNFCe.Text = "1";
             this.label42.Location = new System.Drawing.Point(150, 6);
             this.label42.AutoSize = true;
             this.label42.Name = "label42";
