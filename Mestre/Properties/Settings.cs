@@ -30,9 +30,17 @@ namespace Mestre.Properties
         public string servidor_substituto { get { return (string)this["servidor_substituto"]; } set { this["servidor_substituto"] = value; } }
 
         // String de conexão do PostgreSQL (connectionStrings do App.config).
-        public string conexao { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.conexao"].ConnectionString; } }
+        public string conexao { get { return Conexao("Mestre.Properties.Settings.conexao"); } }
 
         // Banco da contabilidade, que recebe uma cópia de cada NF-e autorizada (connectionStrings do App.config).
-        public string contabilidade { get { return ConfigurationManager.ConnectionStrings["Mestre.Properties.Settings.contabilidade"].ConnectionString; } }
+        public string contabilidade { get { return Conexao("Mestre.Properties.Settings.contabilidade"); } }
+
+        // Lidas do arquivo .config do programa: no Mono, depois que um cliente SOAP (System.Web.Services) é
+        // criado, ConfigurationManager.ConnectionStrings passa a ler a configuração web da máquina.
+        private static string Conexao(string nome)
+        {
+            ExeConfigurationFileMap mapa = new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            return ConfigurationManager.OpenMappedExeConfiguration(mapa, ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings[nome].ConnectionString;
+        }
     }
 }
