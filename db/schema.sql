@@ -44,7 +44,8 @@ CREATE TABLE nota (
   resposta_situacao varchar(255) DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
-  estornada boolean DEFAULT false
+  estornada boolean DEFAULT false,
+  peso_bruto numeric(15,3) DEFAULT 0
 );
 
 CREATE TABLE tabelasitens (
@@ -129,7 +130,8 @@ CREATE TABLE empresa_clientes (
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
-  curva_abc varchar(255) DEFAULT ''
+  curva_abc varchar(255) DEFAULT '',
+  contratado boolean DEFAULT false
 );
 
 CREATE TABLE log_erros (
@@ -316,7 +318,8 @@ CREATE TABLE atividade_economica (
   mensagem text
 );
 -- Configurações e registros por documento (tipo_nota/numero): a configuração fiscal de Nt_03_00 (NF-e 21/52,
--- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê.
+-- NFC-e 22/53, SAT 10/50) guarda em descricao o XML que monta_nfe.CarregarConfiguracoes lê; MDF-e: tipo_nota 11
+-- (numero 51) a configuração e 12 os manifestos.
 CREATE TABLE nota_calculos (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,

@@ -1,7 +1,5 @@
 using Mestre.classes;
 using MessagingToolkit.QRCode.Codec;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 using padrao;
 using System;
 using System.Collections.Generic;
@@ -274,9 +272,9 @@ namespace nota
                 // below.
                 drParametros = dtEmpresaParametros.Select("item = 58");
                 // Expected layout is "smtp|port|ssl|email|password"; the port must parse as an int
-                // and ssl as a bool.
+                // and ssl as a bool. With fewer than five parts the settings are not read.
                 string[] strDadosEmail = drParametros[0]["campo_string"].ToString().Split('|');
-                if (strDadosEmail.Length > 3)
+                if (strDadosEmail.Length > 4)
                 {
                     ConfigEmail.Smtp = strDadosEmail[0];
                     ConfigEmail.Porta = Convert.ToInt32(strDadosEmail[1]);
@@ -464,16 +462,16 @@ namespace nota
                 string urlArquivo = Path.Combine(utilitarios.endereco_servidor, "schemas_mdfe300.zip");
                 string destino = Path.Combine(path, "schemas_mdfe300.zip");
 
-                // Download and extraction happen only when this directory test finds nothing.
-                // Otherwise the method does no work.
-                if (!Directory.Exists(Path.GetFileNameWithoutExtension(destino)))
+                // Download and extraction happen only when the schemas folder under mdfe is
+                // missing. Otherwise the method does no work.
+                if (!Directory.Exists(Path.Combine(path, Path.GetFileNameWithoutExtension(destino))))
                 {
                     if (!Directory.Exists(path))
                         Directory.CreateDirectory(path);
 
                     WebClient webClient = new WebClient();
                     webClient = new WebClient();
-                    Uri uri = new Uri(urlArquivo);
+                    Uri uri = new Uri(Mestre.classes.redireciona.Endereco(urlArquivo));
                     // A null proxy makes the download bypass the system proxy settings.
                     webClient.Proxy = null;
                     // A failed download raises WebException, which the first handler below shows

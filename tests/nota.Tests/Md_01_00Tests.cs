@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Mestre;
+using Xunit;
+
+namespace nota.Tests
+{
+    /// <summary>
+    /// MDF-e (Md_01_00) aberto pelo menu da janela principal, em homologação como a verificação de
+    /// contrato (empresa_clientes.contratado = false) deixa; os serviços do SEFAZ são os do servidor
+    /// substituto.
+    /// </summary>
+    public class Md_01_00Tests
+    {
+        const string configuracao = "<?xml version=\"1.0\" encoding=\"utf-16\"?><configuracoes><parametros><versao>2</versao><ambiente>2</ambiente>" +
+            "<tipo_emit>2 - Transportador de carga própria</tipo_emit><serie>1</serie><cbModalConfig>Rodoviário</cbModalConfig>" +
+            "<condutor_padrao>52998224725 - JOAO DA SILVA</condutor_padrao><cod_interno_padrao>7</cod_interno_padrao><placa_padrao>ABC1234</placa_padrao>" +
+            "<tara_padrao>5000</tara_padrao><capkg_padrao>15000</capkg_padrao><capm3_padrao>50</capm3_padrao><orientacao>1 </orientacao>" +
+            "<emailContador></emailContador><tpTransp>0 - Nenhum</tpTransp><apoliceSeguro></apoliceSeguro><RNTRCPadrao>12345678</RNTRCPadrao>" +
+            "<ImprimeQRCode>True</ImprimeQRCode></parametros></configuracoes>";
+
+        public Md_01_00Tests()
+        {
+            // a numeração (parâmetro 1) segue de um teste para outro, como segue no servidor substituto
+            Banco.Executa("DELETE FROM nota_calculos WHERE empresa_id = 1 AND (tipo_nota = 12 OR (tipo_nota = 11 AND numero = 51))");
+        }
+
+        static void Configura()
+        {
+            Banco.Executa("INSERT INTO nota_calculos(empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 11, 'CONFIG_MDFE', true, 0, 51, true, @p0)", configuracao);
+        }
+
+        static T Campo<T>(object tela, string nome)
+        {
+            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
+        }
+
+        static void Evento(object tela, string metodo, EventArgs e, object remetente = null)
+        {
+            tela.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(tela, new object[] { remetente ?? tela, e });
+        }
+
+        // o clique no botão (os das abas não visíveis não aceitam PerformClick)
+        static void Clica(object tela, string botao) { Evento(tela, botao + "_Click", EventArgs.Empty); }
+
+        static void ClicaBarra(object tela, string botao) { Campo<ToolStripButton>(tela, botao).PerformClick(); }
+
+        // Faz a ação respondendo às perguntas (Sim ou Não), fechando os avisos e digitando `texto` na caixa de
+        // entrada (InputBox); devolve o texto de cada caixa de mensagem.
+        static List<string> Responde(Action acao, bool sim = true, string texto = null)
+        {
+            List<string> vistas = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Tela.FormsAbertas().ToList())
+                    if (f.Modal && f.GetType().Name == "MessageBoxForm")
+                    {
+                        vistas.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+                        Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == (sim ? "Yes" : "No") || x.Text == (sim ? "Sim" : "Não"));
+                        if (b != null) b.PerformClick(); else f.Close();
+                    }
+                    else if (f.Modal && f is Mestre.classes.InputBox)
+                    {
+                        Campo<TextBox>(f, "txtValor").Text = texto;
+                        Campo<Button>(f, "btnOK").PerformClick();
+                    }
+            };
+            timer.Start();
+            try { acao(); Tela.Eventos(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistas;
+        }
+
+        static Md_01_00 AbreTela(List<string> mensagens = null)
+        {
+            Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
+            janela.Show();
+            List<string> vistas = Responde(() => janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Manifesto eletrônico (MDF-e)").PerformClick());
+            if (mensagens != null) mensagens.AddRange(vistas);
+            return (Md_01_00)janela.MdiChildren.Last(f => f is Md_01_00);
+        }
+
+        static void Valida(Md_01_00 tela)
+        {
+            tela.ChamandoValidacao_Validating(tela, new CancelEventArgs());
+            Tela.Eventos();
+        }
+
+        // Município de descarga de um documento pelo seletor de cidades (coluna de município da grade).
+        static void EscolheCidade(Md_01_00 tela, DataGridView grade, string coluna, int linha, string cidade)
+        {
+            grade.CurrentCell = grade.Rows[linha].Cells[coluna];
+            Evento(tela, "gridLocCarr_CellClick", new DataGridViewCellEventArgs(grade.Columns[coluna].Index, linha), grade);
+            DataGridView cidades = tela.gridCidadeEstado;
+            DataGridViewRow r = cidades.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["dataGridViewTextBoxColumn70"].Value.ToString() == cidade);
+            cidades.CurrentCell = r.Cells[1];
+            Evento(tela, "gridCidadeEstado_CellClick", new DataGridViewCellEventArgs(1, r.Index), cidades);
+        }
+
+        // MDF-e rodoviário de São Paulo para Belo Horizonte e Uberlândia (MG): condutor padrão, um reboque,
+        // as NF-e 1001 e 1002 digitadas pelo número.
+        static void Preenche(Md_01_00 tela, string placa = "ABC1234", int[] notas = null)
+        {
+            Responde(() =>
+            {
+                tela.cbTipoEmitente.SelectedIndex = 1;
+                // a aba NF-e, como o usuário a escolhe (no Mono a página que herda a posição da aba
+                // removida só aparece quando escolhida)
+                TabControl documentos = Campo<TabControl>(tela, "tabDocumentos");
+                documentos.SelectedIndex = 1;
+                documentos.SelectedTab = Campo<TabPage>(tela, "tabNF");
+                Tela.Eventos();
+                Clica(tela, "btnAddLocPercurso");
+                tela.cbUFDesc.Text = "MG";
+                foreach (string cidade in new[] { "Belo Horizonte", "Uberlândia" })
+                {
+                    Evento(tela, "cbCidadeDesc_Click", EventArgs.Empty);
+                    tela.cbCidadeDesc.Text = cidade;
+                    Clica(tela, "btnAddLocDesc");
+                }
+                tela.cbUFEncerramento.Text = "MG";
+                Evento(tela, "cbCidadeEncerramento_Click", EventArgs.Empty);
+                tela.cbCidadeEncerramento.Text = "Uberlândia";
+                tela.txtPlacaRodo.Text = placa;
+                Clica(tela, "btnAddReboque");
+                DataRow reboque = tela.dtReboque.Rows[0];
+                reboque["placa"] = "XYZ9876";
+                reboque["tara"] = 4000;
+                reboque["capKG"] = 20000;
+                reboque["capM3"] = 60;
+                int i = 0;
+                foreach (int nota in notas ?? new[] { 1001, 1002 })
+                {
+                    Clica(tela, "btnAddNF");
+                    Tela.Eventos();
+                    tela.gridNFe.CurrentCell = tela.gridNFe.Rows[i].Cells["nNota"];
+                    tela.gridNFe.Rows[i].Cells["nNota"].Value = nota;
+                    Evento(tela, "grid_CellValidating", (EventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                        BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { 1, i, nota }, null), tela.gridNFe);
+                    EscolheCidade(tela, tela.gridNFe, "colCidadeNFe", i, i == 0 ? "Belo Horizonte" : "Uberlândia");
+                    i++;
+                }
+                tela.txtTotalValMerc.Text = "4000,00";
+                tela.txtPesoBruto.Text = "430,50";
+                Valida(tela);
+            });
+        }
+
+        [Fact]
+        public void AbreTravadoEmHomologacao()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Assert.True(tela.rbHomo.Checked);
+                Assert.False(tela.rbProd.Enabled);
+                Assert.False(tela.rbHomo.Enabled);
+                Assert.Equal("GERAR MDF-e(Homologação)", tela.label_Controles.Text);
+            });
+        }
+
+        [Fact]
+        public void StatusDoServicoPeloIconeDoSefaz()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                List<string> msgs = Responde(() => Evento(tela, "imgStatusSefaz_Click", EventArgs.Empty));
+                Assert.Contains(msgs, m => m.Contains("Servidor Normal.: servico em operacao"));
+            });
+        }
+
+        [Fact]
+        public void SalvoFechadoEEstornadoVoltaAEditar()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Assert.Empty(tela.dtErrosXML.Rows);
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDFe salvo com sucesso!"));
+                int numero = tela.numero_mdfe;
+                DataRow mdfe = Manifesto(numero);
+                Assert.Equal(1, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("<placa>ABC1234</placa>", mdfe["descricao"].ToString());
+                Assert.Equal("Fechado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.False(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+
+                msgs = Responde(() => ClicaBarra(tela, "tbrEstornarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDFe estornado com sucesso!"));
+                Assert.Equal(0, Convert.ToInt32(Manifesto(numero)["percentual"]));
+                Assert.Equal("Estornado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.True(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+                Assert.Equal(2, tela.dtNF.Rows.Count);
+            });
+        }
+
+        [Theory]
+        [InlineData("AB12345", new[] { 1001, 1002 }, "Placa do veículo de tração inválida! Informe 3 letras e 4 números.")]
+        [InlineData("ABC1234", new int[0], "Obrigatório informar documentos fiscais(NF-e, CT-e, MDF-e)!")]
+        public void ValidacaoRecusaEBloqueiaEnvio(string placa, int[] notas, string erro)
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela, placa, notas);
+                Assert.Equal(new[] { erro }, tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                Assert.False(Campo<ToolStripButton>(tela, "tbrEnviarMDFe").Enabled);
+                Assert.False(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+            });
+        }
+
+        [Fact]
+        public void ConfiguracaoSalvaELidaDeVolta()
+        {
+            Tela.Roda(() =>
+            {
+                Md_01_00 tela = AbreTela();
+                Assert.False(tela.tabMae.TabPages.Contains(tela.tabMDFe));
+                tela.txtSerieConfig.Text = "2";
+                tela.cbTipoEmitConfig.SelectedIndex = 1;
+                tela.txtPlacaPadrao.Text = "DEF5678";
+                tela.txtTaraPadrao.Text = "6000";
+                tela.txtRNTRCPadrao.Text = "87654321";
+                tela.txtApoliceSeguro.Text = "APOL-123";
+                tela.cbOrientacao.SelectedIndex = 1;
+                tela.ckQRCode.Checked = true;
+                List<string> msgs = Responde(() => Clica(tela, "btnSalvaConfig"));
+                Assert.Contains(msgs, m => m.Contains("Configurações da MDFe salvas com sucesso!"));
+                Assert.True(tela.IsDisposed || !tela.Visible);
+                Assert.Contains("<placa_padrao>DEF5678</placa_padrao>", Banco.Consulta("SELECT descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 11 AND numero = 51").Rows[0][0].ToString());
+
+                tela = AbreTela();
+                Assert.True(tela.tabMae.TabPages.Contains(tela.tabMDFe));
+                Assert.Equal("2", tela.txtSerie.Text);
+                Assert.Equal(1, tela.cbTipoEmitente.SelectedIndex);
+                Assert.Equal("DEF5678", tela.txtPlacaRodo.Text);
+                Assert.Equal("6000", tela.txtTaraRodo.Text);
+                Assert.Equal("87654321", tela.txtRNTCRodo.Text);
+                Assert.Equal("APOL-123", tela.txtApoliceSeguro.Text);
+                Assert.Equal("APOL-123", tela.txtApoliceSeg.Text);
+                Assert.Equal(1, tela.cbOrientacao.SelectedIndex);
+                Assert.True(tela.ckQRCode.Checked);
+            });
+        }
+
+        static DataRow Manifesto(int numero)
+        {
+            return Banco.Consulta("SELECT numero, percentual, nome_calculo, descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 12 AND numero = @p0", numero).Rows[0];
+        }
+
+        static void Carrega(Md_01_00 tela, int numero)
+        {
+            tela.txtMDFe.Text = numero.ToString();
+            tela.txtMDFe_PreviewKeyDown(tela.txtMDFe, new PreviewKeyDownEventArgs(Keys.Enter));
+            Tela.Eventos();
+        }
+
+        [Fact]
+        public void RodoviarioAutorizadoRecarregadoEncerradoComDamdfe()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDF-e Enviado com sucesso!"));
+                int numero = tela.numero_mdfe;
+                DataRow mdfe = Manifesto(numero);
+                Assert.Equal(3, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("<cStat>100</cStat>", mdfe["descricao"].ToString());
+                Assert.Equal(numero, Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 1").Rows[0][0]));
+
+                // de novo pelo número: documentos, municípios, veículo e condutor do XML guardado
+                Responde(() => ClicaBarra(tela, "tbrNovo"));
+                Carrega(tela, numero);
+                Assert.Equal("Enviado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                Assert.Equal(new[] { "35240111222333000181550010000010011079269196", "35240111222333000181550010000010021079348387" },
+                    tela.dtNF.Rows.Cast<DataRow>().Select(r => r["chNFe"].ToString()));
+                Assert.Equal(new[] { "Belo Horizonte/MG", "Uberlandia/MG" }, tela.dtNF.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
+                Assert.Equal(new[] { "SAO PAULO" }, tela.dtLocCarr.Rows.Cast<DataRow>().Select(r => r["cidade"].ToString()));
+                Assert.Equal(2, tela.dtLocDesc.Rows.Count);
+                Assert.Equal("52998224725", tela.dtCondutor.Rows[0]["CPF"]);
+                Assert.Equal("XYZ9876", tela.dtReboque.Rows[0]["placa"]);
+                Assert.Equal("ABC1234", tela.txtPlacaRodo.Text);
+                Assert.False(string.IsNullOrEmpty(tela.protocolo_mdfe));
+                Assert.True(Campo<ToolStripButton>(tela, "tbrEncerrarMDFe").Visible);
+
+                // DAMDFE na aba de impressão
+                tela.tabMae.SelectedTab = tela.tabDanfe;
+                Tela.Eventos();
+                var damdfe = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Campo<CrystalDecisions.Windows.Forms.CrystalReportViewer>(tela, "crPre").ReportSource;
+                Assert.IsType<Md_01_20>(damdfe);
+                string texto = damdfe.Texto();
+                Assert.Contains("protocolo = " + tela.protocolo_mdfe, texto);
+                Assert.Contains("ABC1234 / XYZ9876", texto);
+                Assert.Contains("NF-e;35240111222333000181550010000010021079348387;Uberlandia/MG", texto);
+                Assert.Contains("SEM VALOR FISCAL", texto);
+                tela.tabMae.SelectedTab = tela.tabMDFe;
+
+                // encerramento em Uberlândia
+                tela.cbUFEncerramento.Text = "MG";
+                Evento(tela, "cbCidadeEncerramento_Click", EventArgs.Empty);
+                tela.cbCidadeEncerramento.Text = "Uberlândia";
+                msgs = Responde(() => ClicaBarra(tela, "tbrEncerrarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDF-e encerrado com sucesso!"));
+                mdfe = Manifesto(numero);
+                Assert.Equal(4, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("|MG|Uberlândia|", mdfe["nome_calculo"].ToString());
+                Assert.Equal("Encerrado", Campo<Label>(tela, "lblStatusMDFe").Text);
+                string chave = tela.chave_mdfe;
+                Assert.Contains("<cMun>3170206</cMun>", System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\encerrados\\" + chave + "-110112-procEventoMDFe.xml"));
+
+                // a situação no SEFAZ
+                msgs = Responde(() => tela.btnPesquisaSefaz_Click(tela, EventArgs.Empty));
+                Assert.Contains(msgs, m => m.Contains("Status: 132 - Encerramento de MDF-e homologado"));
+            });
+        }
+
+        [Fact]
+        public void SegundoAbertoDaMesmaPlacaRecusadoECancelamentoComJustificativa()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                int primeiro = tela.numero_mdfe;
+                Assert.Equal(3, Convert.ToInt32(Manifesto(primeiro)["percentual"]));
+
+                // outro manifesto da mesma placa e UFs enquanto o primeiro não foi encerrado
+                Responde(() => ClicaBarra(tela, "tbrNovo"));
+                Preenche(tela, "ABC1234", new[] { 1002 });
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                int segundo = tela.numero_mdfe;
+                Assert.Contains(msgs, m => m.Contains("existe MDFE não encerrado para essa placa") && m.Contains("Verificar MDF-e Nº " + primeiro + "."));
+                Assert.Equal(1, Convert.ToInt32(Manifesto(segundo)["percentual"]));
+
+                // cancelamento do primeiro: justificativa curta recusada, depois aceita
+                Carrega(tela, primeiro);
+                msgs = Responde(() => ClicaBarra(tela, "tbrCancelarMDFe"), true, "carga errada");
+                Assert.Contains(msgs, m => m.Contains("A justificativa deve ter no mínimo 15 caracteres!"));
+                Assert.Equal(3, Convert.ToInt32(Manifesto(primeiro)["percentual"]));
+                msgs = Responde(() => ClicaBarra(tela, "tbrCancelarMDFe"), true, "Carga embarcada em outro veiculo");
+                Assert.Contains(msgs, m => m.Contains("MDF-e cancelado com sucesso!"));
+                DataRow mdfe = Manifesto(primeiro);
+                Assert.Equal(2, Convert.ToInt32(mdfe["percentual"]));
+                Assert.Contains("|Carga embarcada em outro veiculo|", mdfe["nome_calculo"].ToString());
+                Assert.Equal("Cancelado", Campo<Label>(tela, "lblStatusMDFe").Text);
+
+                // cancelado, o segundo já pode seguir
+                Carrega(tela, segundo);
+                msgs = Responde(() => ClicaBarra(tela, "tbrEnviarMDFe"));
+                Assert.Contains(msgs, m => m.Contains("MDF-e Enviado com sucesso!"));
+                Assert.Equal(3, Convert.ToInt32(Manifesto(segundo)["percentual"]));
+            });
+        }
+    }
+}
