@@ -76,3 +76,74 @@ INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALU
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, nfe_chave_acesso, protocolo_nfe, total, peso_bruto) VALUES
   (1, 1001, 9, 6, '2024-01-15', '35240111222333000181550010000010011079269196', '135240000001001', 1500.00, 120.500),
   (1, 1002, 9, 6, '2024-01-15', '35240111222333000181550010000010021079348387', '135240000001002', 2500.00, 310.000);
+-- CT-e Simplificado (Cp_06_00): o menu; mais uma cidade de SP; contas do caixa (parâmetro 26) e do conhecimento; parâmetros
+-- 110 (último CT-e), 19 e 31 (sequências dos lançamentos e títulos) e 115 (conta do conhecimento e,
+-- separados por " | ", CFOP, série, RNTRC, modal, situação tributária, versão, orientação, tomador, produto
+-- predominante, e-mail do contador, e-mail do CT-e, ambiente 2 = homologação, CNPJs autorizados); um tomador com
+-- endereço em Campinas e duas NF-e da empresa (com o caixa da venda) para as entregas.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Cp_06_00', 0, 'CT-e Simplificado');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio)
+  SELECT e.record_id, c.nome, c.codigo FROM estados e,
+    (VALUES ('SAO CARLOS', 3548906)) AS c(nome, codigo)
+  WHERE e.uf = 'SP';
+INSERT INTO cfo (codigo, descricao, abreviado) VALUES
+  ('5353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE'),
+  ('6353', 'Prestação de serviço de transporte a estabelecimento comercial', 'PREST. SERV. TRANSPORTE');
+INSERT INTO contas (empresa_id, auxiliar, descricao) VALUES
+  (1, 1101, 'CAIXA'), (1, 1201, 'CLIENTES A RECEBER'), (1, 3101, 'RECEITA DE FRETES');
+UPDATE empresa_parametro SET campo_valor = 1101 WHERE empresa_id = 1 AND item = 26;
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 110, 0, ''), (1, 19, 0, ''), (1, 31, 0, ''),
+  (1, 115, 3101, '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ');
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (221, 'TRANSPORTES CLIENTE LTDA', '33444555000181');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (221, 1, '13010-000', 'RUA DOS CLIENTES', '200', 'CENTRO', 'Campinas', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (221, '244123456119');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (221, 3, 1, 'financeiro@clientetransportes.com.br');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 221, 1);
+INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, cliente_id, nfe_chave_acesso, protocolo_nfe, total) VALUES
+  (1, 2001, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020011079269192', '135250000002001', 1500.00),
+  (1, 2002, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020021134579248', '135250000002002', 2500.00);
+INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor) VALUES
+  (1, 1, 2001, 9, 6, '2025-01-15', 501, 1, 1500.00), (1, 1, 2002, 9, 6, '2025-01-15', 502, 1, 2500.00);
+-- Classificações tributárias do IBS/CBS (Cp_01_40): tributação integral e uma com redução de 60%.
+INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_credito_presumido, ind_gestornocred) VALUES
+  ('000001', 0, 0, -1, -1, 0), ('200001', 60, 60, -1, -1, 1);
+
+-- NFS-e de entrada (Ns_05_00): menu, cidades, plano de contas (a conta caixa do parâmetro 26 vem acima;
+-- fornecedores, despesas grupo 3, impostos grupo 2), parâmetros 66, 71, 121 (conta e favorecido de
+-- cada imposto), 122 (gerais: cálculo manual; ISS retido; listar notas a importar; despesa padrão), um
+-- fornecedor, os favorecidos dos impostos, um serviço no estoque, um pedido de compra fechado (uso 7)
+-- e a árvore de centros de custo.
+INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
+  (1, 'ADMIN', 'Ns_05_00', 0, 'Entrada de NFS-e');
+INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) VALUES (26, 'ARARAQUARA', 3503208);
+INSERT INTO contas (empresa_id, auxiliar, descricao, grupo, situacao) VALUES
+  (1, 1002, 'FORNECEDORES', 2, 3),
+  (1, 3001, 'SERVICOS DE TERCEIROS', 3, 3), (1, 3002, 'MANUTENCAO E REPAROS', 3, 3),
+  (1, 2101, 'ISS A RECOLHER', 2, 3), (1, 2102, 'IRRF A RECOLHER', 2, 3), (1, 2103, 'INSS A RECOLHER', 2, 3),
+  (1, 2104, 'PIS/COFINS/CSLL A RECOLHER', 2, 3);
+INSERT INTO diversos (record_id, nome, cgc_cic) VALUES
+  (501, 'ALFA MANUTENCAO INDUSTRIAL LTDA', '45678901000155'),
+  (502, 'PREFEITURA MUNICIPAL DE SAO CARLOS', '45358249000101'),
+  (503, 'RECEITA FEDERAL DO BRASIL', '00394460000141');
+INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
+  (501, 1, '14801-000', 'AVENIDA BRASIL', '250', 'VILA XAVIER', 'ARARAQUARA', 'SP'),
+  (502, 1, '13560-000', 'RUA EPISCOPAL', '1575', 'CENTRO', 'SAO CARLOS', 'SP'),
+  (503, 1, '13560-000', 'RUA SAO JOAQUIM', '500', 'CENTRO', 'SAO CARLOS', 'SP');
+INSERT INTO diversos_juridica (empresa_id, inscricao_municipal, tipo_empresa) VALUES (501, '12345', 1);
+INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 501, 2), (1, 502, 2), (1, 503, 2);
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string) VALUES
+  (1, 66, 1002, ''), (1, 71, 0, ''),
+  (1, 121, 0, 'ISS;2101;502|INSS;2103;503|IRRF;2102;503|CSLL;2104;503|PIS;2104;503|COFINS;2104;503|IBS UF;0;0|IBS MUN;0;0|CBS;0;0'),
+  (1, 122, 0, 'False;NÃO;True;3001');
+INSERT INTO estoque (empresa_id, codigo, nome, tipo, unidade, codigo_servico) VALUES
+  (1, 'SRV001', 'SERVICO DE MANUTENCAO', 3, 1, '1401');
+INSERT INTO pedido (empresa_id, pedido, uso, situacao, cliente_id, emissao) VALUES
+  (1, 700, 7, true, 501, '2024-03-01');
+INSERT INTO pedido_item (empresa_id, uso, pedido, codigo, produto, unitario, quantidade, pis, cofins) VALUES
+  (1, 7, 700, 'SRV001', 'MANUTENCAO PREVENTIVA DA LINHA 2', 1500, 1, 0.65, 3);
+INSERT INTO centro_custo (record_id, empresa_id, auxiliar, grupo, sequencia, filho, descricao) VALUES
+  (1, 1, 1, 0, 1, 0, 'PRESIDENCIA'), (2, 1, 2, 1, 1, 1, 'ADMINISTRATIVO'),
+  (3, 1, 3, 1, 2, 1, 'PRODUCAO'), (4, 1, 4, 2, 1, 3, 'MANUTENCAO');
+SELECT setval('centro_custo_record_id_seq', 100);

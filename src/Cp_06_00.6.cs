@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Net.Mail;
 using System.Net.Sockets;
 using Meus_Controles;
-using classes;
 using padrao;
 using Ionic.Zip;
 using System.Security.Authentication;
@@ -578,8 +577,8 @@ namespace nota
             // 
             // bsNotas
             // 
-            this.bsNotas.DataMember = "dtNotas";
             this.bsNotas.DataSource = this.ds;
+            this.bsNotas.DataMember = "dtNotas";
             // 
             // bsCaixa
             // 
@@ -587,23 +586,23 @@ namespace nota
             // 
             // bsImpostos
             // 
-            this.bsImpostos.DataMember = "dtImpostos";
             this.bsImpostos.DataSource = this.ds;
+            this.bsImpostos.DataMember = "dtImpostos";
             // 
             // bsCarga
             // 
-            this.bsCarga.DataMember = "dtQtdCarga";
             this.bsCarga.DataSource = this.ds;
+            this.bsCarga.DataMember = "dtQtdCarga";
             // 
             // bsCNPJAut
             // 
-            this.bsCNPJAut.DataMember = "dtCNPJAut";
             this.bsCNPJAut.DataSource = this.ds;
+            this.bsCNPJAut.DataMember = "dtCNPJAut";
             // 
             // bsFinanceiro
             // 
-            this.bsFinanceiro.DataMember = "dtFinanceiro";
             this.bsFinanceiro.DataSource = this.ds;
+            this.bsFinanceiro.DataMember = "dtFinanceiro";
             // 
             // toolStrip1
             // 
