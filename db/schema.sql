@@ -34,14 +34,14 @@ CREATE TABLE nota (
   cliente_id integer,
   transportadora integer,
   local_embarque text DEFAULT '',
-  nfe_chave_acesso varchar(44) DEFAULT '',
-  protocolo_nfe varchar(20) DEFAULT '',
+  nfe_chave_acesso varchar(60) DEFAULT '',
+  protocolo_nfe varchar(60) DEFAULT '',
   lote_nfe integer DEFAULT 0,
   motivo_erro_retorno_nfe varchar(255) DEFAULT '',
   total numeric(15,2) DEFAULT 0,
   serie integer DEFAULT 1,
-  recibo_nfe varchar(20) DEFAULT '',
-  resposta_situacao varchar(255) DEFAULT '',
+  recibo_nfe varchar(60) DEFAULT '',
+  resposta_situacao text DEFAULT '',
   motivo_cancelamento varchar(255) DEFAULT '',
   pedido integer DEFAULT 0,
   estornada boolean DEFAULT false,
@@ -56,10 +56,10 @@ CREATE TABLE nota (
   gerou_financeiro boolean DEFAULT false, duplicata boolean DEFAULT false, email boolean DEFAULT false,
   destino boolean DEFAULT false, nota_paulista boolean DEFAULT false,
   lancamento timestamp, data_saida timestamp, data_notapaulista timestamp,
-  uf_veiculo varchar(2) DEFAULT '', uf_embarque varchar(2) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
-  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(20) DEFAULT '', especie text DEFAULT '',
-  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(20) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
-  serie_sat varchar(10) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
+  uf_veiculo varchar(10) DEFAULT '', uf_embarque varchar(10) DEFAULT '', descricao_cfop varchar(60) DEFAULT '', cfop varchar(10) DEFAULT '',
+  di varchar(20) DEFAULT '', telefone text DEFAULT '', marca varchar(60) DEFAULT '', especie text DEFAULT '',
+  placa_veiculo varchar(20) DEFAULT '', inscricao_estadual varchar(60) DEFAULT '', inscricao_estadual_t varchar(100) DEFAULT '',
+  serie_sat varchar(20) DEFAULT '', tipo_calculo varchar(10) DEFAULT '',
   peso_bruto numeric(15,3) DEFAULT 0,
   perc_ibs_uf numeric DEFAULT 0, total_ibs_uf numeric DEFAULT 0,
   perc_ibs_municipio numeric DEFAULT 0, total_ibs_municipio numeric DEFAULT 0,
@@ -89,8 +89,8 @@ CREATE TABLE caixa_movimento (
   valor double precision,
   auxiliar bigint,
   diversos_id integer,
-  nome_conta varchar(50),
-  hora varchar(5),
+  nome_conta varchar(100) DEFAULT '',
+  hora varchar(8) DEFAULT '',
   cupom integer,
   data timestamp,
   status boolean,
@@ -98,10 +98,10 @@ CREATE TABLE caixa_movimento (
   nrocomum integer,
   titulo integer,
   historico varchar(100),
-  banco varchar(10),
-  agencia varchar(10),
-  conta varchar(20),
-  cheque varchar(20)
+  banco varchar(20) DEFAULT '',
+  agencia varchar(20) DEFAULT '',
+  conta varchar(30) DEFAULT '',
+  cheque varchar(30) DEFAULT ''
 );
 
 -- Usadas pela camada de banco (Mestre.classes, padrao.utilitarios).
@@ -109,7 +109,7 @@ CREATE TABLE empresa_parametro (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   item integer NOT NULL,
-  campo_valor numeric(15,4) DEFAULT 0,
+  campo_valor numeric DEFAULT 0,
   campo_string text DEFAULT '',
   status boolean DEFAULT false
 );
@@ -167,7 +167,9 @@ CREATE TABLE empresa_clientes (
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
   curva_abc varchar(255) DEFAULT '',
-  contratado boolean DEFAULT false
+  contratado boolean DEFAULT false,
+  cfo varchar(10) DEFAULT '',
+  observacao text DEFAULT ''
 );
 
 CREATE TABLE log_erros (
@@ -221,21 +223,58 @@ CREATE TABLE pedido (
   situacao boolean DEFAULT false,
   possui_nota boolean DEFAULT false,
   em_uso boolean DEFAULT false,
-  nrocomum integer DEFAULT 0
+  nrocomum integer DEFAULT 0,
+  entrega timestamp,
+  lancamento timestamp,
+  hora time,
+  plano_pagamento_id integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  transferencia integer DEFAULT 0,
+  transporte_id integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  pedido_original varchar(20) DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  possui_cupom boolean DEFAULT false,
+  status boolean DEFAULT true
 );
 
 CREATE TABLE pedido_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   pedido integer NOT NULL,
   uso integer DEFAULT 1,
   item integer,
-  codigo varchar(20) DEFAULT '',
-  produto varchar(120) DEFAULT '',
-  quantidade numeric(15,4) DEFAULT 0,
-  unitario numeric(15,4) DEFAULT 0,
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  quantidade double precision DEFAULT 0,
+  unitario double precision DEFAULT 0,
   pis numeric DEFAULT 0,
-  cofins numeric DEFAULT 0
+  cofins numeric DEFAULT 0,
+  produto_id integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  unidade_nro integer DEFAULT 0,
+  cfo varchar(10) DEFAULT '',
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  grade integer DEFAULT 0,
+  n_os integer DEFAULT 0,
+  tabela integer DEFAULT 0,
+  tipo integer DEFAULT 0,
+  tipo_produto integer DEFAULT 0,
+  lotes varchar(60) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  observacao text DEFAULT '',
+  atualizou_estoque boolean DEFAULT false,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  despesa numeric(15,2) DEFAULT 0,
+  teto numeric(15,2) DEFAULT 0
 );
 
 CREATE TABLE corrente (
@@ -250,14 +289,14 @@ CREATE TABLE corrente (
   valor numeric,
   data timestamp,
   status boolean,
-  complemento varchar(200),
+  complemento varchar(255) DEFAULT '',
   caixa_id integer,
   auxiliar_conta bigint,
   diversos_id integer,
   auxiliar_centrocusto integer,
   historico varchar(100),
-  hora varchar(5),
-  nome_conta varchar(50),
+  hora varchar(8) DEFAULT '',
+  nome_conta varchar(60) DEFAULT '',
   lancamento timestamp,
   numero integer,
   tipo integer,
@@ -285,7 +324,7 @@ CREATE TABLE titulos (
   saldo numeric,
   comissao numeric,
   valor numeric,
-  complemento varchar(200),
+  complemento varchar(255) DEFAULT '',
   nrocomum integer,
   titulo integer,
   posicao boolean,
@@ -297,7 +336,7 @@ CREATE TABLE titulos (
 CREATE TABLE estoque (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  codigo varchar(20) NOT NULL,
+  codigo varchar(30) NOT NULL,
   nome varchar(120) DEFAULT '',
   tipo integer DEFAULT 0,
   nbs varchar(20) DEFAULT '',
@@ -318,8 +357,15 @@ CREATE TABLE contas (
   empresa_id integer NOT NULL,
   auxiliar bigint NOT NULL,
   descricao varchar(100) DEFAULT '',
-  grupo integer,
-  situacao integer
+  grupo integer DEFAULT 0,
+  situacao integer DEFAULT 0,
+  filho integer DEFAULT 0,
+  sub_conta boolean DEFAULT false,
+  tipo integer DEFAULT 0,
+  titulos boolean DEFAULT false,
+  contabil boolean DEFAULT false,
+  financeiro boolean DEFAULT false,
+  padrao boolean DEFAULT false
 );
 
 CREATE TABLE planos (record_id serial PRIMARY KEY, descricao varchar(60) DEFAULT '');
@@ -436,17 +482,59 @@ CREATE TABLE reducao_base (
 -- NFS-e de entrada (Ns_05_00, Ns_05_02): itens das notas, contrapartidas dos lançamentos e rateio por
 -- centro de custo.
 CREATE TABLE nota_item (
-  record_id serial PRIMARY KEY,
+  record_id bigserial PRIMARY KEY,
   empresa_id integer NOT NULL,
   uso integer,
   nota integer,
-  codigo varchar(20),
-  produto varchar(200),
-  unitario numeric DEFAULT 0,
-  quantidade numeric DEFAULT 0,
-  unidade varchar(10),
-  dados_issqn varchar(20),
-  codigo_servico varchar(20)
+  codigo varchar(30) DEFAULT '',
+  produto varchar(1024) DEFAULT '',
+  unitario double precision DEFAULT 0,
+  quantidade double precision DEFAULT 0,
+  unidade varchar(10) DEFAULT '',
+  dados_issqn varchar(60) DEFAULT '',
+  codigo_servico varchar(20),
+  modelo_nota integer,
+  item integer,
+  unidade_nro integer DEFAULT 0,
+  estoque_id integer DEFAULT 0,
+  total double precision DEFAULT 0,
+  desconto numeric(15,2) DEFAULT 0,
+  cliente_id integer DEFAULT 0,
+  centro_custo integer DEFAULT 0,
+  conta_despesa integer DEFAULT 0,
+  cupom integer DEFAULT 0,
+  custo boolean DEFAULT false,
+  operacao boolean DEFAULT false,
+  status boolean DEFAULT true,
+  atualizou_estoque boolean DEFAULT false,
+  tipo_produto integer DEFAULT 0,
+  destino integer DEFAULT 0,
+  decimaisu integer DEFAULT 0,
+  decimaisq integer DEFAULT 0,
+  cst_ipi varchar(3) DEFAULT '',
+  cst_cofins varchar(3) DEFAULT '',
+  cst_pis varchar(3) DEFAULT '',
+  ncm varchar(10) DEFAULT '',
+  marca varchar(60) DEFAULT '',
+  cf varchar(10) DEFAULT '',
+  cfo varchar(10) DEFAULT '',
+  situacao_tributaria varchar(10) DEFAULT '',
+  cofins numeric(15,2) DEFAULT 0,
+  pis numeric(15,2) DEFAULT 0,
+  ipi numeric(15,2) DEFAULT 0,
+  icms numeric(15,2) DEFAULT 0,
+  v_icms numeric(15,2) DEFAULT 0,
+  valor_icms_st numeric(15,2) DEFAULT 0,
+  valor_ipi numeric(15,2) DEFAULT 0,
+  imp_vii numeric(15,2) DEFAULT 0,
+  icms_percentual numeric(15,4) DEFAULT 0,
+  ipi_percentual numeric(15,4) DEFAULT 0,
+  r_b_icms_s_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_s_per numeric(15,4) DEFAULT 0,
+  r_b_icms_valor numeric(15,2) DEFAULT 0,
+  r_b_icms_per numeric(15,4) DEFAULT 0,
+  aliquota_cofins numeric(15,4) DEFAULT 0,
+  aliquota_pis numeric(15,4) DEFAULT 0
 );
 
 CREATE TABLE centro_custo (
@@ -464,11 +552,11 @@ CREATE TABLE centro_custo_m (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   auxiliar integer,
-  auxiliar_c bigint,
+  auxiliar_c bigint DEFAULT 0,
   valor double precision,
   data date,
-  nrocomum integer,
-  tipo integer,
+  nrocomum integer DEFAULT 0,
+  tipo integer DEFAULT 0,
   id_pedido integer,
   quantidade numeric,
   pedido integer,
@@ -478,4 +566,32 @@ CREATE TABLE centro_custo_m (
   id_seq integer,
   item_pedido integer,
   situacao boolean
+);
+
+-- NFS-e municipal (Ns_04_00, Ns_04_20, Ns_03_00): RPS, financeiro e configuração
+CREATE TABLE plano (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, descricao varchar(60) DEFAULT '');
+
+CREATE TABLE contatitulos (record_id serial PRIMARY KEY, empresa integer NOT NULL, conta integer, titulos integer);
+
+CREATE TABLE unidade (record_id serial PRIMARY KEY, abreviado varchar(10) DEFAULT '');
+
+CREATE TABLE estoque_venda (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  codigo varchar(30) NOT NULL,
+  tabela integer DEFAULT 1,
+  valor numeric(15,4) DEFAULT 0
+);
+
+CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
+
+CREATE TABLE classificacao_fiscal (
+  record_id serial PRIMARY KEY,
+  empresa_id integer NOT NULL,
+  uf varchar(2) DEFAULT '',
+  cf varchar(2) DEFAULT '',
+  codigo varchar(20) DEFAULT '',
+  percentual numeric(15,4) DEFAULT 0,
+  aliq_municipal numeric(15,4) DEFAULT 0,
+  chave varchar(20) DEFAULT ''
 );
