@@ -377,11 +377,11 @@ CREATE TABLE mensagens_prontas (
   descricao text DEFAULT ''
 );
 
--- Mensagens por tipo: tipo '21' = modelos de equipamento SAT (numero, descricao "modelo|dll").
+-- Mensagens por tipo: tipo 21 = modelos de equipamento SAT (numero, descricao "modelo|dll").
 CREATE TABLE mensagens (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
-  tipo varchar(5) NOT NULL,
+  tipo integer,
   numero integer DEFAULT 0,
   sequencia integer DEFAULT 0,
   modelo_nota integer DEFAULT 0,
@@ -582,8 +582,6 @@ CREATE TABLE estoque_venda (
   tabela integer DEFAULT 1,
   valor numeric(15,4) DEFAULT 0
 );
-
-CREATE TABLE mensagens (record_id serial PRIMARY KEY, empresa_id integer NOT NULL, tipo integer, descricao text DEFAULT '');
 
 CREATE TABLE classificacao_fiscal (
   record_id serial PRIMARY KEY,
