@@ -10,11 +10,9 @@ using Mestre;
 using Mestre.classes;
 using padrao;
 using nota.classes;
-using nota.Classes.nota_servico;
 using System.Threading.Tasks;
 using System.Linq;
 using MessagingToolkit.QRCode.Codec.Data;
-using LeiauteNFSE;
 using Newtonsoft.Json;
 using financeiro;
 using financeiro2;
@@ -653,10 +651,12 @@ namespace nota
         private void Ns_06_00_Resize(object sender, EventArgs e)
         {
             tabMae.Height = tabInferior.Top + tabMae.Top - 80;
-            // nt_08_30 is created in Shown; a Resize raised earlier would hit a null reference
-            // here.
-            nt_08_30.Height = tabMonitoracao.Height - 100;
-            nt_08_30.Width = tabMonitoracao.Width - 100;
+            // nt_08_30 is created in Shown; a Resize raised earlier has no monitor to size.
+            if (nt_08_30 != null)
+            {
+                nt_08_30.Height = tabMonitoracao.Height - 100;
+                nt_08_30.Width = tabMonitoracao.Width - 100;
+            }
 
             if (WindowState == FormWindowState.Normal)
             {
@@ -710,6 +710,7 @@ namespace nota
 
         private void carrega_servicos()
         {
+            servicos_.carrega_servicos();
             dtCodigosServicos.Rows.Clear();
 
             // codigo2 is a zero-padded copy of the code, for example "101" becomes "0101", so
