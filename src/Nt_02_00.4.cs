@@ -287,7 +287,7 @@ namespace nota
             dtItensTroca.Clear();
             DataTable itens = ConsultaSQL.RetornaDataSet(
                 "SELECT pi.item, pi.cfo, pi.cfo AS cfo_antiga, e.cf_codigo AS ncm, e.cf_codigo, pi.codigo, pi.produto, pi.marca, CAST(pi.quantidade AS numeric) AS quantidade, pi.unidade, CAST(pi.unitario AS numeric) AS unitario, " +
-                " pi.desconto, pi.frete AS item_frete, pi.seguro AS item_seguro, pi.outras_despesas AS item_outras, round(CAST(pi.quantidade * pi.unitario AS numeric), 2) AS total, " +
+                " pi.desconto, CAST(pi.frete AS numeric) AS item_frete, CAST(pi.seguro AS numeric) AS item_seguro, CAST(pi.outras_despesas AS numeric) AS item_outras, round(CAST(pi.quantidade * pi.unitario AS numeric), 2) AS total, " +
                 " substring(e.st, 1, 1) AS origem_cst, substring(e.st, 2) AS cst_icms, e.csosn, e.r_b_icms AS r_b_icms_per, CAST(0 AS numeric) AS base_icms, " +
                 " CAST(0 AS numeric) AS r_b_icms_valor, pi.icms_percentual, CAST(0 AS numeric) AS v_icms, e.cst_ipi, pi.ipi AS ipi_percentual, CAST(0 AS numeric) AS valor_ipi, " +
                 " e.cst_pis, e.aliquota_pis, CAST(0 AS numeric) AS pis, e.cst_cofins, e.aliquota_cofins, CAST(0 AS numeric) AS cofins, pi.imp_vii, " +
@@ -344,8 +344,8 @@ namespace nota
                 "SELECT ni.item, ni.cfo, ni.cfo AS cfo_antiga, ni.ncm, ni.codigo, ni.produto, ni.marca, CAST(ni.quantidade AS numeric) AS quantidade, ni.unidade, CAST(ni.unitario AS numeric) AS unitario, ni.desconto, " +
                 " ni.frete AS item_frete, ni.seguro AS item_seguro, ni.outras AS item_outras, round(CAST(ni.quantidade * ni.unitario AS numeric), 2) AS total, " +
                 " substring(ni.situacao_tributaria, 1, 1) AS origem_cst, substring(ni.situacao_tributaria, 2) AS cst_icms, substring(ni.situacao_tributaria, 2) AS csosn, " +
-                " ni.r_b_icms_per, ni.base_icms, ni.icms_percentual, ni.v_icms, ni.cst_ipi, ni.ipi_percentual, ni.valor_ipi, ni.cst_pis, ni.aliquota_pis, ni.pis, " +
-                " ni.cst_cofins, ni.aliquota_cofins, ni.cofins, ni.imp_vii, ni.r_b_icms_s_valor AS base_icms_sub, ni.r_b_icms_s_per AS iva, ni.valor_icms_st AS valor_substituicao, " +
+                " ni.r_b_icms_per, ni.base_icms, ni.icms_percentual, CAST(ni.v_icms AS numeric) AS v_icms, ni.cst_ipi, ni.ipi_percentual, CAST(ni.valor_ipi AS numeric) AS valor_ipi, ni.cst_pis, ni.aliquota_pis, ni.pis, " +
+                " ni.cst_cofins, ni.aliquota_cofins, ni.cofins, ni.imp_vii, CAST(ni.r_b_icms_s_valor AS numeric) AS base_icms_sub, ni.r_b_icms_s_per AS iva, CAST(ni.valor_icms_st AS numeric) AS valor_substituicao, " +
                 " CAST(0 AS numeric) AS valorTributo, e.tipo AS tipo_produto, e.nbs, e.cest, e.fci, e.peso, e.gtin, e.codigo_barra, ni.conta_despesa, ni.impostos, " +
                 " true AS indtot, '' AS observacao " +
                 " FROM nota_item ni JOIN estoque e ON e.empresa_id = ni.empresa_id AND e.codigo = ni.codigo " +
