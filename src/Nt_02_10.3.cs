@@ -212,9 +212,9 @@ namespace nota
                         if (cbCampoClonar.Text == "NCM")
                             dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("ncm = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
                         else if (cbCampoClonar.Text == "CFOP")
-                            dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("cfop = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("cfo = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
                         else if (cbCampoClonar.Text == "Produto")
-                            dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("produto = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("cod_produto = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
                         else if (cbCampoClonar.Text == "UF")
                             dr = Nt_03_00.nt_03_00.dsConfig.dtICMSporCFO.Select("estado = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
                         if (dr.Length > 0)
