@@ -4,6 +4,7 @@ SELECT setval('diversos_record_id_seq', 100);
 INSERT INTO empresa_senhas (empresa_id, usuario, senha, tipo) VALUES (1, 'ADMIN', 'ADMIN', 2);
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ge_84_00', 0, 'Relatórios de NF-e'),
+  (1, 'ADMIN', 'Nt_03_00', 1, 'Configurações fiscais NF-e'),
   (1, 'ADMIN', 'Ge_79_50', 0, 'Formação de preço e regras de tributação'),
   (1, 'ADMIN', 'Ge_81_00', 0, 'Central de NF-e'),
   (1, 'ADMIN', 'Md_01_00', 0, 'Manifesto eletrônico (MDF-e)'),
@@ -36,6 +37,10 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+-- Modelos de equipamento SAT (mensagens tipo 21: "modelo|biblioteca"), para a configuração do SAT e da impressora da NFC-e.
+INSERT INTO mensagens (empresa_id, tipo, numero, descricao) VALUES
+  (1, '21', 1, 'SAT GENERICO|sat.dll'),
+  (1, '21', 2, 'SAT ELGIN SMART|dllsat.dll');
 
 -- NFS-e nacional (Ns_06_00): cidades do PR, vendedor, tomadores, serviços com NBS e os códigos de
 -- tributação nacional (tipo 2; os itens da LC 116, o plano, a conta 5998 e os parâmetros 2 a 71 vêm
