@@ -32,7 +32,7 @@ su postgres -c "psql -qc 'drop database if exists $banco'" >/dev/null
 su postgres -c "psql -qc 'create database $banco owner $usuario'" >/dev/null
 su postgres -c "psql -qc \"alter database $banco set datestyle to 'ISO, DMY'\"" >/dev/null
 PGPASSWORD=$senha psql -q -h 127.0.0.1 -U "$usuario" -d "$banco" -v ON_ERROR_STOP=1 -f db/contabil.sql >/dev/null
-rm -rf bin/nota_eletronica  # os arquivos de NF-e de um uso anterior (os testes deixam envio, retorno ...), como o banco
+rm -rf bin/nota_eletronica bin/nfce bin/cfe  # os arquivos de NF-e, NFC-e e CF-e de um uso anterior (os testes deixam envio, retorno ...), como o banco
 
 # Certificado de teste (autoassinado) do CNPJ da empresa, no repositório My do Mono
 cnpj=$(grep -A1 '"SettingCnpj"' Mestre/App.config | grep -o '[0-9]\{14\}')
