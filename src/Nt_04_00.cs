@@ -41,10 +41,10 @@ namespace nota
         /// enviado and envio are reassigned by cbModelo_SelectedIndexChanged from the _nfe, _nfce
         /// and _cfe fields below.
         /// </summary>
-        public string enviado          = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\enviados\";
+        public string enviado          = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\enviados\" + Mestre.Properties.Settings.Default.SettingCnpj;
         public string envio            = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\envio\";
         public string pasta_erros      = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\erros\notas\";
-        public string enviado_nfe      = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\enviados\";
+        public string enviado_nfe      = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\enviados\" + Mestre.Properties.Settings.Default.SettingCnpj;
         public string envio_nfe        = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\envio\";
         public string pasta_erros_nfe  = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nota_eletronica\erros\notas\";
         public string enviado_nfce     = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"nfce\enviados\"+Mestre.Properties.Settings.Default.SettingCnpj;
