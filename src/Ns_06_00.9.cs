@@ -87,7 +87,7 @@ namespace nota
               " AND cx.empresa_id = " + Empresa.ToString() + " AND " + str +
               " AND " +
               " cx.uso = 1 " +
-              "and cx.modelo_nota not in(1,9,12,20) ORDER BY parcela  ").Tables[0], true, MissingSchemaAction.Add);
+              "and cx.modelo_nota not in(1,9,12,20,21,22) ORDER BY parcela  ").Tables[0], true, MissingSchemaAction.Add);
 
                 if (dtPedido.Rows.Count == 0 && tipo != 0)
                 {

@@ -78,7 +78,8 @@ namespace nota
                 Novo();//Limpa os dados anteriores
 
                 //Carrega os dados da tabela caixa e salva numa tabela temporaria
-                // (sem as DPS da NFS-e nacional, modelo 39, que numera à parte: Ns_06_00 deixa de fora o modelo 12)
+                // (sem a NFC-e, 21, o CF-e, 22, e as DPS da NFS-e nacional, 39, que numeram à parte: um RPS de mesmo número
+                // traria o caixa deles; Ns_06_00 deixa de fora o modelo 12)
                 dtPedido.Merge(ConsultaSQL.RetornaDataSet(
                     @"SELECT p.record_id, cx.record_id as id_caixa_movimento, p.cliente_id, cx.tipo, cx.vencimento, cx.pedido, cx.parcela,cx.valor, cx.diversos_id, cx.nota, cx.data,cx.modelo_nota, p.record_id as id_pedido, 
  p.emissao, p.situacao as situacao_pedido, p.caixa,
@@ -101,7 +102,7 @@ AND tb.item = cx.tipo
  AND cx.empresa_id = " + Empresa + @" AND " + filtro + @"
  AND 
  cx.uso = 1 
-and cx.modelo_nota not in(1,9,39)
+and cx.modelo_nota not in(1,9,21,22,39)
 ORDER BY parcela 
  ").Tables[0], true, MissingSchemaAction.Add);
 
