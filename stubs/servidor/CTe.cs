@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
+using static servidor.Program;
 
 namespace servidor
 {
@@ -167,31 +168,9 @@ namespace servidor
             return x == null ? "" : x.InnerText.Trim();
         }
 
-        static long Numero(string texto)
-        {
-            long n;
-            return texto.Length > 0 && texto.All(char.IsDigit) && long.TryParse(texto, out n) ? n : -1;
-        }
-
-        /// <summary>Só os dígitos: o que vai para dentro de uma expressão XPath.</summary>
-        static string Q(string texto)
-        {
-            return new string(texto.Where(char.IsDigit).ToArray());
-        }
-
         static string Abre(string raiz, XmlElement pedido)
         {
             return "<" + raiz + " versao=\"" + A(pedido.GetAttribute("versao")) + "\" xmlns=\"" + Ns + "\">";
-        }
-
-        static string A(string valor)
-        {
-            return System.Security.SecurityElement.Escape(valor);
-        }
-
-        static string T(string nome, string valor)
-        {
-            return Program.T(nome, valor);
         }
     }
 }

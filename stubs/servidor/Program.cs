@@ -249,6 +249,25 @@ namespace servidor
             return "<" + nome + ">" + SecurityElement.Escape(valor ?? "") + "</" + nome + ">";
         }
 
+        /// <summary>Valor de atributo escapado.</summary>
+        public static string A(string valor)
+        {
+            return SecurityElement.Escape(valor);
+        }
+
+        /// <summary>Número só de dígitos, ou -1.</summary>
+        public static long Numero(string texto)
+        {
+            long n;
+            return texto.Length > 0 && texto.All(char.IsDigit) && long.TryParse(texto, out n) ? n : -1;
+        }
+
+        /// <summary>Só os dígitos: o que vai para dentro de uma expressão XPath.</summary>
+        public static string Q(string texto)
+        {
+            return new string(texto.Where(char.IsDigit).ToArray());
+        }
+
         /// <summary>Data e hora de agora no formato AAAA-MM-DDThh:mm:ssTZD dos manuais.</summary>
         public static string Agora()
         {

@@ -10,6 +10,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -31,11 +32,6 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM contrapartida");
             Banco.Executa("UPDATE empresa_parametro SET campo_valor = 3101, campo_string = '5353 | 1 | 12345678 | 0 | 0 | 4.00 | 0 | 3 | CARGA GERAL |  | False | 2 | ' WHERE empresa_id = 1 AND item = 115");
             Banco.Executa("INSERT INTO caixa (empresa_id, usuario, abertura_dia, status) SELECT 1, 'CAIXA', current_date, true WHERE NOT EXISTS (SELECT 1 FROM caixa WHERE empresa_id = 1 AND status)");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static object Chama(object tela, string metodo, params object[] argumentos)

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -19,11 +20,6 @@ namespace nota.Tests
         public Ge_79_50Tests()
         {
             Banco.Executa("DELETE FROM regras WHERE empresa_id = 1 AND numero NOT IN (1, 2)");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static string Texto(Ge_79_50 tela, string nome) { return Campo<Control>(tela, nome).Text; }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -26,11 +27,6 @@ namespace nota.Tests
             "vCBSTransfCred", "pCredPresZFM", "vCredPresIBSZFM", "vDevTribIBSUF", "vDevTribIBSMunic", "vDevTribCBS",
             "vCredPresCondSusIBS", "vCredPresCondSusCBS", "vBCCredPres", "pAliqEfetRegIBSUF", "vTribRegIBSUF", "pAliqEfetRegIBSMun",
             "vTribRegIBSMun", "pAliqEfetRegCBS", "vTribRegCBS", "vIBSApur", "vCBSApur" };
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
-        }
 
         static void Evento(Control c, string metodo, EventArgs e)
         {

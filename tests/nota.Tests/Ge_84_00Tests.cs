@@ -9,6 +9,7 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -31,11 +32,6 @@ namespace nota.Tests
                 (1, 9006, 9, 6, true,  '2020-02-01', '12:00', 201, null, '135200000000006', '', 0, '')");
             Banco.Executa(@"INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento) VALUES
                 (1, 1, 9001, 9, 1, '2020-02-10'), (1, 1, 9001, 9, 1, '2020-03-10'), (1, 4, 9003, 9, 1, '2020-02-15')");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         // Abre a tela pelo item de menu, como o usuário faz.

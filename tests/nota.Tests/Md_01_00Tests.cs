@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -33,11 +34,6 @@ namespace nota.Tests
         static void Configura()
         {
             Banco.Executa("INSERT INTO nota_calculos(empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 11, 'CONFIG_MDFE', true, 0, 51, true, @p0)", configuracao);
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static void Evento(object tela, string metodo, EventArgs e, object remetente = null)

@@ -11,6 +11,7 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -32,11 +33,6 @@ namespace nota.Tests
         public void Dispose()
         {
             Banco.Executa("UPDATE diversos_enderecos SET cidade = 'SAO PAULO', cep = '01001-000' WHERE empresa_id = 1 AND tipo_endereco = 1");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static void Chama(object tela, string metodo, params object[] args)

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -24,11 +25,6 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM contrapartida");
             Banco.Executa("UPDATE pedido SET situacao = true, possui_nota = false WHERE pedido = 700");
             Banco.Executa("UPDATE empresa_parametro SET campo_string = 'False;NÃO;True;3001' WHERE empresa_id = 1 AND item = 122");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static void Chama(object tela, string metodo, params object[] args)

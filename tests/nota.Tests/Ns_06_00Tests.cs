@@ -9,6 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -25,11 +26,6 @@ namespace nota.Tests
                 Banco.Executa("DELETE FROM " + tabela + " WHERE uso = 39");
             Banco.Executa("DELETE FROM caixa_movimento WHERE modelo_nota = 39");
             Banco.Executa("DELETE FROM nota_calculos WHERE tipo_nota IN (31, 32)");
-        }
-
-        static T Campo<T>(object o, string nome)
-        {
-            return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         static Ns_06_00 AbreTela()

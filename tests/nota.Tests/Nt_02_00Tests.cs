@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -34,11 +35,6 @@ namespace nota.Tests
             Banco.Executa("UPDATE empresa_clientes SET transportadora_id = NULL WHERE cliente_id = 411");
             Banco.Executa("INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela, valor, auxiliar) VALUES " +
                 "(1, 4, 0, 0, 1, CURRENT_DATE + 30, 5001, 1, 250.00, 1201), (1, 1, 0, 0, 1, CURRENT_DATE, 5002, 1, 20.00, 1101)");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static void Evento(object tela, string metodo, EventArgs e, object remetente = null)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Mestre;
 using Mestre.classes;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -18,11 +19,6 @@ namespace nota.Tests
     {
         const string ConfigInicial = "SELECT descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 21 AND numero = 52";
         const string Email = "SELECT campo_string FROM empresa_parametro WHERE empresa_id = 1 AND item = 58";
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
-        }
 
         static Nt_03_00 AbreTela()
         {

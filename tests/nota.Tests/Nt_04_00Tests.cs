@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -16,11 +17,6 @@ namespace nota.Tests
     public class Nt_04_00Tests
     {
         static string Cnpj { get { return Mestre.Properties.Settings.Default.SettingCnpj; } }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
-        }
 
         // chave de acesso da NFC-e (modelo 65, série 1) do número dado, com o dígito verificador
         static string Chave(int nota)

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mestre;
 using Xunit;
+using static nota.Tests.Tela;
 
 namespace nota.Tests
 {
@@ -27,11 +28,6 @@ namespace nota.Tests
                 "UPDATE pedido SET situacao = true, possui_nota = false, em_uso = false WHERE pedido = 801 AND uso = 1; DELETE FROM caixa_movimento WHERE pedido = 801 AND uso = 1; " +
                 "INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, caixa_id, pedido, parcela, valor, diversos_id, cnpj_cic, nome_conta, data, auxiliar) " +
                 "SELECT 1, 1, 0, 0, 1, CURRENT_DATE, min(record_id), 801, 1, 25.80, 451, '12345678909', 'MARIA CONSUMIDORA', CURRENT_DATE, 1101 FROM caixa");
-        }
-
-        static T Campo<T>(object tela, string nome)
-        {
-            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
         }
 
         static void Evento(object tela, string metodo, EventArgs e)

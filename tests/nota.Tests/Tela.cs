@@ -49,6 +49,12 @@ namespace nota.Tests
             if (erro != null) throw new Exception(erro.Message, erro);
         }
 
+        /// <summary>Campo da tela pelo nome, privado ou não.</summary>
+        public static T Campo<T>(object tela, string nome)
+        {
+            return (T)tela.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(tela);
+        }
+
         public static IEnumerable<Form> FormsAbertas()
         {
             foreach (Form f in Application.OpenForms) yield return f;
