@@ -347,8 +347,13 @@ namespace nota
             }
         }
 
+        // Under Mono the EndEdit calls below raise CellValidating again; this flag keeps that nested call out.
+        private bool validando_servicos;
+
         private void gridServicos_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            if (validando_servicos) return;
+            validando_servicos = true;
             try
             {
                 // A blank or plain "0" in colValor is normalised to "0,00". Because the test reads
@@ -371,6 +376,7 @@ namespace nota
             catch
             {
             }
+            validando_servicos = false;
 
             // Taxes and the description are recomputed only when the validated column is colValor.
             // Edits to colQtde do not trigger a recompute here.
