@@ -134,7 +134,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
   (221, 1, '13010-000', 'RUA DOS CLIENTES', '200', 'CENTRO', 'Campinas', 'SP');
 INSERT INTO diversos_juridica (empresa_id, inscricao_estadual) VALUES (221, '244123456119');
 INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (221, 3, 1, 'financeiro@clientetransportes.com.br');
-INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 221, 1);
+INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro) VALUES (1, 221, 0, 1);
 INSERT INTO nota (empresa_id, nota, modelo_nota, uso, data_emissao, cliente_id, nfe_chave_acesso, protocolo_nfe, total) VALUES
   (1, 2001, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020011079269192', '135250000002001', 1500.00),
   (1, 2002, 9, 6, '2025-01-15', 221, '35250111222333000181550010000020021134579248', '135250000002002', 2500.00);
@@ -241,7 +241,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
   (412, 1, '13015000', 'RUA DO TRANSPORTE', '200', 'CENTRO', 'Campinas', 'SP');
 INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, contribuinte) VALUES (411, '111222333444', 1), (412, '244111222333', 1);
 INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (411, 1, 1, '1133335555'), (411, 3, 2, 'nfe@comercialexemplo.com.br');
-INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 411, false, 1), (1, 412, false, 5);
+INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, contratado, tipo_cadastro) VALUES (1, 411, 0, false, 1), (1, 412, 0, false, 5);
 INSERT INTO contas (empresa_id, auxiliar, descricao, situacao) VALUES (1, 101, 'RECEITA DE VENDAS', 4);
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES
   (1, 25, 101, '', false), (1, 45, 1100, '', false), (1, 53, 2, '', false), (1, 69, 0, '', false);
@@ -277,7 +277,7 @@ INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (451, 'MARIA CONSUMIDORA'
 INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES
   (451, 1, '01310100', 'AVENIDA PAULISTA', '1000', 'BELA VISTA', 'SAO PAULO', 'SP');
 INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (451, 3, 2, 'maria@consumidora.com.br');
-INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro, cfo) VALUES (1, 451, 1, '5102');
+INSERT INTO empresa_clientes (empresa_id, cliente_id, plano_pagamento, tipo_cadastro, cfo) VALUES (1, 451, 0, 1, '5102');
 INSERT INTO estoque (empresa_id, codigo, nome, cf_codigo, st, icms, cst_pis, aliquota_pis, cst_cofins, aliquota_cofins, peso) VALUES
   (1, 'P101', 'SUCO DE LARANJA 1L', '21069090', '00', 18, '01', 1.65, '01', 7.6, 1.05),
   (1, 'P102', 'BISCOITO INTEGRAL 200G', '21069090', '00', 18, '01', 1.65, '01', 7.6, 0.2);

@@ -168,7 +168,7 @@ CREATE TABLE empresa_clientes (
   record_id serial PRIMARY KEY,
   empresa_id integer NOT NULL,
   cliente_id integer NOT NULL,
-  plano_pagamento integer,
+  plano_pagamento integer NOT NULL DEFAULT 0,
   transportadora_id integer,
   observacao2 text DEFAULT '',
   tipo_cadastro integer,
