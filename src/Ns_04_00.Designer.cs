@@ -854,8 +854,8 @@ namespace nota
             // 
             // tabMae
             // 
-            this.tabMae.Location = new System.Drawing.Point(0, 95);
-            this.tabMae.Size = new System.Drawing.Size(1084, 515);
+            this.tabMae.Location = new System.Drawing.Point(0, 40);
+            this.tabMae.Size = new System.Drawing.Size(1084, 545);
             this.tabMae.Name = "tabMae";
             this.tabMae.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tabMae.Controls.Add(this.tabRPS);
@@ -3339,9 +3339,9 @@ namespace nota
             // 
             // PnPesquisas
             // 
-            this.PnPesquisas.Size = new System.Drawing.Size(1084, 32);
+            this.PnPesquisas.Location = new System.Drawing.Point(290, 3);
+            this.PnPesquisas.Size = new System.Drawing.Size(650, 32);
             this.PnPesquisas.Name = "PnPesquisas";
-            this.PnPesquisas.Dock = System.Windows.Forms.DockStyle.Top;
             this.PnPesquisas.Controls.Add(this.label39);
             this.PnPesquisas.Controls.Add(this.txtPesqPedido);
             this.PnPesquisas.Controls.Add(this.picPedAnt);
@@ -3496,7 +3496,7 @@ namespace nota
             this.tbrBaixar,
             this.tbrImportar});
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.toolStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStrip1_ItemClicked);
             // 
             // tbrNovo
