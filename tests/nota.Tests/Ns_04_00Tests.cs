@@ -185,6 +185,37 @@ namespace nota.Tests
             });
         }
 
+        // valor digitado na grade de serviços e confirmado com Tab (a célula seguinte)
+        [Fact]
+        public void ValorDigitadoNaGradeDeServicosRecalculaOTotal()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                DataGridView g = tela.gridServicos;
+                g.CurrentCell = g.Rows[0].Cells["colValor"];
+                g.BeginEdit(true);
+                g.EditingControl.Text = "300,00";
+                g.CurrentCell = g.Rows[0].Cells["colOperador"];
+                Assert.Equal(300m, Convert.ToDecimal(tela.dtServicos.Rows[0]["valor"]));
+                Assert.Equal("300,00", tela.txtTotalServico.Text);
+            });
+        }
+
+        // cliente cadastrado sem escolher plano de pagamento (411) como tomador
+        [Fact]
+        public void TomadorSemPlanoDePagamentoEscolhido()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                Responde(() => Clica(tela, "tbrNovo_Click"), "COMERCIAL EXEMPLO LTDA");
+                Assert.Equal("COMERCIAL EXEMPLO LTDA", tela.lblNomeTomador.Text);
+                Assert.Equal("200,00", tela.txtTotalServico.Text);
+            });
+        }
+
         [Fact]
         public void SalvaORpsComItensCaixaELancamentosNumaSoTransacao()
         {
