@@ -412,9 +412,10 @@ namespace nota
 
             DataRow dr = dtnLacre.NewRow();
             dr["nLacre"] = "";
-            // The seal belongs to the cargo unit selected in gridUnidadeCarga. If no unit row
-            // exists, CurrentRow is null and this line throws.
-            dr["sequencial_uc"] = gridUnidadeCarga.CurrentRow.Cells["colSeqUnidCarga"].Value.ToString();
+            // The seal belongs to the cargo unit selected in gridUnidadeCarga, read from its
+            // BindingSource (under Mono a Tab out of the last column leaves the grid with no
+            // CurrentRow). If no unit row exists, Current is null and this line throws.
+            dr["sequencial_uc"] = ((DataRowView)bsUnidCarga.Current)["sequencial"].ToString();
             dr["item_entrega"] = lblIDEntrega.Text;
             dr["id_nota"] = id_nota_editando;
             dtnLacre.Rows.Add(dr);
@@ -436,8 +437,8 @@ namespace nota
             
             dr["item_entrega"] = lblIDEntrega.Text;
             // The seal is linked through the hidden sequencial of the selected transport unit, the
-            // same value used by the seal filter in grid_CellClick.
-            dr["sequencial_ut"] = gridUnidTransp.CurrentRow.Cells["colSeqUT"].Value;
+            // same value used by the seal filter in grid_CellClick (from the BindingSource, as above).
+            dr["sequencial_ut"] = ((DataRowView)bsinfUnidTransp.Current)["sequencial"];
             dr["id_nota"] = id_nota_editando;
             dtlacUnidTransp.Rows.Add(dr);
         }
