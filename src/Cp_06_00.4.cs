@@ -210,7 +210,7 @@ namespace nota
                                 {
                                     DataRow dr2 = dtComponentesPrest.NewRow();
                                     dr2["xNome"] = drComponentes[i]["xNome"];
-                                    dr2["vComp"] = drComponentes[i]["vComp"];
+                                    dr2["vComp"] = drComponentes[i]["vComp"].ToString().Replace(".", ",");
                                     // The entry id is read back from the last row of dtEntregas,
                                     // so this must run after that delivery's
                                     // dtEntregas.Rows.Add(dr1) and before the next one is added.

@@ -153,7 +153,7 @@ namespace nota
                                     {
                                         DataRow row_comp = dtComponentesPrest.NewRow();
                                         row_comp["xNome"] = row_Comp[iert]["xNome"];
-                                        row_comp["vComp"] = row_Comp[iert]["vComp"];
+                                        row_comp["vComp"] = row_Comp[iert]["vComp"].ToString().Replace(".", ",");
                                         row_comp["item_entrega"] = dtEntregas.Rows[dtEntregas.Rows.Count - 1]["id_entrega"];
                                         dtComponentesPrest.Rows.Add(row_comp);
                                     }
