@@ -412,8 +412,9 @@ namespace nota
             // The normal layout is restored first. It is then replaced by a full-screen view
             // only when the DACTE of a loaded document is shown.
             panel1.Visible = true;
-            tabMae.Dock = DockStyle.None;
+            tabMae.Dock = DockStyle.Fill;
             toolStrip1.Visible = true;
+            tabInferior.Visible = true;
             if (tabMae.SelectedTab == tabPreview)
             {
                 this.WindowState = FormWindowState.Normal;
