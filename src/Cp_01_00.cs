@@ -29,7 +29,9 @@ namespace nota
                 "vTribRegIBSUF", "pAliqEfetRegIBSMun", "vTribRegIBSMun", "pAliqEfetRegCBS", "vTribRegICBS", "cCredPres", "pCredPres", "vCredPres",
                 "vCredPresCondSus", "cCredPresCBS", "pCredPresCBS", "vCredPresCBS", "vCredPresCondSusCBS", "pAliqIBSUF", "vTribIBSUF", "pAliqIBSMun",
                 "vTribIBSMun", "pAliqCBS", "vTribCBS", "vIBSEstCred", "vCBSEstCred" })
-                dtIBSCBS.Columns.Add(coluna);
+                dtIBSCBS.Columns.Add(coluna).DefaultValue = "0,00";
+            //a linha do item aberto, que a nota do programa maior guarda para ele: tributação integral, valores zerados
+            dtIBSCBS.Rows.Add("000-Tributação integral", "000001-Situações tributadas integralmente pelo IBS e CBS.");
             dtDadosIBSCBS.Merge(new comandos_sql().RetornaDataSet("SELECT codigo, pred_ibs, pred_cbs, ind_credito_presumido, ind_trib_regular, ind_gestornocred " +
                 " FROM reducao_base ORDER BY codigo").Tables[0], true, MissingSchemaAction.Add);
         }

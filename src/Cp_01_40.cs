@@ -346,8 +346,8 @@ namespace nota
                 }
             }
 
-            // Recalculation runs only when the parent invoice already holds an IBS/CBS row. On a
-            // fresh item with no saved row, the amounts stay as typed.
+            // Recalculation runs only when the parent invoice holds the item's IBS/CBS row, which
+            // it keeps from the moment the item is opened.
             if (Cp_01_00.cp_01_00.dtIBSCBS.Rows.Count > 0) {
                 System.Data.DataRow[] dr2 = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, 6) + "'");
                 if (dr2.Length > 0) {
