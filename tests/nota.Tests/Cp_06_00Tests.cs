@@ -445,24 +445,75 @@ namespace nota.Tests
         }
 
         [Fact]
-        public void ClassificacaoTributariaDoItemRecalculaESalvaNaNotaDeEntrada()
+        public void ComponenteDaEntregaImportadoComOValorDoOriginal()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    Campo<TabControl>(f, "tabsDetalhes").SelectedTab = Campo<TabPage>(f, "tabComponentes");
+                    ((Cp_06_01)f).btnAddComp.PerformClick();
+                    ((Cp_06_01)f).dtComponentesPrest.Rows[0]["xNome"] = "PEDAGIO";
+                    ((Cp_06_01)f).dtComponentesPrest.Rows[0]["vComp"] = "300,75";
+                    Campo<Button>(f, "btnSalvarDados").PerformClick();
+                });
+                int n = ProximoCTe();
+                Assert.Empty(Salva(tela));
+                Responde(() => Campo<ToolStripButton>(tela, "tbrImportarCTe").PerformClick(), Digita(n.ToString()));
+                Assert.Equal("PEDAGIO", tela.dtComponentesPrest.Rows[0]["xNome"]);
+                Assert.Equal(300.75, Convert.ToDouble(tela.dtComponentesPrest.Rows[0]["vComp"]));
+            });
+        }
+
+        [Fact]
+        public void LacreDaUnidadeDeTransporteDigitadaNaGradeComTab()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                tela.cbUFInicioPrest.Text = "SP";
+                tela.cbCidadeInicio.Text = "SAO PAULO";
+                tela.cbUFTermino.Text = "SP";
+                tela.cbCidadeTermino.Text = "Campinas";
+                tela.btnAddEntrega.PerformClick();
+                object[] lacre = null;
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    Cp_06_01 entrega = (Cp_06_01)f;
+                    entrega.txtNotaAdd.Text = "2001";
+                    Campo<ToolStripButton>(entrega, "tbrAddNota").PerformClick();
+                    DataGridView notas = Campo<DataGridView>(entrega, "gridNotas");
+                    Celula(notas, notas.Columns["colCargas"].Index, 0);
+                    // Adicionar das unidades de transporte, a placa digitada na grade, Tab para fora da última coluna
+                    Campo<ToolStripButton>(entrega, "btnAddUnidCarga").PerformClick();
+                    entrega.gridUnidTransp.CurrentCell = entrega.gridUnidTransp.Rows[0].Cells["idUnidTranspDataGridViewTextBoxColumn"];
+                    entrega.gridUnidTransp.BeginEdit(true);
+                    entrega.gridUnidTransp.EditingControl.Text = "ABC1234";
+                    typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entrega.gridUnidTransp, new object[] { new KeyEventArgs(Keys.Tab) });
+                    try { Campo<ToolStripButton>(entrega, "btnLacreUnidTransp").PerformClick(); }
+                    finally { entrega.Close(); }
+                    lacre = new[] { entrega.dtinfUnidTransp.Rows[0]["idUnidTransp"], entrega.dtinfUnidTransp.Rows[0]["sequencial"], entrega.dtlacUnidTransp.Rows[0]["sequencial_ut"] };
+                });
+                Assert.Equal("ABC1234", lacre[0]);
+                Assert.Equal(lacre[1].ToString(), lacre[2].ToString());
+            });
+        }
+
+        [Fact]
+        public void ClassificacaoTributariaDoItemRecalculaESalvaNaNotaDeEntradaJaNaPrimeiraVez()
         {
             Tela.Roda(() =>
             {
                 Cp_01_00 nota = new Cp_01_00();
                 nota.Show();
-                DataRow item = nota.dtIBSCBS.NewRow();
-                item["CST"] = "000-Tributação integral";
-                item["cClassTrib"] = nota.dtDadosIBSCBS.Rows.Count > 0 ? "000001-Situações tributadas integralmente pelo IBS e CBS." : "";
-                item["vBC_gIBSCBS"] = "1.000,00";
-                item["pIBSUF"] = "0,10";
-                item["pIBSMun"] = "0,05";
-                item["pCBS"] = "0,90";
-                nota.dtIBSCBS.Rows.Add(item);
+                // primeira vez: base e alíquotas digitadas, depois a classificação
                 Responde(() => nota.btnIBSCBS.PerformClick(), f =>
                 {
+                    string[] digitados = { "txtBCIBSCBS", "1.000,00", "txtpIBSUF", "0,10", "txtpIBSMun", "0,05", "txtpCBS", "0,90" };
+                    for (int i = 0; i < digitados.Length; i += 2) Campo<TextBox>(f, digitados[i]).Text = digitados[i + 1];
                     ComboBox classificacao = Campo<ComboBox>(f, "cbcClassTrib");
-                    Assert.Equal("1,00", Campo<TextBox>(f, "txtvIBSUF").Text);
                     classificacao.SelectedIndex = classificacao.FindString("200001");
                     // 60% de redução: 0,10 → 0,04 (UF), 0,05 → 0,02 (município), 0,90 → 0,36 (CBS) sobre a base de 1.000,00
                     Assert.Equal(new[] { "0,04", "0,02", "0,36" }, new[] { "txtpAliqEfetUF", "txtpAliqEfetMun", "txtpAliqEfetCBS" }.Select(c => Campo<TextBox>(f, c).Text).ToArray());
@@ -474,6 +525,8 @@ namespace nota.Tests
                 Assert.StartsWith("200001", nota.dtIBSCBS.Rows[0]["cClassTrib"].ToString());
                 Assert.Equal("0,60", nota.txtTotalIBS.Text);
                 Assert.Equal("3,60", nota.txtTotalCBS.Text);
+                // reaberto: a linha salva volta
+                Responde(() => nota.btnIBSCBS.PerformClick(), f => { Assert.Equal("0,40", Campo<TextBox>(f, "txtvIBSUF").Text); f.Close(); });
             });
         }
     }
