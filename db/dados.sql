@@ -240,7 +240,7 @@ INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero
   (411, 1, '01310100', 'AVENIDA PAULISTA', '1500', 'BELA VISTA', 'SAO PAULO', 'SP'),
   (412, 1, '13015000', 'RUA DO TRANSPORTE', '200', 'CENTRO', 'Campinas', 'SP');
 INSERT INTO diversos_juridica (empresa_id, inscricao_estadual, contribuinte) VALUES (411, '111222333444', 1), (412, '244111222333', 1);
-INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (411, 1, 1, '1133335555'), (411, 3, 2, 'nfe@comercialexemplo.com.br');
+INSERT INTO diversos_contatos (empresa_id, tipo, local, descricao) VALUES (411, 1, 1, '1133335555'), (411, 3, 2, 'nfe@comercialexemplo.com.br'), (411, 3, 1, 'compras@comercialexemplo.com.br');
 INSERT INTO empresa_clientes (empresa_id, cliente_id, contratado, tipo_cadastro) VALUES (1, 411, false, 1), (1, 412, false, 5);
 INSERT INTO contas (empresa_id, auxiliar, descricao, situacao) VALUES (1, 101, 'RECEITA DE VENDAS', 4);
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES

@@ -439,7 +439,7 @@ namespace nota
 
                 for (int i_ = 0; i_ < dt.Rows.Count; i_++)
                 {
-                    if (!string.IsNullOrEmpty(dt.Rows[i_]["curva_abc"].ToString().Trim())) emails_envio_nota.Add(dt.Rows[i_]["curva_abc"].ToString());
+                    if (!string.IsNullOrEmpty(dt.Rows[i_]["descricao"].ToString().Trim())) emails_envio_nota.Add(dt.Rows[i_]["descricao"].ToString());
                 }
 
                 try

@@ -2114,8 +2114,8 @@ namespace nota
             // 
             // bsConciliacao
             // 
-            this.bsConciliacao.DataMember = "dtConciliacao";
             this.bsConciliacao.DataSource = this.ds;
+            this.bsConciliacao.DataMember = "dtConciliacao";
             // 
             // dts1
             // 

@@ -55,7 +55,7 @@ namespace nota.Tests
                 return c + (soma % 11 < 2 ? 0 : 11 - soma % 11);
             }
 
-            public static XmlDocument Xml(string chave, decimal total)
+            public static XmlDocument Xml(string chave, decimal total, string cliente = Cliente)
             {
                 string v = total.ToString("0.00", CultureInfo.InvariantCulture);
                 XmlDocument doc = new XmlDocument();
@@ -65,7 +65,7 @@ namespace nota.Tests
                     "<tpEmis>1</tpEmis><cDV>" + chave.Substring(43) + "</cDV><tpAmb>2</tpAmb><finNFe>1</finNFe><indFinal>0</indFinal><indPres>1</indPres><procEmi>0</procEmi><verProc>1.0</verProc></ide>" +
                     "<emit><CNPJ>" + Cnpj + "</CNPJ><xNome>EMPRESA TESTE LTDA</xNome><enderEmit><xLgr>PRACA DA SE</xLgr><nro>100</nro><xBairro>SE</xBairro><cMun>3550308</cMun>" +
                     "<xMun>SAO PAULO</xMun><UF>SP</UF><CEP>01001000</CEP></enderEmit><IE>110042490114</IE><CRT>3</CRT></emit>" +
-                    "<dest><CNPJ>" + Cliente + "</CNPJ><xNome>CLIENTE NFE LTDA</xNome><enderDest><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><cMun>3550308</cMun>" +
+                    "<dest><CNPJ>" + cliente + "</CNPJ><xNome>CLIENTE NFE LTDA</xNome><enderDest><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><cMun>3550308</cMun>" +
                     "<xMun>SAO PAULO</xMun><UF>SP</UF><cPais>1058</cPais><xPais>BRASIL</xPais></enderDest><indIEDest>9</indIEDest></dest>" +
                     "<det nItem=\"1\"><prod><cProd>1</cProd><xProd>PRODUTO</xProd><NCM>94036000</NCM><CFOP>5102</CFOP><uCom>UN</uCom><qCom>1.0000</qCom><vUnCom>" + v +
                     "</vUnCom><vProd>" + v + "</vProd></prod></det><total><ICMSTot><vProd>" + v + "</vProd><vNF>" + v + "</vNF></ICMSTot></total>" +
@@ -101,14 +101,14 @@ namespace nota.Tests
             }
 
             // A nota no banco (com pedido e caixa, como o faturamento deixa) e o XML na pasta envio
-            public static string Nova(int numero, string cNF = "10000001", decimal total = 150.75m, string protocolo = "")
+            public static string Nova(int numero, string cNF = "10000001", decimal total = 150.75m, string protocolo = "", string cliente = Cliente)
             {
                 string chave = Chave(numero, cNF);
                 Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, hora_saida, cliente_id, transportadora, nfe_chave_acesso, total, serie, pedido, protocolo_nfe) " +
                     "VALUES (1, @p0, 9, 6, true, current_date, localtime, 8301, 0, @p1, @p2, 1, @p0, @p3)", numero, chave, total, protocolo);
                 Banco.Executa("INSERT INTO pedido (empresa_id, pedido, uso, situacao, em_uso) VALUES (1, @p0, 1, false, false)", numero);
                 Banco.Executa("INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela) VALUES (1, 1, @p0, 9, 1, current_date, @p0, 1)", numero);
-                if (protocolo == "") Arquivo(Xml(chave, 150.75m));
+                if (protocolo == "") Arquivo(Xml(chave, 150.75m, cliente));
                 return chave;
             }
         }
@@ -422,8 +422,13 @@ namespace nota.Tests
                 C<TextBoxBase>(tela, "txtNFeConc").Text = "8091";
                 Clica(tela, "btnTomador");
                 Assert.Equal(chave, C<TextBoxBase>(tela, "txtChaveConc").Text);
+                // o pagamento acrescentado aparece na grade e o valor é digitado nela (Tab para a data)
                 Clica(tela, "btnAddPagamentos");
-                tela.dtConciliacao.Rows[0]["vPag"] = "150,75";
+                DataGridView grade = C<DataGridView>(tela, "gridPagamentos");
+                grade.CurrentCell = grade.Rows[0].Cells["vPagDataGridViewTextBoxColumn"];
+                grade.BeginEdit(true);
+                grade.EditingControl.Text = "150,75";
+                grade.CurrentCell = grade.Rows[0].Cells["dPagDataGridViewTextBoxColumn"];
                 Assert.Contains(Clica(tela, "btnEnviarConciliacao"), v => v.Contains("Evento registrado com sucesso!"));
                 XmlElement conciliacao = NoServidor("evento[@chave='" + chave + "' and @tpEvento='110750']");
                 Assert.Contains("<vPag>150.75</vPag>", conciliacao.InnerXml);
@@ -435,6 +440,23 @@ namespace nota.Tests
                 Assert.Contains(Clica(tela, "btnCancelarConciliacao"), v => v.Contains("Evento registrado com sucesso!"));
                 Assert.Contains("<nProtEvento>" + conciliacao.GetAttribute("nProt") + "</nProtEvento>",
                     NoServidor("evento[@chave='" + chave + "' and @tpEvento='110751']").InnerXml);
+            });
+        }
+
+        [Fact]
+        public void NotaAutorizadaVaiPorEmailAoContatoDoCliente()
+        {
+            Tela.Roda(() =>
+            {
+                // um lote: a nota de COMERCIAL EXEMPLO LTDA (411, o cliente do pedido 5001 do README, com o
+                // e-mail de db/dados.sql) e uma do cliente dos testes, sem e-mail
+                string pasta = Path.Combine(Base, "servidor");
+                int antes = Directory.GetFiles(pasta, "email-*.eml").Length;
+                Nota.Nova(8121, cliente: "45997418000153");
+                Nota.Nova(8122, "10000002");
+                EnviaLote(AbreTela());
+                string email = File.ReadAllText(Directory.GetFiles(pasta, "email-*.eml").OrderBy(f => f).Skip(antes).Single());
+                Assert.Contains("compras@comercialexemplo.com.br", email);
             });
         }
 
