@@ -916,6 +916,7 @@ namespace nota
             this.tabMae.SelectedIndex = 0;
             this.tabMae.SelectedIndexChanged += new System.EventHandler(this.tabMae_SelectedIndexChanged);
             // tabMDFe
+            this.tabMDFe.Controls.Add(this.pnCidade);
             this.tabMDFe.Controls.Add(this.pnEmitente);
             this.tabMDFe.Controls.Add(this.pnDadosGerais);
             this.tabMDFe.Controls.Add(this.pnCarregamento);
@@ -923,7 +924,6 @@ namespace nota
             this.tabMDFe.Controls.Add(this.pnDocs);
             this.tabMDFe.Controls.Add(this.pnTotalizadores);
             this.tabMDFe.Controls.Add(this.pnDadosAdicionais);
-            this.tabMDFe.Controls.Add(this.pnCidade);
             this.tabMDFe.Name = "tabMDFe";
             this.tabMDFe.Text = "MDF-e";
             this.tabMDFe.UseVisualStyleBackColor = true;

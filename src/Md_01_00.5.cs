@@ -286,8 +286,16 @@ namespace nota
             }
         }
 
+        // Under Mono the EndEdit calls below (and those of Totalizadores) raise CellValidating again;
+        // validando_grid keeps that nested call out.
+        private bool validando_grid;
+
         private void grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            if (validando_grid) return;
+            validando_grid = true;
+            try
+            {
             // Pending edits in every grid are committed before validation reads their values.
             gridCondutores.EndEdit();
             gridConhecimentos.EndEdit();
@@ -330,6 +338,11 @@ namespace nota
             }
             // Validation runs again after every cell edit, whatever grid sent it.
             ChamandoValidacao_Validating(new object(), new CancelEventArgs());
+            }
+            finally
+            {
+                validando_grid = false;
+            }
         }
 
         public void btnGerarMDFe_Click(object sender, EventArgs e)

@@ -135,10 +135,10 @@ namespace nota.Tests
                 {
                     Clica(tela, "btnAddNF");
                     Tela.Eventos();
+                    // o número digitado na grade; passar à coluna do município (o Tab) o confirma
                     tela.gridNFe.CurrentCell = tela.gridNFe.Rows[i].Cells["nNota"];
-                    tela.gridNFe.Rows[i].Cells["nNota"].Value = nota;
-                    Evento(tela, "grid_CellValidating", (EventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
-                        BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { 1, i, nota }, null), tela.gridNFe);
+                    tela.gridNFe.BeginEdit(true);
+                    tela.gridNFe.EditingControl.Text = nota.ToString();
                     EscolheCidade(tela, tela.gridNFe, "colCidadeNFe", i, i == 0 ? "Belo Horizonte" : "Uberlândia");
                     i++;
                 }
@@ -181,7 +181,11 @@ namespace nota.Tests
             {
                 Configura();
                 Md_01_00 tela = AbreTela();
+                // o número digitado na grade de NF-e se confirma sem erro (no Mono a validação reentrante estourava a pilha)
+                List<Exception> erros = new List<Exception>();
+                tela.gridNFe.DataError += (s, e) => erros.Add(e.Exception);
                 Preenche(tela);
+                Assert.Empty(erros);
                 Assert.Empty(tela.dtErrosXML.Rows);
                 List<string> msgs = Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
                 Assert.Contains(msgs, m => m.Contains("MDFe salvo com sucesso!"));
