@@ -426,6 +426,10 @@ namespace nota
         }
 
      
+        // Under Mono the EndEdit calls in gridItens_CellValidating raise CellValidating again;
+        // validando_grid keeps that nested call out.
+        private bool validando_grid;
+
         /// <summary>
         /// A cell is validated when the user leaves it. The text boxes are refreshed from the row,
         /// blank inputs are defaulted, the row is recalculated, and the additional-information text
@@ -433,6 +437,10 @@ namespace nota
         /// </summary>
         private void gridItens_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            if (validando_grid) return;
+            validando_grid = true;
+            try
+            {
             gridItens.EndEdit();
             PassaValoresTextBox();
 
@@ -477,7 +485,11 @@ namespace nota
             "EC 87/2015: VLR.DIFAL UF ORIGEM: " + Convert.ToDecimal(gridItens.CurrentRow.Cells["vICMSUFRemet"].Value).ToString("n2") + " VLR.DIFAL UF DEST: " + Convert.ToDecimal(gridItens.CurrentRow.Cells["vICMSUFDest"].Value).ToString("n2") + " VLR.FCP UF DEST: " + Convert.ToDecimal(gridItens.CurrentRow.Cells["vFCPUFDest"].Value).ToString("n2");
             gridItens.EndEdit();
             lblInfAdPro.Text = gridItens.CurrentRow.Cells["infAdProd"].Value.ToString();
-            
+            }
+            finally
+            {
+                validando_grid = false;
+            }
         }
     }
 }

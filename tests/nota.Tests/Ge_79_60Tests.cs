@@ -128,6 +128,25 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void BaseDigitadaNaGradeSeConfirmaERecalculaOItem()
+        {
+            Tela.Roda(() =>
+            {
+                Ge_79_60 tela = Abre(NotaComDoisItens());
+                DataGridView g = tela.gridItens;
+                var erros = new System.Collections.Generic.List<Exception>();
+                g.DataError += (s, e) => erros.Add(e.Exception);
+                // digitada na célula e confirmada com a passagem à coluna seguinte (o Tab)
+                g.CurrentCell = g.Rows[1].Cells["vBCUFDest"];
+                g.BeginEdit(true);
+                g.EditingControl.Text = "600,00";
+                g.CurrentCell = g.Rows[1].Cells["pFCPUFDest"];
+                Assert.Empty(erros);
+                Assert.Equal(66m, Valor(tela, 1, "vICMSUFDest"));
+            });
+        }
+
+        [Fact]
         public void FundoDeCombateAPobrezaAcimaDe2PorCentoNaoGrava()
         {
             Tela.Roda(() =>
