@@ -578,6 +578,8 @@ namespace nota
             linhaDataGridViewTextBoxColumn.Visible = false;
             colunaDataGridViewTextBoxColumn.Visible = false;
             gridItensNota.EndEdit();
+            nt_02_40.gridNFeRef.EndEdit();
+            nt_02_40.gridNFeRef.BindingContext[nt_02_40.dtNFeref].EndCurrentEdit();
             dtErrosXML.Clear();
             int modelo = cbModelo.SelectedIndex;
             string documento = utilitarios.RetornaNumeros(txtCNPJDestinatario.Text);

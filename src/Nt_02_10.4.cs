@@ -160,8 +160,8 @@ namespace nota
             //
             // bsVolumes
             //
-            this.bsVolumes.DataMember = "dtVolumes";
             this.bsVolumes.DataSource = this.dsManual;
+            this.bsVolumes.DataMember = "dtVolumes";
             //
             // btnAddVolume
             //

@@ -659,8 +659,8 @@ namespace nota
 			nLacreDataGridViewTextBoxColumn.HeaderText = "Lacre";
 			nLacreDataGridViewTextBoxColumn.MaxInputLength = 60;
 			nLacreDataGridViewTextBoxColumn.Name = "nLacreDataGridViewTextBoxColumn";
-			bsLacres.DataMember = "dtLacre";
 			bsLacres.DataSource = dsManual;
+			bsLacres.DataMember = "dtLacre";
 			btnAddLacre.AdjustImageLocation = new System.Drawing.Point(0, 0);
 			btnAddLacre.BackColor = System.Drawing.Color.Transparent;
 			btnAddLacre.Enabled = false;
@@ -836,8 +836,8 @@ namespace nota
 			balsaDataGridViewTextBoxColumn.HeaderText = "Balsa";
 			balsaDataGridViewTextBoxColumn.MaxInputLength = 20;
 			balsaDataGridViewTextBoxColumn.Name = "balsaDataGridViewTextBoxColumn";
-			bsReboque.DataMember = "dtReboqueTransp";
 			bsReboque.DataSource = dsManual;
+			bsReboque.DataMember = "dtReboqueTransp";
 			gbVolumes.BackgroundColor = System.Drawing.Color.White;
 			gbVolumes.BackgroundGradientColor = System.Drawing.Color.White;
 			gbVolumes.BackgroundGradientMode = GroupBoxCustom.GroupBoxGradientMode.Vertical;

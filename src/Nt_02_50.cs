@@ -31,7 +31,7 @@ namespace nota
             // matched by programa and, where given, tipo. No row means the user lacks that menu,
             // and the tile is taken out. Tags with no check here, such as "cce" and
             // "gerar_boleto", always stay; their access is tested only when they are clicked.
-            foreach (ListViewItem item in (lvItens.Items))
+            foreach (ListViewItem item in new System.Collections.ArrayList(lvItens.Items))
             {
                 // All six NF-e variants open the same screen, Ge_79_00, so one permission row with
                 // tipo 0 governs all of them.

@@ -222,7 +222,7 @@ namespace Mestre.classes
                 tela.numero_nota = numero;
             string codigo_numerico = ((string)tela.codigo_numerico ?? "").PadLeft(8, '0');
             string tpEmis = ((string)tela.cbTipoEmissao.Text + "1").Substring(0, 1);
-            DateTime emissao = tela.dtEmissao.Value;
+            DateTime emissao = ((DateTime)tela.dtEmissao.Value).Date + DateTime.Now.TimeOfDay;
 
             string chave = CodigoUF(uf_emit) + emissao.ToString("yyMM") + Numeros(emit["cgc_cic"]).PadLeft(14, '0') + mod +
                 serie.PadLeft(3, '0') + numero.ToString().PadLeft(9, '0') + tpEmis + codigo_numerico;
@@ -317,14 +317,14 @@ namespace Mestre.classes
                 if (Numeros(r["chave"]).Length == 44)
                     refs.Add(E("NFref", E("refNFe", Numeros(r["chave"]))));
             foreach (DataRow r in Linhas((DataTable)outros.dtNFref))
-                refs.Add(E("NFref", E("refNF", E("cUF", Numeros(r["cUF"])), E("AAMM", Numeros(r["AAMM"])), E("CNPJ", Numeros(r["CNPJ"]).PadLeft(14, '0')),
+                refs.Add(E("NFref", E("refNF", E("cUF", CodigoUF(r["cUF"].ToString())), E("AAMM", Numeros(r["AAMM"])), E("CNPJ", Numeros(r["CNPJ"]).PadLeft(14, '0')),
                     E("mod", Numeros(r["mod"]).PadLeft(2, '0')), E("serie", Numeros(r["serie"]) == "" ? "0" : Numeros(r["serie"])), E("nNF", Numeros(r["nNF"])))));
             foreach (DataRow r in Linhas((DataTable)outros.dtrefNFP))
             {
                 if (Numeros(r["refCTe"]).Length == 44)
                     refs.Add(E("NFref", E("refCTe", Numeros(r["refCTe"]))));
                 else
-                    refs.Add(E("NFref", E("refNFP", E("cUF", Numeros(r["cUF"])), E("AAMM", Numeros(r["AAMM"])), Doc(Numeros(r["CNPJ"]) + Numeros(r["CPF"])),
+                    refs.Add(E("NFref", E("refNFP", E("cUF", CodigoUF(r["cUF"].ToString())), E("AAMM", Numeros(r["AAMM"])), Doc(Numeros(r["CNPJ"]) + Numeros(r["CPF"])),
                         E("IE", string.IsNullOrEmpty(Numeros(r["IE"])) ? "ISENTO" : Numeros(r["IE"])), E("mod", Numeros(r["mod"]).PadLeft(2, '0')),
                         E("serie", Numeros(r["serie"]) == "" ? "0" : Numeros(r["serie"])), E("nNF", Numeros(r["nNF"])))));
             }

@@ -125,8 +125,16 @@ namespace nota.Tests
                 Assert.True(tela.btnGerarNFe.Enabled);
                 Assert.Equal(2, tela.dsNotas.Rows.Count);
                 Assert.Equal("250,00", tela.lblTotalProdutos.Text);
-                // a chave de uma NF-e referenciada vai para a nota (aba Outros)
-                tela.nt_02_40.dtNFeref.Rows.Add("1001", "35240111222333000181550010000010011079269196");
+                // a chave de uma NF-e referenciada, digitada na linha nova da grade da aba Outros, vai para a nota
+                DataGridView refs = tela.nt_02_40.gridNFeRef;
+                tela.tabMae.SelectedTab = tela.tabOutros;
+                refs.CurrentCell = refs.Rows[refs.NewRowIndex].Cells[0];
+                foreach (string texto in new[] { "1001", "35240111222333000181550010000010011079269196" })
+                {
+                    refs.BeginEdit(true);
+                    refs.EditingControl.Text = texto;
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(refs, new object[] { Keys.Tab });
+                }
 
                 int numero = Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 45").Rows[0][0]) + 1;
                 List<string> mensagens = Gera(tela);
@@ -272,6 +280,49 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void Volumes_reboques_e_lacres_adicionados_aparecem_nas_grades()
+        {
+            Banco.Executa("UPDATE empresa_clientes SET transportadora_id = 412 WHERE cliente_id = 411");
+            int volumes = 0, reboques = 0, lacres = 0;
+            Tela.Roda(() =>
+            {
+                Nt_02_00 tela = AbrePedido("5001");
+                Responde(() => tela.btnVolumeVeic.PerformClick(), modal: f =>
+                {
+                    Nt_02_10 dialogo = (Nt_02_10)f;
+                    dialogo.btnAddVolume.PerformClick();
+                    dialogo.btnAddReboque.PerformClick();
+                    // o clique na grade de volumes escolhe o volume dos lacres
+                    dialogo.gridVolumes.CurrentCell = dialogo.gridVolumes[1, 0];
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo.gridVolumes, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                    dialogo.btnAddLacre.PerformClick();
+                    volumes = dialogo.gridVolumes.Rows.Count; reboques = dialogo.gridReboques.Rows.Count; lacres = dialogo.gridLacres.Rows.Count;
+                    dialogo.Close();
+                });
+            });
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { volumes, reboques, lacres });
+        }
+
+        [Fact]
+        public void Segunda_NFe_da_sessao_leva_a_hora_do_relogio()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_02_00 tela = AbrePedido("5001");
+                Gera(tela);
+                // a tela recarregou a nota com a data gravada (00:00); o pedido seguinte é digitado nela
+                tela.txtPedido.Text = "5002";
+                Responde(() => tela.txtPedido_PreviewKeyDown(tela.txtPedido, new PreviewKeyDownEventArgs(Keys.Enter)));
+                Gera(tela);
+                string chave = Banco.Consulta("SELECT nfe_chave_acesso FROM nota WHERE empresa_id = 1 AND pedido = 5002 AND modelo_nota = 9").Rows[0][0].ToString();
+                XmlDocument xml = new XmlDocument();
+                xml.Load(Directory.GetFiles(PastaBin, chave + "-procNFe.xml", SearchOption.AllDirectories).Single());
+                DateTimeOffset emissao = DateTimeOffset.Parse(xml.GetElementsByTagName("dhEmi")[0].InnerText);
+                Assert.InRange((DateTimeOffset.Now - emissao).TotalMinutes, -1, 5);
+            });
+        }
+
+        [Fact]
         public void NF_modelo_1_referenciada_pelo_numero()
         {
             Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, cliente_id, data_emissao, serie) VALUES (1, 777, 1, 1, 411, '2024-03-10', 2)");
@@ -288,6 +339,11 @@ namespace nota.Tests
                 Assert.Equal("45997418000153", referencia["CNPJ"]);
                 Assert.Equal("2", referencia["serie"]);
                 Assert.Equal("777", referencia["nNF"]);
+
+                // no XML a UF vai pelo código do IBGE
+                Gera(tela);
+                string chave = Banco.Consulta("SELECT nfe_chave_acesso FROM nota WHERE empresa_id = 1 AND pedido = 5001 AND modelo_nota = 9").Rows[0][0].ToString();
+                Assert.Contains("<refNF><cUF>35</cUF><AAMM>2403</AAMM>", File.ReadAllText(Directory.GetFiles(PastaBin, chave + "-procNFe.xml", SearchOption.AllDirectories).Single()));
             });
             Banco.Executa("DELETE FROM nota WHERE nota = 777");
         }
@@ -324,12 +380,9 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Nt_02_50 escolha = AbreMenu<Nt_02_50>("Escolher o documento a emitir");
+                // só os ladrilhos que os menus do ADMIN permitem (CC-e e boletos não dependem de menu)
                 List<string> tiles = Campo<ListView>(escolha, "lvItens").Items.Cast<ListViewItem>().Select(i => i.Tag.ToString()).ToList();
-                Assert.Contains("cfe", tiles);
-                Assert.Contains("cancela_cupom", tiles);
-                Assert.DoesNotContain("nfe", tiles);
-                Assert.Equal(Ge_00_00.mestre.dt_menus_itens.Select("programa = 'Nt_08_00'").Length > 0, tiles.Contains("nfce"));
-                Assert.DoesNotContain("NfeNova", tiles);
+                Assert.Equal(new[] { "cce", "cfe", "nfce", "imprime_nfce", "nfs2", "ImprimeCupom", "cancela_cupom", "gerar_boleto" }, tiles);
 
                 DataTable menus = Ge_00_00.mestre.dt_menus_itens;
                 foreach (DataRow r in menus.Select("programa = 'Nt_02_00' AND tipo = 22")) r.Delete();
