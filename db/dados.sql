@@ -150,7 +150,7 @@ INSERT INTO reducao_base (codigo, pred_ibs, pred_cbs, ind_trib_regular, ind_cred
 INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES
   (1, 'ADMIN', 'Ns_04_00', 0, 'Emissão de NFS-e'),
   (1, 'ADMIN', 'Ns_03_00', 0, 'Relatório de NFS-e');
-INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES (25, 5, 'CREDIARIO'), (25, 6, 'BOLETOS BANCARIOS');
+INSERT INTO tabelasitens (tabela_id, item, descricao) VALUES (25, 6, 'BOLETOS BANCARIOS');
 UPDATE cidades SET sistema_nfse = 2 WHERE estado_id = 26 AND nome_cidade = 'SAO PAULO';
 INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio, sistema_nfse) VALUES (26, 'RIBEIRAO PRETO', 3543402, 1);
 UPDATE diversos_juridica SET inscricao_municipal = '12345678', cnae_fiscal = '6209100' WHERE empresa_id = 1;

@@ -381,9 +381,14 @@ namespace nota
 
         #endregion
 
+        bool validandoServico;
+
         private void gridServicos_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
 
+            // Under Mono the EndEdit calls below raise CellValidating again; the nested call returns.
+            if (validandoServico) return;
+            validandoServico = true;
             try
             {
                 // An empty value or a bare "0" is normalized to "0,00" so later totals always read
@@ -397,6 +402,7 @@ namespace nota
                 gridServicos.EndEdit();
             }
             catch { }
+            finally { validandoServico = false; }
 
             // Only changes to the value column trigger the tax recalculation and the description
             // rebuild. Quantity edits do not.

@@ -527,8 +527,8 @@ namespace nota
             // 
             // bsCentro
             // 
-            this.bsCentro.DataMember = "dtCentroCusto";
             this.bsCentro.DataSource = this.ds;
+            this.bsCentro.DataMember = "dtCentroCusto";
             // 
             // dtCentroCusto
             // 

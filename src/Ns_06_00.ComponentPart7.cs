@@ -300,8 +300,8 @@ namespace nota
             this.colRemoverDoc.Name = "colRemoverDoc";
             this.colRemoverDoc.ReadOnly = true;
             this.colRemoverDoc.Width = 0x49;
-            this.bsDocumentos.DataMember = "dtDocumentos";
             this.bsDocumentos.DataSource = this.ds;
+            this.bsDocumentos.DataMember = "dtDocumentos";
             this.tabPage7.BackColor = Color.Gainsboro;
             this.tabPage7.Controls.Add(this.label128);
             this.tabPage7.Controls.Add(this.txtInformCompl);

@@ -273,8 +273,8 @@ namespace nota
             // 
             // bsServicos
             // 
-            this.bsServicos.DataMember = "dtServicos";
             this.bsServicos.DataSource = this.ds;
+            this.bsServicos.DataMember = "dtServicos";
             // 
             // ds
             // 
@@ -1001,33 +1001,33 @@ namespace nota
             // 
             // bsFinEsp
             // 
-            this.bsFinEsp.DataMember = "dtParametrosFinanceirosEspecificos";
             this.bsFinEsp.DataSource = this.ds;
+            this.bsFinEsp.DataMember = "dtParametrosFinanceirosEspecificos";
             // 
             // bsFinanceiro
             // 
-            this.bsFinanceiro.DataMember = "dtFinanceiro";
             this.bsFinanceiro.DataSource = this.ds;
+            this.bsFinanceiro.DataMember = "dtFinanceiro";
             // 
             // bsEspProd
             // 
-            this.bsEspProd.DataMember = "dtEspProduto";
             this.bsEspProd.DataSource = this.ds;
+            this.bsEspProd.DataMember = "dtEspProduto";
             // 
             // bsObras
             // 
-            this.bsObras.DataMember = "dtObras";
             this.bsObras.DataSource = this.ds;
+            this.bsObras.DataMember = "dtObras";
             // 
             // bsImpostos
             // 
-            this.bsImpostos.DataMember = "dtImpostos";
             this.bsImpostos.DataSource = this.ds;
+            this.bsImpostos.DataMember = "dtImpostos";
             // 
             // bsServAtividade
             // 
-            this.bsServAtividade.DataMember = "dtServAtividade";
             this.bsServAtividade.DataSource = this.ds;
+            this.bsServAtividade.DataMember = "dtServAtividade";
             // 
             // imageList1
             // 
@@ -1176,8 +1176,8 @@ namespace nota
             // 
             // bsServAtivInt
             // 
-            this.bsServAtivInt.DataMember = "dtCodigosServicos";
             this.bsServAtivInt.DataSource = this.ds;
+            this.bsServAtivInt.DataMember = "dtCodigosServicos";
             // 
             // toolTip1
             // 

@@ -102,9 +102,19 @@ namespace nota.Tests
             tela.txtISSPadrao.Text = "2,00";
             tela.txtSeriePadrao.Text = "7";
             tela.btnAdd.PerformClick();
-            tela.dtServAtividade.Rows[0]["servico"] = tela.cbServPadrao.Items[0];
-            tela.dtServAtividade.Rows[0]["valor_imposto"] = 2.0;
-            tela.dtServAtividade.Rows[0]["valor_municipal"] = 2.0;
+            Digita(tela.gridServAtividade, 0, "cbServAtivGrid", tela.cbServPadrao.Items[0].ToString());
+            Digita(tela.gridServAtividade, 0, "valor_imposto", "2,00");
+            Digita(tela.gridServAtividade, 0, "valor_municipal", "2,00");
+        }
+
+        // Digita na célula e a confirma, como o Tab do usuário (a célula seguinte passa a ser a atual).
+        static void Digita(DataGridView grid, int linha, string coluna, string texto)
+        {
+            grid.CurrentCell = grid.Rows[linha].Cells[coluna];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = texto;
+            grid.NotifyCurrentCellDirty(true);
+            grid.CurrentCell = grid.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.OwningColumn.Name != coluna);
         }
 
         // A tela pronta para emitir: sem configuração salva, ela só mostra a aba Configurações, que
@@ -143,6 +153,7 @@ namespace nota.Tests
                 Ns_06_00 tela = AbreTela();
                 Assert.False(tela.tabMae.TabPages.Contains(tela.tabRPS));
                 Configura(tela);
+                Assert.Equal("2,00", tela.gridServAtividade.Rows[0].Cells["valor_municipal"].FormattedValue);
                 tela.ckCalculaCBS.Checked = true;
                 tela.txtCBSPadrao.Text = "0,90";
                 Atende(() => tela.btnSalvaConfig.PerformClick());
@@ -212,6 +223,31 @@ namespace nota.Tests
                 string xml = Banco.Consulta("SELECT descricao FROM nota_calculos WHERE tipo_nota = 31 AND numero = " + dps).Rows[0][0].ToString();
                 Assert.Contains("<Signature", xml);
                 Assert.Equal("Normal", tela.lblSituacao.Text);
+            });
+        }
+
+        [Fact]
+        public void ValorDigitadoNaGradeDeServicosRefazOTotal()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Digita(tela.gridServicos, 1, "colValor", "100,00");
+                Assert.Equal("250,00", tela.txtTotalServico.Text);
+            });
+        }
+
+        [Fact]
+        public void DpsSalvoRecarregaCadaParcelaUmaVez()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Salva(tela);
+                string dps = tela.txtDPS.Text;
+                tela.txtPesqDPS.Text = dps;
+                Atende(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Enter)));
+                Assert.Equal(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows.Count, tela.dtFinanceiro.Rows.Count);
             });
         }
 
