@@ -431,13 +431,14 @@ namespace nota
                     // checks while the empty row is being inserted. Without this, validation would
                     // fire on a row that has no valor yet.
                     Modo = 2;
-                    bsCentros.AddNew();
+                    DataRowView novo = (DataRowView)bsCentros.AddNew();
                     Modo = 1;
-                    ((DataRowView)bsCentros.Current)["auxiliar_conta"] = lblDespesa.Tag;
-                    ((DataRowView)bsCentros.Current)["auxiliar"] = rows[0]["auxiliar"].ToString();
-                    ((DataRowView)bsCentros.Current)["descricao"] = rows[0]["descricao"].ToString();
-                    ((DataRowView)bsCentros.Current)["valor"] = (valorTotal - TotalCentros);
-                    bsCentros.EndEdit();
+                    // The row AddNew returns, ended as such: under Mono bsCentros.Current may stay on row 0.
+                    novo["auxiliar_conta"] = lblDespesa.Tag;
+                    novo["auxiliar"] = rows[0]["auxiliar"].ToString();
+                    novo["descricao"] = rows[0]["descricao"].ToString();
+                    novo["valor"] = (valorTotal - TotalCentros);
+                    novo.EndEdit();
                     gridCentros.EndEdit();
                     lblTotalCentro.Text = TotalCentro();
                     // The remainder is recomputed from the label text. That text is formatted
