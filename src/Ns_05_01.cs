@@ -74,7 +74,10 @@ namespace nota
             {
                 // Matched against the long "auxiliar" column; a missing or unmatched id leaves the
                 // combo at its first row.
-                combDespesa.SelectedValue = paramsComoArray[3];
+                // As a long, the type of the auxiliar column: Mono does not match a string here; and
+                // Mono binds the combo to its list only when the form is created, unless bound here.
+                combDespesa.BindingContext = BindingContext;
+                combDespesa.SelectedValue = Convert.ToInt64(paramsComoArray[3]);
             }
             catch
             {
