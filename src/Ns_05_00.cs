@@ -314,6 +314,9 @@ namespace nota
         public Ns_05_00()
         {
             InitializeComponent();
+            // Under Mono an MDI child uses the main window's BindingContext, and once that exists (a
+            // screen opened before) the combos and grids of this one never bind: it gets its own.
+            BindingContext = new BindingContext();
             // The static reference always points to the most recently constructed instance.
             // Opening a second screen replaces it.
             ns_05_00 = this;
