@@ -542,8 +542,9 @@ namespace nota
 
         private void Ns_05_00_Resize(object sender, EventArgs e)
         {
-            // Keeps the form 110 pixels shorter than the main window.
-            Height = Ge_00_00.mestre.Height - 110;
+            // Keeps the form 110 pixels shorter than the main window; maximised (after a maximised
+            // window over it closes) it stays so, or Mono maximises it again here until the stack overflows.
+            if (WindowState == FormWindowState.Normal) Height = Ge_00_00.mestre.Height - 110;
         }
         private void txtPesqRPS_KeyPress(object sender, KeyPressEventArgs e)
         {
