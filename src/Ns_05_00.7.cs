@@ -47,6 +47,10 @@ namespace nota
                     return;
                 }
 
+                // Calculos manuais while the file is read: selecting ISS retido below then recomputes
+                // the net and the tax lines from the values read, not every tax from a rate the XML lacks.
+                bool calculosManuais = ckCalculosManuais.Checked;
+                ckCalculosManuais.Checked = true;
                 try
                 {
                     XmlDocument doc = new XmlDocument();
@@ -1698,6 +1702,7 @@ namespace nota
                     MessageBox.Show("Erro ao carregar o arquivo XML!" + ex.Message);
 
                 }
+                finally { ckCalculosManuais.Checked = calculosManuais; }
 
 
             }
