@@ -103,18 +103,15 @@ namespace nota.Tests
 
         // Duplo clique nos centros da árvore (cada um leva o que falta ratear); valores dados são
         // digitados, um após o outro, no valor da primeira linha, e restos guarda depois de cada um o
-        // valor da célula e o resto; depois Salvar.
-        static Action<Form> Rateio(string[] centros, decimal[] valores, List<string> restos = null)
+        // valor da célula e o resto; depois, duplo clique nos centros de depois, e Salvar.
+        static Action<Form> Rateio(string[] centros, decimal[] valores, List<string> restos = null, string[] depois = null)
         {
             return f =>
             {
                 TreeView tv = Campo<TreeView>(f, "tvCentro");
                 DataGridView g = Campo<DataGridView>(f, "gridCentros");
-                for (int i = 0; i < centros.Length; i++)
-                {
-                    TreeNode n = Nos(tv.Nodes).First(x => x.Name == centros[i]);
-                    Chama(f, "tvCentro_NodeMouseDoubleClick", tv, new TreeNodeMouseClickEventArgs(n, MouseButtons.Left, 2, 0, 0));
-                }
+                Action<string> duplo = c => Chama(f, "tvCentro_NodeMouseDoubleClick", tv, new TreeNodeMouseClickEventArgs(Nos(tv.Nodes).First(x => x.Name == c), MouseButtons.Left, 2, 0, 0));
+                foreach (string c in centros) duplo(c);
                 for (int i = 0; valores != null && i < valores.Length; i++)
                 {
                     g.CurrentCell = g.Rows[0].Cells["colValorCentro"];
@@ -123,6 +120,7 @@ namespace nota.Tests
                     g.CurrentCell = g.Rows[0].Cells[0];
                     if (restos != null) restos.Add(g.Rows[0].Cells["colValorCentro"].Value + " " + Campo<Label>(f, "lblRestoCentro").Text);
                 }
+                foreach (string c in depois ?? new string[0]) duplo(c);
                 Campo<ToolStripButton>(f, "tbrSalvar").PerformClick();
                 if (f.Visible) f.Close();
             };
@@ -138,7 +136,7 @@ namespace nota.Tests
         }
 
         // Nova NFS-e digitada: prestador, serviço, valores e retenções, plano e rateio.
-        static List<string> Digita(Ns_05_00 tela, int rps, int nfse, string total, string[] centros, decimal[] valores, bool salvar = true)
+        static List<string> Digita(Ns_05_00 tela, int rps, int nfse, string total, string[] centros, decimal[] valores, bool salvar = true, string[] depois = null)
         {
             List<string> m = Com(() => Clica(tela, "btnNovaNFSe"), Prestador("ALFA"));
             m.AddRange(Com(() => tela.btnPesquisaServico.PerformClick(), Servico("SRV001")));
@@ -154,7 +152,7 @@ namespace nota.Tests
             Chama(tela, "combCidade_Click", tela.combCidade, EventArgs.Empty);
             tela.combCidade.Text = "ARARAQUARA";
             m.AddRange(Com(() => Campo<Button>(tela, "btnDefinirFinanceiro").PerformClick(), PlanoBoleto()));
-            m.AddRange(Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), Rateio(centros, valores)));
+            m.AddRange(Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), Rateio(centros, valores, null, depois)));
             if (salvar) m.AddRange(Com(() => tela.btnSalvarNFSe.PerformClick()));
             return m;
         }
@@ -211,6 +209,19 @@ namespace nota.Tests
     
 
         [Fact]
+        public void RateioEmDoisCentrosSalvaOsDois()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Assert.Contains(Digita(tela, 103, 5503, "1.000,00", new[] { "ADMINISTRATIVO" }, new[] { 600m }, true, new[] { "PRODUCAO" }),
+                    x => x.Contains("NFS-e 5503 salva com sucesso"));
+                DataTable cc = Banco.Consulta("SELECT auxiliar, valor FROM centro_custo_m WHERE uso = 28 AND nrocomum = @p0 ORDER BY auxiliar", (int)Nota(103).Rows[0]["nrocomum"]);
+                Assert.Equal(new[] { "2 600", "3 335" }, cc.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+            });
+        }
+
+        [Fact]
         public void LocalizaPeloNumeroImprimeEstornaECancela()
         {
             Tela.Roda(() =>
@@ -231,11 +242,16 @@ namespace nota.Tests
                 // impressão do espelho pelo Crystal substituto
                 int antes = Ge_00_00.mestre.MdiChildren.Length;
                 tela.btnImprimirNFSe.PerformClick();
-                var rel = (CrystalDecisions.CrystalReports.Engine.ReportClass)Ge_00_00.mestre.MdiChildren.Skip(antes).Single()
+                Form visualizador = Ge_00_00.mestre.MdiChildren.Skip(antes).Single();
+                var rel = (CrystalDecisions.CrystalReports.Engine.ReportClass)visualizador
                     .Controls.OfType<CrystalDecisions.Windows.Forms.CrystalReportViewer>().Single().ReportSource;
                 Assert.IsType<Ns_05_60>(rel);
                 Assert.Equal("5501", ((CrystalDecisions.Shared.ParameterDiscreteValue)rel.DataDefinition.ParameterFields["nfse"].CurrentValues[0]).Value);
                 Assert.Equal(9350d, ((DataTable)rel.DataSourceObject).Rows.Cast<DataRow>().Single()["valor"]);
+                // o visualizador abre maximizado; fechado, a tela fica aberta e segue em uso abaixo
+                visualizador.Close();
+                Tela.Eventos();
+                Assert.Contains(tela, Ge_00_00.mestre.MdiChildren);
 
                 // título baixado impede o estorno
                 Banco.Executa("UPDATE titulos SET baixas = 1 WHERE nrocomum = @p0 AND titulo > 0 AND valor = 9350", nrocomum);
@@ -295,10 +311,10 @@ namespace nota.Tests
         }
 
         [Theory]
-        [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "950,00", "ARARAQUARA", "SIM", "50,00")]
-        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00")]
-        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00")]
-        public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss)
+        [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "935,00", "ARARAQUARA", "SIM", "50,00", "15,00")]
+        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00", "0,00")]
+        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00", "0,00")]
+        public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss, string irrf)
         {
             Tela.Roda(() =>
             {
@@ -315,6 +331,7 @@ namespace nota.Tests
                 if (cidade != "") Assert.Equal(cidade, tela.combCidade.Text);
                 Assert.Equal(issRetido, tela.combISSRetido.Text);
                 Assert.Equal(valorIss, tela.txtValorISS.Text);
+                Assert.Equal(irrf, tela.txtValorIRRF.Text);
                 Assert.True(tela.btnSalvarNFSe.Enabled);
             });
         }
@@ -381,16 +398,18 @@ namespace nota.Tests
                 Com(() => Chama(tela, "imgPar_Click", tela, EventArgs.Empty), f =>
                 {
                     Assert.Equal("NÃO", Campo<ComboBox>(f, "combISSRetido").Text);
+                    Assert.Equal("SERVICOS DE TERCEIROS", Campo<ComboBox>(f, "combDespesa").Text);
                     Campo<CheckBox>(f, "ckCalculosManuais").Checked = true;
                     Campo<ComboBox>(f, "combISSRetido").Text = "SIM";
                     Campo<ComboBox>(f, "combDespesa").Text = "MANUTENCAO E REPAROS";
                     Campo<Button>(f, "btnSalvarPar").PerformClick();
                 });
                 Assert.Equal("True;SIM;True;3002", Banco.Consulta("SELECT campo_string FROM empresa_parametro WHERE empresa_id = 1 AND item = 122").Rows[0][0]);
+                tela.Close();
                 tela = AbreTela();
                 Assert.True(tela.ckCalculosManuais.Checked);
                 Assert.Equal("SIM", tela.combISSRetido.Text);
-                Assert.Equal(3002L, tela.conta_despesa_padrao);
+                Assert.Equal("MANUTENCAO E REPAROS", tela.combDespesa.Text);
             });
         }
 
