@@ -47,9 +47,8 @@ namespace nota
                     return;
                 }
 
-                // Calculos manuais while the file is read: selecting ISS retido below then recomputes
-                // the net and the tax lines from the values read, not every tax from a rate the XML lacks.
-                bool calculosManuais = ckCalculosManuais.Checked;
+                // The XML gives the tax values, not every rate (IRRF): with Calculos Manuais checked,
+                // selecting ISS retido below and leaving a field keep them and recompute only the net.
                 ckCalculosManuais.Checked = true;
                 try
                 {
@@ -1702,7 +1701,6 @@ namespace nota
                     MessageBox.Show("Erro ao carregar o arquivo XML!" + ex.Message);
 
                 }
-                finally { ckCalculosManuais.Checked = calculosManuais; }
 
 
             }
