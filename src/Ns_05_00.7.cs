@@ -47,6 +47,9 @@ namespace nota
                     return;
                 }
 
+                // The XML gives the tax values, not every rate (IRRF): with Calculos Manuais checked,
+                // selecting ISS retido below and leaving a field keep them and recompute only the net.
+                ckCalculosManuais.Checked = true;
                 try
                 {
                     XmlDocument doc = new XmlDocument();
