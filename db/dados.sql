@@ -37,6 +37,8 @@ INSERT INTO cfo (codigo, descricao, abreviado) VALUES
 -- Item 58: servidor de e-mail "smtp|porta|ssl|usuário|senha", o receptor de SMTP do servidor substituto.
 INSERT INTO empresa_parametro (empresa_id, item, campo_string) VALUES
   (1, 58, '127.0.0.1|2525|false|nfe@empresateste.com.br|senha');
+-- Item 35: status true = não envia os impostos à contabilidade (Nt_03_00 mostra o inverso em "Enviar impostos à contabilidade").
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, campo_string, status) VALUES (1, 35, 0, '', true);
 -- Modelos de equipamento SAT (mensagens tipo 21: "modelo|biblioteca"), para a configuração do SAT e da impressora da NFC-e.
 INSERT INTO mensagens (empresa_id, tipo, numero, descricao) VALUES
   (1, '21', 1, 'SAT GENERICO|sat.dll'),

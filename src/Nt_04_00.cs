@@ -1123,14 +1123,15 @@ namespace nota
                         if (gridArquivos.CurrentRow.DefaultCellStyle.BackColor != Color.Red)
                         {
                             pnEnviarEmail.Visible = true;
+                            DataRow[] cliente = Chamando == "Nt_08_00" ? Nt_08_00.nt_08_00.drCliente : Nt_02_00.nt_02_00.drCliente;
 
-                            if (!string.IsNullOrEmpty(Nt_02_00.nt_02_00.drCliente[0]["email_nfe"].ToString()))
+                            if (!string.IsNullOrEmpty(cliente[0]["email_nfe"].ToString()))
                             {
-                                txtEmailEnviar.Text = Nt_02_00.nt_02_00.drCliente[0]["email_nfe"].ToString();
+                                txtEmailEnviar.Text = cliente[0]["email_nfe"].ToString();
                             }
                             else
                             {
-                                txtEmailEnviar.Text = Nt_02_00.nt_02_00.drCliente[0]["email"].ToString();
+                                txtEmailEnviar.Text = cliente[0]["email"].ToString();
                             }
 
                             btnEnviarEmail.Enabled = true;

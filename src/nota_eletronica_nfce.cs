@@ -2276,9 +2276,11 @@ public string ErroRetorno { get; set; }
                     xmlLeitura1.DtdProcessing = DtdProcessing.Ignore;
                     ds1.ReadXml(xmlLeitura1);
 
-                    // A missing infEvento table, for example when the answer is a SOAP fault,
-                    // throws here. The catch below then reports it.
-                    if (ds1.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135" || ds1.Tables["infEvento"].Rows[0]["cStat"].ToString() == "155")
+                    // A batch refused as a whole (215, schema) has no infEvento: its own xMotivo
+                    // is the answer.
+                    if (!ds1.Tables.Contains("infEvento"))
+                        ErroRetorno = ds1.Tables["retEnvEvento"].Rows[0]["xMotivo"].ToString();
+                    else if (ds1.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135" || ds1.Tables["infEvento"].Rows[0]["cStat"].ToString() == "155")
                     {
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(vStrXmlRetorno.Trim());

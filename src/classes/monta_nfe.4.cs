@@ -276,6 +276,7 @@ namespace Mestre.classes
             if (consumidor)
             {
                 nfce.TpEmis = tpEmis;
+                nfce.Tipo_Cancelamento = 2;
                 nfce.evento(chave, 1, "110111", justificativa, cnpj, protocolo);
                 nfce.retorno_evento(empresa.ToString());
                 homologado = nfce.sucesso_cancelamento_eventos;
@@ -284,6 +285,7 @@ namespace Mestre.classes
             else
             {
                 nfe.TpEmis = tpEmis;
+                nfe.Tipo_Cancelamento = 2;
                 nfe.evento(chave, 1, "110111", justificativa, cnpj, protocolo);
                 nfe.retorno_evento(empresa.ToString());
                 homologado = nfe.sucesso_cancelamento_eventos;

@@ -1,5 +1,5 @@
 // SUBSTITUTO (stand-in) do aparelho SAT (CF-e de São Paulo) e da biblioteca que fala com ele, que não se
-// têm aqui. Recebe o CF-e de venda do aplicativo, completa (número, data, totais, chave), assina com a
+// têm aqui. Recebe o CF-e de venda do aplicativo, completa (número, data, tributos dos itens, totais, chave), assina com a
 // chave do próprio "aparelho" e devolve no formato de retorno da biblioteca (campos separados por "|");
 // cancela um cupom que emitiu (07000 com o CFeCanc), recusa cancelar de novo (07007) ou uma chave que
 // não conhece (07002). O estado (cupons, numeração, sessões) fica em sat\estado.xml na pasta do programa.
@@ -139,12 +139,23 @@ namespace Mestre.classes
                 return Responde(estado, sessao, "06010", "1999", "Erro de validacao do conteudo.", "", "");
 
             decimal vProd = 0, vDesc = 0, vOutro = 0, vCFe = 0;
+            string[] tributos = { "ICMS", "PIS", "COFINS" };
+            decimal[] vTributos = new decimal[3];
             foreach (XElement prod in inf.Elements("det").Select(d => d.Element("prod")))
             {
                 decimal produto = Math.Round(Valor(prod, "qCom") * Valor(prod, "vUnCom"), 2);
                 decimal item = produto - Valor(prod, "vDesc") + Valor(prod, "vOutro");
                 (prod.Element("indRegra") ?? prod.Elements().Last()).AddAfterSelf(new XElement("vProd", Dec(produto)), new XElement("vItem", Dec(item)));
                 vProd += produto; vDesc += Valor(prod, "vDesc"); vOutro += Valor(prod, "vOutro"); vCFe += item;
+                // tributos do item pelas alíquotas do aplicativo: ICMS sobre o vItem (pICMS em %), PIS e COFINS sobre o vBC informado (alíquota em fração)
+                for (int t = 0; t < tributos.Length; t++)
+                {
+                    XElement grupo = prod.Parent.Element("imposto")?.Element(tributos[t])?.Elements().FirstOrDefault(g => g.Element("p" + tributos[t]) != null);
+                    if (grupo == null) continue;
+                    decimal valor = Math.Round(t == 0 ? item * Valor(grupo, "pICMS") / 100 : Valor(grupo, "vBC") * Valor(grupo, "p" + tributos[t]), 2);
+                    grupo.Element("p" + tributos[t]).AddAfterSelf(new XElement("v" + tributos[t], Dec(valor)));
+                    vTributos[t] += valor;
+                }
             }
             decimal pago = inf.Element("pgto").Elements("MP").Sum(mp => Valor(mp, "vMP"));
             if (pago < vCFe)
@@ -156,8 +167,8 @@ namespace Mestre.classes
             XElement ide = Identificacao(estado, ide_ac, cnpj, nCFe, agora, out chave);
             ide_ac.ReplaceWith(ide);
             XElement total = inf.Element("total");
-            total.AddFirst(new XElement("ICMSTot", new XElement("vICMS", "0.00"), new XElement("vProd", Dec(vProd)), new XElement("vDesc", Dec(vDesc)),
-                new XElement("vPIS", "0.00"), new XElement("vCOFINS", "0.00"), new XElement("vPISST", "0.00"), new XElement("vCOFINSST", "0.00"),
+            total.AddFirst(new XElement("ICMSTot", new XElement("vICMS", Dec(vTributos[0])), new XElement("vProd", Dec(vProd)), new XElement("vDesc", Dec(vDesc)),
+                new XElement("vPIS", Dec(vTributos[1])), new XElement("vCOFINS", Dec(vTributos[2])), new XElement("vPISST", "0.00"), new XElement("vCOFINSST", "0.00"),
                 new XElement("vOutro", Dec(vOutro))), new XElement("vCFe", Dec(vCFe)));
             inf.Element("pgto").Add(new XElement("vTroco", Dec(pago - vCFe)));
             inf.SetAttributeValue("Id", "CFe" + chave);

@@ -84,6 +84,7 @@ namespace nota.Tests
                 Campo<TextBox>(tela, "txtUsuarioEmail").Text = "fiscal@teste.com.br";
                 Campo<TextBox>(tela, "txtSenhaEmail").Text = "segredo";
                 Campo<CheckBox>(tela, "ckSSL").Checked = true;
+                Campo<CheckBox>(tela, "ckContabilImpostos").Checked = true;
 
                 List<string> mensagens = Salva(tela);
                 Assert.Contains(mensagens, m => m.Contains("gravadas com sucesso"));
@@ -110,6 +111,7 @@ namespace nota.Tests
                 tela = AbreTela();
                 Assert.Equal("7", tela.txtSerie.Text);
                 Assert.Single(tela.dsConfig.dtICMSporCFO.Rows);
+                Assert.True(Campo<CheckBox>(tela, "ckContabilImpostos").Checked);
         }
 
         [Theory]

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 using static nota.Tests.Tela;
 
@@ -43,10 +46,10 @@ namespace nota.Tests
 
         static string Enviados { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nfce", "enviados", Cnpj, DateTime.Today.ToString("yyyyMM")); } }
 
-        // monitor da NFC-e aberta pelo menu, na lista de enviados, com o mês corrente escolhido na árvore
-        static Nt_04_00 MesCorrente()
+        // monitor da NFC-e aberta pelo menu (ou da já aberta), na lista de enviados, com o mês corrente escolhido na árvore
+        static Nt_04_00 MesCorrente(bool abre = true)
         {
-            Nt_08_00Tests.AbreTela();
+            if (abre) Nt_08_00Tests.AbreTela();
             Nt_04_00 monitor = Nt_04_00.nt_04_00;
             monitor.cbTipoMonitoracao.Text = "Enviados";
             TreeView arvore = Campo<TreeView>(monitor, "tvMesAno");
@@ -55,6 +58,26 @@ namespace nota.Tests
             monitor.GetType().GetMethod("tvMesAno_NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(monitor, new object[] { arvore, new TreeNodeMouseClickEventArgs(mes, MouseButtons.Left, 1, 0, 0) });
             return monitor;
+        }
+
+        // NFC-e do pedido 801 emitida e autorizada pela tela; a linha dela no monitor
+        static DataGridViewRow Autorizada(out Nt_04_00 monitor)
+        {
+            new Nt_08_00Tests(); // o pedido 801 volta a fechado e sem nota; no monitor, só a NFC-e dele
+            if (Directory.Exists(Enviados)) Directory.Delete(Enviados, true);
+            Nt_08_00 tela = Nt_08_00Tests.AbreTela();
+            Nt_08_00Tests.CarregaPedido(tela, "801");
+            Nt_08_00Tests.Responde(() => tela.btnGerarNFe.PerformClick(), () => tela.Enabled && !tela.gerando_documento);
+            monitor = MesCorrente(false);
+            return monitor.gridArquivos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["chave"].Value.ToString() == tela.chave_acesso);
+        }
+
+        // clique do usuário na coluna da linha
+        static List<string> Clica(Nt_04_00 monitor, DataGridViewRow linha, string coluna)
+        {
+            monitor.gridArquivos.CurrentCell = linha.Cells[coluna];
+            return Nt_08_00Tests.Responde(() => monitor.GetType().GetMethod("gridArquivos_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(monitor, new object[] { monitor.gridArquivos, new DataGridViewCellEventArgs(linha.Cells[coluna].ColumnIndex, linha.Index) }));
         }
 
         [Fact]
@@ -101,13 +124,77 @@ namespace nota.Tests
                 DataGridView grade = monitor.gridArquivos;
                 DataGridViewRow linha = grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["notaDataGridViewTextBoxColumn"].Value.ToString() == "90");
                 linha.Cells["justificativa"].Value = "NUMERO PULADO POR FALHA NA EMISSAO";
-                grade.CurrentCell = linha.Cells["colInutilizar"];
-                List<string> msgs = Nt_08_00Tests.Responde(() => monitor.GetType().GetMethod("gridArquivos_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(monitor, new object[] { grade, new DataGridViewCellEventArgs(grade.Columns["colInutilizar"].Index, linha.Index) }));
+                List<string> msgs = Clica(monitor, linha, "colInutilizar");
                 File.Delete(arquivo);
                 Assert.Contains(msgs, m => m.Contains("Inutilizacao de numero homologado"));
                 string estado = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
                 Assert.Contains("nNFIni=\"90\"", estado);
+            });
+        }
+
+        [Fact]
+        public void CancelaANFCeAutorizada()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_04_00 monitor;
+                DataGridViewRow linha = Autorizada(out monitor);
+                string chave = linha.Cells["chave"].Value.ToString();
+                // a justificativa curta o servidor recusa (215), com o motivo dele
+                linha.Cells["justificativa"].Value = "CURTA";
+                Assert.Contains(Clica(monitor, linha, "colCancelar"), m => m.Contains("Rejeicao: Falha no schema XML"));
+                linha = monitor.gridArquivos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["chave"].Value.ToString() == chave);
+                linha.Cells["justificativa"].Value = "CLIENTE DESISTIU DA COMPRA";
+                Clica(monitor, linha, "colCancelar");
+                DataRow nota = Banco.Consulta("SELECT status, estornada FROM nota WHERE nfe_chave_acesso = @p0", chave).Rows[0];
+                Assert.False((bool)nota["status"]);
+                Assert.True((bool)nota["estornada"]);
+                Assert.Equal(0L, Banco.Consulta("SELECT count(*) FROM caixa_movimento WHERE pedido = 801 AND uso = 1").Rows[0][0]);
+                System.Xml.XmlDocument estado = new System.Xml.XmlDocument();
+                estado.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
+                Assert.Equal("101", ((System.Xml.XmlElement)estado.SelectSingleNode("//nfe[@chave='" + chave + "']")).GetAttribute("situacao"));
+            });
+        }
+
+        [Fact]
+        public void EnviaANFCeAoEmailDoCliente()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_04_00 monitor;
+                DataGridViewRow linha = Autorizada(out monitor);
+                string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor");
+                int antes = Directory.GetFiles(pasta, "email-*.eml").Length;
+                Clica(monitor, linha, "colEmail");
+                Assert.Equal("maria@consumidora.com.br", monitor.txtEmailEnviar.Text);
+                Nt_08_00Tests.Responde(() => monitor.btnEnviarEmail.PerformClick());
+                string email = File.ReadAllText(Directory.GetFiles(pasta, "email-*.eml").OrderBy(f => f).Skip(antes).Single());
+                Assert.Contains("maria@consumidora.com.br", email);
+                Assert.Contains(linha.Cells["chave"].Value.ToString(), email);
+            });
+        }
+
+        [Fact]
+        public void OCFeDoSATTotalizaOsImpostosDosItens()
+        {
+            Tela.Roda(() =>
+            {
+                new Nt_02_00Tests(); // o pedido 5002 volta a fechado e sem cupom
+                Mestre.Ge_00_00 janela = Mestre.Ge_00_00.mestre != null && !Mestre.Ge_00_00.mestre.IsDisposed ? Mestre.Ge_00_00.mestre : new Mestre.Ge_00_00();
+                janela.Show();
+                Nt_08_00Tests.Responde(() => janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Cupom fiscal (CF-e SAT)").PerformClick());
+                Nt_02_00 tela = (Nt_02_00)janela.MdiChildren.Last(f => f is Nt_02_00);
+                tela.txtPedido.Text = "5002";
+                Nt_08_00Tests.Responde(() => tela.txtPedido_PreviewKeyDown(tela.txtPedido, new PreviewKeyDownEventArgs(Keys.Enter)));
+                Nt_08_00Tests.Responde(() => tela.btnGerarNFe.PerformClick(), () => tela.Enabled && !tela.bgGeraNota.IsBusy);
+                DataRow nota = Banco.Consulta("SELECT nfe_chave_acesso, icms, pis, cofins FROM nota WHERE pedido = 5002 AND modelo_nota = 22").Rows[0];
+                XDocument cfe = XDocument.Load(Directory.GetFiles(tela.nt_04_00.enviados_cfe, "CFe" + nota["nfe_chave_acesso"] + ".xml", SearchOption.AllDirectories).Single());
+                foreach (string imposto in new[] { "ICMS", "PIS", "COFINS" })
+                {
+                    decimal itens = cfe.Descendants(imposto).Descendants("v" + imposto).Sum(v => decimal.Parse(v.Value, CultureInfo.InvariantCulture));
+                    Assert.Equal(itens, decimal.Parse(cfe.Descendants("ICMSTot").Single().Element("v" + imposto).Value, CultureInfo.InvariantCulture));
+                    Assert.Equal(Convert.ToDecimal(nota[imposto.ToLower()]), itens);
+                }
             });
         }
     }
