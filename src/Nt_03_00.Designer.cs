@@ -2392,8 +2392,8 @@ namespace nota
             this.grid31.ReadOnly = true;
             this.grid31.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid31_CellClick);
             this.grid31.Name = "grid31";
-            this.bsSats.DataMember = "dtConfigSat";
             this.bsSats.DataSource = this.dsConfigs;
+            this.bsSats.DataMember = "dtConfigSat";
             this.dsConfigs.DataSetName = "dsConfigs";
             this.dsConfigs.Tables.AddRange(new System.Data.DataTable[] { this.dtConfigSat });
             this.dtConfigSat.Columns.AddRange(new System.Data.DataColumn[] { this.dataColumn1, this.dataColumn2 });

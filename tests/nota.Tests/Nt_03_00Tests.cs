@@ -20,11 +20,11 @@ namespace nota.Tests
         const string ConfigInicial = "SELECT descricao FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 21 AND numero = 52";
         const string Email = "SELECT campo_string FROM empresa_parametro WHERE empresa_id = 1 AND item = 58";
 
-        static Nt_03_00 AbreTela()
+        static Nt_03_00 AbreTela(string menu = "Configurações fiscais NF-e")
         {
             Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
             janela.Show();
-            janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Configurações fiscais NF-e").PerformClick();
+            janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
             Tela.Eventos();
             return (Nt_03_00)janela.MdiChildren.Last(f => f is Nt_03_00);
         }
@@ -141,6 +141,26 @@ namespace nota.Tests
                 Assert.Contains(mensagens, m => m.Contains(mensagem));
                 Assert.DoesNotContain(mensagens, m => m.Contains("gravadas com sucesso"));
                 Assert.Equal(antes, Banco.Consulta(ConfigInicial).Rows[0][0].ToString());
+            });
+        }
+
+        [Fact]
+        public void ListaEAbreAsConfiguracoesDoSAT()
+        {
+            Tela.Roda(() =>
+            {
+                // o leiaute de SAT vem de um item de menu de tipo 0, lido quando a janela principal abre
+                Banco.Executa("INSERT INTO menus_itens (empresa_id, usuario, programa, tipo, descricao) VALUES (1, 'ADMIN', 'Nt_03_00', 0, 'Configurações fiscais SAT')");
+                Nt_03_00 tela;
+                try { tela = AbreTela("Configurações fiscais SAT"); }
+                finally { Banco.Executa("DELETE FROM menus_itens WHERE programa = 'Nt_03_00' AND tipo = 0"); }
+                Campo<Button>(tela, "btnConfiguracoes").PerformClick();
+                DataGridView grade = Campo<DataGridView>(tela, "grid31");
+                Assert.Equal("CONFIG_SAT", grade.Rows[0].Cells["nomecalculoDataGridViewTextBoxColumn"].Value);
+                grade.CurrentCell = grade.Rows[0].Cells["colEditarCalc"];
+                tela.GetType().GetMethod("grid31_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(grade.CurrentCell.ColumnIndex, 0) });
+                Assert.False(Campo<Panel>(tela, "pnAparelhosSat").Visible);
             });
         }
     }
