@@ -35,9 +35,11 @@ namespace nota
                         DataSet retorno = new DataSet();
                         XmlTextReader reader2 = new XmlTextReader(new StringReader(vStrXmlRetorno.Trim()));
                         retorno.ReadXml(reader2);
-                        // Only the first infEvento row is read. If the reply has no infEvento
-                        // table, this throws and the outer catch reports it.
-                        if (retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135" || retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "155")
+                        // Only the first infEvento row is read. A batch refused as a whole (215,
+                        // schema) has no infEvento: its own xMotivo is the answer.
+                        if (!retorno.Tables.Contains("infEvento"))
+                            ErroRetorno = retorno.Tables["retEnvEvento"].Rows[0]["xMotivo"].ToString();
+                        else if (retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135" || retorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "155")
                         {
                             //pega o xml Retorno do SEFAZ e adiciona no xml de cancelamento para gerar arquivo de distribuição.
                             XmlDocument xml_retorno = new XmlDocument();
