@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 export DEBIAN_FRONTEND=noninteractive
 falta=""
-for p in mono-complete xvfb xauth postgresql locales openssl; do dpkg -s "$p" >/dev/null 2>&1 || falta="$falta $p"; done
+for p in mono-complete xvfb xauth postgresql locales openssl xdg-utils mupdf; do dpkg -s "$p" >/dev/null 2>&1 || falta="$falta $p"; done
 if [ -n "$falta" ]; then apt-get update -qq && apt-get install -y -qq $falta >/dev/null; fi
 if ! locale -a | grep -qi '^pt_BR.utf8$'; then
   sed -i 's/^# *pt_BR.UTF-8 UTF-8/pt_BR.UTF-8 UTF-8/' /etc/locale.gen && locale-gen >/dev/null

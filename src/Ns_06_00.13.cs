@@ -57,6 +57,14 @@ namespace nota
         private void tbrImprimir_Click_1(object sender, EventArgs e)
         { }
 
+        // O leitor de PDF da área de trabalho; o Mono 6.8 não passa ao xdg-open o arquivo que não é
+        // programa ("Access denied"), e então o xdg-open é chamado direto.
+        void AbrirPDF(string caminho)
+        {
+            try { System.Diagnostics.Process.Start(caminho); }
+            catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + caminho + "\""); }
+        }
+
         public void ImprimirDANFSe(string chave_acesso)
         {
             string caminho = Path.Combine(pasta_pdf, chave_acesso + ".pdf");
@@ -68,12 +76,12 @@ namespace nota
                 var retorno = nfe_nacional.ConsultaDanfe(chave_acesso, ambiente_nfse);
                 if (retorno)
                 {
-                    System.Diagnostics.Process.Start(caminho);
+                    AbrirPDF(caminho);
                 }
             }
             else
             {
-                System.Diagnostics.Process.Start(caminho);
+                AbrirPDF(caminho);
             }
         }
 

@@ -270,7 +270,7 @@ namespace nota.Tests
 
                 string pdf = Path.Combine(tela.pasta_pdf, chave + ".pdf");
                 File.Delete(pdf);
-                try { tela.ImprimirDANFSe(chave); } catch (System.ComponentModel.Win32Exception) { } // nenhum leitor de PDF aqui
+                tela.ImprimirDANFSe(chave);
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf));
                 Assert.Contains(chave, File.ReadAllText(pdf));
             });
