@@ -103,6 +103,16 @@ namespace nota.Tests
         // Tomador pela pesquisa (F3), duas entregas de São Paulo (Campinas e Santos) com valores, a primeira com a
         // NF-e 2001 pelo número e um lacre na unidade de carga, a segunda com a NF-e 2002 pela chave; medida da
         // carga, ICMS e as parcelas do plano de pagamento em cheque.
+        // Uma entrega de SAO PAULO/SP à cidade de SP dada, pelo botão Adicionar; devolve as mensagens.
+        static List<string> AdicionaEntrega(Cp_06_00 tela, string termino)
+        {
+            tela.cbUFInicioPrest.Text = "SP";
+            tela.cbCidadeInicio.Text = "SAO PAULO";
+            tela.cbUFTermino.Text = "SP";
+            tela.cbCidadeTermino.Text = termino;
+            return Responde(() => tela.btnAddEntrega.PerformClick());
+        }
+
         static void PreencheCTe(Cp_06_00 tela)
         {
             Responde(() => Campo<Button>(tela, "btnTomador").PerformClick(), f =>
@@ -115,11 +125,7 @@ namespace nota.Tests
 
             foreach (string cidade in new[] { "Campinas", "Santos" })
             {
-                tela.cbUFInicioPrest.Text = "SP";
-                tela.cbCidadeInicio.Text = "SAO PAULO";
-                tela.cbUFTermino.Text = "SP";
-                tela.cbCidadeTermino.Text = cidade;
-                Assert.Empty(Responde(() => tela.btnAddEntrega.PerformClick()));
+                Assert.Empty(AdicionaEntrega(tela, cidade));
             }
             tela.dtEntregas.Rows[0]["vPrest"] = 100.0;
             tela.dtEntregas.Rows[0]["vRec"] = 100.0;
@@ -391,11 +397,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Cp_06_00 tela = AbreTela();
-                tela.cbUFInicioPrest.Text = "SP";
-                tela.cbCidadeInicio.Text = "SAO PAULO";
-                tela.cbUFTermino.Text = "SP";
-                tela.cbCidadeTermino.Text = "Santos";
-                tela.btnAddEntrega.PerformClick();
+                AdicionaEntrega(tela, "Santos");
                 tela.txtRNTRC.Text = "123";
                 int n = ProximoCTe();
                 Assert.Empty(Salva(tela));
@@ -421,11 +423,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Cp_06_00 tela = AbreTela();
-                tela.cbUFInicioPrest.Text = "SP";
-                tela.cbCidadeInicio.Text = "SAO PAULO";
-                tela.cbUFTermino.Text = "SP";
-                tela.cbCidadeTermino.Text = "Campinas";
-                tela.btnAddEntrega.PerformClick();
+                AdicionaEntrega(tela, "Campinas");
                 List<string> recusas = new List<string>();
                 Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
                 {
@@ -473,11 +471,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Cp_06_00 tela = AbreTela();
-                tela.cbUFInicioPrest.Text = "SP";
-                tela.cbCidadeInicio.Text = "SAO PAULO";
-                tela.cbUFTermino.Text = "SP";
-                tela.cbCidadeTermino.Text = "Campinas";
-                tela.btnAddEntrega.PerformClick();
+                AdicionaEntrega(tela, "Campinas");
                 object[] lacre = null;
                 Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
                 {

@@ -137,10 +137,7 @@ namespace nota.Tests
                 var erros = new System.Collections.Generic.List<Exception>();
                 g.DataError += (s, e) => erros.Add(e.Exception);
                 // digitada na célula e confirmada com a passagem à coluna seguinte (o Tab)
-                g.CurrentCell = g.Rows[1].Cells["vBCUFDest"];
-                g.BeginEdit(true);
-                g.EditingControl.Text = "600,00";
-                g.CurrentCell = g.Rows[1].Cells["pFCPUFDest"];
+                DigitaNaCelula(g, 1, "vBCUFDest", "600,00", "pFCPUFDest");
                 Assert.Empty(erros);
                 Assert.Equal(66m, Valor(tela, 1, "vICMSUFDest"));
             });

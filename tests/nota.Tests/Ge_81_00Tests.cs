@@ -425,10 +425,7 @@ namespace nota.Tests
                 // o pagamento acrescentado aparece na grade e o valor é digitado nela (Tab para a data)
                 Clica(tela, "btnAddPagamentos");
                 DataGridView grade = C<DataGridView>(tela, "gridPagamentos");
-                grade.CurrentCell = grade.Rows[0].Cells["vPagDataGridViewTextBoxColumn"];
-                grade.BeginEdit(true);
-                grade.EditingControl.Text = "150,75";
-                grade.CurrentCell = grade.Rows[0].Cells["dPagDataGridViewTextBoxColumn"];
+                Tela.DigitaNaCelula(grade, 0, "vPagDataGridViewTextBoxColumn", "150,75", "dPagDataGridViewTextBoxColumn");
                 Assert.Contains(Clica(tela, "btnEnviarConciliacao"), v => v.Contains("Evento registrado com sucesso!"));
                 XmlElement conciliacao = NoServidor("evento[@chave='" + chave + "' and @tpEvento='110750']");
                 Assert.Contains("<vPag>150.75</vPag>", conciliacao.InnerXml);

@@ -194,10 +194,7 @@ namespace nota.Tests
                 Ns_04_00 tela = AbreTela();
                 NovoRps(tela);
                 DataGridView g = tela.gridServicos;
-                g.CurrentCell = g.Rows[0].Cells["colValor"];
-                g.BeginEdit(true);
-                g.EditingControl.Text = "300,00";
-                g.CurrentCell = g.Rows[0].Cells["colOperador"];
+                DigitaNaCelula(g, 0, "colValor", "300,00", "colOperador");
                 Assert.Equal(300m, Convert.ToDecimal(tela.dtServicos.Rows[0]["valor"]));
                 Assert.Equal("300,00", tela.txtTotalServico.Text);
             });

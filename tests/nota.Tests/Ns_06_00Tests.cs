@@ -102,19 +102,9 @@ namespace nota.Tests
             tela.txtISSPadrao.Text = "2,00";
             tela.txtSeriePadrao.Text = "7";
             tela.btnAdd.PerformClick();
-            Digita(tela.gridServAtividade, 0, "cbServAtivGrid", tela.cbServPadrao.Items[0].ToString());
-            Digita(tela.gridServAtividade, 0, "valor_imposto", "2,00");
-            Digita(tela.gridServAtividade, 0, "valor_municipal", "2,00");
-        }
-
-        // Digita na célula e a confirma, como o Tab do usuário (a célula seguinte passa a ser a atual).
-        static void Digita(DataGridView grid, int linha, string coluna, string texto)
-        {
-            grid.CurrentCell = grid.Rows[linha].Cells[coluna];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = texto;
-            grid.NotifyCurrentCellDirty(true);
-            grid.CurrentCell = grid.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.OwningColumn.Name != coluna);
+            DigitaNaCelula(tela.gridServAtividade, 0, "cbServAtivGrid", tela.cbServPadrao.Items[0].ToString());
+            DigitaNaCelula(tela.gridServAtividade, 0, "valor_imposto", "2,00");
+            DigitaNaCelula(tela.gridServAtividade, 0, "valor_municipal", "2,00");
         }
 
         // A tela pronta para emitir: sem configuração salva, ela só mostra a aba Configurações, que
@@ -232,7 +222,7 @@ namespace nota.Tests
             Tela.Roda(() =>
             {
                 Ns_06_00 tela = DpsDeDoisServicos();
-                Digita(tela.gridServicos, 1, "colValor", "100,00");
+                DigitaNaCelula(tela.gridServicos, 1, "colValor", "100,00");
                 Assert.Equal("250,00", tela.txtTotalServico.Text);
             });
         }

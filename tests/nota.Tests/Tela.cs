@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -82,6 +83,20 @@ namespace nota.Tests
             try { acao(); }
             finally { timer.Stop(); timer.Dispose(); }
             return vistas;
+        }
+
+        /// <summary>
+        /// Digita na célula e a confirma como o Tab do usuário: a célula seguinte (a da coluna
+        /// proxima, ou a primeira visível de outra coluna) passa a ser a atual.
+        /// </summary>
+        public static void DigitaNaCelula(DataGridView grid, int linha, string coluna, string texto, string proxima = null)
+        {
+            grid.CurrentCell = grid.Rows[linha].Cells[coluna];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = texto;
+            grid.NotifyCurrentCellDirty(true);
+            grid.CurrentCell = proxima != null ? grid.Rows[linha].Cells[proxima]
+                : grid.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.OwningColumn.Name != coluna);
         }
 
         public static void Eventos()
