@@ -57,6 +57,12 @@ namespace nota
             {
                 nfIcon.Dispose();
             }
+            // O monitor só entra na tela quando a aba Monitoração é aberta; fora dela, não descartado, o
+            // finalizador da caixa de texto da barra dele (no Mono) falha e trava o fim do programa.
+            if (disposing && ns_04_20 != null)
+            {
+                ns_04_20.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
