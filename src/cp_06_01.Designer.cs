@@ -18,6 +18,13 @@ namespace nota
                 components.Dispose();
             }
             base.Dispose(disposing);
+            // A aba que está fora do tabsDetalhes (Cargas, ou NF-e com Cargas aberta) não sai com a tela: sem isto,
+            // no Mono o finalizador da caixa de texto da barra de notas derruba a thread de finalização.
+            if (disposing)
+            {
+                tabNFe.Dispose();
+                tabCarga.Dispose();
+            }
         }
 
         #region Windows Form Designer generated code

@@ -473,9 +473,10 @@ namespace nota.Tests
                 Cp_06_00 tela = AbreTela();
                 AdicionaEntrega(tela, "Campinas");
                 object[] lacre = null;
+                Cp_06_01 entrega = null;
                 Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
                 {
-                    Cp_06_01 entrega = (Cp_06_01)f;
+                    entrega = (Cp_06_01)f;
                     entrega.txtNotaAdd.Text = "2001";
                     Campo<ToolStripButton>(entrega, "tbrAddNota").PerformClick();
                     DataGridView notas = Campo<DataGridView>(entrega, "gridNotas");
@@ -492,6 +493,8 @@ namespace nota.Tests
                 });
                 Assert.Equal("ABC1234", lacre[0]);
                 Assert.Equal(lacre[1].ToString(), lacre[2].ToString());
+                // fechada com a aba Cargas aberta: a barra de notas, fora das abas, sai com a tela
+                Assert.True(entrega.txtNotaAdd.IsDisposed);
             });
         }
 
