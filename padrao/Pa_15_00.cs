@@ -8,13 +8,13 @@ namespace padrao
     /// Editor de texto das mensagens: o texto em txt e, em tv, os campos que podem ser citados (um
     /// duplo clique num campo o insere no cursor). Salvar devolve o texto conforme o tipo: 1 = a
     /// coluna "mensagem" da linha drItem; 2 = a célula "justificativa" da linha atual da grade
-    /// gridArquivos da tela aberta chamada Chamado.
+    /// gridArquivos da tela Chamado, a que o abriu.
     /// </summary>
     public partial class Pa_15_00 : Form_pai2
     {
         public System.Data.DataRow drItem;
         public int tipo = 0;
-        public string Chamado = "";
+        public Form Chamado;
 
         public Pa_15_00()
         {
@@ -29,7 +29,7 @@ namespace padrao
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    Control[] grade = f.Name == Chamado ? f.Controls.Find("gridArquivos", true) : new Control[0];
+                    Control[] grade = f == Chamado ? f.Controls.Find("gridArquivos", true) : new Control[0];
                     if (grade.Length > 0 && ((DataGridView)grade[0]).CurrentRow != null)
                     {
                         ((DataGridView)grade[0]).CurrentRow.Cells["justificativa"].Value = txt.Text;

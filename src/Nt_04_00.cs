@@ -1476,7 +1476,7 @@ namespace nota
                             {
                                 Pa_15_00 p15 = new Pa_15_00();
 
-                                p15.Chamado = Name;
+                                p15.Chamado = this;
                                 p15.pnDocs.Visible = false;
                                 p15.tbrFecharPnDocs.Visible = false;
                                 p15.txt.Enabled = true;

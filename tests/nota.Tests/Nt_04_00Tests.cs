@@ -133,6 +133,32 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void AJustificativaDoEditorVaiAoMonitorQueOAbriu()
+        {
+            Tela.Roda(() =>
+            {
+                string nfe = Arquivo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nota_eletronica", "envio"), 91, false);
+                string nfce = Arquivo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nfce", "envio"), 92, false);
+                Mestre.Ge_00_00 janela = Mestre.Ge_00_00.mestre != null && !Mestre.Ge_00_00.mestre.IsDisposed ? Mestre.Ge_00_00.mestre : new Mestre.Ge_00_00();
+                janela.Show();
+                Nt_08_00Tests.Responde(() => janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Emissão de nota pelo pedido (NF-e)").PerformClick());
+                Nt_04_00 monitorNFe = ((Nt_02_00)janela.MdiChildren.Last(f => f is Nt_02_00)).nt_04_00, monitor = Nt_08_00Tests.AbreTela().nt_04_00;
+                monitorNFe.cbModelo.Text = "NF-e";
+                foreach (Nt_04_00 m in new[] { monitorNFe, monitor }) { m.cbTipoMonitoracao.Text = "Notas com erro"; m.cbTipoMonitoracao.Text = "Enviar"; }
+                File.Delete(nfe);
+                File.Delete(nfce);
+                // no editor, o usuário digita a justificativa e clica em Salvar
+                Timer editor = new Timer { Interval = 50 };
+                editor.Tick += (s, e) => { foreach (padrao.Pa_15_00 p in FormsAbertas().OfType<padrao.Pa_15_00>().ToList()) { p.txt.Text = "NUMERO PULADO NA EMISSAO"; p.tbrSalvar.PerformClick(); } };
+                editor.Start();
+                Clica(monitor, monitor.gridArquivos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["notaDataGridViewTextBoxColumn"].Value.ToString() == "92"), "justificativa");
+                editor.Stop();
+                Assert.Equal("NUMERO PULADO NA EMISSAO", monitor.gridArquivos.CurrentRow.Cells["justificativa"].Value);
+                Assert.NotEqual("NUMERO PULADO NA EMISSAO", monitorNFe.gridArquivos.CurrentRow.Cells["justificativa"].Value);
+            });
+        }
+
+        [Fact]
         public void CancelaANFCeAutorizada()
         {
             Tela.Roda(() =>
