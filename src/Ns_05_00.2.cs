@@ -344,6 +344,7 @@ namespace nota
             {
                 combISSRetido.Text = parametros_gerais_separados[1];
             }
+            ckCalculosManuais.Checked = bool.TryParse(parametros_gerais_separados[0], out bool calculosManuais) && calculosManuais;
 
             combDespesa.Enabled = true;
             panel2.Enabled = true;

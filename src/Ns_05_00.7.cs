@@ -1609,11 +1609,11 @@ namespace nota
                                                 // they stand.
                                                 vIssRetido = Convert.ToString(valISSRet["IssRetido"].InnerText);
 
-                                                // For "1" and "2" alike, a zero retained amount
-                                                // falls back to the ISS value when that is above
-                                                // zero. For example, an empty ValorIssRetido with
-                                                // ValorIss "75.00" shows "75,00". Other IssRetido
-                                                // values leave the combo unchanged.
+                                                // For "1", a zero retained amount falls back to
+                                                // the ISS value when that is above zero. For
+                                                // example, an empty ValorIssRetido with ValorIss
+                                                // "75.00" shows "75,00". Other IssRetido values
+                                                // leave the combo unchanged.
                                                 if (vIssRetido == "1" && txtValorISSRetido.Text == "0,00")
                                                 {
                                                     combISSRetido.SelectedIndex = 0;
@@ -1642,14 +1642,6 @@ namespace nota
                                                 else if (vIssRetido == "2" && txtValorISSRetido.Text == "0,00")
                                                 {
                                                     combISSRetido.SelectedIndex = 1;
-                                                    if (vencValorISS > 0)
-                                                    {
-                                                        txtValorISSRetido.Text = vencValorISS.ToString("n2");
-                                                    }
-                                                    else
-                                                    {
-                                                        txtValorISSRetido.Text = "0,00";
-                                                    }
                                                 }
                                             }
 

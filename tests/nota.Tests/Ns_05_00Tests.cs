@@ -311,10 +311,10 @@ namespace nota.Tests
         }
 
         [Theory]
-        [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "935,00", "ARARAQUARA", "SIM", "50,00", "15,00")]
-        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00", "0,00")]
-        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00", "0,00")]
-        public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss, string irrf)
+        [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "935,00", "ARARAQUARA", "SIM", "50,00", "50,00", "15,00")]
+        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00", "40,00", "0,00")]
+        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00", "0,00", "0,00")]
+        public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss, string valorRetido, string irrf)
         {
             Tela.Roda(() =>
             {
@@ -331,8 +331,12 @@ namespace nota.Tests
                 if (cidade != "") Assert.Equal(cidade, tela.combCidade.Text);
                 Assert.Equal(issRetido, tela.combISSRetido.Text);
                 Assert.Equal(valorIss, tela.txtValorISS.Text);
+                Assert.Equal(valorRetido, tela.txtValorISSRetido.Text);
                 Assert.Equal(irrf, tela.txtValorIRRF.Text);
                 Assert.True(tela.btnSalvarNFSe.Enabled);
+                // ao sair de um campo, o líquido refeito com o ISS retido lido fica o do XML
+                Chama(tela, "txtAliquotaISS_Validating", tela.txtAliquotaISS, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal(liquido, tela.txtTotalPagar.Text);
             });
         }
 
@@ -354,6 +358,24 @@ namespace nota.Tests
                 yield return f;
                 foreach (Control n in Todos(f)) yield return n;
             }
+        }
+
+        [Fact]
+        public void NovoDepoisDeImportarXmlVoltaACalcularPelasAliquotas()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo("nfse_abrasf.xml"));
+                Assert.True(tela.ckCalculosManuais.Checked);
+                Com(() => Clica(tela, "btnNovaNFSe"), Prestador("ALFA"));
+                Assert.False(tela.ckCalculosManuais.Checked);
+                tela.txtTotalServico.Text = "1.000,00";
+                tela.txtAliquotaIRRF.Text = "1,50";
+                Chama(tela, "txtAliquotaISS_Validating", tela.txtAliquotaIRRF, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("15,00", tela.txtValorIRRF.Text);
+                Assert.Equal("985,00", tela.txtTotalPagar.Text);
+            });
         }
 
         [Fact]
