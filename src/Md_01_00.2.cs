@@ -95,6 +95,7 @@ namespace nota
             dtNF.Columns.Add("chNFe", typeof(string));
             dtNF.Columns.Add("SegCodBarra", typeof(string));
             dtNF.Columns.Add("vNF", typeof(double));
+            dtNF.Columns.Add("peso", typeof(double));
             dtNF.Columns.Add("cidade", typeof(string));
 
             dtLacres.Columns.Add("nLacre", typeof(string));

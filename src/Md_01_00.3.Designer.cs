@@ -2503,6 +2503,7 @@ namespace nota
             this.Pin.HeaderText = "PIN";
             this.Pin.Name = "Pin";
             this.Pin.Visible = false;
+            this.peso.DataPropertyName = "peso";
             this.peso.HeaderText = "Peso bruto";
             this.peso.Name = "peso";
             this.peso.DefaultCellStyle = estiloValor;

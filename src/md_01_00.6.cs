@@ -653,6 +653,14 @@ namespace nota
                                     // "000001234" becomes 1234.
                                     DR["nNF"] = Convert.ToInt32(dsMDFe.Tables["infNFe"].Rows[ii]["chNFe"].ToString().Substring(25, 9));
                                     DR["modelo"] = "E";
+                                    // The XML keeps no value or weight per NF-e; they are read again from the invoice by its key.
+                                    DataTable dtNota = ConsultaSQL.RetornaDataSet("SELECT total, peso_bruto FROM nota WHERE empresa_id = @empresa AND uso = 6 AND modelo_nota = 9 AND nfe_chave_acesso = @chave",
+                                        new NpgsqlParameter("empresa", Empresa), new NpgsqlParameter("chave", DR["chNFe"].ToString())).Tables[0];
+                                    if (dtNota.Rows.Count > 0)
+                                    {
+                                        DR["vNF"] = dtNota.Rows[0]["total"];
+                                        DR["peso"] = dtNota.Rows[0]["peso_bruto"];
+                                    }
                                     DataRow[] localizaCidade = dtCteNoXML.Select("chave = '" + dsMDFe.Tables["infNFe"].Rows[ii]["chNFe"].ToString() + "'");
                                     if (localizaCidade.Length > 0)
                                     {

@@ -205,6 +205,22 @@ namespace nota.Tests
             });
         }
 
+        [Fact]
+        public void ValorEPesoDaNFeVoltamAoRecarregar()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                // salvar recarrega o MDF-e pelo número; a NF-e 1001 tem total 1500,00 e peso bruto 120,500
+                Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Assert.Equal(2, tela.gridNFe.Rows.Count);
+                Assert.Equal(1500.0, tela.gridNFe.Rows[0].Cells["vNF"].Value);
+                Assert.Equal(120.5, tela.gridNFe.Rows[0].Cells["peso"].Value);
+            });
+        }
+
         [Theory]
         [InlineData("AB12345", new[] { 1001, 1002 }, "Placa do veículo de tração inválida! Informe 3 letras e 4 números.")]
         [InlineData("ABC1234", new int[0], "Obrigatório informar documentos fiscais(NF-e, CT-e, MDF-e)!")]
