@@ -580,6 +580,9 @@ namespace nota
             gridItensNota.EndEdit();
             nt_02_40.gridNFeRef.EndEdit();
             nt_02_40.gridNFeRef.BindingContext[nt_02_40.dtNFeref].EndCurrentEdit();
+            // no Mono, entrar na linha nova da grade já grava uma linha em branco na tabela
+            foreach (DataRow r in nt_02_40.dtNFeref.Select("ISNULL(nota, '') = '' AND ISNULL(chave, '') = ''"))
+                r.Delete();
             dtErrosXML.Clear();
             int modelo = cbModelo.SelectedIndex;
             string documento = utilitarios.RetornaNumeros(txtCNPJDestinatario.Text);

@@ -150,6 +150,7 @@ namespace nota.Tests
                 string proc = Directory.GetFiles(Path.Combine(PastaBin, "nota_eletronica", "enviados"), chave + "-procNFe.xml", SearchOption.AllDirectories).Single();
                 string xml = File.ReadAllText(proc);
                 Assert.Contains("<refNFe>35240111222333000181550010000010011079269196</refNFe>", xml);
+                Assert.Equal(1, Banco.Consulta("SELECT 1 FROM mensagens WHERE empresa_id = 1 AND tipo = 1 AND sequencia = 8 AND numero = @p0", numero).Rows.Count);
                 Assert.Contains("<vNF>" + Convert.ToDecimal(nota.Rows[0]["total"]).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + "</vNF>", xml);
                 Assert.Equal(1, Banco.Consulta("SELECT 1 FROM atividade_economica WHERE empresa_id = 1 AND nota = @p0 AND situacao = 8", numero).Rows.Count);
                 // recarregada, a nota autorizada não pode mais ser estornada
