@@ -128,7 +128,7 @@ namespace nota
                 // this again on its own new dts1, so there is no clash.
                 dts1.centro_custo_m.Columns.Add("descricao", typeof(string));
                 co_07_17 = this;
-                this.Size = new Size(747, 455);
+                this.Size = new Size(747 * (int)CurrentAutoScaleDimensions.Width / 6, 455 * (int)CurrentAutoScaleDimensions.Height / 13);
                 toolStrip1.Visible = true;
                  
                
@@ -144,7 +144,7 @@ namespace nota
                 tvCentro.Visible = false;
                 pnTotais.Visible = false;
                 gridCentros.Visible = false;
-                this.Size = new Size(650, 240);
+                this.Size = new Size(650 * (int)CurrentAutoScaleDimensions.Width / 6, 240 * (int)CurrentAutoScaleDimensions.Height / 13);
                 painelGradiente_Controles.Visible = false;
                 toolStrip1.Visible = false;
                 pnCentroFechado.Top = 10;

@@ -456,6 +456,22 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void RateioMostraGradeETotaisDentroDoDialogo()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                int[] direitas = null;
+                Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), f =>
+                {
+                    direitas = new[] { Campo<DataGridView>(f, "gridCentros").Right, Campo<Panel>(f, "pnTotais").Right, f.ClientSize.Width };
+                    f.Close();
+                });
+                Assert.InRange(Math.Max(direitas[0], direitas[1]), 0, direitas[2]);
+            });
+        }
+
+        [Fact]
         public void RecusaPlanoDiferenteDoTotalPedidoAbertoEArquivoDeNfe()
         {
             Tela.Roda(() =>
