@@ -1685,6 +1685,8 @@ namespace nota
                             LimpaCampos();
                         }
                     }
+                    // Posting lines and base from the values read: combISSRetido may not change to do it.
+                    CalcularImpostosTotais();
                 }
                 catch (Exception ex)
                 {

@@ -135,7 +135,7 @@ namespace nota
                             {
                                 if (Convert.ToBoolean(dtPedido.Rows[0]["situacao_pedido"]))
                                 {
-                                    tbrEnviarNFSe.Enabled = false;
+                                    tbrEnviarNFSe.Enabled = true;
                                     tbrSalvarNFSe.Enabled = true;
                                     tbrEstornarNFSe.Enabled = false;
                                 }

@@ -312,8 +312,8 @@ namespace nota.Tests
 
         [Theory]
         [InlineData("nfse_abrasf.xml", "7001", "301", "2", "1.000,00", "935,00", "ARARAQUARA", "SIM", "50,00", "50,00", "15,00")]
-        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.960,00", "", "SIM", "40,00", "40,00", "0,00")]
-        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "3.000,00", "SAO CARLOS", "NÃO", "90,00", "0,00", "0,00")]
+        [InlineData("nfse_nfes.xml", "8002", "402", "1", "2.000,00", "1.930,00", "", "SIM", "40,00", "40,00", "30,00")]
+        [InlineData("nfse_sem_prefixo.xml", "9003", "503", "3", "3.000,00", "2.955,00", "SAO CARLOS", "NÃO", "90,00", "0,00", "45,00")]
         public void XmlDeCadaLeiauteMunicipalPreencheANota(string arquivo, string nfse, string rps, string serie, string total, string liquido, string cidade, string issRetido, string valorIss, string valorRetido, string irrf)
         {
             Tela.Roda(() =>
@@ -337,6 +337,30 @@ namespace nota.Tests
                 // ao sair de um campo, o líquido refeito com o ISS retido lido fica o do XML
                 Chama(tela, "txtAliquotaISS_Validating", tela.txtAliquotaISS, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal(liquido, tela.txtTotalPagar.Text);
+            });
+        }
+
+        // Salvar logo depois de importar, sem sair de campo algum, com o ISS retido padrão igual ao do
+        // XML: a base e o título e os lançamentos do IRRF retido saem com os valores do XML.
+        [Theory]
+        [InlineData("nfse_nfes.xml", "SIM", 402, 2000d, 30d)]
+        [InlineData("nfse_sem_prefixo.xml", "NÃO", 503, 3000d, 45d)]
+        public void XmlImportadoESalvoLancaOIrrfRetidoEABase(string arquivo, string issRetido, int rps, double baseCalculo, double irrf)
+        {
+            Banco.Executa("UPDATE empresa_parametro SET campo_string = @p0 WHERE empresa_id = 1 AND item = 122", "False;" + issRetido + ";True;3001");
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo(arquivo));
+                Com(() => tela.btnPesquisaServico.PerformClick(), Servico("SRV001"));
+                Chama(tela, "combCidade_Click", tela.combCidade, EventArgs.Empty);
+                tela.combCidade.Text = "ARARAQUARA";
+                Com(() => Campo<Button>(tela, "btnDefinirFinanceiro").PerformClick(), PlanoBoleto());
+                Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), Rateio(new[] { "ADMINISTRATIVO" }, null));
+                Assert.Contains(Com(() => tela.btnSalvarNFSe.PerformClick()), x => x.Contains("salva com sucesso"));
+                Assert.Equal(baseCalculo, Convert.ToDouble(Nota(rps).Rows[0]["base_icms"]));
+                Assert.Equal(irrf, Convert.ToDouble(Banco.Consulta("SELECT valor FROM titulos WHERE uso = 28 AND complemento LIKE '%IMPOSTO IRRF'").Rows.Cast<DataRow>().Single()[0]));
+                Assert.Equal(new[] { -irrf, irrf }, Banco.Consulta("SELECT valor FROM corrente WHERE uso = 28 AND complemento LIKE 'IMPOSTO IRRF%' ORDER BY valor").Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r[0])));
             });
         }
 

@@ -228,7 +228,7 @@ namespace nota.Tests
         }
 
         [Fact]
-        public void DpsSalvoRecarregaCadaParcelaUmaVez()
+        public void DpsSalvoRecarregaCadaParcelaUmaVezEPodeSerEnviado()
         {
             Tela.Roda(() =>
             {
@@ -237,7 +237,13 @@ namespace nota.Tests
                 string dps = tela.txtDPS.Text;
                 tela.txtPesqDPS.Text = dps;
                 Atende(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Enter)));
-                Assert.Equal(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows.Count, tela.dtFinanceiro.Rows.Count);
+                int parcelas = Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows.Count;
+                Assert.Equal(parcelas, tela.dtFinanceiro.Rows.Count);
+                // o DPS recarregado pode ser enviado, e guarda as parcelas
+                Assert.True(tela.tbrEnviarNFSe.Enabled);
+                Assert.Contains("Atenção!: Nota enviada com sucesso!\n", Envia(tela).Select(m => m.Replace("\r", "")));
+                Assert.Equal(50, Nota(dps)["nfe_chave_acesso"].ToString().Length);
+                Assert.Equal(parcelas, Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows.Count);
             });
         }
 
