@@ -11,8 +11,15 @@ mkdir -p TestResults && rm -f TestResults/resultado.xml
 cd bin
 set +e
 LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
-  mono "$runner" nota.Tests.dll -noshadow -xml ../TestResults/resultado.xml
+  timeout -k 10 1200 mono "$runner" nota.Tests.dll -noshadow -xml ../TestResults/resultado.xml 2>&1 | tee ../TestResults/saida.log
 cd ..
+# O libgdiplus do Debian às vezes libera duas vezes uma fonte (double free, o Mono cai e fica parado no
+# relatório de falha): sem resultado por essa queda do runtime, roda tudo de novo uma vez, banco novo.
+if [ ! -f TestResults/resultado.xml ] && grep -q "Native Crash Reporting" TestResults/saida.log && [ -z "${NOTA_REPETIU:-}" ]; then
+  echo "o Mono caiu no código nativo (não num teste): rodando de novo"
+  kill $servidor_pid; wait $servidor_pid 2>/dev/null
+  NOTA_REPETIU=1 exec bash scripts/testes.sh
+fi
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
