@@ -303,6 +303,7 @@ namespace nota
 			dtParametrosFinanceirosEspecificos.Merge(dtParEspBk, true, MissingSchemaAction.Add);
 			dtCentroCusto.Rows.Clear(); 
 			txtDescServico.Clear();
+			txtChaveAcesso.Clear();
 
 			txtMsgImposto.Text = "VAL APROX TRIBUTOS R$ 0,00";
 			txtAliquotaISS.Text = txtISSPadrao.Text;

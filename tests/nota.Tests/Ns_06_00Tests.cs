@@ -235,6 +235,10 @@ namespace nota.Tests
                 Ns_06_00 tela = DpsDeDoisServicos();
                 Salva(tela);
                 string dps = tela.txtDPS.Text;
+                // outra nota enviada na mesma tela deixa a sua chave à vista antes da busca
+                Atende(() => tela.tbrNovo.PerformClick(), "CLIENTE SERVICOS LTDA");
+                Atende(() => tela.btnLocServico.PerformClick());
+                Envia(tela);
                 tela.txtPesqDPS.Text = dps;
                 Atende(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Enter)));
                 int parcelas = Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows.Count;
