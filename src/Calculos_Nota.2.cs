@@ -169,6 +169,7 @@ namespace nota
                 }
                 else
                 {
+                    v_icms = 0;
                     dr["v_icms"] = 0;
                     dr["r_b_icms_per"] = 0;
                     dr["r_b_icms_valor"] = 0;
@@ -188,8 +189,7 @@ namespace nota
                         b_icms_s = Math.Round((((Convert.ToDouble(dr["total"]) + Convert.ToDouble(dr["base_ipi"]) * (Convert.ToDouble(dr["ipi_percentual"]) / 100)) * (mva / 100)) + (Convert.ToDouble(dr["total"]) + Convert.ToDouble(dr["base_ipi"]) * (Convert.ToDouble(dr["ipi_percentual"]) / 100)) - Convert.ToDouble(dr["desconto"])), 2);
                         // Substitution ICMS is the internal rate applied to the ST base, minus
                         // this line's own ICMS. For example, 150 at 18% is 27, and 27 - 12 = 15.
-                        // When ICMS was not applied, v_icms is whatever value the field already
-                        // holds.
+                        // When ICMS was not applied, v_icms is zero.
                         v_icms_s = Math.Round((b_icms_s * (aliqInterna / 100)) - v_icms, 2);
                         B_Icms_s_cabeca = Math.Round(B_Icms_s_cabeca + b_icms_s, 2);
                         V_Icms_s_cabeca = Math.Round(V_Icms_s_cabeca + v_icms_s, 2);
