@@ -266,6 +266,7 @@ namespace nota
 
                             Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Clear();
                             Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Merge(sql_.RetornaDataSet("SELECT d.*, c.codigo_municipio FROM diversos_enderecos d, cidades c, estados e WHERE d.empresa_id= " + Convert.ToInt32(financeiro.Ge_23_23.ge_23_00.dts4.pedido.Rows[0]["cliente_id"]) + " AND  d.tipo_endereco = 1 AND d.cidade = c.nome_cidade and trim(d.estado) = trim(e.uf) and c.estado_id = e.record_id").Tables[0]);
+                            if (Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Rows.Count > 0)
                             endereco_entrega = Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Rows[0]["endereco"].ToString() + "," +
                                               Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Rows[0]["numero_imovel"].ToString() + " , " +
                                               Ge_76_00.frmGe_76_00.dts2.diversos_enderecos.Rows[0]["bairro"].ToString() + " , " +
