@@ -25,7 +25,10 @@ namespace nota
             // switch with dr and the totals untouched. Rates come from the checkboxes of the open
             // screen, from the product row that estoqueBindingSource.Current points at, and from
             // the first row of ClienteEnderecotelefone, so all three must describe this item and
-            // this customer at the moment of the call.
+            // this customer at the moment of the call. v_icms starts at zero for each item, so
+            // an item without its own ICMS does not subtract the previous item's ICMS from its
+            // substitution amount.
+            v_icms = 0;
             switch (empresa_id)
             {
                 case 991:
@@ -85,8 +88,8 @@ namespace nota
                     else
                         dr["icms_percentual"] = 0;
 
-                    // A zero rate means no ICMS base. The else branch clears v_icms and the base
-                    // columns, and the header ICMS totals are not touched.
+                    // A zero rate means no ICMS base. v_icms stays at zero and the else branch
+                    // clears the base columns, and the header ICMS totals are not touched.
                     if (Convert.ToDouble(dr["icms_percentual"]) > 0)
                     {
                         reducao_base = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["r_b_icms"]);
@@ -108,8 +111,8 @@ namespace nota
                         // and value in the normal ICMS columns and clears the substitution ones.
                         if (Ge_79_00.frmGe_79_00.masked_cfo.Text == "1352" || Ge_79_00.frmGe_79_00.masked_cfo.Text == "2352")
                         {
-                            B_Icms_s_cabeca = Math.Round(B_Icms_cabeca + b_icms, 2);
-                            V_Icms_s_cabeca = Math.Round(V_Icms_cabeca + v_icms, 2);
+                            B_Icms_s_cabeca = Math.Round(B_Icms_s_cabeca + b_icms, 2);
+                            V_Icms_s_cabeca = Math.Round(V_Icms_s_cabeca + v_icms, 2);
                             dr["v_icms"] = 0;
                             dr["r_b_icms_per"] = 0;
                             dr["r_b_icms_valor"] = 0;
@@ -361,8 +364,8 @@ namespace nota
                         // here, unlike company 991.
                         if (Ge_79_00.frmGe_79_00.masked_cfo.Text == "1352")
                         {
-                            B_Icms_s_cabeca = Math.Round(B_Icms_cabeca + b_icms, 2);
-                            V_Icms_s_cabeca = Math.Round(V_Icms_cabeca + v_icms, 2);
+                            B_Icms_s_cabeca = Math.Round(B_Icms_s_cabeca + b_icms, 2);
+                            V_Icms_s_cabeca = Math.Round(V_Icms_s_cabeca + v_icms, 2);
                             dr["v_icms"] = 0;
                             dr["r_b_icms_per"] = 0;
                             dr["r_b_icms_valor"] = 0;
@@ -559,6 +562,7 @@ namespace nota
                             // example: total 1000.00 gives 388.90, and total 0.10 gives 0.03889,
                             // kept with all decimals. Math.Abs turns the result positive when the
                             // total is negative.
+                            reducao_base = 61.11;
                             b_icms = Math.Abs(Convert.ToDouble(dr["total"]) - (Convert.ToDouble(dr["total"]) * 0.6111));
                         }
                         else
@@ -2470,7 +2474,7 @@ namespace nota
 
                     if (Ge_79_00.frmGe_79_00.checkBox_calculaIPI.Checked == true)
                     {
-                        dr["icms_percentual"] = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
+                        dr["ipi_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["percentual_ipi"]);
                     }
                     else
                         dr["ipi_percentual"] = 0;
@@ -2747,11 +2751,11 @@ namespace nota
                     {
                         if (ChecagemBase(dr["situacao_tributaria"].ToString(), "ICMS"))
                         {
-                            // The rate depends on the length of the cgc_cic text. 14 characters
-                            // use the state table: 12 for RS, SC, PR, MG and RJ, 18 for SP, 7 for
-                            // any other state. 11 characters take 18. Any other length, including
-                            // an empty value, leaves icms_percentual as the row already held it.
-                            if (Convert.ToInt32(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString().Length) == 14)
+                            // The rate depends on the number of digits in cgc_cic. 14 digits use
+                            // the state table: 12 for RS, SC, PR, MG and RJ, 18 for SP, 7 for any
+                            // other state. 11 digits take 18. Any other length, including an
+                            // empty value, leaves icms_percentual as the row already held it.
+                            if (Convert.ToInt32(padrao.utilitarios.RetornaNumeros(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString()).Length) == 14)
                             {
                                 switch (Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["uf"].ToString())
                                 {
@@ -2780,7 +2784,7 @@ namespace nota
                                 }
                             }
                             else
-                               if (Convert.ToInt32(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString().Length) == 11)
+                               if (Convert.ToInt32(padrao.utilitarios.RetornaNumeros(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString()).Length) == 11)
                                 dr["icms_percentual"] = 18;
 
                         }
@@ -3535,7 +3539,7 @@ namespace nota
 
                     if (Ge_79_00.frmGe_79_00.checkBox_calculaIPI.Checked == true)
                     {
-                        dr["icms_percentual"] = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
+                        dr["ipi_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["percentual_ipi"]);
                     }
                     else
                         dr["ipi_percentual"] = 0;
@@ -3812,7 +3816,7 @@ namespace nota
 
                     if (Ge_79_00.frmGe_79_00.checkBox_calculaIPI.Checked == true)
                     {
-                        dr["icms_percentual"] = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
+                        dr["ipi_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["percentual_ipi"]);
                     }
                     else
                         dr["ipi_percentual"] = 0;
@@ -3938,7 +3942,7 @@ namespace nota
 
                         if (Ge_79_00.frmGe_79_00.checkBox_calculaIPI.Checked == true)
                         {
-                            dr["icms_percentual"] = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
+                            dr["ipi_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["percentual_ipi"]);
                         }
                         else
                             dr["ipi_percentual"] = 0;
@@ -3987,14 +3991,14 @@ namespace nota
                                         _aliquota_reducao = 18;
                                         break;
                                     default:
-                                        _aliquota_acrescimo = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["iva"]) / 100;
+                                        _aliquota_acrescimo = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["iva"]);
                                         _aliquota_reducao = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
                                         break;
                                 }
                             }
                             else
                             {
-                                _aliquota_acrescimo = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["iva"]) / 100;
+                                _aliquota_acrescimo = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["iva"]);
                                 _aliquota_reducao = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
                             }
 
@@ -4066,7 +4070,7 @@ namespace nota
 
                     if (Ge_79_00.frmGe_79_00.checkBox_calculaIPI.Checked == true)
                     {
-                        dr["icms_percentual"] = Convert.ToDouble(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["icms"]);
+                        dr["ipi_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["percentual_ipi"]);
                     }
                     else
                         dr["ipi_percentual"] = 0;
@@ -4311,8 +4315,8 @@ namespace nota
                         // ICMS columns.
                         if (Ge_79_00.frmGe_79_00.masked_cfo.Text == "1352" || Ge_79_00.frmGe_79_00.masked_cfo.Text == "2352")
                         {
-                            B_Icms_s_cabeca = Math.Round(B_Icms_cabeca + b_icms, 2);
-                            V_Icms_s_cabeca = Math.Round(V_Icms_cabeca + v_icms, 2);
+                            B_Icms_s_cabeca = Math.Round(B_Icms_s_cabeca + b_icms, 2);
+                            V_Icms_s_cabeca = Math.Round(V_Icms_s_cabeca + v_icms, 2);
                             dr["v_icms"] = 0;
                             dr["r_b_icms_per"] = 0;
                             dr["r_b_icms_valor"] = 0;
