@@ -287,8 +287,8 @@ namespace nota
                 }
                 else
                 {
-                    this.drCabeca["aliquota_iss"] = Convert.ToDouble(Ge_76_00.frmGe_76_00.masked_percentualISS.Text);
-                    this.drCabeca["iss"] = Math.Round(total_original * (Convert.ToDouble(this.drCabeca["aliquota_iss"]) / 100), 3);
+                    this.drCabeca["aliquota_iss"] = 0;
+                    this.drCabeca["iss"] = 0;
                 }
 
 
@@ -360,8 +360,8 @@ namespace nota
                 }
                 else
                 {
-                    this.drCabeca["aliquota_iss"] = Convert.ToDouble(Ge_76_00.frmGe_76_00.masked_percentualISS.Text);
-                    this.drCabeca["iss"] = Math.Round(total_original * (Convert.ToDouble(this.drCabeca["aliquota_iss"]) / 100), 3);
+                    this.drCabeca["aliquota_iss"] = 0;
+                    this.drCabeca["iss"] = 0;
                 }
 
 
