@@ -135,10 +135,10 @@ namespace nota
                       Ge_79_00.frmGe_79_00.IEcliente.Rows[0]["tipo_empresa"].ToString();
                 }
 
-                // This reads row 0 of the customer table without a count check, so an empty
-                // customer table throws here. A CPF has 11 digits once punctuation is stripped, so
-                // any other length, CNPJ or empty, counts as a legal person (2).
-                string doc = padrao.utilitarios.RetornaNumeros(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString());
+                // An empty customer table gives an empty document. A CPF has 11 digits once
+                // punctuation is stripped, so any other length, CNPJ or empty, counts as a legal
+                // person (2).
+                string doc = Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows.Count > 0 ? padrao.utilitarios.RetornaNumeros(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString()) : "";
                 Int32 PessoaFJ = doc.Length == 11 ? 1 : 2;
                 monta_nfe m = new monta_nfe();
                 // Each configured message is a rule. Every filter that fails throws, and the empty
@@ -243,9 +243,12 @@ namespace nota
                         }
 
                         #endregion
-                        // Inside the try, so a header total that does not convert silently drops
-                        // the rule too. The fixed "0,00" fills the sixth formula argument.
-                        decimal totalnota = System.Convert.ToDecimal(drCabeca["total"]);
+                        // A header total or ISS rate that does not convert counts as zero. The
+                        // fixed "0,00" fills the sixth formula argument.
+                        decimal totalnota;
+                        if (!decimal.TryParse(System.Convert.ToString(drCabeca["total"]), out totalnota)) totalnota = 0;
+                        double percISS;
+                        if (!double.TryParse(Ge_79_00.frmGe_79_00.masked_percentualISS.Text, out percISS)) percISS = 0;
                         Dictionary<string, string> dic = m.MontaFormulas(total_mercadoria.ToString()
                     , total_servico.ToString()
                     , totalnota.ToString()
@@ -255,7 +258,7 @@ namespace nota
                     , B_Icms_s_cabeca.ToString()
                     , V_Icms_s_cabeca.ToString()
                     , total_ipi_cabeca.ToString()
-                    , System.Convert.ToDouble(Ge_79_00.frmGe_79_00.masked_percentualISS.Text).ToString()
+                    , percISS.ToString()
                     , total_pis_cabeca.ToString()
                     , total_cofins_cabeca.ToString()
                             );
