@@ -296,7 +296,7 @@ namespace nota
                         }
                         if (CSTPis.Contains(dr["cst_cofins"].ToString()))
                         {
-                            dr["aliquota_pis"] = Configuracoes.DsConfig.dtCST.Rows[i]["perc_cofins"];
+                            dr["aliquota_cofins"] = Configuracoes.DsConfig.dtCST.Rows[i]["perc_cofins"];
                             dr["cofins"] = 0;
                         }
                     }
@@ -669,12 +669,12 @@ namespace nota
                             }
                         }
                     }
-                    // This overrides any rate found above for 11-character documents. Unlike
-                    // tipo_pessoa, the raw trimmed text is counted, so punctuation changes the
+                    // This overrides any rate found above for 11-digit documents. As with
+                    // tipo_pessoa, only digits are counted, so punctuation does not change the
                     // result.
                     if (Configuracoes.DefinirICMSPessoaFisica)
                     {
-                        if (Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString().Trim().Length == 11)
+                        if (utilitarios.RetornaNumeros(Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["cgc_cic"].ToString()).Length == 11)
                             Perc_icms = Convert.ToDecimal(Configuracoes.PercICMSPessoaFisica);
                     }
                 }
@@ -1854,7 +1854,7 @@ namespace nota
             total_ibs += Convert.ToDouble(dr["valor_ibs_uf"]) + Convert.ToDouble(dr["valor_ibs_municipio"]);
             total_cbs += Convert.ToDouble(dr["valor_cbs"]);
 
-            total_ibs_cbs += total_ibs + total_cbs;
+            total_ibs_cbs = total_ibs + total_cbs;
 
 
         }
