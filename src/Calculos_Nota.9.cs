@@ -294,8 +294,8 @@ namespace nota
                     }
                     else
                     {
-                        // The field v_icms is not reset in this branch, only the row's columns
-                        // are.
+                        // The field v_icms is reset in this branch, as are the row's columns.
+                        v_icms = 0;
                         dr["v_icms"] = 0;
                         dr["r_b_icms_per"] = 0;
                         dr["r_b_icms_valor"] = 0;
@@ -507,6 +507,7 @@ namespace nota
                     }
                     else
                     {
+                        v_icms = 0;
                         dr["v_icms"] = 0;
                         dr["r_b_icms_per"] = 0;
                         dr["r_b_icms_valor"] = 0;
