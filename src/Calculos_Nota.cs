@@ -727,7 +727,7 @@ namespace nota
                                 total_ii_cabeca = total_ii_cabeca + Convert.ToDouble(dr["imp_vii"]);
                                 total_pis_cabeca = total_pis_cabeca + Convert.ToDecimal(dr["pis"]);
                                 total_cofins_cabeca = total_cofins_cabeca + Convert.ToDecimal(dr["cofins"]);
-                                total_base_ibs_cbs = total_base_ibs_cbs + total_base_ibs_cbs + Convert.ToDouble(dr["bc_ibs_cbs"]);
+                                total_base_ibs_cbs = total_base_ibs_cbs + Convert.ToDouble(dr["bc_ibs_cbs"]);
                                 total_ibs = total_ibs + (Convert.ToDouble(dr["vIBS"]));
                                 total_cbs = total_cbs + Convert.ToDouble(dr["valor_cbs"]);
                                 total_ibs_estadual = total_ibs_estadual + Convert.ToDouble(dr["valor_ibs_uf"]);
@@ -1076,7 +1076,7 @@ namespace nota
             drCabeca["icms_s"] = V_Icms_s_cabeca;
             drCabeca["mercadoria"] = Math.Round(Convert.ToDecimal(total_mercadoria), 2, MidpointRounding.AwayFromZero);
             drCabeca["frete"] = frete_cabeca;
-            drCabeca["seguro"] = formulario == "Ge_76_00" ? Convert.ToDouble(Ge_76_00.frmGe_76_00.txt_outras.Text) : Convert.ToDouble(Ge_79_00.frmGe_79_00.txt_seguro.Text);
+            drCabeca["seguro"] = formulario == "Ge_76_00" ? Convert.ToDouble(Ge_76_00.frmGe_76_00.txt_seguro.Text) : Convert.ToDouble(Ge_79_00.frmGe_79_00.txt_seguro.Text);
             drCabeca["outras"] = formulario == "Ge_76_00" ? Convert.ToDouble(Ge_76_00.frmGe_76_00.txt_outras.Text) : Convert.ToDouble(Ge_79_00.frmGe_79_00.txt_outras.Text);
             drCabeca["ipi"] = total_ipi_cabeca;
             drCabeca["ii"] = total_ii_cabeca;
