@@ -2074,7 +2074,7 @@ namespace nota
             "200049-Transporte coletivo de passageiros rodoviário, ferroviário e hidroviário int" +
                 "ermunicipais e interestaduais, observado o art. 286 da Lei Complementar nº 214, " +
                 "de 2025.",
-            "200450-Serviços de transporte aéreo regional coletivo de passageiros ou de carga, o" +
+            "200050-Serviços de transporte aéreo regional coletivo de passageiros ou de carga, o" +
                 "bservado o art. 287 da Lei Complementar nº 214, de 2025.",
             "200051-Agências de Turismo, observado o art. 289 da Lei Complementar nº 214, de 202" +
                 "5.",
