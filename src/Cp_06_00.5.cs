@@ -72,7 +72,7 @@ namespace nota
 
             dados.valor_mercadoria = txtValCarga.Text;
 
-            dados.status = cp_06_00.dtCTe.Rows[0]["status"].ToString();
+            dados.status = cp_06_00.dtCTe.Rows.Count > 0 ? cp_06_00.dtCTe.Rows[0]["status"].ToString() : "";
 
             dados.valor_prest_servico = txtTotalPrestServico.Text;
 
