@@ -416,8 +416,20 @@ namespace nota
 			this.report.Database.Tables["banco"].SetDataSource(dtEntregasQrCode);
 			this.report.Database.Tables["centro_custo"].SetDataSource(dtParticipantes);
 			this.report.Database.Tables["empresa_parametro"].SetDataSource(this.dtLogo);
-			// Reads row 0 of dtEmitente with no count check, so an emitter id that matches no
-			// record makes this line throw after the data sources are already bound.
+			// An emitter id that matches no record gets a blank row, so the emitter parameters
+			// below are filled with empty text instead of failing.
+			if (dtEmitente.Rows.Count == 0)
+			{
+				DataRow linhaVazia = dtEmitente.NewRow();
+				foreach (DataColumn coluna in dtEmitente.Columns)
+				{
+					if (coluna.DataType == typeof(string))
+					{
+						linhaVazia[coluna] = "";
+					}
+				}
+				dtEmitente.Rows.Add(linhaVazia);
+			}
 			this.report.DataDefinition.ParameterFields["nome_empresa"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(dtEmitente.Rows[0]["nome"]));
 			this.report.DataDefinition.ParameterFields["endereco_empresa"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(dtEmitente.Rows[0]["endereco"] + " CEP: " + utilitarios.RetornaMascaraCep(dtEmitente.Rows[0]["cep"].ToString())));
 			this.report.DataDefinition.ParameterFields["cidade_empresa"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(dtEmitente.Rows[0]["cidade"] + "-" + dtEmitente.Rows[0]["estado"] + " - " + utilitarios.RetornaMascaraCep(dtEmitente.Rows[0]["bairro"].ToString()) + " Telefone: " + dtEmitente.Rows[0]["fone"]));
