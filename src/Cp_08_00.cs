@@ -24,7 +24,13 @@ namespace nota
             string sql = "";
             int nrocomum = 0;
 
-            numero_cte = Convert.ToInt32(txtCte.Text);
+            int numeroConvertido;
+            if (!int.TryParse(txtCte.Text, out numeroConvertido))
+            {
+                MessageBox.Show("Número do conhecimento inválido.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            numero_cte = numeroConvertido;
 
             if (Validar())
             {
@@ -104,6 +110,8 @@ namespace nota
                             ", local_embarque = '', icms = " +
                             (Convert.ToDouble(txtValorReceber.Text).ToString().Replace(".", "").Replace(",", ".")) +
                             " WHERE record_id = " + dtCTe.Rows[0]["record_id"]?.ToString();
+
+                        lista.Add(sql);
 
                     }
 
