@@ -357,14 +357,27 @@ namespace nota
             { }
         }
 
+        private static decimal ValorDecimal(object valor)
+        {
+            return valor == null || valor == DBNull.Value ? 0 : Convert.ToDecimal(valor);
+        }
+
         private void btnSalvar_Click(object sender, EventArgs e)
         {
             // Focus is moved off the grid first so the cell being edited commits and validates
             // before the totals are read.
             ckCalcMan.Focus();
-            // The totals on the invoice form are zeroed before the loop adds to them. If a row
-            // fails the 2% check below, they are left at zero or partly summed, because the method
-            // returns without restoring them.
+            gridItens.EndEdit();
+            for (int i = 0; i < dtICMSUFDest.Rows.Count; i++)
+            {
+                if (ValorDecimal(this.dtICMSUFDest.Rows[i]["pFCPUFDest"]) > 2)
+                {
+                    MessageBox.Show("Percentual de Fundo de Combate à Pobreza não pode ser maior que 2%!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+            }
+            // The totals on the invoice form are zeroed before the loop adds to them. Every row
+            // passes the 2% check above first, so a refused save leaves them untouched.
             Ge_79_00.frmGe_79_00.totalICMSPartUFDest = 0;
             Ge_79_00.frmGe_79_00.totalICMSPartUFRem = 0;
             Ge_79_00.frmGe_79_00.totalICMSCombPobre = 0;
@@ -375,20 +388,20 @@ namespace nota
             for (int i = 0; i < dtICMSUFDest.Rows.Count; i++)
             {
                 // Any row whose poverty-fund percentage is above 2 stops the save and keeps the
-                // dialog open. A null or DBNull cell makes Convert.ToDecimal return 0, so that row
+                // dialog open. A null or DBNull cell is read as 0, so that row
                 // passes the check.
-                if (Convert.ToDecimal(this.dtICMSUFDest.Rows[i]["pFCPUFDest"]) > 2)
+                if (ValorDecimal(this.dtICMSUFDest.Rows[i]["pFCPUFDest"]) > 2)
                 {
                     MessageBox.Show("Percentual de Fundo de Combate à Pobreza não pode ser maior que 2%!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                Ge_79_00.frmGe_79_00.totalICMSCombPobre += Convert.ToDecimal(dtICMSUFDest.Rows[i]["vFCPUFDest"]);
-                Ge_79_00.frmGe_79_00.totalICMSPartUFDest += Convert.ToDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFDest"]);
-                Ge_79_00.frmGe_79_00.totalICMSPartUFRem += Convert.ToDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFRemet"]);
-                Ge_79_00.frmGe_79_00.total_vFCP += Convert.ToDecimal(dtICMSUFDest.Rows[i]["vFCP"]);
+                Ge_79_00.frmGe_79_00.totalICMSCombPobre += ValorDecimal(dtICMSUFDest.Rows[i]["vFCPUFDest"]);
+                Ge_79_00.frmGe_79_00.totalICMSPartUFDest += ValorDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFDest"]);
+                Ge_79_00.frmGe_79_00.totalICMSPartUFRem += ValorDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFRemet"]);
+                Ge_79_00.frmGe_79_00.total_vFCP += ValorDecimal(dtICMSUFDest.Rows[i]["vFCP"]);
                 // This total is summed as double while the other totals are decimal, so it follows
                 // the type of TotalvICMSDeson on the invoice form.
-                Ge_79_00.frmGe_79_00.TotalvICMSDeson += Convert.ToDouble(dtICMSUFDest.Rows[i]["vICMSDeson"]);
+                Ge_79_00.frmGe_79_00.TotalvICMSDeson += dtICMSUFDest.Rows[i]["vICMSDeson"] == DBNull.Value ? 0 : Convert.ToDouble(dtICMSUFDest.Rows[i]["vICMSDeson"]);
             }
            
             // The manual-calculation flag is returned with the totals so the invoice form knows
