@@ -66,7 +66,7 @@ namespace nota
                                 // Sent files are named with the 44-character access key followed
                                 // by "-nfe" and a 4-character tail, 52 characters in all, so the
                                 // key is the first 44 characters.
-                                if ((fi.Name.Length == 52) & (fi.Name.Substring(44, 4) == "-nfe"))
+                                if ((fi.Name.Length == 52) && (fi.Name.Substring(44, 4) == "-nfe"))
                                 {
                                     if (fi.Name.Substring(0, 44) == drN[0]["nfe_chave_acesso"].ToString())
                                     {
