@@ -227,6 +227,7 @@ namespace nota
                     {
                         achou = true;
                         montaXLM_enviados_protocolo(caminho, chave_, cancelamento);
+                        break;
                     }
                 }
             }
@@ -245,6 +246,7 @@ namespace nota
                         if (Arqs2[i].Name.Substring(0, 44) == chave_)
                         {
                             montaXLM_enviados_protocolo(Arqs2[i].DirectoryName, chave_, cancelamento);
+                            break;
                         }
                     }
                 }
@@ -349,7 +351,7 @@ namespace nota
                         foreach (XmlNode item in Listdest)
                         {
                             XmlElement ele = (XmlElement)item;
-                            cpfCnpj = ele.GetElementsByTagName("CNPJ")[0].InnerText;
+                            cpfCnpj = ele.GetElementsByTagName("CNPJ").Count > 0 ? ele.GetElementsByTagName("CNPJ")[0].InnerText : ele.GetElementsByTagName("CPF")[0].InnerText;
                             dest_nome = ele.GetElementsByTagName("xNome")[0].InnerText;
                         }
 
@@ -596,7 +598,7 @@ namespace nota
                     for (int i = nnfini; i <= nnffin; i++)
                     {
                         long result = sql_.RetornaUpdate("UPDATE nota SET status = false, motivo_cancelamento = '" +
-                            txt_justificativa2.Text.Trim().Replace("'", "''") + "', resposta_situacao = '" + codigo.Replace("'", "''") + "' WHERE nota = " + i.ToString() + " AND uso = 6 ANd empresa_id = " + Empresa.ToString());
+                            txt_justificativa2.Text.Trim().Replace("'", "''") + "', resposta_situacao = '" + codigo.Replace("'", "''") + "' WHERE nota = " + i.ToString() + " AND uso = 6 ANd empresa_id = " + Empresa.ToString() + " AND modelo_nota = 9");
                         estorno estornos_notas = new estorno("Ge_81_00", i.ToString(), 9, Empresa, caixa_id);
                     }
                 }
