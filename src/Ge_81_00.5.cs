@@ -102,11 +102,13 @@ namespace nota
                         }
                     }
 
-                    // The closed-session message returns early and leaves the send button and
-                    // justification box as they were.
+                    // The closed-session message returns early and disables the send button and
+                    // justification box.
                     if (notas_abertos.Count > 0)
                     {
                         MessageBox.Show(string.Join("\r\n", notas_abertos), "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        btn_enviar_inutilizacao.Enabled = false;
+                        txt_justificativa2.Enabled = false;
                         return;
                     }
 
@@ -297,9 +299,9 @@ namespace nota
                     txt_chave_leitura.Text = ((DataRowView)notaBindingSource.Current)["nfe_chave_acesso"].ToString();
 
                     // In the 44-digit access key, the character at index 34 is the emission type.
-                    // "2" is shown as contingency. The key must have at least 35 characters or
-                    // Substring throws.
-                    string cont = txt_chave_leitura.Text.Substring(34, 1);
+                    // "2" is shown as contingency. A key shorter than 35 characters is shown as
+                    // normal.
+                    string cont = txt_chave_leitura.Text.Length > 34 ? txt_chave_leitura.Text.Substring(34, 1) : string.Empty;
                     if (cont == "2")
                     {
                         label_contingencia_consulta.Text = "CONTINGÊNCIA";
