@@ -242,6 +242,11 @@ namespace nota
             lblProgresso.Text = "0 de 0";
             btnGerarPDFs.Enabled = true;
             btnBaixarNotas.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             MessageBox.Show("PDFs criados com sucesso!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
