@@ -475,8 +475,15 @@ namespace nota
             {
                 //Carrega dados
                 dts3.empresa_parametro.Clear();
-                // Runs outside the try above, so a missing item 47 row makes Rows[0] throw.
+                // Runs outside the try above; without an item 47 row the form is closed.
                 dts3.empresa_parametro.Merge(sql_.RetornaDataSet("SELECT *  FROM  empresa_parametro WHERE empresa_id=" + Empresa.ToString() + "  AND  item=47").Tables[0]);
+                if (dts3.empresa_parametro.Rows.Count == 0)
+                {
+                    MessageBox.Show("Ambiente da nota eletrônica não configurado para esta empresa !!!", "ERRO !!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // Closed after Load returns: the Mono MDI manager fails on a child closed inside its Load.
+                    BeginInvoke(new MethodInvoker(() => this.Close()));
+                    return;
+                }
 
                 // Parameter 47 holds 0 for production and anything else for testing; the service
                 // expects the environment as that value plus one, e.g. 0 becomes 1.
