@@ -145,15 +145,12 @@ namespace nota
             {
                 TabelaResultado.Merge(sql_.RetornaDataSet(
                     " SELECT Cast(nota.hora_saida as interval) As hora_saida,  d2.cgc_cic || ' - ' || d2.nome as motivo_erro_retorno_nfe, nota.*, diversos.nome, diversos.cgc_cic " +
-                    "  FROM  nota left join diversos d2 ON  d2.record_id = nota.transportadora, diversos, caixa_movimento cx " +
+                    "  FROM  nota left join diversos d2 ON  d2.record_id = nota.transportadora, diversos " +
                     "   WHERE nota.empresa_id = " + Empresa.ToString() +
                     " AND nota.uso=6 AND  nota.status = TRUE" +
                     "   AND nota.protocolo_nfe <> ''" +
                     "   AND nota.data_emissao BETWEEN '" + dateTimePicker_inicial.Value.Date + "' AND '" + dateTimePicker_final.Value.Date + "'" +
                     " AND nota.cliente_id = diversos.record_id " +
-                    "   AND cx.nota = nota.nota " +
-                    "   AND cx.modelo_nota = nota.modelo_nota " +
-                    "   AND cx.empresa_id = nota.empresa_id " +
                     "   ORDER BY d2.nome, nota.nota"
                     ).Tables[0]);
                 // The left join leaves the carrier text null when the invoice has no carrier.
