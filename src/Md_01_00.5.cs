@@ -315,7 +315,7 @@ namespace nota
                     {
                         gridNFe.EndEdit();
 
-                        if (!string.IsNullOrEmpty(gridNFe.CurrentRow.Cells["nNota"].Value.ToString()))
+                        if (!string.IsNullOrEmpty(gridNFe.CurrentRow.Cells["nNota"].Value?.ToString()))
                         {
                             long numeroNota;
                             if (long.TryParse(gridNFe.CurrentRow.Cells["nNota"].Value?.ToString(), out numeroNota))
