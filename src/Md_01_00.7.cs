@@ -126,7 +126,7 @@ namespace nota
             string url = wbXML.Url.AbsoluteUri;
             if (url.Contains("file:///"))
             {
-                StreamReader leitor = new StreamReader(url.Replace("file:///", ""));
+                StreamReader leitor = new StreamReader(wbXML.Url.LocalPath);
 
                 string arquivo = leitor.ReadToEnd();
 
@@ -173,7 +173,7 @@ namespace nota
                 SaveFileDialog salvar = new SaveFileDialog();
 
                 //pega o caminho do XML no webBrowser
-                string caminhoReal = wbXML.Url.AbsoluteUri.Replace("file:///", "");
+                string caminhoReal = wbXML.Url.IsFile ? wbXML.Url.LocalPath : wbXML.Url.AbsoluteUri.Replace("file:///", "");
 
                 //verifica se vai ler o XML
                 if (caminhoReal != "about:blank")
@@ -187,9 +187,9 @@ namespace nota
                     {
                         if (!salvar.FileName.Trim().Equals(""))
                         {
-                            // File.Copy is called without overwrite, so it throws if the target
-                            // already exists.
-                            File.Copy(caminhoReal, salvar.FileName);
+                            // File.Copy is called with overwrite, so an existing target confirmed
+                            // in the dialog is replaced.
+                            File.Copy(caminhoReal, salvar.FileName, true);
                         }
 
                         MessageBox.Show("Arquivo salvo com sucesso!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
