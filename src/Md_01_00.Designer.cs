@@ -538,6 +538,8 @@ namespace nota
                     if (qtd == 0)
                         throw new Exception("Erro ao salvar o MDF-e!");
                 }
+                else
+                    return false;
             }
             catch (Exception e)
             {
