@@ -202,9 +202,11 @@ namespace nota
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
 
-                // The handlers are attached every time an editing control is shown. If the grid
-                // reuses the same editing control, they pile up and each keystroke or validation
-                // runs once per attachment.
+                // The handlers are detached before being attached, so a reused editing control
+                // runs each keystroke or validation once.
+                e.Control.KeyPress -= new KeyPressEventHandler(gridKeyPress);
+                e.Control.PreviewKeyDown -= new PreviewKeyDownEventHandler(gridKeyDown);
+                e.Control.Validating -= new CancelEventHandler(gridEditValidating);
                 e.Control.KeyPress += new KeyPressEventHandler(gridKeyPress);
                 e.Control.PreviewKeyDown += new PreviewKeyDownEventHandler(gridKeyDown);
                 e.Control.Validating += new CancelEventHandler(gridEditValidating);
@@ -226,8 +228,8 @@ namespace nota
                     {
                         // An empty colValor is turned into "0,00" before EndEdit, so the
                         // description and validation below never see a blank value. A null Value
-                        // throws here before reaching the try.
-                        if (string.IsNullOrEmpty(gridServicos.CurrentRow.Cells["colValor"].Value.ToString().Trim()))
+                        // counts as empty.
+                        if (string.IsNullOrEmpty(Convert.ToString(gridServicos.CurrentRow.Cells["colValor"].Value).Trim()))
                         {
                             gridServicos.CurrentRow.Cells["colValor"].Value = "0,00";
                         }
