@@ -249,6 +249,9 @@ namespace nota
                 gridObras.EndEdit();
                 for (int i = 0; i < dtObras.Rows.Count; i++)
                 {
+                    if (dtObras.Rows[i].RowState == System.Data.DataRowState.Deleted)
+                        continue;
+
                     if (string.IsNullOrEmpty(dtObras.Rows[i]["codigo_art"].ToString().Trim()))
                         throw new Exception("Código ART não pode ficar em branco!");
 
