@@ -31,14 +31,15 @@ namespace nota {
         if (dtMsg.Rows[i]["descricao"].ToString() != "") {
           System.Data.DataRow nova_linha = dtObras.NewRow();
           nova_linha["record_id"] = dtMsg.Rows[i]["record_id"].ToString();
-          // A descricao with no '|' yields one element, so reading ObraArt[1] throws and stops the
-          // whole load; rows with fewer than three parts lose only the description through the
+          // A descricao with no '|' yields one element and is kept with an empty art code; rows
+          // with fewer than three parts lose only the description through the
           // catch below.
           String[] ObraArt = dtMsg.Rows[i]["descricao"].ToString().Split('|');
           acsg.Add(ObraArt[0]);
-          acst.Add(ObraArt[1]);
+          if (ObraArt.Length > 1)
+            acst.Add(ObraArt[1]);
           nova_linha["codigo_obra"] = ObraArt[0];
-          nova_linha["codigo_art"] = ObraArt[1];
+          nova_linha["codigo_art"] = ObraArt.Length > 1 ? ObraArt[1] : "";
           // The catch covers a missing third part: the row is still added with obra and art codes,
           // but with no description and no combo entry.
           try {
