@@ -468,7 +468,8 @@ namespace nota
                                     else
                                         codigo_municipio_incidencia = "";
                                 }
-                                InserirErro("Cidade não encontrada: " + cbCidadeInc.Text, cbCidadeInc, tabRPS, null, null);
+                                else
+                                    InserirErro("Cidade não encontrada: " + cbCidadeInc.Text, cbCidadeInc, tabRPS, null, null);
                             }
                         }
                         else
@@ -492,10 +493,11 @@ namespace nota
                     if (GeradorXML == 5)
                     {
                         this.dtCidade.Merge(ConsultaSQL.RetornaDataSet("SELECT * FROM cidades c, estados e WHERE e.uf = '" + EscapaTexto(cbUFInc.Text) + "' AND c.estado_id = e.record_id AND e.pais_id = 31 AND c.nome_cidade = '" + cbCidadeInc.Text.Replace("'", "''") + "'").Tables[0], true, MissingSchemaAction.Add);
-                        if (dtCidade.Rows.Count > 0)
+                        DataRow[] drInc = dtCidade.Select("nome_cidade = '" + cbCidadeInc.Text.Replace("'", "''") + "' AND uf = '" + EscapaTexto(cbUFInc.Text) + "'");
+                        if (drInc.Length > 0)
                         {
-                            if (!string.IsNullOrEmpty(dtCidade.Rows[0]["codigo_municipio"].ToString()))
-                                codigo_municipio_incidencia = (dtCidade.Rows[0]["codigo_municipio"].ToString().Trim());
+                            if (!string.IsNullOrEmpty(drInc[0]["codigo_municipio"].ToString()))
+                                codigo_municipio_incidencia = (drInc[0]["codigo_municipio"].ToString().Trim());
                             else
                                 codigo_municipio_incidencia = "";
                         }
