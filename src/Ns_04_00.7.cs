@@ -249,27 +249,27 @@ namespace nota
             if (!ckCalculosManuais.Checked)
             {
                 DataView dv = dtImpostos.DefaultView;
-                // Sorting the default view does not reorder dtImpostos.Rows, so the loop below
-                // visits rules in row order, not by "ordem". Matching rules overwrite each other,
-                // so the last matching row for a tax decides its rate.
+                // The loop below visits rules ordered by "ordem". Matching rules overwrite each
+                // other, so the last matching row in that order decides a tax's rate.
                 dv.Sort = "ordem";
+                DataRow[] linhasImpostos = dtImpostos.Select("", "ordem");
 
                 // Each rule row can narrow itself by service code, person type and regime, where
                 // "-" in a column means no filter. Only rows that pass all three filters have
                 // their value range tested against total_geral.
-                for (int x = 0; x < dtImpostos.Rows.Count; x++)
+                for (int x = 0; x < linhasImpostos.Length; x++)
                 {
-                    if (dtImpostos.Rows[x].RowState != DataRowState.Deleted)
+                    if (linhasImpostos[x].RowState != DataRowState.Deleted)
                     {
-                        operador1 = dtImpostos.Rows[x]["operador1"].ToString();
-                        operador2 = dtImpostos.Rows[x]["operador2"].ToString();
-                        valor1 = Convert.ToDecimal(dtImpostos.Rows[x]["valor1"]);
-                        valor2 = Convert.ToDecimal(dtImpostos.Rows[x]["valor2"]);
-                        valor_calculo = Convert.ToDecimal(dtImpostos.Rows[x]["percentual"]);
+                        operador1 = linhasImpostos[x]["operador1"].ToString();
+                        operador2 = linhasImpostos[x]["operador2"].ToString();
+                        valor1 = Convert.ToDecimal(linhasImpostos[x]["valor1"]);
+                        valor2 = Convert.ToDecimal(linhasImpostos[x]["valor2"]);
+                        valor_calculo = Convert.ToDecimal(linhasImpostos[x]["percentual"]);
 
-                        if (dtImpostos.Rows[x]["cod_servico"].ToString() != "-")
+                        if (linhasImpostos[x]["cod_servico"].ToString() != "-")
                         {
-                            codigo_servico_array = dtImpostos.Rows[x]["cod_servico"].ToString().Split('-');
+                            codigo_servico_array = linhasImpostos[x]["cod_servico"].ToString().Split('-');
                             codigo_servico = codigo_servico_array[0].Trim();
                             string[] cod_serv_principal = cbCodServico.Text.Split('-');
                             // The rule code and the combo text are each cut at the first '-' and
@@ -279,7 +279,7 @@ namespace nota
                         }
                         else validado_servico = true;
 
-                        if (dtImpostos.Rows[x]["tipo_pessoa"].ToString() != "-")
+                        if (linhasImpostos[x]["tipo_pessoa"].ToString() != "-")
                         {
                             // The tomador's cgc_cic length is used as the person type: 11 digits
                             // counts as Pessoa Física and 14 as Pessoa Jurídica. "Produtor Rural"
@@ -288,7 +288,7 @@ namespace nota
                             // here.
                             validado_pessoa = false;
 
-                            switch (dtImpostos.Rows[x]["tipo_pessoa"].ToString())
+                            switch (linhasImpostos[x]["tipo_pessoa"].ToString())
                             {
                                 case "Pessoa Física":
                                     TipoPessoa = 1;
@@ -308,11 +308,11 @@ namespace nota
                         }
                         else validado_pessoa = true;
 
-                        if (dtImpostos.Rows[x]["tipo_empresa"].ToString() != "-")
+                        if (linhasImpostos[x]["tipo_empresa"].ToString() != "-")
                         {
                             validado_empresa = false;
 
-                            if (dtImpostos.Rows[x]["tipo_empresa"].ToString() == lblTipoRegime.Text)
+                            if (linhasImpostos[x]["tipo_empresa"].ToString() == lblTipoRegime.Text)
                             {
                                 validado_empresa = true;
                             }
@@ -343,7 +343,7 @@ namespace nota
 
                         if (calcula)
                         {
-                            switch (dtImpostos.Rows[x]["imposto"].ToString())
+                            switch (linhasImpostos[x]["imposto"].ToString())
                             {
                                 case "ISS":
                                     txtAliquotaISS.Text = valor_calculo.ToString("n2");
