@@ -606,8 +606,9 @@ namespace nota
 
                 lblTipoRegime.Text = VerificaRegime(ge_63_00.drRetorno["tipo_empresa"].ToString());
 
-                // Convert.ToInt32 on the string form throws if plano_pagamento is empty or null.
-                plano_pagto_cliente = Convert.ToInt32(ge_63_00.drRetorno["plano_pagamento"].ToString());
+                // An empty or null plano_pagamento leaves the customer without a payment plan (0).
+                string plano_pagamento = ge_63_00.drRetorno["plano_pagamento"].ToString();
+                plano_pagto_cliente = string.IsNullOrWhiteSpace(plano_pagamento) ? 0 : Convert.ToInt32(plano_pagamento);
 
                 txtEnderecoPrestacao.Text = utilitarios.RemoverCaracteresEspeciais(utilitarios.RemoverAcentos(ge_63_00.drRetorno["endereco"].ToString()));
                 txtNumeroPrestacao.Text = utilitarios.RemoverCaracteresEspeciais(utilitarios.RemoverAcentos(ge_63_00.drRetorno["numero_imovel"].ToString()));
