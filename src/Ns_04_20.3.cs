@@ -153,14 +153,16 @@ namespace nota
                                 {
                                     try
                                     {
-                                        // If the reply is not valid XML, the raw text is shown and
-                                        // xmlDoc stays empty. The tag searches below then find
-                                        // nothing, and the fields keep their defaults.
+                                        // If the reply is not valid XML, the raw text is shown.
+                                        // Processing stops, except for format 13, which reads
+                                        // the reply on its own below.
                                         xmlDoc.LoadXml(nf_s.XMLRetorno);
                                     }
                                     catch (Exception ex)
                                     {
                                         MessageBox.Show(nf_s.XMLRetorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                        if (Ns_04_00.ns_04_00.GeradorXML != 13)
+                                            return;
                                     }
                                 }
                                 DataRow[] romaneiodr;
@@ -369,8 +371,8 @@ namespace nota
                                         #region MOGIANA NOVA
 
                                         // A reply containing this text is not parsed, and all
-                                        // fields stay empty. That later counts as "no error" for
-                                        // the lot update below.
+                                        // fields stay empty. The lot update below checks for
+                                        // this text as well.
                                         if (!nf_s.XMLRetorno.Contains("Erro Interno do Servidor"))
                                         {
 
@@ -476,9 +478,10 @@ namespace nota
                                     // this reply. Some formats then overwrite it in the switch
                                     // below.
                                     romaneiodr[0]["protocolo_nfe"] = protocolo_nfe;
-                                    // Here only an empty code counts as success. E2 and format
-                                    // 12's "200" both fall to the error state below.
-                                    if (string.IsNullOrEmpty(cod_erro))
+                                    // Here an empty code counts as success, as do E2 for format 5
+                                    // and format 12's "200" with a note number. Other codes fall
+                                    // to the error state below.
+                                    if (string.IsNullOrEmpty(cod_erro) || (Ns_04_00.ns_04_00.GeradorXML == 5 && cod_erro == "E2") || (Ns_04_00.ns_04_00.GeradorXML == 12 && cod_erro == "200" && iNumeroRPS > 0))
                                     {
                                         switch (Ns_04_00.ns_04_00.GeradorXML)
                                         {
@@ -487,7 +490,7 @@ namespace nota
                                             case 5: romaneiodr[0]["situacao"] = "FECHADA"; romaneiodr[0]["numero"] = iNumeroRPS; romaneiodr[0]["protocolo_nfe"] = iCodigoVerificacao; break;
                                             case 6: romaneiodr[0]["situacao"] = "TRANSMITIDA - PROTOCOLANDO"; break;
                                             case 12: romaneiodr[0]["situacao"] = "FECHADA"; romaneiodr[0]["numero"] = iNumeroRPS; romaneiodr[0]["protocolo_nfe"] = iCodigoVerificacao; break;
-                                            case 13: romaneiodr[0]["situacao"] = "TRANSMITIDA - PROTOCOLANDO"; romaneiodr[0]["numero"] = iNumeroRPS; romaneiodr[0]["protocolo_nfe"] = iCodigoVerificacao; break;
+                                            case 13: romaneiodr[0]["situacao"] = nf_s.XMLRetorno.Contains("Erro Interno do Servidor") ? "ERRO DO SERVIDOR" : "TRANSMITIDA - PROTOCOLANDO"; romaneiodr[0]["numero"] = iNumeroRPS; romaneiodr[0]["protocolo_nfe"] = iCodigoVerificacao; break;
                                             case 3: break;
                                             case 4: break;
                                         }
@@ -592,11 +595,12 @@ namespace nota
 
                                             if (string.IsNullOrEmpty(cod_erro) || cod_erro == "E2")
                                             {
-                                                // compList[0] throws when a success or E2 reply has
-                                                // no CompNfse element.
+                                                // The file is written only when a success or E2
+                                                // reply has a CompNfse element.
                                                 XmlNodeList compList = xmlDoc.GetElementsByTagName("CompNfse");                                                
                                                 // Slashes are removed from the verification code
                                                 // because it becomes part of the file name.
+                                                if (compList.Count > 0)
                                                 using (FileStream fs = File.Create(caminho_enviados + "RPS_" + numero_rps.ToString() + "_Nota" + iNumeroRPS + "_codVerificacao_" + iCodigoVerificacao.Replace("/", "") + ".xml"))
                                                 {
                                                     StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.UTF8);
@@ -746,7 +750,7 @@ namespace nota
                                             #region MOGIANA NOVA                                         
                                             // Protocolar 
 
-                                            if (string.IsNullOrEmpty(cod_erro))
+                                            if (string.IsNullOrEmpty(cod_erro) && !nf_s.XMLRetorno.Contains("Erro Interno do Servidor"))
                                             {
                                                 StrSQL = "UPDATE empresa_parametro SET campo_valor=" + numero_lote + " WHERE item=50 AND empresa_id=" + Empresa;
                                                 ConsultaSQL.RetornaUpdate(StrSQL);
