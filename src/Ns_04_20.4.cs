@@ -152,14 +152,15 @@ namespace nota
                          {
                         try
                             {
-                                // If loading fails, the raw reply is shown and processing
-                                // continues with an empty document. The tag searches then find
-                                // nothing and the codes stay empty.
+                                // If loading fails, the raw reply is shown. Processing stops,
+                                // except for PUBLIC24_V2, which reads the reply on its own below.
                                 xRetorno.LoadXml(nf_s.XMLRetorno);
                             }
                             catch (Exception merro)
                             {
                                 MessageBox.Show(nf_s.XMLRetorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                if (ns_04_00.GeradorXML != ns_04_00.PUBLIC24_V2)
+                                    return;
                             }
                         }
                         
@@ -505,9 +506,9 @@ namespace nota
                             lista[0]["lote_nfe"] = numero_lote;
                             lista[0]["protocolo_nfe"] = protocolo_nfe;
 
-                            // In this branch the provider statuses are set when a code is present,
-                            // and ERRO NA TRANSMISSÃO is set when the code is empty.
-                            if (!String.IsNullOrEmpty(codigo_retorno))
+                            // In this branch the provider statuses are set when no code, E2 or the
+                            // PUBLIC24 success code 200 came back, and ERRO NA TRANSMISSÃO otherwise.
+                            if (String.IsNullOrEmpty(codigo_retorno) || codigo_retorno == "E2" || (ns_04_00.GeradorXML == ns_04_00.PUBLIC24 && codigo_retorno == "200"))
                             {
                                 switch (ns_04_00.GeradorXML)
                                 {
