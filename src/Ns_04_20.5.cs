@@ -218,10 +218,10 @@ namespace nota
                 if (dataSet.Tables["MensagemRetorno"] != null)
                 {
                   // Only the first MensagemRetorno row is used. The column lookups throw if
-                  // Correcao or Mensagem is absent.
+                  // Codigo or Mensagem is absent; a missing Correcao becomes an empty string.
                   string str3 = dataSet.Tables["MensagemRetorno"].Rows[0]["Codigo"].ToString();
                   string str4 = dataSet.Tables["MensagemRetorno"].Rows[0]["Mensagem"].ToString();
-                  string str5 = dataSet.Tables["MensagemRetorno"].Rows[0]["Correcao"].ToString();
+                  string str5 = dataSet.Tables["MensagemRetorno"].Columns.Contains("Correcao") ? dataSet.Tables["MensagemRetorno"].Rows[0]["Correcao"].ToString() : "";
                   msg_erro = "Código: " + str3 + "\n\nMensagem: " + str4 + "\n\nCorreção: " + str5;
                   // E4 leaves everything untouched: pending file, database and grid. The note
                   // stays pending for a later query.
@@ -402,7 +402,7 @@ namespace nota
                 {
                   string str3 = dataSet.Tables["MensagemRetorno"].Rows[0]["Codigo"].ToString();
                   string str4 = dataSet.Tables["MensagemRetorno"].Rows[0]["Mensagem"].ToString();
-                  string str5 = dataSet.Tables["MensagemRetorno"].Rows[0]["Correcao"].ToString();
+                  string str5 = dataSet.Tables["MensagemRetorno"].Columns.Contains("Correcao") ? dataSet.Tables["MensagemRetorno"].Rows[0]["Correcao"].ToString() : "";
                   msg_erro = "Código: " + str3 + "\n\nMensagem: " + str4 + "\n\nCorreção: " + str5;
                   if (str3 != "E4")
                   {
@@ -675,10 +675,9 @@ namespace nota
                 {
                   numero_RPS = strArray[1];
                   str2 = strArray[2];
-                  // RPS_enviando is taken from the returned NFS-e number, so the UPDATE and grid
-                  // lookup key on that value. A non-numeric part throws, and the empty catch drops
-                  // it silently.
-                  RPS_enviando = Convert.ToInt32(numero_RPS);
+                  // The returned NFS-e number must be numeric. A non-numeric part throws, and the
+                  // empty catch drops it silently.
+                  Convert.ToInt32(numero_RPS);
                   str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                   long num4 = comandosSql.RetornaUpdate(str1);
                   rps_protocolado = RPS_enviando;
@@ -738,7 +737,7 @@ namespace nota
                   {
                     string str3 = dataSet.Tables["MensagemRetorno"].Rows[index]["Codigo"].ToString();
                     string str4 = dataSet.Tables["MensagemRetorno"].Rows[index]["Mensagem"].ToString();
-                    str6 = dataSet.Tables["MensagemRetorno"].Rows[index]["Correcao"].ToString();
+                    str6 = dataSet.Tables["MensagemRetorno"].Columns.Contains("Correcao") ? dataSet.Tables["MensagemRetorno"].Rows[index]["Correcao"].ToString() : "";
                     stringList.Add(str3 + "-" + str4 + " " + str6);
                   }
                   str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '" + string.Join(Environment.NewLine, (IEnumerable<string>) stringList).Replace("'", "''") + "', numero=-1 WHERE modelo_nota=12 AND nota=" + RPS_enviando.ToString() + " AND empresa_id= " + Empresa.ToString();
@@ -752,7 +751,7 @@ namespace nota
                     dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) string.Join(Environment.NewLine, (IEnumerable<string>) stringList);
                   }
                   else
-                    Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
+                    Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", string.Join(Environment.NewLine, (IEnumerable<string>) stringList), ToolTipIcon.Error);
                   tentar_novamente = false;
                   break;
                 }
