@@ -241,6 +241,7 @@ namespace nota
                     if (File.Exists(mesExCompacto)) File.Delete(mesExCompacto);
                     using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
                     {
+                        resultado = true;
                         for (int i = 0; i < NCarquivos; i++)
                         {
                             try
@@ -255,8 +256,7 @@ namespace nota
                                 break;
                             }
                         }
-                        zip.Save(mesExCompacto);
-                        resultado = true;
+                        if (resultado) zip.Save(mesExCompacto);
                     }
                     if (resultado)
                     {
@@ -328,7 +328,7 @@ namespace nota
                 if (tentar_novamente)
                 {
                     protocolou = false;
-                    this.ConsultaLote();
+                    if (i < tentativas) this.ConsultaLote();
                 }
                 else
                 {
