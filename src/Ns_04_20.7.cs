@@ -492,6 +492,8 @@ namespace nota
             grid_monitoracao.EndEdit();
             // Reads nota from CurrentRow, not from e.RowIndex, and converts it before the column
             // is checked. A DBNull value throws even for columns that do nothing.
+            if (e.ColumnIndex < 0 || grid_monitoracao.CurrentRow == null)
+                return;
             int nota = Convert.ToInt32(Convert.ToInt32(grid_monitoracao.CurrentRow.Cells["nota"].Value));
 
             switch (grid_monitoracao.Columns[e.ColumnIndex].Name)
