@@ -251,8 +251,8 @@ namespace nota
 
                             if (pedido > 1)
                             {
-                                txtPesqNFs.Text = (Convert.ToInt32(dtPedido.Rows[0]["nota"]) - 1).ToString();
-                                txtPesqPedido_PreviewKeyDown(txtPesqNFs, new PreviewKeyDownEventArgs(Keys.Return));
+                                txtPesqDPS.Text = (Convert.ToInt32(dtPedido.Rows[0]["nota"]) - 1).ToString();
+                                txtPesqPedido_PreviewKeyDown(txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Return));
                             }
                             else
                             {
@@ -267,9 +267,9 @@ namespace nota
                                 try
                                 {
                                     pedido = Convert.ToInt32(dtPedido.Rows[0]["nota"]) + 1;
-                                    txtPesqNFs.Text = (Convert.ToInt32(dtPedido.Rows[0]["nota"]) + 1).ToString();
-                                    txtPesqNFs.Text = pedido.ToString();
-                                    txtPesqPedido_PreviewKeyDown(txtPesqNFs, new PreviewKeyDownEventArgs(Keys.Return));
+                                    txtPesqDPS.Text = (Convert.ToInt32(dtPedido.Rows[0]["nota"]) + 1).ToString();
+                                    txtPesqDPS.Text = pedido.ToString();
+                                    txtPesqPedido_PreviewKeyDown(txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Return));
                                 }
                                 catch
                                 {
