@@ -13,6 +13,7 @@ namespace nota
     {
         public string MontaDanfeGeral(int tipo_relatorio)
         {
+            Ns_01_40 BASEnota = null;
             try
             {
                 // The customer (tomador) is required because most customer parameters below read
@@ -26,7 +27,7 @@ namespace nota
                 }
 
 
-                var BASEnota = new Ns_01_40();
+                BASEnota = new Ns_01_40();
                 BASEnota.Database.Tables["nota"].SetDataSource(dtRPS);
 
                 crPre.ShowPrintButton = true;
@@ -204,6 +205,8 @@ namespace nota
                     CrExportOptions.DestinationOptions = CrDiskFileDestinationOptions;
                     CrExportOptions.FormatOptions = CrFormatTypeOptions;
                     BASEnota.Export();
+                    BASEnota.Close();
+                    BASEnota.Dispose();
                     return caminho;
 
                 }
@@ -214,6 +217,11 @@ namespace nota
             {
                 // Errors are logged under the label "MontaPreDanfe()", not this method's name, so
                 // search the log by that label.
+                if (BASEnota != null)
+                {
+                    BASEnota.Close();
+                    BASEnota.Dispose();
+                }
                 SQLPadrao.relata_erros(this.Name, erro.Message, "MontaPreDanfe()", erro.StackTrace);
                 MessageBox.Show(erro.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return "";
@@ -258,6 +266,9 @@ namespace nota
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(gridKeyPress);
+                e.Control.PreviewKeyDown -= new PreviewKeyDownEventHandler(gridKeyDown);
+                e.Control.Validating -= new CancelEventHandler(gridEditValidating);
                 e.Control.KeyPress += new KeyPressEventHandler(gridKeyPress);
                 e.Control.PreviewKeyDown += new PreviewKeyDownEventHandler(gridKeyDown);
                 e.Control.Validating += new CancelEventHandler(gridEditValidating);
@@ -275,7 +286,7 @@ namespace nota
                         // A blank value is replaced with "0,00" before the edit is committed. Any
                         // failure from EndEdit is ignored so the description and validation below
                         // still run.
-                        if (String.IsNullOrEmpty(gridServicos.CurrentRow.Cells["colValor"].Value.ToString().Trim()))
+                        if (String.IsNullOrEmpty(Convert.ToString(gridServicos.CurrentRow.Cells["colValor"].Value).Trim()))
                         {
                             gridServicos.CurrentRow.Cells["colValor"].Value = "0,00";
                         }
