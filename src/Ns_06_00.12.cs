@@ -213,11 +213,12 @@ namespace nota {
                                                 " AND pedido = " + dtPedido.Rows[0]["pedido"]);
                         }
 
-                        // dtPedido.Rows[0] is read here even when the check above found no rows,
-                        // so an empty order table throws at this point. The estorno instance is
+                        // The caixa is taken from the linked order when there is one; otherwise the
+                        // current caixa_id is kept. The estorno instance is
                         // built only for its constructor, which performs the reversal for this DPS
                         // and caixa.
-                        caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
+                        if (dtPedido.Rows.Count > 0)
+                            caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         estorno estorno = new estorno("Ns_06_00", this.txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
                     } else {
                         MessageBox.Show("Falha ao cancelar NFS-e.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -258,7 +259,7 @@ namespace nota {
         /// Fills the intermediary block from the picked record. Text fields lose accents and
         /// special characters before display, and the municipality code goes into the city label's
         /// Tag for later use. Cancelling the dialog leaves drRetorno null and changes nothing.
-        /// Convert.ToInt32 throws on an empty plano_pagamento.
+        /// An empty plano_pagamento is taken as 0.
         /// </summary>
         private void btnPesqIntermed_Click(object sender, EventArgs e) {
             ge_63_00 = new Ge_63_00(this.Name);
@@ -283,7 +284,7 @@ namespace nota {
                 lblUFIntermed.Text = ge_63_00.drRetorno["estado"].ToString();
                 lblCompementoIntermed.Text = ge_63_00.drRetorno["complemento"].ToString();
                 lblRegimeIntermed.Text = VerificaRegime(ge_63_00.drRetorno["tipo_empresa"].ToString());
-                plano_pagto_cliente = Convert.ToInt32(ge_63_00.drRetorno["plano_pagamento"].ToString());
+                plano_pagto_cliente = string.IsNullOrEmpty(ge_63_00.drRetorno["plano_pagamento"].ToString().Trim()) ? 0 : Convert.ToInt32(ge_63_00.drRetorno["plano_pagamento"].ToString());
                 ChamandoValidacao_Validating(new object(), new CancelEventArgs());
             }
         }
