@@ -129,7 +129,7 @@ namespace nota
             "200047-Bares e Restaurantes, observado o art. 275 da Lei Complementar nº 214, de 2025.",
             "200048-Hotelaria, Parques de Diversão e Parques Temáticos, observado o art. 281 da Lei Complementar nº 214, de 2025.",
             "200049-Transporte coletivo de passageiros rodoviário, ferroviário e hidroviário intermunicipais e interestaduais, observado o art. 286 da Lei Complementar nº 214, de 2025.",
-            "200450-Serviços de transporte aéreo regional coletivo de passageiros ou de carga, observado o art. 287 da Lei Complementar nº 214, de 2025.",
+            "200050-Serviços de transporte aéreo regional coletivo de passageiros ou de carga, observado o art. 287 da Lei Complementar nº 214, de 2025.",
             "200051-Agências de Turismo, observado o art. 289 da Lei Complementar nº 214, de 2025.",
             resources.GetString("cbClassCBSIBS.Items41"),
             "210001-Redutor social aplicado uma única vez na alienação de bem imóvel residencial novo, observado o art. 259 da Lei Complementar nº 214, de 2025.",
