@@ -454,8 +454,8 @@ namespace nota
                 lblComplementoTomador.Text = ge_63_00.drRetorno["complemento"].ToString();
                 lblTipoRegime.Text = VerificaRegime(ge_63_00.drRetorno["tipo_empresa"].ToString());
 
-                // Convert.ToInt32 on the text throws if the customer row has an empty plan.
-                plano_pagto_cliente = Convert.ToInt32(ge_63_00.drRetorno["plano_pagamento"].ToString());
+                // An empty plan on the customer row is taken as 0.
+                plano_pagto_cliente = string.IsNullOrEmpty(ge_63_00.drRetorno["plano_pagamento"].ToString().Trim()) ? 0 : Convert.ToInt32(ge_63_00.drRetorno["plano_pagamento"].ToString());
                 // When the option is off, the service location follows the customer; when on, it
                 // follows the issuing company in drEmitente.
                 if (!ckCidadePrest.Checked)
@@ -557,7 +557,7 @@ namespace nota
 			xmlTW.WriteElementString("cod_trib_municipal", txtCodTribMunicipal.Text.Trim());
 			xmlTW.WriteElementString("codServico", txtCodServicoPadrao.Text.Trim());
 			xmlTW.WriteElementString("DescServico", txtDescServPadrao.Text.Trim());
-			xmlTW.WriteElementString("id_servico", txtCodServicoPadrao.Tag.ToString().Trim());
+			xmlTW.WriteElementString("id_servico", Convert.ToString(txtCodServicoPadrao.Tag).Trim());
 			xmlTW.WriteElementString("nbs", nbs_padrao);
 			xmlTW.WriteElementString("ISS", txtISSPadrao.Text.Trim()); 
             xmlTW.WriteElementString("IRRF", txtIRRFPadrao.Text.Trim());
