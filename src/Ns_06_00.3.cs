@@ -294,7 +294,7 @@ namespace nota
                                 string[] codigo = campos[0].Split('-');
                                 var resultCodServicos = dtCodigosServicos.Select("codigo = '" + codigo[0] + "'");
 
-                                NovaServAtiv["servico"] = resultCodServicos[0]["codigo"]?.ToString() + " - " + resultCodServicos[0]["descricao"]?.ToString();
+                                NovaServAtiv["servico"] = resultCodServicos.Length > 0 ? resultCodServicos[0]["codigo"]?.ToString() + " - " + resultCodServicos[0]["descricao"]?.ToString() : campos[0];
                                 NovaServAtiv["valor_imposto"] = campos[1];
 
                                 // The municipal value is the third field; an entry without it
@@ -530,7 +530,7 @@ namespace nota
 
         private void gridServAtividade_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (gridServAtividade.Columns[e.ColumnIndex].Name == "colExcluirAtivServ")
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && bsServAtividade.Current != null && gridServAtividade.Columns[e.ColumnIndex].Name == "colExcluirAtivServ")
             {
                 ((DataRowView)bsServAtividade.Current).Delete();
             }
