@@ -116,13 +116,13 @@ namespace nota
                             nota_sequencia + ", '', '" + (txtDescServico.Text.Trim().Length > 1000 ? txtDescServico.Text.Replace("'", "''").Trim().Substring(0, 1000) : txtDescServico.Text.Replace("'", "''").Trim()) + "¥" + txtCodigoObra.Text.Trim().Replace("'", "''") + "¥" + txtInscrImob.Text.Trim().Replace("'", "''") + "', " +
                             ConverteValor(txtAliquotaCSLL.Text) + ", " + uso_nfse_nacional + ", false, '" + DateTime.Now + "', " +
                             cbISSRetido.Text.Substring(0, 1) + ", '" +
-                            cbUFPrestacao.Text + "¢" +
-                            cbCidadePrestacao.Text + "', 0, " +
+                            cbUFPrestacao.Text.Replace("'", "''") + "¢" +
+                            cbCidadePrestacao.Text.Replace("'", "''") + "', 0, " +
                             0 + ", " + ConverteValor(txtTotalRetencoes.Text) + ", " + ConverteValor(txtValorLiquido.Text) + ", " +
                             ConverteValor(txtDescIncondicionado.Text) + ", " + ConverteValor(txtDescCondicionado.Text) + ", " + ConverteValor(txtValorISSRetido.Text) + ", " +
                             uso_nfse_nacional + ", 0, '" + txtSerie.Text.Replace("'", "''") + "', '" +
                             cbOpcSimplesPadrao.Text.Substring(0, 1) + "', '" + tipo_op + "', 0, '', '" +
-                            cbUFIncIBS.Text + "|" + cbCidadeIncIBS.Text + "', " +
+                            cbUFIncIBS.Text.Replace("'", "''") + "|" + cbCidadeIncIBS.Text.Replace("'", "''") + "', " +
                             ConverteValor(txtBaseCalculo.Text) + ", 0, '" +
                             DateTime.Now.TimeOfDay + "', '" + dtCompetencia.Value + "', '" + dtEmissao.Value + "', " + pedido + ", '" + numero_nfse + "')";
                     }
@@ -164,11 +164,11 @@ namespace nota
                        ", ii = " + ConverteValor(txtAliquotaCSLL.Text) + /*Aliquota do ii recebe acliquota do csll - na explicação da situação tributária - COFINS*/
                        ", Csll = " + ConverteValor(txtValorCSLL.Text) +
                        ", di = " + cbTribISSNPadrao.Text.Substring(0, 1) + // Indicador de imoveis
-                       ",inscricao_estadual_t = '" + cbUFIncIBS.Text + "|" + cbCidadeIncIBS.Text +
+                       ",inscricao_estadual_t = '" + cbUFIncIBS.Text.Replace("'", "''") + "|" + cbCidadeIncIBS.Text.Replace("'", "''") +
                        "', servico = " + ConverteValor(txtTotalServico.Text) +
                        ", recibo_nfe = '" + txtChavesubst.Text.Trim().Replace("'", "''") +
                        "', local_embarque = '" + (txtDescServico.Text.Trim().Length > 1000 ? txtDescServico.Text.Replace("'", "''").Trim().Substring(0, 1000) : txtDescServico.Text.Replace("'", "''").Trim()) + "¥" + txtCodigoObra.Text.Trim().Replace("'", "''") + "¥" + txtInscrImob.Text.Trim().Replace("'", "''") +
-                       "', telefone = '" + cbUFPrestacao.Text + "¢" + cbCidadePrestacao.Text +
+                       "', telefone = '" + cbUFPrestacao.Text.Replace("'", "''") + "¢" + cbCidadePrestacao.Text.Replace("'", "''") +
                        "', sequencia_duplicata = " + intermediario_id +
                        ", serie = " + Convert.ToInt32(txtSerie.Text.Trim()) +
                        " WHERE record_id = " + dtRPS.Rows[0]["record_id"];
@@ -248,7 +248,7 @@ namespace nota
                                    "pis, produto, produto_id, quantidade, status, tabela, teto, tipo, tipo_produto, unidade, unidade_nro, " +
                                    "unitario, uso)" +
                                    " VALUES(false, 0, '5101', '" + dtServicos.Rows[i]["Codigo_servico"].ToString().Replace("'", "''") + "', 0, 0, false, 0, 0, " + Empresa + ", " + dtServicos.Rows[i]["Estoque_id"] +
-                                   ", 0, 0, 0, " + (i + 1) + ", '', '', 0, '', false, " + pedido + ", 0, '" + dtServicos.Rows[i]["Produto"].ToString().Replace("'", "''") + "', " + dtServicos.Rows[i]["estoque_id"] + ", " + dtServicos.Rows[i]["quantidade"] +
+                                   ", 0, 0, 0, " + (i + 1) + ", '', '', 0, '', false, " + pedido + ", 0, '" + dtServicos.Rows[i]["Produto"].ToString().Replace("'", "''") + "', " + dtServicos.Rows[i]["estoque_id"] + ", " + ConverteValor(dtServicos.Rows[i]["quantidade"].ToString()) +
                                    ", true, 1, 0, 1, 3, '" + dtServicos.Rows[i]["unidade"] + "', " + dtServicos.Rows[i]["unidade_nro"] + ", " + ConverteValor(dtServicos.Rows[i]["valor"].ToString()) + ", 1)";
                                     listaSQLsSalvar.Add(sql);
                                 }
@@ -450,7 +450,7 @@ namespace nota
                         listaSQLsSalvar.Add("INSERT INTO centro_custo_m(" +
                         "empresa_id, auxiliar, auxiliar_c, valor, data, nrocomum, tipo, id_pedido, quantidade, pedido, nota, uso, modelo_nota, id_seq, item_pedido, situacao)" +
                         "\tVALUES (" + Empresa + "," + dtCentroCusto.Rows[x]["auxiliar"] + "," + dtCentroCusto.Rows[x]["auxiliar_conta"] + "," + Convert.ToDecimal(dtCentroCusto.Rows[x]["valor"]).ToString("n2").Replace(".", "").Replace(",", ".") +
-                         ",'" + dtEmissao.Value.ToString("dd/MM/yyyy") + "'," + nota_sequencia + ",3" + ",0" + ",1" + "," + txtPedido.Text + "," + txtDPS.Text + ",39,39,0,1,false);");
+                         ",'" + dtEmissao.Value.ToString("dd/MM/yyyy") + "'," + nota_sequencia + ",3" + ",0" + ",1" + "," + pedido + "," + numero_nfse + ",39,39,0,1,false);");
                     }
 
                     listaSQLsSalvar.Add(AtualizaParametro(19, caixa_movimento_sequencia));
