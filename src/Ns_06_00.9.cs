@@ -447,7 +447,7 @@ namespace nota
                                 string objeto = IBSCBS.GetElementsByTagName("CST")[0].InnerText;
                                 for (int l = 0; l < cbCstIBSCBS.Items.Count; l++)
                                 {
-                                    if (cbCstIBSCBS.Items[l].ToString().Substring(0, 1) == objeto)
+                                    if (cbCstIBSCBS.Items[l].ToString().StartsWith(objeto + "-", StringComparison.Ordinal))
                                     {
                                         cbCstIBSCBS.SelectedIndex = l;
                                     }
@@ -460,7 +460,7 @@ namespace nota
                                 string objeto = gIBSCBS.GetElementsByTagName("cClassTrib")[0].InnerText;
                                 for (int l = 0; l < cbClassCBSIBS.Items.Count; l++)
                                 {
-                                    if (cbClassCBSIBS.Items[l].ToString().Substring(0, 1) == objeto)
+                                    if (cbClassCBSIBS.Items[l].ToString().StartsWith(objeto + "-", StringComparison.Ordinal))
                                     {
                                         cbClassCBSIBS.SelectedIndex = l;
                                     }
