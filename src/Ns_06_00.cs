@@ -320,9 +320,9 @@ namespace nota
                 {
                     case true:
 
-                        // With 13 entries the reads of array[13] and array[14] below fall outside
-                        // the array; only IBS and CBS guard their reads, so the other accounts
-                        // need at least 15 '|'-separated values to load.
+                        // With 13 or 14 entries array[13] and array[14] may be missing; they join
+                        // the id list only when present, and IBS and CBS fall back to empty
+                        // accounts when their values are absent.
                         if (array.Length >= 13)
                         {
                             DataTable dt1 = new DataTable();
@@ -332,7 +332,7 @@ namespace nota
                             // Entries 7 to 14 are read as record ids in the diversos table, while
                             // entries 0 to 8 are read as account auxiliaries; positions 7 and 8
                             // serve both roles.
-                            string ids = array[7] + "," + array[8] + "," + array[9] + "," + array[10] + "," + array[11] + "," + array[12] + "," + array[13] + "," + array[14];
+                            string ids = array[7] + "," + array[8] + "," + array[9] + "," + array[10] + "," + array[11] + "," + array[12] + (array.Length > 13 ? "," + array[13] : "") + (array.Length > 14 ? "," + array[14] : "");
 
                             DataTable dt2 = new DataTable();
                             dt2.Merge(ConsultaSQL.RetornaDataSet("SELECT * from diversos WHERE record_id in(" + ids + ")").Tables[0], true, MissingSchemaAction.Add);
