@@ -259,6 +259,8 @@ namespace nota
                         this.gridImportacaoAdicioanis.EndEdit();
                         for (int i = 0; i < this.dtAdicoesImp.Rows.Count; i++)
                         {
+                            if (this.dtAdicoesImp.Rows[i].RowState == DataRowState.Deleted)
+                                continue;
                             if (string.IsNullOrEmpty(this.dtAdicoesImp.Rows[i]["nAdicao"].ToString()))
                                 throw new Exception("Informar o número da adição");
                             if (string.IsNullOrEmpty(this.dtAdicoesImp.Rows[i]["nSeqAdicC"].ToString()))
