@@ -116,15 +116,15 @@ namespace nota
         }
 
         /// <summary>
-        /// Returns false only when the customer's pais_id text is exactly "31"; every other value
+        /// Returns false when the customer's pais_id text is exactly "31"; every other value
         /// returns true. The lookup is keyed on the order screen's txtCgc and uses addresses with
         /// tipo_endereco = 1. Single quotes are doubled so the text stays inside the SQL literal.
-        /// If no row comes back, Rows[0] throws.
+        /// If no row comes back, it returns false.
         /// </summary>
         public bool VerificaExtrangeiro()
         {
             DataTable dt = ConsultaSQL.RetornaDataSet("SELECT e.pais_id FROM diversos_enderecos de, diversos d, estados e WHERE d.record_id = de.empresa_id AND e.uf = de.estado AND tipo_endereco = 1 AND d.cgc_cic = '" + financeiro.Ge_23_23.ge_23_00.txtCgc.Text.Replace("'", "''") + "'").Tables[0];
-            if (dt.Rows[0]["pais_id"].ToString() == "31")
+            if (dt.Rows.Count == 0 || dt.Rows[0]["pais_id"].ToString() == "31")
                 return false;
             else
                 return true;
