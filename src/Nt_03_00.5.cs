@@ -377,7 +377,12 @@ namespace nota
                                 // The message row is found by its "item" key, read from the grid,
                                 // and the first match is handed to the editor as drItem. The
                                 // filter is built as text, so the key is inserted without quotes.
-                                DataRow[] dr = dsConfig.dtMensagens.Select("item = " + gridMsgCFOP.CurrentRow.Cells["item"].Value?.ToString());
+                                string itemMsg = gridMsgCFOP.CurrentRow.Cells["item"].Value?.ToString();
+                                if (string.IsNullOrEmpty(itemMsg))
+                                    break;
+                                DataRow[] dr = dsConfig.dtMensagens.Select("item = " + itemMsg);
+                                if (dr.Length == 0)
+                                    break;
                                 var f = new Pa_15_00();
                                 // The shared text editor is reduced to editing and saving a single
                                 // message. Document panels, open, new, font, align and preview are
