@@ -613,9 +613,10 @@ namespace nota
                     {
                         MessageBox.Show(ex.Message, "Atenção!", MessageBoxButtons.OK,
                                          MessageBoxIcon.Error);
-                        // Close does not return from this method, so the focus and pedido-loading
-                        // steps below still run after a failed check.
+                        // Close does not return from this method, so the method returns here to
+                        // skip the focus and pedido-loading steps below after a failed check.
                         this.Close();
+                        return;
                     }
                     txtPedido.Focus();
 
@@ -660,6 +661,7 @@ namespace nota
                 MessageBox.Show("Nota fiscal não configurada corretamente!\n" + mensagensErro, "Atenção!", MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                 this.Close();
+                return;
             }
             // The formats use the configured decimal places; for example 3 gives "N3", shown as
             // 1.234,568 in the Brazilian locale.
