@@ -52,6 +52,11 @@ namespace nota
                         this.Enabled = false;
                     }
                 }
+                if (dtErrosXML.Rows.Count > 0)
+                {
+                    gerando_documento = false;
+                    btnGerarNFe.Enabled = true;
+                }
             }
             else if (btnGerarNFe.Text == "Estornar NFC-e")
             {
@@ -70,6 +75,11 @@ namespace nota
                         if (!dt.libera) throw new Exception("Somente o gerente pode estornar um pedido cujo financeiro esteja fechado!");
                     }
                     this.MontaEstorno();
+                    if (!aut_fechar_tela)
+                    {
+                        gerando_documento = false;
+                        btnGerarNFe.Enabled = true;
+                    }
                 }
                 catch (System.Exception ex)
                 {
@@ -77,6 +87,8 @@ namespace nota
                     // throws.
                     sqlPadrao.relata_erros(this.Name, ex.Message, "btnGerarNFe_Click()", ex.StackTrace);
                     MessageBox.Show(ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    gerando_documento = false;
+                    btnGerarNFe.Enabled = true;
                 }
             }
             else if (btnGerarNFe.Text == "Cancelar NFCe")
@@ -99,6 +111,8 @@ namespace nota
                 {
                     sqlPadrao.relata_erros(this.Name, ex.Message, "btnGerarNFe_Click()", ex.StackTrace);
                     MessageBox.Show(ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    gerando_documento = false;
+                    btnGerarNFe.Enabled = true;
                 }
             }
         }
