@@ -877,9 +877,12 @@ namespace nota
                 cbPresencaConsumidor.SelectedIndex = Convert.ToInt32(deta[3]);
                 cbDataSaida.SelectedIndex = Convert.ToInt32(deta[4]);
                 ckGerarFinanceiro.Checked = Convert.ToBoolean(deta[5]);
-                ckCalculosManuais.Checked = Convert.ToBoolean(deta[6]);
-                if (ckCalculosManuais.Checked)
-                  ckCalculosManuais_Click(ckCalculosManuais, new EventArgs());
+                if (deta.Length > 6)
+                {
+                  ckCalculosManuais.Checked = Convert.ToBoolean(deta[6]);
+                  if (ckCalculosManuais.Checked)
+                    ckCalculosManuais_Click(ckCalculosManuais, new EventArgs());
+                }
               }
               break;
           }
