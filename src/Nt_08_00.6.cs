@@ -218,6 +218,7 @@ namespace nota
             total_icms_mono_retencao = 0;
             total_qBCMonoRet = 0;
             total_icms_mono_ret_ant = 0;
+            total_peso = 0;
 
             total_imposto_seletivo = 0;
             total_ibs = 0;
@@ -269,9 +270,8 @@ namespace nota
                 total_seguro += Convert.ToDecimal(dsNotas.Rows[i]["item_seguro"]);
                 total_outras += Convert.ToDecimal(dsNotas.Rows[i]["item_outras"]);
                 total_desconto += Convert.ToDecimal(dsNotas.Rows[i]["desconto"]);
-                // total_peso is not reset at the start of this method, so each call adds the item
-                // weights again on top of the previous value. Only LimpaDados with campos_gerais
-                // sets it back to 0.
+                // total_peso is reset at the start of this method, so each call sums the item
+                // weights afresh. LimpaDados with campos_gerais also sets it back to 0.
                 total_peso += Convert.ToDecimal(dsNotas.Rows[i]["peso"]);
                 gridTotalII += Convert.ToDecimal(dsNotas.Rows[i]["imp_vii"]);
                 valor_total_icms_desonerado += Convert.ToDecimal(dsNotas.Rows[i]["vICMSDeson"]);
