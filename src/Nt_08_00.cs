@@ -433,7 +433,7 @@ namespace nota
         private void txtCFOP_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // An empty CFOP is replaced by the configured default and validated again; if that
-            // default is also empty the method calls itself without end.
+            // default is also empty the field is left empty.
             if (String.IsNullOrEmpty(txtCFOP.Text.Trim()) == false)
             {
                 DataTable dtCFOP = RetornaDescCFOP();
@@ -470,7 +470,8 @@ namespace nota
             else
             {
                 txtCFOP.Text = Configuracoes.Cfop_padrao;
-                txtCFOP_Validating(sender, e);
+                if (String.IsNullOrEmpty(txtCFOP.Text.Trim()) == false)
+                    txtCFOP_Validating(sender, e);
             }
         }
 
