@@ -193,9 +193,9 @@ namespace nota
                 // chose. Both combo values contribute only their first character as a code.
                 nf_e.eventoTransportadora(txtChaveAcessoTransp.Text.Trim(), 1, txtCondUsoTransp.Text.Trim(), txtCNPJTransp.Text, txtCNPJAutTransp.Text.Trim(), cbTipoAutTransp.Text.Substring(0, 1), cbAutorEventoTransp.Text.Substring(0, 1));
 
-                // The reply is parsed only when the event call reports success. It assumes
-                // infEvento exists with at least one row, and anything else throws out of this
-                // handler.
+                // The reply is parsed only when the event call reports success. A reply without
+                // infEvento shows the batch-level status, or the raw reply when that is missing
+                // too.
                 if(nf_e.sucesso_cancelamento_eventos)
                 {
                     DataSet dsXmlRetorno = new DataSet();
@@ -205,7 +205,11 @@ namespace nota
 
                     // 135 is the only status treated as registered. Any other status shows the
                     // reply's reason text and keeps the fields for another try.
-                    if(dsXmlRetorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135")
+                    if(!dsXmlRetorno.Tables.Contains("infEvento"))
+                    {
+                        MessageBox.Show(dsXmlRetorno.Tables.Contains("retEnvEvento") ? dsXmlRetorno.Tables["retEnvEvento"].Rows[0]["cStat"].ToString() + " - " + dsXmlRetorno.Tables["retEnvEvento"].Rows[0]["xMotivo"].ToString() : nf_e.vStrXmlRetorno.Trim(), "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else if(dsXmlRetorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135")
                     {
                         MessageBox.Show("Evento registrado com sucesso!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         txtNumeroNotaTransp.Clear();
@@ -267,7 +271,7 @@ namespace nota
                     // company. The second query only tells whether a stored XML already exists.
                     DataTable dtNota = sql.RetornaDataSet(@"SELECT Cast(n.hora_saida as interval) As hora_saida, n.* ,d.nome FROM nota n , diversos d WHERE n.cliente_id =d.record_id 
                                                                 AND n.empresa_id = " + Empresa.ToString() + @" AND n.uso = 6 AND n.modelo_nota = 9 and n.nota = " + numeroNota.ToString() + @" ORDER BY n.nota").Tables[0];
-                    DataTable dtXml = sql.RetornaDataSet(@"SELECT nota, xml,situacao FROM atividade_economica WHERE empresa_id = " + Empresa.ToString() + @" 
+                    DataTable dtXml = sql.RetornaDataSet(@"SELECT record_id, nota, xml,situacao FROM atividade_economica WHERE empresa_id = " + Empresa.ToString() + @" 
                                                                 and nota = " + numeroNota.ToString() + " AND uso = 6 AND modelo_nota = 9").Tables[0];
 
                     if(dtNota.Rows.Count > 0)
@@ -314,15 +318,9 @@ namespace nota
                                 return;
                             }
 
-                            // Any stored XML for this note is removed before the insert, so each
-                            // note keeps a single archive row. The delete runs before the dates
-                            // are parsed, so if the insert then fails, the note is left with no
-                            // stored XML.
-                            if(dtXml.Rows.Count > 0)
-                            {
-                                rt = sql.RetornaUpdate("DELETE FROM atividade_economica WHERE uso = 6 AND modelo_nota = 9 AND empresa_id  = " + Empresa.ToString() + " AND nota = " + dtNota.Rows[0]["nota"]?.ToString());
-                            }
-
+                            // Any stored XML for this note is removed after the insert succeeds,
+                            // so each note keeps a single archive row and a failed insert leaves
+                            // the previous one in place.
                             dtNotaEmissao = dsXmlRetorno.Tables["ide"].Rows[0]["dhEmi"].ToString();
                             dtProtocolo = dsXmlRetorno.Tables["infProt"].Rows[0]["dhRecbto"].ToString();
                             // The XML is stored with status 8, the same value the verification tab
@@ -337,6 +335,11 @@ namespace nota
 
                             if(rt > 0)
                             {
+                                for(int i = 0; i < dtXml.Rows.Count; i++)
+                                {
+                                    sql.RetornaUpdate("DELETE FROM atividade_economica WHERE empresa_id = " + Empresa.ToString() + " AND record_id = " + dtXml.Rows[i]["record_id"]?.ToString());
+                                }
+
                                 MessageBox.Show("XML gravado com sucesso", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 btn_localizar_consulta_Click(new object(), new EventArgs());
                             }
@@ -397,10 +400,11 @@ namespace nota
             // For each listed row, look up the same invoice number among the status 27 rows and
             // the status 8 rows. When both exist, the status 27 row is deleted from
             // atividade_economica and only the status 8 row is shown. A number with only one kind
-            // of row shows that row. An invoice with several rows in the query is visited once per
-            // row, so it can be imported into dtVerArquivos more than once.
+            // of row shows that row. Rows are ordered by number, so an invoice with several rows in
+            // the query is visited only once.
             for(int i = 0; i < dtAtividade.Rows.Count; i++)
             {
+                if(i > 0 && dtAtividade.Rows[i]["nota"].Equals(dtAtividade.Rows[i - 1]["nota"])) continue;
                 // The filter uses the raw invoice number, so this relies on nota being numeric. A
                 // null value gives "nota = ", which makes Select throw.
                 DataRow[] dr = dtViewProt.ToTable().Select(@"nota = " + dtAtividade.Rows[i]["nota"]?.ToString() + @" AND situacao = 27");
@@ -496,12 +500,17 @@ namespace nota
                 MessageBox.Show("Digite um número de nota!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            int numeroNota;
+            if(!int.TryParse(txtNFeConc.Text.Trim(), out numeroNota))
+            {
+                MessageBox.Show("Digite um número de nota!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             comandos_sql sql = new comandos_sql();
             DataTable dtNota = new DataTable();
 
             // The join with pedido (uso 1) means a note without a matching order is reported as
-            // not found. A non-numeric number makes Convert.ToInt32 throw, because this method has
-            // no try block.
+            // not found. A non-numeric number is reported before the query runs.
             dtNota.Merge(sql.RetornaDataSet(@"SELECT n.nota, n.nfe_chave_acesso, n.protocolo_nfe, d.cgc_cic, d.nome, n.cliente_id 
                         FROM nota n, diversos d, pedido p 
                         WHERE  n.pedido = p.pedido AND p.uso = 1 
@@ -509,7 +518,7 @@ namespace nota
                         AND n.cliente_id = d.record_id 
                         AND n.empresa_id = " + Empresa.ToString() + @" 
                         AND n.uso = 6 
-                        AND n.modelo_nota = 9  AND n.nota =" + Convert.ToInt32(txtNFeConc.Text).ToString() + @" ORDER BY n.nota").Tables[0]);
+                        AND n.modelo_nota = 9  AND n.nota =" + numeroNota.ToString() + @" ORDER BY n.nota").Tables[0]);
 
             if(dtNota.Rows.Count > 0)
             {
