@@ -172,8 +172,9 @@ namespace nota
             // HOMOLOGACAO
 
             Bambiente = "2";
-            // In this homologation block, all fifteen shared states from 21 to 17 use the
-            // hom.sefazvirtual.fazenda.gov.br host.
+            // In this homologation block, states 21, 22 and 15 use the
+            // hom.sefazvirtual.fazenda.gov.br host, and the states from 27 to 17 use
+            // homologacao.nfe.sefazvirtual.rs.gov.br.
             Bversao = "3.10";
             tipo = "1";
 
@@ -191,18 +192,18 @@ namespace nota
             CriaLinhaWebService("21", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("27", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("16", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("53", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("32", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("25", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("33", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("24", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("11", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("14", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("42", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("28", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("17", "https://hom.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("27", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("16", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("53", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("32", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("25", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("33", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("24", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("11", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("14", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("42", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("28", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("17", "https://homologacao.nfe.sefazvirtual.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
 
             // RETORNO
 
@@ -319,9 +320,9 @@ namespace nota
 
             CriaLinhaWebService("35", "https://homologacao.nfe.fazenda.sp.gov.br/ws/nfestatusservico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("50", "https://homologacao.nfe.ms.gov.br/homologacao/services2/NfeStatusServico2", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("43", "https://homologacao.nfe.sefaz.rs.gov.br/ws/NfeConsulta/NfeConsulta2.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NfeInutilizacao2", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("41", "https://homologacao.nfe.fazenda.pr.gov.br/nfe/NFeInutilizacao3?wsdl", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("43", "https://homologacao.nfe.sefaz.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NfeStatus2", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("41", "https://homologacao.nfe.fazenda.pr.gov.br/nfe/NFeStatusServico3?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("13", "https://homnfe.sefaz.am.gov.br/services2/services/NfeStatusServico2", tipo, Bambiente, Bversao);
             CriaLinhaWebService("29", "https://hnfe.sefaz.ba.gov.br/webservices/NfeStatusServico/NfeStatusServico.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("23", "", tipo, Bambiente, Bversao);
@@ -466,7 +467,7 @@ namespace nota
             CriaLinhaWebService("41", "https://homologacao.nfe.fazenda.pr.gov.br/nfe/NFeRecepcaoEvento?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("13", "https://homnfe.sefaz.am.gov.br/services2/services/RecepcaoEvento", tipo, Bambiente, Bversao);
             CriaLinhaWebService("29", "https://hnfe.sefaz.ba.gov.br/webservices/sre/recepcaoevento.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("23", "https://nfe.sefaz.mt.gov.br/nfews/v2/services/RecepcaoEvento?wsdl", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("23", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("52", "https://homolog.sefaz.go.gov.br/nfe/services/v2/RecepcaoEvento?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("51", "https://homologacao.sefaz.mt.gov.br/nfews/v2/services/RecepcaoEvento?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("26", "https://nfehomolog.sefaz.pe.gov.br/nfe-service/services/RecepcaoEvento", tipo, Bambiente, Bversao);
@@ -543,11 +544,11 @@ namespace nota
             CriaLinhaWebService("35", "https://homologacao.nfe.fazenda.sp.gov.br/ws/nfeconsultaprotocolo4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("50", "https://hom.nfe.sefaz.ms.gov.br/ws/NFeConsultaProtocolo4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("43", "https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeConsulta/NfeConsulta4.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeAutorizacao4", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("41", "https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeAutorizacao4", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeConsultaProtocolo4", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("41", "https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeConsultaProtocolo4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("13", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("29", "", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("23", "https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeAutorizacao4?WSDL", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("23", "https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeConsultaProtocolo4?WSDL", tipo, Bambiente, Bversao);
             CriaLinhaWebService("52", "https://homolog.sefaz.go.gov.br/nfe/services/NFeConsultaProtocolo4?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("51", "https://homologacao.sefaz.mt.gov.br/nfews/v2/services/NfeConsulta4?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("26", "", tipo, Bambiente, Bversao);
@@ -588,7 +589,7 @@ namespace nota
             CriaLinhaWebService("23", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("52", "https://nfe.sefaz.go.gov.br/nfe/services/NFeAutorizacao4?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("51", "https://nfe.sefaz.mt.gov.br/nfews/v2/services/NfeAutorizacao4?wsdl", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("26", "https://nfe.sefaz.pe.gov.br/nfe-service/services/NfeAutorizacao?wsdl", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("26", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NFeAutorizacao4/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             // In 4.00 production, states 22 and 15 move to svrs.rs.gov.br for authorization,
             // return, status, voiding and events. State 21 stays on sefazvirtual.fazenda.gov.br.
@@ -685,13 +686,13 @@ namespace nota
 
             CriaLinhaWebService("35", "https://homologacao.nfe.fazenda.sp.gov.br/ws/nferetautorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("50", "https://hom.nfe.sefaz.ms.gov.br/ws/NFeRetAutorizacao4", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("43", "https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeAutorizacao4", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("41", "https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeAutorizacao4", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("43", "https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeRetAutorizacao4", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("41", "https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeRetAutorizacao4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("13", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("29", "", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("23", "https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeAutorizacao4?WSDL", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("52", "https://homolog.sefaz.go.gov.br/nfe/services/NFeAutorizacao4?wsdl", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("23", "https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeRetAutorizacao4?WSDL", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("52", "https://homolog.sefaz.go.gov.br/nfe/services/NFeRetAutorizacao4?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("51", "https://homologacao.sefaz.mt.gov.br/nfews/v2/services/NfeRetAutorizacao4?wsdl", tipo, Bambiente, Bversao);
             CriaLinhaWebService("26", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("21", "", tipo, Bambiente, Bversao);
@@ -900,7 +901,7 @@ namespace nota
             CriaLinhaWebService("35", "https://homologacao.nfe.fazenda.sp.gov.br/ws/nferecepcaoevento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("50", "https://hom.nfe.sefaz.ms.gov.br/ws/NFeRecepcaoEvento4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("43", "https://nfe-homologacao.sefazrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
-            CriaLinhaWebService("31", "https://nfe.fazenda.mg.gov.br/nfe2/services/NFeRecepcaoEvento4", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("31", "https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeRecepcaoEvento4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("41", "https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeRecepcaoEvento4", tipo, Bambiente, Bversao);
             CriaLinhaWebService("13", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("29", "", tipo, Bambiente, Bversao);
