@@ -360,6 +360,12 @@ namespace nota
                         SVCR_AutorizacaoH.nfeCabecMsgValue = SVCR_AutorizacaoH_cabeca;
                         SVCR_AutorizacaoH.Url = RetornaWebServiceScan(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "1", "2");
                     }
+                    else if(cVersaoDados == "4.00")
+                    {
+                        wsContRSAutoriza = new wsContRSAut400.NFeAutorizacao4();
+                        wsContRSAutoriza.ClientCertificates.Add(oCertificado);
+                        wsContRSAutoriza.Url = RetornaWebServiceScan(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "1", "2");
+                    }
                 }
                 else
                 {
@@ -544,6 +550,12 @@ namespace nota
                         SVCR_RetAutorizacaoH.ClientCertificates.Add(oCertificado);
                         SVCR_RetAutorizacaoH.nfeCabecMsgValue = SVCR_RetAutorizacaoH_cabeca;
                         SVCR_RetAutorizacaoH.Url = RetornaWebServiceScan(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "2", "2");
+                    }
+                    else if(cVersaoDados == "4.00")
+                    {
+                        wsContRSRetAutoriza400 = new wsContRSRetAut400.NFeRetAutorizacao4();
+                        wsContRSRetAutoriza400.ClientCertificates.Add(oCertificado);
+                        wsContRSRetAutoriza400.Url = RetornaWebServiceScan(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "2", "2");
                     }
                 }
                 else
