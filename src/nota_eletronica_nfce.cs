@@ -493,11 +493,11 @@ public string ErroRetorno { get; set; }
         CriaLinhaWebService("35", "https://homologacao.nfce.fazenda.sp.gov.br/ws/NFeConsultaProtocolo4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("50", @"https://homologacao.nfe.ms.gov.br/ws/NFeConsultaProtocolo4", retorno, ambiente, versao);
         CriaLinhaWebService("43", @"https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeConsulta/NfeConsulta4.asmx", retorno, ambiente, versao);
-        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeAutorizacao4", retorno, ambiente, versao);
-        CriaLinhaWebService("41", @"https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeAutorizacao4", retorno, ambiente, versao);
+        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeConsultaProtocolo4", retorno, ambiente, versao);
+        CriaLinhaWebService("41", @"https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeConsultaProtocolo4", retorno, ambiente, versao);
         CriaLinhaWebService("13", @"", retorno, ambiente, versao);
         CriaLinhaWebService("29", @"", retorno, ambiente, versao);
-        CriaLinhaWebService("23", @"https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeAutorizacao4?WSDL", retorno, ambiente, versao);
+        CriaLinhaWebService("23", @"https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeConsultaProtocolo4?WSDL", retorno, ambiente, versao);
         CriaLinhaWebService("52", @"https://homolog.sefaz.go.gov.br/nfe/services/NFeConsultaProtocolo4?wsdl", retorno, ambiente, versao);
         CriaLinhaWebService("51", @"", retorno, ambiente, versao);
         CriaLinhaWebService("26", @"", retorno, ambiente, versao);
@@ -623,13 +623,13 @@ public string ErroRetorno { get; set; }
 
         CriaLinhaWebService("35", "https://homologacao.nfce.fazenda.sp.gov.br/ws/NFeRetAutorizacao4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("50", @"https://homologacao.nfe.ms.gov.br/ws/NFeAutorizacao4", retorno, ambiente, versao);
-        CriaLinhaWebService("43", @"https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", retorno, ambiente, versao);
-        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeAutorizacao4", retorno, ambiente, versao);
-        CriaLinhaWebService("41", @"https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeAutorizacao4", retorno, ambiente, versao);
+        CriaLinhaWebService("43", @"https://nfe-homologacao.sefazrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", retorno, ambiente, versao);
+        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeRetAutorizacao4", retorno, ambiente, versao);
+        CriaLinhaWebService("41", @"https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeRetAutorizacao4", retorno, ambiente, versao);
         CriaLinhaWebService("13", @"", retorno, ambiente, versao);
         CriaLinhaWebService("29", @"", retorno, ambiente, versao);
-        CriaLinhaWebService("23", @"https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeAutorizacao4?WSDL", retorno, ambiente, versao);
-        CriaLinhaWebService("52", @"https://homolog.sefaz.go.gov.br/nfe/services/NFeAutorizacao4?wsdl", retorno, ambiente, versao);
+        CriaLinhaWebService("23", @"https://nfeh.sefaz.ce.gov.br/nfe4/services/NFeRetAutorizacao4?WSDL", retorno, ambiente, versao);
+        CriaLinhaWebService("52", @"https://homolog.sefaz.go.gov.br/nfe/services/NFeRetAutorizacao4?wsdl", retorno, ambiente, versao);
         CriaLinhaWebService("51", @"", retorno, ambiente, versao);
         CriaLinhaWebService("26", @"", retorno, ambiente, versao);
         CriaLinhaWebService("21", @"", retorno, ambiente, versao);
@@ -673,7 +673,7 @@ public string ErroRetorno { get; set; }
         CriaLinhaWebService("53", @"", retorno, ambiente, versao);
         CriaLinhaWebService("32", @"", retorno, ambiente, versao);
         CriaLinhaWebService("25", @"", retorno, ambiente, versao);
-        CriaLinhaWebService("33", @"https://nfce.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", retorno, ambiente, versao);
+        CriaLinhaWebService("33", @"https://nfce.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("24", @"", retorno, ambiente, versao);
         CriaLinhaWebService("11", @"", retorno, ambiente, versao);
         CriaLinhaWebService("14", @"", retorno, ambiente, versao);
@@ -705,7 +705,7 @@ public string ErroRetorno { get; set; }
         CriaLinhaWebService("53", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("32", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("25", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
-        CriaLinhaWebService("33", @"https://nfce-homologacao.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", retorno, ambiente, versao);
+        CriaLinhaWebService("33", @"https://nfce-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("24", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("11", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("14", @"https://nfe-homologacao.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", retorno, ambiente, versao);
@@ -821,7 +821,7 @@ public string ErroRetorno { get; set; }
         CriaLinhaWebService("35", "https://homologacao.nfce.fazenda.sp.gov.br/ws/NFeRecepcaoEvento4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("50", @"https://homologacao.nfe.ms.gov.br/ws/NFeRecepcaoEvento4", retorno, ambiente, versao);
         CriaLinhaWebService("43", @"https://nfe-homologacao.sefazrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", retorno, ambiente, versao);
-        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeAutorizacao4", retorno, ambiente, versao);
+        CriaLinhaWebService("31", @"https://hnfe.fazenda.mg.gov.br/nfe2/services/NFeRecepcaoEvento4", retorno, ambiente, versao);
         CriaLinhaWebService("41", @"https://homologacao.nfe.sefa.pr.gov.br/nfe/NFeRecepcaoEvento4", retorno, ambiente, versao);
         CriaLinhaWebService("13", @"", retorno, ambiente, versao);
         CriaLinhaWebService("29", @"", retorno, ambiente, versao);
@@ -1566,8 +1566,8 @@ public string ErroRetorno { get; set; }
             switch (tipo_acesso)
             {
                 case  "STATUS":               
-                  // TpEmis 3 uses the fixed SCAN clients. Every other value, including 6 and 7,
-                  // uses the 4.00 status client, and only when cVersaoDados is "4.00".
+                  // TpEmis 3 uses the fixed SCAN clients, 6 and 7 the contingency clients. Every
+                  // other value uses the 4.00 status client, and only when cVersaoDados is "4.00".
                   if (TpEmis == 3)  //SCAN
                   {
                       if (vAmbiente == 1)
@@ -1584,7 +1584,33 @@ public string ErroRetorno { get; set; }
                       }
 
                   }
-                  else //SVC AN e SVC_RS
+                  else if (TpEmis == 6) //SVC_AN
+                  {
+                      if (vAmbiente == 1)
+                      {
+                          SVCR_AN_StatusP.Proxy = myProxy;
+                          vStrXmlRetorno = SVCR_AN_StatusP.nfeStatusServicoNF2(oDadosMsg).OuterXml;
+                      }
+                      else
+                      {
+                          SVCR_AN_StatusH.Proxy = myProxy;
+                          vStrXmlRetorno = SVCR_AN_StatusH.nfeStatusServicoNF2(oDadosMsg).OuterXml;
+                      }
+                  }
+                  else if (TpEmis == 7) //SVC_RS
+                  {
+                      if (vAmbiente == 1)
+                      {
+                          SVCR_StatusP.Proxy = myProxy;
+                          vStrXmlRetorno = SVCR_StatusP.nfeStatusServicoNF2(oDadosMsg).OuterXml;
+                      }
+                      else
+                      {
+                          SVCR_StatusH.Proxy = myProxy;
+                          vStrXmlRetorno = SVCR_StatusH.nfeStatusServicoNF2(oDadosMsg).OuterXml;
+                      }
+                  }
+                  else //Normal
                   {
                       if (vAmbiente == 1)
                       {
@@ -1778,6 +1804,15 @@ public string ErroRetorno { get; set; }
 
                             }
                         }
+                    break;
+                case "RET_RECEPCAO":
+                    if (cVersaoDados == "4.00")
+                    {
+                        System.Net.NetworkCredential credentials10 = new System.Net.NetworkCredential();
+                        retAutorizacao400.Proxy = myProxy;
+                        retAutorizacao400.Credentials = credentials10;
+                        vStrXmlRetorno = retAutorizacao400.nfeRetAutorizacaoLote(oDadosMsg).OuterXml;
+                    }
                     break;
                 case "CONSULTA":
                     if (TpEmis == 6) //SVC-AN
@@ -3107,9 +3142,9 @@ public string ErroRetorno { get; set; }
                 }
                 else
                 {
-                    // In production this state code gets its own client. Every other state uses
-                    // the 4.00 client, whatever cVersaoDados is.
-                    if (vUF == 29)
+                    // In production with layout 3.10 this state code gets its own client. Every
+                    // other case uses the 4.00 client, whatever cVersaoDados is.
+                    if (vUF == 29 && cVersaoDados == "3.10")
                     {
                         StatusBa_cabeca = new wsStatusBa.nfeCabecMsg();
                         StatusBa = new wsStatusBa.NfeStatusServico();
@@ -3462,8 +3497,8 @@ public string ErroRetorno { get; set; }
                     {
                         retAutorizacao400 = new NFeRetAutorizacao4();
                         retAutorizacao400.ClientCertificates.Add(oCertificado);
-                        // This lookup uses service kind "5".
-                        retAutorizacao400.Url = RetornaWebService(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "5");
+                        // This lookup uses service kind "2".
+                        retAutorizacao400.Url = RetornaWebService(vUF.ToString(), vAmbiente.ToString(), cVersaoDados, "2");
                     }
 
                 }
