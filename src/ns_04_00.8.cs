@@ -271,8 +271,8 @@ ORDER BY parcela
                             txtNumeroPrestacao.Text = endereco_prest[2];
                             txtBairroPrestacao.Text = endereco_prest[3];
                             txtComplementoPrestacao.Text = endereco_prest[4];
-                            cbCidadePrestacao.Text = endereco_prest[5];
-                            cbUFPrestacao.Text = endereco_prest[6];
+                            if (endereco_prest.Length > 5) cbCidadePrestacao.Text = endereco_prest[5];
+                            if (endereco_prest.Length > 6) cbUFPrestacao.Text = endereco_prest[6];
                         }
 
                         dtEmissao.Value = Convert.ToDateTime(dtRPS.Rows[0]["data_emissao"]);
