@@ -158,5 +158,29 @@ namespace nota.Tests
                 Assert.Equal(0m, Convert.ToDecimal(nota.dtICMSUFDest.Rows[0]["pFCPUFDest"]));
             });
         }
+
+        [Fact]
+        public void GravarRecusadoPeloFundoAcimaDe2PorCentoMantemOsTotaisDaNota()
+        {
+            Tela.Roda(() =>
+            {
+                Ge_79_00 nota = NotaComDoisItens();
+                Ge_79_60 tela = Abre(nota);
+                Percentual(tela, tela.txtPerComPob, "2");
+                Percentual(tela, tela.txtProvIcms, "40");
+                Campo<Button>(tela, "btnSalvar").PerformClick();
+                Tela.Eventos();
+
+                // reaberto, 2,5% recusado e a tela fechada sem gravar: os totais gravados antes ficam
+                tela = Abre(nota);
+                Percentual(tela, tela.txtPerComPob, "2,5");
+                Tela.FechandoMensagens(() => Campo<Button>(tela, "btnSalvar").PerformClick());
+                tela.Close();
+                Tela.Eventos();
+                Assert.Equal(46m, nota.totalICMSPartUFDest);
+                Assert.Equal(69m, nota.totalICMSPartUFRem);
+                Assert.Equal(30m, nota.totalICMSCombPobre);
+            });
+        }
     }
 }

@@ -115,6 +115,19 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void TransportadoraListaCadaNotaUmaVezMesmoComVariasParcelas()
+        {
+            Tela.Roda(() =>
+            {
+                Ge_84_00 tela = AbreTela();
+                Campo<RadioButton>(tela, "rbPorTransportadora").Checked = true;
+                // a 9001 tem duas parcelas no caixa, a 9003 uma
+                ReportClass rel = Relatorio(tela, new DateTime(2020, 1, 1), new DateTime(2020, 1, 31));
+                Assert.Equal(new[] { 9001, 9003 }, Notas(rel));
+            });
+        }
+
+        [Fact]
         public void FaturasVaoParaLocalDeEmbarqueEComprasIgnoramStatusEProtocolo()
         {
             Tela.Roda(() =>

@@ -238,6 +238,24 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void PlacaInvalidaDigitadaAntesDeSalvarNaoGravaNemAvisaSucesso()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Assert.True(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+                // a placa trocada e o Salvar da barra clicado em seguida (o botão da barra não tira o foco da caixa)
+                tela.txtPlacaRodo.Text = "AB12345";
+                List<string> msgs = Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Assert.DoesNotContain(msgs, m => m.Contains("MDFe salvo com sucesso!"));
+                Assert.Empty(Banco.Consulta("SELECT numero FROM nota_calculos WHERE empresa_id = 1 AND tipo_nota = 12").Rows);
+                Assert.Contains("Placa do veículo de tração inválida! Informe 3 letras e 4 números.", tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+            });
+        }
+
+        [Fact]
         public void ConfiguracaoSalvaELidaDeVolta()
         {
             Tela.Roda(() =>
