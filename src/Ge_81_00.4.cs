@@ -364,9 +364,9 @@ namespace nota
                     label_numero_protocolo.Text = dts3.nota.Rows[0]["protocolo_nfe"].ToString();
 
                     // Position 34 of the access key decides the label: "2" shows CONTINGÊNCIA and
-                    // anything else shows NORMAL. A key shorter than 35 characters throws here.
-                    // cancelar_nota later reads this label text to pick TpEmis.
-                    string chave_nfe_contingenacia = dts3.nota.Rows[0]["nfe_chave_acesso"].ToString().Substring(34, 1);
+                    // anything else shows NORMAL. A key shorter than 35 characters is shown as
+                    // normal. cancelar_nota later reads this label text to pick TpEmis.
+                    string chave_nfe_contingenacia = dts3.nota.Rows[0]["nfe_chave_acesso"].ToString().Length > 34 ? dts3.nota.Rows[0]["nfe_chave_acesso"].ToString().Substring(34, 1) : string.Empty;
                     if (chave_nfe_contingenacia == "2")
                     {
                         label_contingencia_cancelamento.Text = "CONTINGÊNCIA";
