@@ -566,5 +566,95 @@ namespace nota.Tests
                 Assert.True(File.Exists(Pasta("erros", "notas", chave + "-nfe.xml")));
             });
         }
+
+        // ---------- consertos (issue 32) ----------
+
+        [Fact]
+        public void ProcNFeAntigoNaPastaNaoDerrubaORetornoDoLote()
+        {
+            Tela.Roda(() =>
+            {
+                string a = Nota.Nova(8151), b = Nota.Nova(8152, "10000002");
+                // um procNFe de uma tentativa anterior ao lado do XML enviado: dois arquivos começam pela chave
+                Directory.CreateDirectory(Enviados);
+                File.WriteAllText(Path.Combine(Enviados, a + "-procNFe.xml"), "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"/>");
+                Ge_81_00 tela = AbreTela();
+
+                List<string> vistas = EnviaLote(tela);
+
+                Assert.DoesNotContain(vistas, v => v.Contains("PROBLEMAS NO ARQUIVO RETORNO"));
+                foreach (string chave in new[] { a, b })
+                    Assert.Equal(NoServidor("nfe[@chave='" + chave + "']").GetAttribute("nProt"), Linha(int.Parse(chave.Substring(25, 9)))["protocolo_nfe"]);
+                Assert.Contains("<nProt>", File.ReadAllText(Path.Combine(Enviados, a + "-procNFe.xml")));
+            });
+        }
+
+        [Fact]
+        public void NotaSemChaveDeAcessoAbreNaConsultaENoCancelamento()
+        {
+            Tela.Roda(() =>
+            {
+                // gravada e ainda sem chave (nem protocolo), com pedido e caixa como o faturamento deixa
+                Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, data_emissao, hora_saida, cliente_id, transportadora, nfe_chave_acesso, total, serie, pedido, protocolo_nfe) " +
+                    "VALUES (1, 8161, 9, 6, true, current_date, localtime, 8301, 0, '', 150.75, 1, 8161, '')");
+                Banco.Executa("INSERT INTO pedido (empresa_id, pedido, uso, situacao, em_uso) VALUES (1, 8161, 1, false, false)");
+                Banco.Executa("INSERT INTO caixa_movimento (empresa_id, tipo, nota, modelo_nota, uso, vencimento, pedido, parcela) VALUES (1, 1, 8161, 9, 1, current_date, 8161, 1)");
+                Ge_81_00 tela = AbreTela();
+
+                C<TextBoxBase>(tela, "txt_localizar_nota_consulta").Text = "8161";
+                Clica(tela, "btn_localizar_consulta");
+                Assert.Equal("NORMAL", C<Label>(tela, "label_contingencia_consulta").Text);
+
+                C<TextBoxBase>(tela, "masked_buscarnota").Text = "8161";
+                List<string> vistas = Clica(tela, "btn_buscarNota");
+                Assert.Equal("NORMAL", C<Label>(tela, "label_contingencia_cancelamento").Text);
+                Assert.Contains(vistas, v => v.Contains("não possui número de protocolo"));
+            });
+        }
+
+        [Fact]
+        public void VerificacaoMostraUmaVezANotaComArquivoProtocoladoENaoProtocolado()
+        {
+            Tela.Roda(() =>
+            {
+                string chave = Nota.Nova(8171, protocolo: "135000000008171");
+                Banco.Executa("INSERT INTO atividade_economica (empresa_id, nota, xml, situacao, uso, modelo_nota) VALUES (1, 8171, @p0, 8, 6, 9), (1, 8171, '<NFe/>', 27, 6, 9)",
+                    Autorizado(chave, "135000000008171"));
+                Ge_81_00 tela = AbreTela();
+
+                Clica(tela, "btnVerificarArquivos");
+
+                DataRow[] linhas = C<DataTable>(tela, "dtVerArquivos").Select("nota = 8171");
+                Assert.Single(linhas);
+                Assert.Equal("8", linhas[0]["situacao"].ToString());
+                Assert.Equal(new[] { "8" }, Banco.Consulta("SELECT situacao FROM atividade_economica WHERE nota = 8171").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            });
+        }
+
+        [Fact]
+        public void EmpresaSemOAmbienteDaNotaAvisaEFechaATela()
+        {
+            Tela.Roda(() =>
+            {
+                Banco.Executa("UPDATE empresa_parametro SET item = 9047 WHERE empresa_id = 1 AND item = 47");
+                try
+                {
+                    Ge_00_00 janela = Ge_00_00.mestre != null && !Ge_00_00.mestre.IsDisposed ? Ge_00_00.mestre : new Ge_00_00();
+                    janela.Show();
+                    List<string> vistas = Tela.FechandoMensagens(() =>
+                    {
+                        janela.menu_modulos.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Central de NF-e").PerformClick();
+                        Tela.Eventos();
+                    });
+
+                    Assert.Contains(vistas, v => v.Contains("Ambiente da nota eletrônica não configurado"));
+                    Assert.DoesNotContain(janela.MdiChildren, f => f is Ge_81_00 && !f.IsDisposed && f.Visible);
+                }
+                finally
+                {
+                    Banco.Executa("UPDATE empresa_parametro SET item = 47 WHERE empresa_id = 1 AND item = 9047");
+                }
+            });
+        }
     }
 }
