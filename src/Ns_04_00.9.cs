@@ -123,9 +123,10 @@ public partial class Ns_04_00 : Form
             lblComplementoTomador.Text = linha["complemento"].ToString();
             cbUFPrestacao.Text = linha["estado"].ToString();
             lblTipoRegime.Text = VerificaRegime(linha["tipo_empresa"].ToString());
-            // plano_pagamento must hold an integer. An empty value makes Convert throw to the
-            // caller.
-            plano_pagto_cliente = Convert.ToInt32(linha["plano_pagamento"].ToString());
+            // An empty or null plano_pagamento (customer not linked to this company) leaves the
+            // customer without a payment plan (0).
+            string plano_pagamento = linha["plano_pagamento"].ToString();
+            plano_pagto_cliente = string.IsNullOrWhiteSpace(plano_pagamento) ? 0 : Convert.ToInt32(plano_pagamento);
             string cidade = linha["cidade"].ToString();
             // An unknown city replaces the whole list with just that city, so other choices
             // disappear until the list is refilled.
