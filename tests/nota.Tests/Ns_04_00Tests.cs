@@ -500,6 +500,42 @@ namespace nota.Tests
             });
         }
 
+        // obra/ART gravada sem separador (só o código da obra): a tela abre e lê as outras obras
+        [Fact]
+        public void ObraSemArtNaoImpedeACargaDasConfiguracoes()
+        {
+            Banco.Executa("INSERT INTO mensagens (empresa_id, tipo, descricao) VALUES (1, 23, 'OB-ANTIGA'), (1, 23, 'OB-2|ART-2|OBRA NOVA')");
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_04_00 tela = AbreTela();
+                    DataTable obras = Campo<DataTable>(tela, "dtObras");
+                    Assert.Equal(new[] { "OB-2", "OB-ANTIGA" }, obras.Rows.Cast<DataRow>().Select(r => r["codigo_obra"].ToString()).OrderBy(c => c));
+                    Assert.Contains("OBRA NOVA", Campo<ComboBox>(tela, "cbDescObra").Items.Cast<string>());
+                });
+            }
+            finally { Banco.Executa("DELETE FROM mensagens WHERE empresa_id = 1 AND tipo = 23"); }
+        }
+
+        // duplo clique no cabeçalho da linha (coluna -1) do monitor não carrega nem derruba a tela
+        [Fact]
+        public void DuploCliqueNoCabecalhoDaLinhaDoMonitor()
+        {
+            Banco.Executa("DELETE FROM nota WHERE nota = 9111 AND uso = 12");
+            Banco.Executa("INSERT INTO nota (empresa_id, nota, modelo_nota, uso, status, estornada, data_emissao, cliente_id, numero, protocolo_nfe, motivo_erro_retorno_nfe, total) VALUES (1, 9111, 12, 12, true, false, now(), 401, 0, '', '', 100)");
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                Ns_04_20 monitor = Monitor(tela);
+                DataGridView grid = Campo<DataGridView>(monitor, "grid_monitoracao");
+                DataGridViewRow linha = Linhas(monitor).Single(r => Convert.ToInt32(r.Cells["nota"].Value) == 9111);
+                grid.CurrentCell = linha.Cells["nota"];
+                Chama(monitor, "grid_monitoracao_CellDoubleClick", grid, new DataGridViewCellEventArgs(-1, linha.Index));
+                Assert.NotEqual("9111", tela.txtPesqRPS.Text);
+            });
+        }
+
         [Fact]
         public void CertificadoDeOutroCnpjNaoEnviaORps()
         {
