@@ -500,6 +500,27 @@ namespace nota.Tests
             });
         }
 
+        // duas regras de ISS acrescentadas na configuração e ainda não salvas valem pela ordem
+        // informada (a última que atende, como depois de salvas e lidas de novo), não pela ordem
+        // em que foram acrescentadas
+        [Fact]
+        public void RegrasDeImpostoValemPelaOrdemInformada()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                DataTable regras = Campo<DataTable>(tela, "dtImpostos");
+                Clica(tela, "btnAddImposto_Click");
+                Clica(tela, "btnAddImposto_Click");
+                DataRow maior = regras.Rows[regras.Rows.Count - 2], menor = regras.Rows[regras.Rows.Count - 1];
+                maior["ordem"] = 20; maior["percentual"] = "4,00";
+                menor["ordem"] = 10; menor["percentual"] = "2,00";
+                NovoRps(tela);
+                Assert.Equal("4,00", tela.txtAliquotaISS.Text);
+                Assert.Equal("8,00", tela.txtValorISS.Text);
+            });
+        }
+
         // obra/ART gravada sem separador (só o código da obra): a tela abre e lê as outras obras
         [Fact]
         public void ObraSemArtNaoImpedeACargaDasConfiguracoes()
