@@ -228,6 +228,67 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void QuantidadeFracionariaGravaADpsEOPedido()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                tela.ckNaoPedido.Checked = false;
+                DigitaNaCelula(tela.gridServicos, 0, "colQtde", "1,5");
+                Assert.Contains("Atenção!: DPS gerado com sucesso!", Salva(tela));
+                DataRow nota = Nota(tela.txtDPS.Text);
+                Assert.Equal(305m, Convert.ToDecimal(nota["total"]));
+                Assert.Equal(1.5m, Convert.ToDecimal(Banco.Consulta("SELECT quantidade FROM pedido_item WHERE uso = 1 AND item = 1 AND pedido = " + tela.txtPedido.Text).Rows[0][0]));
+            });
+        }
+
+        [Fact]
+        public void CidadeDePrestacaoComApostrofoGravaADps()
+        {
+            Banco.Executa("INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) SELECT 26, 'SANTA BARBARA D''OESTE', 3545803 WHERE NOT EXISTS (SELECT 1 FROM cidades WHERE codigo_municipio = 3545803)");
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_06_00 tela = DpsDeDoisServicos();
+                    tela.cbCidadePrestacao.Items.Add("SANTA BARBARA D'OESTE");
+                    tela.cbCidadePrestacao.Text = "SANTA BARBARA D'OESTE";
+                    Assert.Contains("Atenção!: DPS gerado com sucesso!", Salva(tela));
+                    Assert.Equal("SP¢SANTA BARBARA D'OESTE", Nota(tela.txtDPS.Text)["telefone"].ToString());
+                });
+            }
+            finally { Banco.Executa("DELETE FROM cidades WHERE codigo_municipio = 3545803"); }
+        }
+
+        [Fact]
+        public void DpsRecarregadoVoltaComCstEClassificacaoDoIbsCbs()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                tela.ckCalculaCBS.Checked = true;
+                tela.cbUFIncIBS.Text = "SP";
+                tela.cbCidadeIncIBS.Items.Add("SAO PAULO");
+                tela.cbCidadeIncIBS.Text = "SAO PAULO";
+                tela.txtPercCBS.Text = "0,90";
+                tela.cbCstIBSCBS.SelectedIndex = tela.cbCstIBSCBS.FindString("200-");
+                tela.cbClassCBSIBS.SelectedIndex = tela.cbClassCBSIBS.FindString("200028");
+                Assert.Contains("Atenção!: DPS gerado com sucesso!", Salva(tela));
+                string dps = tela.txtDPS.Text;
+
+                // outro DPS na tela, com outra situação e outra classificação
+                Atende(() => tela.tbrNovo.PerformClick(), null);
+                tela.cbCstIBSCBS.SelectedIndex = 0;
+                tela.cbClassCBSIBS.SelectedIndex = 0;
+                tela.txtPesqDPS.Text = dps;
+                Atende(() => tela.txtPesqPedido_PreviewKeyDown(tela.txtPesqDPS, new PreviewKeyDownEventArgs(Keys.Enter)));
+                Assert.Equal(dps, tela.txtDPS.Text);
+                Assert.StartsWith("200-", tela.cbCstIBSCBS.Text);
+                Assert.StartsWith("200028-", tela.cbClassCBSIBS.Text);
+            });
+        }
+
+        [Fact]
         public void DpsSalvoRecarregaCadaParcelaUmaVezEPodeSerEnviado()
         {
             Tela.Roda(() =>
