@@ -254,7 +254,8 @@ namespace nota
             else
             {
                 txtCFOP.Text = Configuracoes.Cfop_padrao;
-                txtCFOP_Validating(sender, e);
+                if (!String.IsNullOrEmpty(txtCFOP.Text.Trim()))
+                    txtCFOP_Validating(sender, e);
             }
 
         }
