@@ -1665,10 +1665,13 @@ namespace nota
                                     cbPresencaConsumidor.SelectedIndex = Convert.ToInt32(partes[3]);
                                     cbDataSaida.SelectedIndex = Convert.ToInt32(partes[4]);
                                     ckGerarFinanceiro.Checked = Convert.ToBoolean(partes[5]);
-                                    ckCalculosManuais.Checked = Convert.ToBoolean(partes[6]);
+                                    if (partes.Length > 6)
+                                    {
+                                        ckCalculosManuais.Checked = Convert.ToBoolean(partes[6]);
 
-                                    if (ckCalculosManuais.Checked)
-                                        ckCalculosManuais_Click(ckCalculosManuais, new EventArgs());
+                                        if (ckCalculosManuais.Checked)
+                                            ckCalculosManuais_Click(ckCalculosManuais, new EventArgs());
+                                    }
                                 }
                                 break;
                             }
