@@ -248,6 +248,19 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void CFOP_apagada_sem_CFOP_padrao_fica_vazia()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_02_00 tela = AbrePedido("5001");
+                tela.Configuracoes.Cfop_padrao = "";
+                tela.txtCFOP.Text = "";
+                Responde(() => Evento(tela, "txtCFOP_Validating", new CancelEventArgs(), tela.txtCFOP));
+                Assert.Equal("", tela.txtCFOP.Text);
+            });
+        }
+
+        [Fact]
         public void Transportadora_escolhida_fica_padrao_do_cliente_e_placa_invalida_e_recusada()
         {
             Tela.Roda(() =>

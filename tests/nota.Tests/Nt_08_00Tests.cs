@@ -129,6 +129,51 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void EstornoRecusadoDeixaOBotaoParaTentarDeNovo()
+        {
+            Tela.Roda(() =>
+            {
+                NotaNaoEnviada();
+                Banco.Executa("UPDATE caixa SET status = false");
+                Nt_08_00 tela = AbreTela();
+                CarregaPedido(tela, "801");
+                List<string> msgs = Responde(() => tela.btnGerarNFe.PerformClick());
+                Assert.Contains(msgs, m => m.Contains("caixa do dia está fechado"));
+                Assert.True(tela.btnGerarNFe.Enabled);
+                Assert.False(tela.gerando_documento);
+            });
+        }
+
+        [Fact]
+        public void CarregaOsItensDaNotaNaoEnviada()
+        {
+            Tela.Roda(() =>
+            {
+                NotaNaoEnviada();
+                Nt_08_00 tela = AbreTela();
+                CarregaPedido(tela, "801");
+                Assert.Equal("Estornar NFC-e", tela.btnGerarNFe.Text);
+                Assert.Equal(new[] { "P101", "P102" }, tela.dsNotas.Rows.Cast<DataRow>().Select(r => r["codigo"].ToString()));
+            });
+        }
+
+        // opções da tela (sequência 24) gravadas com seis campos, sem o dos cálculos manuais
+        [Fact]
+        public void CarregaANotaComOpcoesDeSeisCampos()
+        {
+            Tela.Roda(() =>
+            {
+                NotaNaoEnviada();
+                Banco.Executa("INSERT INTO mensagens (empresa_id, tipo, numero, modelo_nota, sequencia, descricao) VALUES (1, '1', 7, 21, 24, '0;0;0;1;0;False')");
+                Nt_08_00 tela = AbreTela();
+                List<string> msgs = CarregaPedido(tela, "801");
+                Assert.Empty(msgs);
+                Assert.Equal("Estornar NFC-e", tela.btnGerarNFe.Text);
+                Assert.Equal(1, Campo<ComboBox>(tela, "cbPresencaConsumidor").SelectedIndex);
+            });
+        }
+
+        [Fact]
         public void EmiteANFCeAutorizadaComQRCode()
         {
             Tela.Roda(() =>
@@ -183,6 +228,36 @@ namespace nota.Tests
                 Assert.Equal("0,00", Campo<Label>(tela, "lblTotalIS").Text);
                 Assert.Equal("Gerar NFC-e", tela.btnGerarNFe.Text);
                 Assert.True(tela.btnGerarNFe.Enabled);
+            });
+        }
+
+        // o peso total é refeito a cada alteração da tela, sem somar de novo sobre o anterior
+        [Fact]
+        public void PesoTotalNaoCresceAoRecalcular()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_08_00 tela = AbreTela();
+                CarregaPedido(tela, "801");
+                decimal peso = tela.total_peso;
+                Assert.True(peso > 0);
+                Responde(() => tela.ChamandoValidacao_Validating(Campo<TextBox>(tela, "txtDesconto"), new CancelEventArgs()));
+                Assert.Equal(peso, tela.total_peso);
+            });
+        }
+
+        // CFOP apagada com a configuração sem CFOP padrão: o campo fica vazio
+        [Fact]
+        public void CFOPVaziaSemPadraoFicaVazia()
+        {
+            Tela.Roda(() =>
+            {
+                Nt_08_00 tela = AbreTela();
+                CarregaPedido(tela, "801");
+                tela.Configuracoes.Cfop_padrao = "";
+                Campo<TextBox>(tela, "txtCFOP").Text = "";
+                Responde(() => Evento(tela, "txtCFOP_Validating", new CancelEventArgs()));
+                Assert.Equal("", Campo<TextBox>(tela, "txtCFOP").Text);
             });
         }
     }
