@@ -767,7 +767,7 @@ ni.quantidade, ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.
             string xml = wbXML.Url.AbsoluteUri;
             if (xml.Contains("file:///"))
             {
-                var resposta = new StreamReader(xml.Replace("file:///", ""));
+                var resposta = new StreamReader(wbXML.Url.LocalPath);
                 var rps_xml = resposta.ReadToEnd();
                 Clipboard.Clear();
                 Clipboard.SetText(rps_xml);
