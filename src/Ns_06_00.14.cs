@@ -319,7 +319,7 @@ namespace nota
             {
                 // When the viewer shows a local file, the file itself is read. Otherwise the
                 // document text currently loaded in the viewer is copied.
-                StreamReader reader = new StreamReader(result.Replace("file:///", ""));
+                StreamReader reader = new StreamReader(wbXML.Url.LocalPath);
 
                 var strFile = reader.ReadToEnd();
 
