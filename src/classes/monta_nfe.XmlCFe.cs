@@ -104,7 +104,7 @@ namespace Mestre.classes
                     new XElement("p" + imposto, Dec(Valor(Col(dr, "aliquota_" + coluna)) / 100, 4))));
             if (cst == "49")
                 return new XElement(imposto, new XElement(imposto + "SN", new XElement("CST", cst)));
-            if (new[] { "04", "05", "06", "07", "08", "09" }.Contains(cst))
+            if (cst_sem_pis_cofins.Contains(cst))
                 return new XElement(imposto, new XElement(imposto + "NT", new XElement("CST", cst)));
             return new XElement(imposto, new XElement(imposto + "Outr", new XElement("CST", "99"), new XElement("vBC", Dec(dr["total"], 2)),
                 new XElement("p" + imposto, Dec(Valor(Col(dr, "aliquota_" + coluna)) / 100, 4))));

@@ -457,7 +457,7 @@ namespace Mestre.classes
             XElement vbc = E("vBC", Dec(dr["total"], 2)), p = E("p" + imposto, Dec(Col(dr, "aliquota_" + coluna), 4)), v = E("v" + imposto, Dec(Col(dr, coluna), 2));
             if (cst == "01" || cst == "02")
                 return E(imposto, E(imposto + "Aliq", E("CST", cst), vbc, p, v));
-            if (new[] { "04", "05", "06", "07", "08", "09" }.Contains(cst))
+            if (cst_sem_pis_cofins.Contains(cst))
                 return E(imposto, E(imposto + "NT", E("CST", cst)));
             return E(imposto, E(imposto + "Outr", E("CST", cst), vbc, p, v));
         }
