@@ -140,7 +140,7 @@ namespace Mestre.classes
 
         static string Pasta(string pasta)
         {
-            string p = AppDomain.CurrentDomain.BaseDirectory.ToString() + pasta;
+            string p = AppDomain.CurrentDomain.BaseDirectory + pasta;
             Directory.CreateDirectory(p);
             return p;
         }
