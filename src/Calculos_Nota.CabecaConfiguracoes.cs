@@ -114,7 +114,7 @@ namespace nota
                     if (l_fci.Count > 0)
                     {
                         string separados_por_virgula = string.Join(", ", l_fci);
-                        sbinformacoes_adicionais.AppendLine("FCI: " + separados_por_virgula.ToString());
+                        sbinformacoes_adicionais.AppendLine("FCI: " + separados_por_virgula);
                     }
                 }
 
@@ -123,7 +123,7 @@ namespace nota
                 cfop_bloqueados.Clear();
                 for (int i = 0; i < Configuracoes.DsConfig.dtCFOPBloqueados.Rows.Count; i++)
                 {
-                    cfop_bloqueados.Add(Configuracoes.DsConfig.dtCFOPBloqueados.Rows[i]["cfop"].ToString().ToString());
+                    cfop_bloqueados.Add(Configuracoes.DsConfig.dtCFOPBloqueados.Rows[i]["cfop"].ToString());
                 }
 
                 string msgDinamica = "";
@@ -456,7 +456,7 @@ namespace nota
                     sbinformacoes_adicionais.AppendLine(
                         "RETENCAO DE IRRF DE " + Ge_79_00.frmGe_79_00.percentual_irrf.ToString("n2") + "% =" +
                         System.Convert.ToDouble(Ge_79_00.frmGe_79_00.txtIRRFRet.Text).ToString("n2")
-                        + " VALOR R$" + System.Convert.ToDouble(base_ir).ToString("n2")
+                        + " VALOR R$" + base_ir.ToString("n2")
                         );
                 }
                 // txtMsgAdicionais was cleared at the start, so an empty build leaves it empty.

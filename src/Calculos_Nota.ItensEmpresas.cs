@@ -1070,7 +1070,7 @@ namespace nota
                         if (Ge_79_00.frmGe_79_00.checkBox_calculaIcms.Checked == true)
                         {
                             if (ChecagemBase(dr["situacao_tributaria"].ToString(), "ICMS"))
-                                dr["icms_percentual"] = Convert.ToDouble(Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["icmsv"]));
+                                dr["icms_percentual"] = Convert.ToDouble(((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["icmsv"]);
                             else
                                 dr["icms_percentual"] = 0;
 

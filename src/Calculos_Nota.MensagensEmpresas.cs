@@ -1071,48 +1071,48 @@ financeiro.Ge_23_23.ge_23_00.dts4.pedido.Rows[0]["caixa"] && Ge_79_00.frmGe_79_0
                         // under 240 to mensagem4 to 6, and under 320 to mensagem4 to 7. At 320
                         // characters or more no box is written, and the boxes keep their earlier
                         // text.
-                        if (resultado.ToString().Length < 80)
+                        if (resultado.Length < 80)
                         {
 
                             // The "FCI: " prefix is added only to the first slice, so that line
                             // can be up to 85 characters long.
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + resultado.ToString();
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + resultado;
 
                         }
 
-                        else if (resultado.ToString().Length < 160)
+                        else if (resultado.Length < 160)
                         {
                             // The remainder goes on the second line. For example, a joined length
                             // of 100 gives "FCI: " plus 80 characters, then 20 characters. A
                             // length of exactly 80 lands in this branch with sobra 0, so mensagem6
                             // becomes an empty string.
-                            int sobra = resultado.ToString().Length - 80;
+                            int sobra = resultado.Length - 80;
 
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + resultado.ToString().Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + resultado.Substring(0, 80);
 
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.ToString().Substring(80, sobra);
-
-
-                        }
-                        else if (resultado.ToString().Length < 240)
-                        {
-                            int sobra = resultado.ToString().Length - 160;
-
-                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + resultado.ToString().Substring(0, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = resultado.ToString().Substring(80, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.ToString().Substring(160, sobra);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.Substring(80, sobra);
 
 
                         }
-
-                        else if (resultado.ToString().Length < 320)
+                        else if (resultado.Length < 240)
                         {
-                            int sobra = resultado.ToString().Length - 240;
+                            int sobra = resultado.Length - 160;
 
-                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + resultado.ToString().Substring(0, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = resultado.ToString().Substring(80, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.ToString().Substring(160, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem7.Text = resultado.ToString().Substring(240, sobra);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + resultado.Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = resultado.Substring(80, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.Substring(160, sobra);
+
+
+                        }
+
+                        else if (resultado.Length < 320)
+                        {
+                            int sobra = resultado.Length - 240;
+
+                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + resultado.Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = resultado.Substring(80, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = resultado.Substring(160, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem7.Text = resultado.Substring(240, sobra);
 
 
                         }

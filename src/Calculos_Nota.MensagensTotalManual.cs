@@ -295,33 +295,33 @@ namespace nota
                         // characters, and message6 gets the remaining 20. At 240 characters or
                         // more the text starts in message4 so that it can reach message7. At 320
                         // or more no box is written.
-                        if (codigoFci.ToString().Length < 80)
+                        if (codigoFci.Length < 80)
                         {
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + codigoFci.ToString();
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + codigoFci;
                         }
                         else
-                        if (codigoFci.ToString().Length < 160)
+                        if (codigoFci.Length < 160)
                         {
-                            var valor_Restante = codigoFci.ToString().Length - 80;
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + codigoFci.ToString().Substring(0, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.ToString().Substring(80, valor_Restante);
+                            var valor_Restante = codigoFci.Length - 80;
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + codigoFci.Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.Substring(80, valor_Restante);
                         }
                         else
-                        if (codigoFci.ToString().Length < 240)
+                        if (codigoFci.Length < 240)
                         {
-                            var valor_Restante = codigoFci.ToString().Length - 160;
-                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + codigoFci.ToString().Substring(0, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = codigoFci.ToString().Substring(80, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.ToString().Substring(160, valor_Restante);
+                            var valor_Restante = codigoFci.Length - 160;
+                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + codigoFci.Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = codigoFci.Substring(80, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.Substring(160, valor_Restante);
                         }
                         else
-                        if (codigoFci.ToString().Length < 320)
+                        if (codigoFci.Length < 320)
                         {
-                            var valor_Restante = codigoFci.ToString().Length - 240;
-                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + codigoFci.ToString().Substring(0, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = codigoFci.ToString().Substring(80, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.ToString().Substring(160, 80);
-                            Ge_79_00.frmGe_79_00.textBox_mensagem7.Text = codigoFci.ToString().Substring(240, valor_Restante);
+                            var valor_Restante = codigoFci.Length - 240;
+                            Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + codigoFci.Substring(0, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = codigoFci.Substring(80, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.Substring(160, 80);
+                            Ge_79_00.frmGe_79_00.textBox_mensagem7.Text = codigoFci.Substring(240, valor_Restante);
                         }
                     }
 
