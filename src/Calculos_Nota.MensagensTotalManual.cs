@@ -418,57 +418,57 @@ namespace nota
                             // Most states share this NCM list with interstate CFOP 6401. Where a
                             // state has two protocols, the NCM 84189900 text goes to message5 and
                             // the list text goes to message4, so both can appear together.
-                            DataRow[] rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            DataRow[] rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 104/2008";
 
                             break;
                         case "AP": case "BA":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 57/2011";
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 60/2011";
 
                             break;
 
                         case "DF":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 25/2011";
                             break;
                         case "ES":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND  cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND  cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 20/2013";
                             break;
                         case "GO":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 82/2011";
                             break;
                         case "MA":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 93/2011";
                             break;
                         case "MG":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 31/2009";
                             break;
                         case "MT":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 11/2008";
                             break;
                         case "PE":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 131/2010";
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 128/2010";
 
@@ -477,11 +477,11 @@ namespace nota
                             break;
                         
                         case "PR":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 70/2011";
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 71/2011";
                             break;
@@ -490,42 +490,42 @@ namespace nota
                             // The returns CFOPs in cfops_devolucao are joined with commas,
                             // unquoted, into the filter. Each entry must therefore be a valid
                             // numeric literal for the DataTable expression.
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 136/2013";
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 32/2014";
                             break;
 
                         case "RS":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 88/2009";
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 92/2009";
                             break;
 
                         case "SC":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
                             if (rowsst.Length != 0){
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 106/2012";
                             }
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 116/2012";
                             break;
 
                         case "SE":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm = '84189900' and cfo not in(" + string.Join(",", cfops_devolucao) + ")");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "ICMS - ST Protocolo 37/2012";
 
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '6401'");
                             if (rowsst.Length != 0)
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "ICMS - ST Protocolo 33/2012";
                             break;
@@ -533,7 +533,7 @@ namespace nota
                         // SP uses the in-state CFOP 5401 instead of 6401, and writes the article
                         // reference to message4.
                         case "SP":
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '5401'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('68109900','74111010', '74121000', '84811000', '84814000','84818029','73043920', '76082090', '84189900', '84213990') AND cfo = '5401'");
                             //ICMS
                             if (rowsst.Length != 0){
                                 Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "Art. 313 Z19";
@@ -542,7 +542,7 @@ namespace nota
 
                             // When item code 6082040 is present, message3 to message5 are cleared.
                             // This removes the SP text set just above in message4.
-                            rowsst = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("codigo = '6082040'");
+                            rowsst = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("codigo = '6082040'");
 
                             //IPI
                             if (rowsst.Length != 0){
@@ -557,14 +557,14 @@ namespace nota
 
                     //SEÇÃO DE COLOCAR CFOP ESPECIFICOS NA NOTA
                     //MANUS
-                    DataRow[] rows = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('84622900', '84629990') AND cfo = '6101'");
+                    DataRow[] rows = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('84622900', '84629990') AND cfo = '6101'");
                     if (rows.Length != 0)
                         Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "Produto adquirido para uso no processo industrial";
 
                     // The same NCM filter picks one of two reduction texts for message6. The
                     // choice depends only on whether the client state is SP. If no item matches,
                     // message6 keeps what it had, such as the SUFRAMA line.
-                    rows = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("ncm in ('84622900', '84629990')");
+                    rows = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("ncm in ('84622900', '84629990')");
                     //se for sp para sp redução de 7%
                     if (rows.Length != 0 && Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["uf"].ToString() == "SP")
                         Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = "Redução de base de cálculo conforme Artigo 12, inciso II, Anexo II RICMS-SP";
@@ -576,7 +576,7 @@ namespace nota
                     // Two later rules can also write message3. If perfumery CFOPs 5911/6911 are
                     // present, the exemption text below replaces this deferral text, because the
                     // later write wins.
-                    rows = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("codigo in ('1084.01.0', '1083.01.0','1118.01.0', '1085.01.0','1119.01.0','1120.01.0')");
+                    rows = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("codigo in ('1084.01.0', '1083.01.0','1118.01.0', '1085.01.0','1119.01.0','1120.01.0')");
                     if (rows.Length != 0)
                     {
                         Ge_79_00.frmGe_79_00.textBox_mensagem3.Text = "ICMS Diferido conforme Art. 392, Livro II RICMS-SP/00";
@@ -585,7 +585,7 @@ namespace nota
                     // The perfumery CFOPs are numbers, so the filter uses them unquoted, as in
                     // "cfo in (5911,6911)".
                     List<string> lista_cfops_perfumaria = new List<string>() { "5911", "6911" };
-                    DataRow[] dtOpEspecificas = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("cfo in (" + string.Join(",", lista_cfops_perfumaria) + ")");
+                    DataRow[] dtOpEspecificas = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("cfo in (" + string.Join(",", lista_cfops_perfumaria) + ")");
                     if (dtOpEspecificas.Length != 0)
                     {
                         // The perfumery rule sets the ICMS exemption in message3 and the IPI
@@ -598,7 +598,7 @@ namespace nota
                     // The ICMS discount text goes into message5 and replaces whatever was there
                     // before. It needs both conditions: the client state is AM and at least one
                     // item has CFOP 6109.
-                    rows = ((DataTable)Ge_79_00.frmGe_79_00.dts3.nota_item).Select("cfo = '6109'");
+                    rows = Ge_79_00.frmGe_79_00.dts3.nota_item.Select("cfo = '6109'");
                     if (Ge_79_00.frmGe_79_00.ClienteEnderecotelefone.Rows[0]["uf"].ToString() == "AM" && rows.Length != 0)
                     {
                         Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = " Desconto de ICMS de 7% conforme inciso IV do Art. 84,  Anexo I do  RICMS-SP/00";
