@@ -583,8 +583,7 @@ namespace nota
                                 dr["base_pis"] = Convert.ToDouble(dr["base_pis"]) - (subICMSBasePIS ? Convert.ToDouble(dr["v_icms"]) : 0);
                                 // The header sum adds the decimal value, rounded away from zero.
                                 // Example: base 123.45 at 1.65% is 2.036925, which rounds to 2.04.
-                                decimal pisAsDecimal = Math.Round(Convert.ToDecimal(dr["base_pis"]) * (Convert.ToDecimal(dr["aliquota_pis"]) / 100), 2, MidpointRounding.AwayFromZero);
-                                total_pis_cabeca = total_pis_cabeca + pisAsDecimal;
+                                total_pis_cabeca = total_pis_cabeca + Math.Round(Convert.ToDecimal(dr["base_pis"]) * (Convert.ToDecimal(dr["aliquota_pis"]) / 100), 2, MidpointRounding.AwayFromZero);
                                 dr["pis"] = Math.Round(Convert.ToDouble(dr["base_pis"]) * (Convert.ToDouble(dr["aliquota_pis"]) / 100), 2, MidpointRounding.AwayFromZero);
                             }
                         }
