@@ -486,9 +486,9 @@ namespace nota
                     // The ISS value is the service total times the ISS rate, rounded half away
                     // from zero. For example, 250.00 at 5 gives 12.50. Unchecking ISS writes zeros
                     // so that stale values do not stay in the header.
-                    decimal aliquota = System.Math.Round(System.Convert.ToDecimal(total_servico) * (System.Convert.ToDecimal(Ge_79_00.frmGe_79_00.masked_percentualISS.Text) / 100), 2, MidpointRounding.AwayFromZero);
+                    decimal valor_iss = System.Math.Round(System.Convert.ToDecimal(total_servico) * (System.Convert.ToDecimal(Ge_79_00.frmGe_79_00.masked_percentualISS.Text) / 100), 2, MidpointRounding.AwayFromZero);
                     drCabeca["aliquota_iss"] = System.Convert.ToDecimal(Ge_79_00.frmGe_79_00.masked_percentualISS.Text);
-                    drCabeca["iss"] = aliquota;
+                    drCabeca["iss"] = valor_iss;
                 }
                 else
                 {
