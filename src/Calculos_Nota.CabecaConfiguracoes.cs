@@ -23,7 +23,7 @@ namespace nota
             if (Configuracoes.DsConfig != null)
             {
                 StringBuilder sbinformacoes_adicionais = new StringBuilder();
-                StringBuilder sbMgmAdvercenia = new StringBuilder();
+                StringBuilder sbMsgAdvertencia = new StringBuilder();
 
                 Ge_79_00.frmGe_79_00.btnSalvaAliquota.Visible = false;
                 Ge_79_00.frmGe_79_00.label_textoFixo.Visible = false;
@@ -79,7 +79,7 @@ namespace nota
                 sbinformacoes_adicionais.AppendLine(mensagem_outras_regras);//outras regras
 
                 if (!string.IsNullOrEmpty(Configuracoes.Msg_padrao.Trim()))
-                    sbMgmAdvercenia.AppendLine(Configuracoes.Msg_padrao);
+                    sbMsgAdvertencia.AppendLine(Configuracoes.Msg_padrao);
 
 
                 if (Configuracoes.Imprime_pedidos_Agrupapados)
@@ -468,9 +468,9 @@ namespace nota
                 }
                 if (string.IsNullOrEmpty(Ge_79_00.frmGe_79_00.txtMsgAdicionais2.Text.Trim()))
                 {
-                    if (!string.IsNullOrEmpty(sbMgmAdvercenia.ToString()))
+                    if (!string.IsNullOrEmpty(sbMsgAdvertencia.ToString()))
                     {
-                        Ge_79_00.frmGe_79_00.txtMsgAdicionais2.Text = sbMgmAdvercenia.ToString().Trim();
+                        Ge_79_00.frmGe_79_00.txtMsgAdicionais2.Text = sbMsgAdvertencia.ToString().Trim();
                     }
                 }
                 // The list of CPF/CNPJ numbers authorised to access the XML is rebuilt from the
