@@ -748,12 +748,12 @@ namespace nota
 
                     // The list name is spelled differently from the other branches. It is used
                     // only inside this case.
-                    List<string> especeficos_38300 = new List<string>() { "5202", "5411", "5949", "6202", "6411", "6949" };
+                    List<string> especificos_38300 = new List<string>() { "5202", "5411", "5949", "6202", "6411", "6949" };
 
                     for (int i = 0; i < Ge_79_00.frmGe_79_00.dts3.nota_item.Rows.Count; i++)
                     {
 
-                        if (especeficos_38300.Contains(Ge_79_00.frmGe_79_00.dts3.nota_item.Rows[i]["cfo"].ToString()))
+                        if (especificos_38300.Contains(Ge_79_00.frmGe_79_00.dts3.nota_item.Rows[i]["cfo"].ToString()))
                         {
                             total_itens_especificos += Convert.ToDouble(Ge_79_00.frmGe_79_00.dts3.nota_item.Rows[i]["total"]);
                         }
