@@ -108,8 +108,8 @@ namespace nota
         {
             if (!ckCalcMan.Checked)
             {
-                decimal vICMSUFRemet_ = 0;
                 decimal vICMSUFDest_ = 0;
+                decimal vICMSUFRemet_ = 0;
                 decimal vFCPUFDest_ = 0;
 
                 // Worked example: base 1000, FCP 2%, internal rate 18%, interstate rate 12%, share
@@ -118,14 +118,14 @@ namespace nota
                 // Destination share = 1000 × (18 − 12)/100 × 40/100 = 24: pICMSInterPart is the
                 // destination's part (40% in 2016 up to 100% from 2019), so it goes to cell
                 // vICMSUFDest below. With an internal rate below the interstate rate, it is negative.
-                vICMSUFRemet_ = vBCUFDest_ * ((pICMSUFDest_ - pICMSInter) / 100) * (pICMSInterPart_ / 100);
+                vICMSUFDest_ = vBCUFDest_ * ((pICMSUFDest_ - pICMSInter) / 100) * (pICMSInterPart_ / 100);
                 // Origin share = 1000 × 0.18 − 120 − 24 = 36, the rest of the difference, which goes
                 // to cell vICMSUFRemet (zero from 2019).
-                vICMSUFDest_ = (vBCUFDest_ * (pICMSUFDest_ / 100) - icms_venda_) - vICMSUFRemet_;
+                vICMSUFRemet_ = (vBCUFDest_ * (pICMSUFDest_ / 100) - icms_venda_) - vICMSUFDest_;
 
                 gridItens.Rows[indice].Cells["vBCUFDest"].Value = vBCUFDest_; ;
-                gridItens.Rows[indice].Cells["vICMSUFDest"].Value = vICMSUFRemet_;
-                gridItens.Rows[indice].Cells["vICMSUFRemet"].Value = vICMSUFDest_;
+                gridItens.Rows[indice].Cells["vICMSUFDest"].Value = vICMSUFDest_;
+                gridItens.Rows[indice].Cells["vICMSUFRemet"].Value = vICMSUFRemet_;
                 gridItens.Rows[indice].Cells["vFCPUFDest"].Value = vFCPUFDest_;
                 // The note text reads its three amounts from the row given by indice.
                 gridItens.Rows[indice].Cells["infAdProd"].Value = "EC 87/2015: VLR.DIFAL UF ORIGEM: " + Convert.ToDecimal(gridItens.Rows[indice].Cells["vICMSUFRemet"].Value).ToString("n2") + " VLR.DIFAL UF DEST: " + Convert.ToDecimal(gridItens.Rows[indice].Cells["vICMSUFDest"].Value).ToString("n2") + " VLR.FCP UF DEST: " + Convert.ToDecimal(gridItens.Rows[indice].Cells["vFCPUFDest"].Value).ToString("n2");

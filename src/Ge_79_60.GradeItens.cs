@@ -481,14 +481,14 @@ namespace nota
             decimal FCPUF = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["pFCPUFDest"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["pFCPUFDest"].Value));
             decimal ICMS_UF = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["pICMSUFDest"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["pICMSUFDest"].Value));
             decimal ICMS_PART = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["pICMSInterPart"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["pICMSInterPart"].Value));
-            // Despite its name, this value is the item's icms_venda amount: the other ICMS that
-            // makes up the destination base.
-            decimal Aliq_ICMS_Interna_Provavel = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["icms_venda"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["icms_venda"].Value));
+            // This value is the item's icms_venda amount: the other ICMS that makes up the
+            // destination base.
+            decimal icms_venda = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["icms_venda"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["icms_venda"].Value));
             decimal ICMS_INTER = (string.IsNullOrEmpty(gridItens.CurrentRow.Cells["pICMSInter"].Value.ToString()) ? 0 : Convert.ToDecimal(gridItens.CurrentRow.Cells["pICMSInter"].Value));
 
             // The row index comes from the validating event, while the inputs above were read from
             // CurrentRow. The two are expected to be the same row.
-            CalculaCampos(base_icms, FCPUF, ICMS_UF, ICMS_PART, Aliq_ICMS_Interna_Provavel, e.RowIndex, ICMS_INTER);
+            CalculaCampos(base_icms, FCPUF, ICMS_UF, ICMS_PART, icms_venda, e.RowIndex, ICMS_INTER);
 
             gridItens.EndEdit();
             // The text is rebuilt on every validation, so any manual edit to infAdProd is
