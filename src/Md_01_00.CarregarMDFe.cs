@@ -110,10 +110,10 @@ namespace nota
                             txtSerie.Text = VerificaCampo(dsMDFe, "ide", "serie", "0");
                             txtNMDFe.Text = VerificaCampo(dsMDFe, "ide", "nMDF", "0");
 
-                            object vig = VerificaCampo(dsMDFe, "ide", "dhIniViagem", DateTime.Now.ToString());
+                            object inicio_viagem = VerificaCampo(dsMDFe, "ide", "dhIniViagem", DateTime.Now.ToString());
                             // A blank value falls back to now; Convert.ToDateTime of a non-date
                             // text throws and goes to the catch.
-                            dtIniViagem.Value = Convert.ToDateTime(vig == null ? DateTime.Now : vig);
+                            dtIniViagem.Value = Convert.ToDateTime(inicio_viagem == null ? DateTime.Now : inicio_viagem);
 
                             codigo_numerico = VerificaCampo(dsMDFe, "ide", "cMDF", "0");
                             numero_mdfe = Convert.ToInt32(VerificaCampo(dsMDFe, "ide", "nMDF", "0"));

@@ -433,21 +433,21 @@ namespace nota
 		}
 		private void btnSalvaConfig_Click(object sender, EventArgs e)
 		{
-			bool flag1 = false;
+			bool ok = false;
 			try
             {
 				if (!String.IsNullOrEmpty(txtPlacaPadrao.Text))
                 {
 				}
-				flag1 = true;
+				ok = true;
 			}
 			catch (Exception ex1)
 			{
 				sqlPadrao.relata_erros(Name, ex1.Message, "btnSalvaConfig_Click()", ex1.StackTrace);
 				MessageBox.Show(ex1.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				flag1 = false;
+				ok = false;
 			}
-			if (flag1)
+			if (ok)
 			{
 				try
 				{
@@ -543,12 +543,12 @@ namespace nota
 			fileWriter.Flush();
 			fileWriter.Close();
 
-			String strXmlTeste = _StringWriter.ToString();
+			String xmlConfiguracao = _StringWriter.ToString();
 			_StringWriter.Close();
 			_StringWriter.Dispose();
 			genXML.Close();
 			genXML.Dispose();
-			return strXmlTeste;
+			return xmlConfiguracao;
 		}
 		public void CarregarConfiguracoes()
 		{
@@ -647,31 +647,31 @@ namespace nota
 			gridNFe.EndEdit();
 			gridConhecimentos.EndEdit();
 
-			int Valorx = 0;
-			int Valorx2 = 0;
-			int Valorx3 = 0;
+			int qtdeCTe = 0;
+			int qtdeNFe = 0;
+			int qtdeMDFe = 0;
 
 			//Tratos aqui para desconsiderar os registros que foram excluídos
 			for (int i = 0; i < dtConhecimento.Rows.Count; i++)
 			{
 				if (dtConhecimento.Rows[i].RowState != DataRowState.Deleted && dtConhecimento.Rows[i].RowState != DataRowState.Detached)
-					Valorx += 1;
+					qtdeCTe += 1;
 			}
 			for (int i = 0; i < dtNF.Rows.Count; i++)
 			{
 				if (dtNF.Rows[i].RowState != DataRowState.Deleted && dtNF.Rows[i].RowState != DataRowState.Detached)
-					Valorx2 += 1;
+					qtdeNFe += 1;
 			}
 			for (int i = 0; i < dtMDFeDocs.Rows.Count; i++)
 			{
 				if (dtMDFeDocs.Rows[i].RowState != DataRowState.Deleted && dtMDFeDocs.Rows[i].RowState != DataRowState.Detached)
-					Valorx3 += 1;
+					qtdeMDFe += 1;
 			}
 
 
-			txtTotalCTEMani.Text = Valorx.ToString();
-			txtTotalNFeMani.Text = Valorx2.ToString();
-			txtTotalMDFe.Text = Valorx3.ToString();
+			txtTotalCTEMani.Text = qtdeCTe.ToString();
+			txtTotalNFeMani.Text = qtdeNFe.ToString();
+			txtTotalMDFe.Text = qtdeMDFe.ToString();
 		}
 	}
 }
