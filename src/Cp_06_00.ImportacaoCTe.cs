@@ -638,19 +638,19 @@ namespace nota
                 DataTable carrega_dados = sqlPadrao.CarregaDiversos(" AND d.record_id = " + txtCNPJTomador.Tag.ToString(), new List<string>() { "1" });
                 if (carrega_dados.Rows.Count > 0)
                 {
-                    string email_remetente = carrega_dados.Rows[0]["email"].ToString();
+                    string email_tomador = carrega_dados.Rows[0]["email"].ToString();
                     string local_arquivo = arquivo;
 
                     // An empty address means no message is built and the method returns false
                     // without notice.
-                    if (!string.IsNullOrEmpty(email_remetente))
+                    if (!string.IsNullOrEmpty(email_tomador))
                     {
                         // The sender is the configured account, the same one used for the SMTP
                         // credentials.
                         System.Net.Mail.MailAddress de = new System.Net.Mail.MailAddress(ConfigEmail.Email);
                         // The recipient address is lowercased before use. An address that
                         // MailAddress cannot parse throws and is reported by the catch.
-                        System.Net.Mail.MailAddress para = new System.Net.Mail.MailAddress(email_remetente.ToLower());
+                        System.Net.Mail.MailAddress para = new System.Net.Mail.MailAddress(email_tomador.ToLower());
                         System.Net.Mail.MailMessage email = new System.Net.Mail.MailMessage(de, para);
                         email.Attachments.Add(new System.Net.Mail.Attachment(local_arquivo));
                         email.Subject = "E-mail do CT-e " + txtCTe.Text + " - " + Mestre.Ge_00_00.mestre.nome_empresa;

@@ -305,7 +305,7 @@ namespace nota
         private void btnSalvarConfig_Click(object sender, EventArgs e)
         {
             bool ok = false;
-            Int64 x = 0;
+            Int64 gravou = 0;
             Int64 auxiliar = 0;
 
             try
@@ -340,13 +340,13 @@ namespace nota
                 {
                     // The default CFOP comes first; the other settings follow in the same string,
                     // separated by " | ", in the order CarregaConfiguracoes reads them back.
-                    List<string> lstSql = new List<string>();                    
-                    lstSql.Add(txtCFOPadrao.Text);
-                    lstSql.AddRange(ConfiguracoesTela());
+                    List<string> configuracoes = new List<string>();                    
+                    configuracoes.Add(txtCFOPadrao.Text);
+                    configuracoes.AddRange(ConfiguracoesTela());
                     // Parameter item 115 of the company holds the account as a number and the CFOP
                     // text as a string. Success is reported only when at least one row is updated.
-                    x = ConsultaSQL.RetornaUpdate("UPDATE empresa_parametro set campo_valor = " + auxiliar.ToString() + ", campo_string = '" + string.Join(" | ", lstSql).Replace("'", "''") + "' WHERE empresa_id = " + Empresa.ToString() + " AND item = 115");
-                    if (x > 0)
+                    gravou = ConsultaSQL.RetornaUpdate("UPDATE empresa_parametro set campo_valor = " + auxiliar.ToString() + ", campo_string = '" + string.Join(" | ", configuracoes).Replace("'", "''") + "' WHERE empresa_id = " + Empresa.ToString() + " AND item = 115");
+                    if (gravou > 0)
                     {
                         MessageBox.Show("Configurações salvas com sucesso!");
                     }
