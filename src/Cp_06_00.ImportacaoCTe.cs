@@ -639,7 +639,6 @@ namespace nota
                 if (carrega_dados.Rows.Count > 0)
                 {
                     string email_tomador = carrega_dados.Rows[0]["email"].ToString();
-                    string local_arquivo = arquivo;
 
                     // An empty address means no message is built and the method returns false
                     // without notice.
@@ -652,7 +651,7 @@ namespace nota
                         // MailAddress cannot parse throws and is reported by the catch.
                         System.Net.Mail.MailAddress para = new System.Net.Mail.MailAddress(email_tomador.ToLower());
                         System.Net.Mail.MailMessage email = new System.Net.Mail.MailMessage(de, para);
-                        email.Attachments.Add(new System.Net.Mail.Attachment(local_arquivo));
+                        email.Attachments.Add(new System.Net.Mail.Attachment(arquivo));
                         email.Subject = "E-mail do CT-e " + txtCTe.Text + " - " + Mestre.Ge_00_00.mestre.nome_empresa;
                         email.Body = "Segue em anexo o CT-e da empresa " + Mestre.Ge_00_00.mestre.nome_empresa + ".";
                         email.IsBodyHtml = true;

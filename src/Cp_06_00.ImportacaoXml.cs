@@ -429,8 +429,7 @@ namespace nota
             }
             else if (tabMae.SelectedTab == tabXML)
             {
-                string strXMl = CriaXML();
-                wbXML.DocumentText = strXMl;
+                wbXML.DocumentText = CriaXML();
             }
             else if (tabMae.SelectedTab == tabMonitoracao)
             {

@@ -359,12 +359,10 @@ namespace nota
         }
         public double PegaTotalForma(int forma)
         {
-            var Total = (from total in dtFinanceiro.AsEnumerable()
+            return (from total in dtFinanceiro.AsEnumerable()
                          let a = total
                          where Convert.ToInt32(a["tipo"]) == forma
                          select Convert.ToDouble(a["valor"])).Sum();
-
-            return Total;
         }
         #endregion
 
