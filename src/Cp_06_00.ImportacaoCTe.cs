@@ -463,8 +463,8 @@ namespace nota
                         // The water-transport values default to "0,00". After the dot-to-comma
                         // swap they are formatted with n2, for example "1500.5" becomes 1.500,50
                         // under a culture that groups with dots.
-                        txtValorPrestacaoAqua.Text = Convert.ToDouble(VerificaCampo(dsCTe, "aquav", "vPrest", "0,00").ToString().Replace(".", ",")).ToString("n2");
-                        txtAdicionalFrete.Text = Convert.ToDouble(VerificaCampo(dsCTe, "aquav", "vAFRMM", "0,00").ToString().Replace(".", ",")).ToString("n2");
+                        txtValorPrestacaoAqua.Text = Convert.ToDouble(VerificaCampo(dsCTe, "aquav", "vPrest", "0,00").Replace(".", ",")).ToString("n2");
+                        txtAdicionalFrete.Text = Convert.ToDouble(VerificaCampo(dsCTe, "aquav", "vAFRMM", "0,00").Replace(".", ",")).ToString("n2");
 
                     }
 
@@ -473,9 +473,9 @@ namespace nota
                     {
                         // The cargo value uses the same dot-to-comma conversion and two-decimal
                         // format as the other amounts.
-                        txtValCarga.Text = Convert.ToDouble(VerificaCampo(dsCTe, "infCarga", "vCarga", "0,00").ToString().Replace(".", ",")).ToString("n2");
-                        txtProdutoPred.Text = VerificaCampo(dsCTe, "infCarga", "proPred", "").ToString();
-                        txtOutrasCaracteristicas.Text = VerificaCampo(dsCTe, "infCarga", "xOutCat", "").ToString();
+                        txtValCarga.Text = Convert.ToDouble(VerificaCampo(dsCTe, "infCarga", "vCarga", "0,00").Replace(".", ",")).ToString("n2");
+                        txtProdutoPred.Text = VerificaCampo(dsCTe, "infCarga", "proPred", "");
+                        txtOutrasCaracteristicas.Text = VerificaCampo(dsCTe, "infCarga", "xOutCat", "");
                     }
                     //Quantidaes na carga
                     if (dsCTe.Tables.Contains("infQ"))
@@ -485,7 +485,7 @@ namespace nota
                             DataRow dr2 = dtQtdCarga.NewRow();
                             dr2["cod_unid_medido"] = RetornaUnidMedida(VerificaCampo(dsCTe, "infQ", "cUnid", "01"));
                             dr2["unid_medida"] = VerificaCampo(dsCTe, "infQ", "tpMed", "Kg");
-                            dr2["qtd_carga"] = Convert.ToDouble(VerificaCampo(dsCTe, "infQ", "qCarga", "0,00").ToString().Replace(".", ",")).ToString("n2");
+                            dr2["qtd_carga"] = Convert.ToDouble(VerificaCampo(dsCTe, "infQ", "qCarga", "0,00").Replace(".", ",")).ToString("n2");
                             dtQtdCarga.Rows.Add(dr2);
 
                         }
@@ -557,7 +557,7 @@ namespace nota
                 }
                 try
                 {
-                    txtValCred.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS60", "vCred", "0").ToString().Replace(".", ",")).ToString("n2");
+                    txtValCred.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS60", "vCred", "0").Replace(".", ",")).ToString("n2");
                 }
                 catch
                 {
@@ -566,11 +566,11 @@ namespace nota
             else if (dsCTe.Tables.Contains("ICMS90"))
             {
                 cbCodSitTrib.Text = "90 - ICMS OUTROS";
-                txtPercRedBase.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS90", "pRedBC", "0,00").ToString().Replace(".", ",")).ToString("n2");
+                txtPercRedBase.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS90", "pRedBC", "0,00").Replace(".", ",")).ToString("n2");
                 txtBase.Text = Convert.ToDouble(dsCTe.Tables["ICMS90"].Rows[0]["vBC"].ToString().Replace(".", ",")).ToString("n2");
                 txtAliqICMS.Text = Convert.ToDouble(dsCTe.Tables["ICMS90"].Rows[0]["pICMS"].ToString().Replace(".", ",")).ToString("n2");
                 txtValICMS.Text = Convert.ToDouble(dsCTe.Tables["ICMS90"].Rows[0]["vICMS"].ToString().Replace(".", ",")).ToString("n2");
-                txtValCred.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS90", "vCred", "0,00").ToString().Replace(".", ",")).ToString("n2");
+                txtValCred.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMS90", "vCred", "0,00").Replace(".", ",")).ToString("n2");
             }
             else if (dsCTe.Tables.Contains("ICMSOutraUF"))
             {
@@ -657,7 +657,7 @@ namespace nota
                         email.IsBodyHtml = true;
                         System.Net.Mail.SmtpClient servidorEmail = new System.Net.Mail.SmtpClient(ConfigEmail.Smtp);
                         servidorEmail.EnableSsl = ConfigEmail.Ssl;
-                        servidorEmail.Port = ConfigEmail.Porta.ToString() != string.Empty ? Convert.ToInt32(ConfigEmail.Porta) : 0;
+                        servidorEmail.Port = ConfigEmail.Porta.ToString() != string.Empty ? ConfigEmail.Porta : 0;
                         servidorEmail.Credentials = new System.Net.NetworkCredential(ConfigEmail.Email, ConfigEmail.Senha);
                         servidorEmail.Send(email);
                         email.Dispose();

@@ -116,7 +116,7 @@ namespace nota
                         " marca, especie, placa_veiculo, frete_por_conta, inscricao_estadual, inscricao_estadual_t, base_icms, transportadora, hora_saida, data_saida, " +
                         " data_emissao, serie_sat, tipo_calculo) " +
                         " VALUES(" + numero_cte.ToString() + ", " + Empresa.ToString() + ", " + cbTomador.SelectedIndex.ToString() + ", " + cbTipoEmissao.SelectedIndex.ToString() + ", " + cbTipoServico.SelectedIndex.ToString() + ", " + cbRetira.SelectedIndex.ToString() + ", 0, 0, 0, " + txtCNPJTomador.Tag?.ToString() + ", '" + DateTime.Now.ToString() + "', true, " +
-                            "'', " + Convert.ToDouble(txtTotalPrestServico.Text).ToString().Replace(".", "").ToString().Replace(",", ".") + ", 0, 0, 0, '" + EscapaSQL(txtNatOp.Text.Length > 40 ? txtNatOp.Text.Substring(0, 40) : txtNatOp.Text) + "', '" + EscapaSQL(txtCFOP.Text) +
+                            "'', " + Convert.ToDouble(txtTotalPrestServico.Text).ToString().Replace(".", "").Replace(",", ".") + ", 0, 0, 0, '" + EscapaSQL(txtNatOp.Text.Length > 40 ? txtNatOp.Text.Substring(0, 40) : txtNatOp.Text) + "', '" + EscapaSQL(txtCFOP.Text) +
                             "', '" + EscapaSQL(txtSerie.Text) + "', 0, " + cbTipoCTE.Text.Substring(0, 1) + ", 0, 0, 0, 0, 0, 0, " + (dtFinanceiro.Rows.Count > 0).ToString() + ", 0,'',0, '" + chave_cte +
                             "', '', '', 0, '', false, false, false, true, 0, '', '" + EscapaSQL(txtChaveAcessoSubstituicao.Text) + "', 0, " + uso_cte.ToString() + " , false, '" + DateTime.Now.ToString() + "', 0, '" + EscapaSQL(txtObs.Text.Trim()) + "', 0, 0, 0, 0, 0, " +
                             Convert.ToDouble(txtValReceber.Text).ToString().Replace(".", "").Replace(",", ".") + ", 0, " + uso_cte.ToString() + ", 0, '', '" + EscapaSQL(txtProdutoPred.Text) + "', '', 0, '', '', 0, 0, '" + DateTime.Now.TimeOfDay.ToString() + "', '" + DateTime.Now.ToString() +
@@ -206,7 +206,7 @@ namespace nota
                         //salvando os títulos do financeiro
                         #region Financeiro
                         nrocomum = NSequencia_conta;
-                        comandoUpdate = CriaSQLCorrente(27, Convert.ToDouble(PegaTotalForma(lstFormaPagtos[i])), true,
+                        comandoUpdate = CriaSQLCorrente(27, PegaTotalForma(lstFormaPagtos[i]), true,
                             "CONHECIMENTO N°" + numero_cte.ToString(), id_caixa,
                             aux_conta, Convert.ToInt32(txtCNPJTomador.Tag), 0, "CONHECIMENTO DE TRANSPORTE", nome_conta, NSequencia_conta,
                             lstFormaPagtos[i].ToString(), numero_cte, false, true, 0, 0, Convert.ToInt32(nrocomum),
@@ -216,7 +216,7 @@ namespace nota
                         aux_conta = Convert.ToInt32(txtContaAuxConh.Text);
                         nome_conta = nome_conta_ct;
                         NSequencia_conta++;
-                        comandoUpdate = CriaSQLCorrente(27, -Convert.ToDouble(PegaTotalForma(lstFormaPagtos[i])), true,
+                        comandoUpdate = CriaSQLCorrente(27, -PegaTotalForma(lstFormaPagtos[i]), true,
                         "CONHECIMENTO N° " + numero_cte.ToString(), id_caixa,
                         aux_conta, 0, 0, "CONHECIMENTO DE TRANSPORTE", nome_conta, NSequencia_conta,
                         "0", numero_cte, true, true, 0, 0, Convert.ToInt32(nrocomum),
@@ -241,10 +241,10 @@ namespace nota
                             if (Convert.ToInt32(dtFinanc.ToTable().Rows[x]["tipo"]) == 1 || Convert.ToInt32(dtFinanc.ToTable().Rows[x]["tipo"]) == 4)
                                 numero_titulo = 0;
                             else
-                                numero_titulo = Convert.ToInt32(Nseq_caixa);
+                                numero_titulo = Nseq_caixa;
 
                             comandoUpdate = CriaSQLCaixaMovimento(numero_cte, Convert.ToDouble(dtFinanc.ToTable().Rows[x]["valor"]),
-                                Convert.ToInt32(nrocomum), Convert.ToInt32(numero_cte), 0, Convert.ToDateTime(dtFinanc.ToTable().Rows[x]["vencimento"]), id_caixa,
+                                Convert.ToInt32(nrocomum), numero_cte, 0, Convert.ToDateTime(dtFinanc.ToTable().Rows[x]["vencimento"]), id_caixa,
                                 Convert.ToInt32(dtFinanc.ToTable().Rows[x]["tipo"]), numero_titulo, Convert.ToInt32(dtFinanc.ToTable().Rows[x]["auxiliar"]), Convert.ToInt32(dtFinanc.ToTable().Rows[x]["parcela"]),
                                 dtFinanc.ToTable().Rows[x]["banco"].ToString(), dtFinanc.ToTable().Rows[x]["agencia"].ToString(), dtFinanc.ToTable().Rows[x]["conta"].ToString(),
                                 dtFinanc.ToTable().Rows[x]["cheque"].ToString());

@@ -58,7 +58,7 @@ namespace nota
                                                     txtCgcCicTomador.Tag?.ToString() + ", '" +
                                                     DateTime.Now.ToString() + "', true, '', " +
                                                         Convert.ToDouble(txtValorServicos.Text).ToString().
-                                                        Replace(".", "").ToString().Replace(",", ".")
+                                                        Replace(".", "").Replace(",", ".")
                                                         + ", 0, 0, 0, '" +
                                                         (txtDescricaoCfop.Text.Length > 40 ?
                                                         txtDescricaoCfop.Text.Substring(0, 40) :
