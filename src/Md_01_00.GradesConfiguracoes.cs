@@ -317,7 +317,7 @@ namespace nota
 					case "gridCidadeEstado":
 						if (e.ColumnIndex == cidadeestado.Index)
 						{
-							((DataGridView)gridConhecimentos).CurrentRow.Cells["cidade"].Value = ((DataGridView)gridCidadeEstado).CurrentRow.Cells["cidade"].Value.ToString();
+							gridConhecimentos.CurrentRow.Cells["cidade"].Value = gridCidadeEstado.CurrentRow.Cells["cidade"].Value.ToString();
 						}
 						break;
 				}
@@ -494,7 +494,7 @@ namespace nota
 			XmlTextWriter fileWriter;
 			if (String.IsNullOrEmpty(txtSerieConfig.Text.Trim()))
 				txtSerieConfig.Text = "0";
-			string contLote = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "mdfe", "config");
+			string contLote = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe", "config");
 			if (!Directory.Exists(contLote))
 				Directory.CreateDirectory(contLote);
 			FileStream fs = new FileStream(Path.Combine(contLote, Mestre.Properties.Settings.Default.SettingCnpj + "-" + Versao + ".xml"), FileMode.Create);

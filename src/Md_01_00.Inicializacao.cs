@@ -150,13 +150,13 @@ namespace nota
             #region Criacao de diretórios
             // Working folders are created under the application folder each time the window opens.
             // Existing ones are left untouched.
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\envio\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\envio\\temp\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\enviados\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\encerrados\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\erros\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\retorno\\");
-            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\lotes\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\envio\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\envio\\temp\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\enviados\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\encerrados\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\erros\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\retorno\\");
+            VerificaCriaDiretorio(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\lotes\\");
             #endregion
 
             // XML and DANFE tabs start hidden, and only the road modal tab stays until cbModal
@@ -347,7 +347,7 @@ namespace nota
                     {
                         // The temp folder is deleted recursively, and failures are ignored. The
                         // constructor recreates it on the next open.
-                        Directory.Delete(AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\envio\\temp\\", true);
+                        Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "mdfe\\envio\\temp\\", true);
                     }
                     catch { }
 
@@ -459,7 +459,7 @@ namespace nota
         {
             try
             {
-                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "mdfe");
+                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mdfe");
                 string urlArquivo = Path.Combine(utilitarios.endereco_servidor, "schemas_mdfe300.zip");
                 string destino = Path.Combine(path, "schemas_mdfe300.zip");
 
