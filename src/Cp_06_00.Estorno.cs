@@ -102,8 +102,8 @@ namespace nota
                 long retorno = 0;
 
                 // percentual is set to 3 on cancel and to 0 on a plain reversal.
-                script.Add("UPDATE nota_calculos SET percentual = " + (cancela ? 3 : 0).ToString() + " WHERE empresa_id = " + Empresa + " AND numero = " + numero_cte + " AND tipo_nota = 33");
-                script.Add("UPDATE nota SET recibo_nfe = '', estornada = true " + cancelado + " WHERE empresa_id = " + Empresa + " AND nota = " + numero_cte + " AND uso = 37");
+                script.Add("UPDATE nota_calculos SET percentual = " + (cancela ? (int)Situacao_nfe.Cancelada : 0).ToString() + " WHERE empresa_id = " + Empresa + " AND numero = " + numero_cte + " AND tipo_nota = 33");
+                script.Add("UPDATE nota SET recibo_nfe = '', estornada = true " + cancelado + " WHERE empresa_id = " + Empresa + " AND nota = " + numero_cte + " AND uso = " + uso_cte);
                 // Throws when dtCTe has no rows. The catch below logs that and nothing is run.
                 script.AddRange(EstornaFinanceiroCTe(Convert.ToInt32(dtCTe.Rows[0]["nrocomum"]), numero_cte));
 

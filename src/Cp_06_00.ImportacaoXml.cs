@@ -256,7 +256,7 @@ namespace nota
                                 lblSituacaoCTe.Text = "Aberto";
                                 HabilitaPaineis(true);
                             }
-                            else if (Convert.ToInt32(dtCTeXML.Rows[0]["percentual"]) == 1)
+                            else if (Convert.ToInt32(dtCTeXML.Rows[0]["percentual"]) == (int)Situacao_nfe.Fechado)
                             {
                                 tbrImportarCTe.Enabled = true;
                                 tbrSalvarCTe.Enabled = false;
@@ -264,7 +264,7 @@ namespace nota
                                 lblSituacaoCTe.Text = "Fechado";
                                 HabilitaPaineis(false);
                             }
-                            else if (Convert.ToInt32(dtCTeXML.Rows[0]["percentual"]) == 3)
+                            else if (Convert.ToInt32(dtCTeXML.Rows[0]["percentual"]) == (int)Situacao_nfe.Cancelada)
                             {
                                 tbrImportarCTe.Enabled = false;
                                 tbrSalvarCTe.Enabled = false;
