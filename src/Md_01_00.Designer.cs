@@ -259,8 +259,8 @@ namespace nota
             long qtd = ConsultaSQL.RetornaUpdate("UPDATE nota_calculos SET nome_calculo = '" + CriaCampoNomeCalculo().Replace("'", "''") + "' WHERE empresa_id = " + Empresa.ToString() + " AND numero = " + numero_mdfe.ToString() + " AND tipo_nota = 12");
             if (qtd > 0)
             {
-                int nfe = Convert.ToInt32(cbTipoEmissao.Text.Substring(0, 1));
-                md_01_00.MontaMDFE.encerrar_mdfe(nfe, Convert.ToInt32(txtMDFe.Text), chave_mdfe, protocolo_mdfe, "", 0);
+                int tpEmis = Convert.ToInt32(cbTipoEmissao.Text.Substring(0, 1));
+                md_01_00.MontaMDFE.encerrar_mdfe(tpEmis, Convert.ToInt32(txtMDFe.Text), chave_mdfe, protocolo_mdfe, "", 0);
             }
 
             else
@@ -430,8 +430,8 @@ namespace nota
                         {
                             this.Cursor = Cursors.WaitCursor;
                             justificativa_cancelamento = cx.FileName.Trim();
-                            int nfe = Convert.ToInt32(md_01_00.cbTipoEmissao.Text.Substring(0, 1));
-                            MontaMDFE.cancelar_mdfe(nfe, numero_mdfe, chave_mdfe, protocolo_mdfe, cx.FileName.ToString(), 0);
+                            int tpEmis = Convert.ToInt32(md_01_00.cbTipoEmissao.Text.Substring(0, 1));
+                            MontaMDFE.cancelar_mdfe(tpEmis, numero_mdfe, chave_mdfe, protocolo_mdfe, cx.FileName.ToString(), 0);
 
                             this.Cursor = Cursors.Default;
                         }
