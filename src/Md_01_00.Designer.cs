@@ -274,7 +274,7 @@ namespace nota
             if (!String.IsNullOrEmpty(txtChaveMDFE.Text.Trim()))
             {
                 MontaMDFE.Consulta(txtChaveMDFE.Text.Trim());
-                string sPath = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "mdfe\\retorno\\" + txtChaveMDFE.Text.PadLeft(15, '0') + "-sit.xml";
+                string sPath = System.AppDomain.CurrentDomain.BaseDirectory + "mdfe\\retorno\\" + txtChaveMDFE.Text.PadLeft(15, '0') + "-sit.xml";
                 if (System.IO.File.Exists(sPath))
                 {
                     DataSet dsPesquisa = new DataSet();
@@ -431,7 +431,7 @@ namespace nota
                             this.Cursor = Cursors.WaitCursor;
                             justificativa_cancelamento = cx.FileName.Trim();
                             int tpEmis = Convert.ToInt32(md_01_00.cbTipoEmissao.Text.Substring(0, 1));
-                            MontaMDFE.cancelar_mdfe(tpEmis, numero_mdfe, chave_mdfe, protocolo_mdfe, cx.FileName.ToString(), 0);
+                            MontaMDFE.cancelar_mdfe(tpEmis, numero_mdfe, chave_mdfe, protocolo_mdfe, cx.FileName, 0);
 
                             this.Cursor = Cursors.Default;
                         }
