@@ -62,15 +62,15 @@ namespace nota
                             motivo = "Nota homologada e pronta para ser impressa!";
                     }
 
-                    DataTable t9f = new DataTable();
+                    DataTable dtAtividade = new DataTable();
                     //Consulta no banco
-                    t9f = sql_.RetornaDataSet("SELECT nota, situacao, xml FROM atividade_economica WHERE empresa_id = " + Empresa + 
+                    dtAtividade = sql_.RetornaDataSet("SELECT nota, situacao, xml FROM atividade_economica WHERE empresa_id = " + Empresa + 
                         " and nota = " + Convert.ToInt32(txt_localizar_nota_consulta.Text) + " and situacao in(8,27)").Tables[0];
 
                     // Only situation 27 triggers building the authorized procNFe file. Rows[0] is
                     // then read without filtering, so with both 8 and 27 present the xml can come
                     // from whichever row the query returned first.
-                    DataRow[] result = t9f.Select("situacao = 27");
+                    DataRow[] result = dtAtividade.Select("situacao = 27");
                     if (result.Length > 0)
                     {
                         DataSet ds = new DataSet();
@@ -79,7 +79,7 @@ namespace nota
                         // or it throws.
                         ds.ReadXml(strNomeApp_c);
 
-                        string nfenovo = t9f.Rows[0]["xml"].ToString();
+                        string nfenovo = dtAtividade.Rows[0]["xml"].ToString();
                         string protNFE = "";
                         // The version attribute comes from the combo box and must match what the
                         // nfeProc wrapper uses, since both take cbVersaoXML.Text.
