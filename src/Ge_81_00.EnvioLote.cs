@@ -44,7 +44,7 @@ namespace nota
                 // The invoice numbers are joined straight into the IN list. The list is never
                 // empty here, because the count is checked first and an empty IN list would be
                 // invalid SQL.
-                DataTable td = sql_.RetornaDataSet(@"SELECT Cast(n.hora_saida as interval) As hora_saida, n.*, d.cgc_cic
+                DataTable dtNotas = sql_.RetornaDataSet(@"SELECT Cast(n.hora_saida as interval) As hora_saida, n.*, d.cgc_cic
             FROM nota n, diversos d
             WHERE n.empresa_id =" + Empresa.ToString() + @"
             AND n.uso = 6
@@ -53,7 +53,7 @@ namespace nota
 
                 for (int i = 0; i < Table_lote.Rows.Count; i++)
                 {
-                    DataRow[] drN = td.Select("nota=" + Convert.ToInt32(Table_lote.Rows[i]["nota"]));
+                    DataRow[] drN = dtNotas.Select("nota=" + Convert.ToInt32(Table_lote.Rows[i]["nota"]));
 
                     if (drN.Length > 0)
                     {
@@ -74,23 +74,23 @@ namespace nota
                                         // row's "erro" reflects only the last file that matched
                                         // its key.
                                         errotipo = false;
-                                        DataSet xm = new DataSet();
-                                        xm.ReadXml(di + @"\" + fi.Name);
+                                        DataSet dsNfe = new DataSet();
+                                        dsNfe.ReadXml(di + @"\" + fi.Name);
                                         // The customer document is compared only for domestic
                                         // recipients in the production environment (tpAmb 1); any
                                         // other invoice is checked on its total alone.
-                                        if (xm.Tables["enderDest"].Rows[0]["xPais"].ToString().Trim() == "BRASIL" & Convert.ToInt16(xm.Tables["ide"].Rows[0]["tpAmb"]) == 1)
+                                        if (dsNfe.Tables["enderDest"].Rows[0]["xPais"].ToString().Trim() == "BRASIL" & Convert.ToInt16(dsNfe.Tables["ide"].Rows[0]["tpAmb"]) == 1)
                                         {
                                             try
                                             {
                                                 // If the destination has no CPF column, the lookup
                                                 // throws and the CNPJ column is read instead; the
                                                 // first one present wins.
-                                                cnpjCpfCliente = xm.Tables["dest"].Rows[0]["CPF"].ToString();
+                                                cnpjCpfCliente = dsNfe.Tables["dest"].Rows[0]["CPF"].ToString();
                                             }
                                             catch
                                             {
-                                                cnpjCpfCliente = xm.Tables["dest"].Rows[0]["CNPJ"].ToString();
+                                                cnpjCpfCliente = dsNfe.Tables["dest"].Rows[0]["CNPJ"].ToString();
                                             }
                                             if (cnpjCpfCliente.Trim() != drN[0]["cgc_cic"].ToString().Trim()) errotipo = true;
                                         }
@@ -98,10 +98,10 @@ namespace nota
                                         // smaller XML total flags the row. The dot is turned into
                                         // a comma before parsing, so "150.75" reads as 150,75 only
                                         // under a culture whose decimal separator is a comma.
-                                        if (Convert.ToDouble(xm.Tables["ICMSTot"].Rows[0]["vNF"].ToString().Replace(".", ",")) > Convert.ToDouble(drN[0]["total"]) || Convert.ToDouble(xm.Tables["ICMSTot"].Rows[0]["vNF"].ToString().Replace(".", ",")) < Convert.ToDouble(drN[0]["total"])) errotipo = true;
-                                        Table_lote.Rows[i]["tipo_emissao"] = xm.Tables["ide"].Rows[0]["tpEmis"].ToString();
+                                        if (Convert.ToDouble(dsNfe.Tables["ICMSTot"].Rows[0]["vNF"].ToString().Replace(".", ",")) > Convert.ToDouble(drN[0]["total"]) || Convert.ToDouble(dsNfe.Tables["ICMSTot"].Rows[0]["vNF"].ToString().Replace(".", ",")) < Convert.ToDouble(drN[0]["total"])) errotipo = true;
+                                        Table_lote.Rows[i]["tipo_emissao"] = dsNfe.Tables["ide"].Rows[0]["tpEmis"].ToString();
                                         Table_lote.Rows[i]["erro"] = errotipo;
-                                        Table_lote.Rows[i]["versao"] = xm.Tables["infNfe"].Rows[0]["versao"].ToString();
+                                        Table_lote.Rows[i]["versao"] = dsNfe.Tables["infNfe"].Rows[0]["versao"].ToString();
                                     }
                                 }
                             }
@@ -241,9 +241,9 @@ namespace nota
 
         public void monta_grid_nota_erros()
         {
-            comandos_sql ff = new comandos_sql();
+            comandos_sql comandos_ = new comandos_sql();
             dts3.nota.Rows.Clear();
-            dts3.nota.Merge(ff.RetornaDataSet(@"SELECT  Cast(n.hora_saida as interval) As hora_saida, n.* FROM nota n WHERE n.empresa_id = " + Empresa.ToString() + @" AND n.uso = 6 and n.motivo_erro_retorno_nfe <> ''").Tables[0], true, MissingSchemaAction.Add);
+            dts3.nota.Merge(comandos_.RetornaDataSet(@"SELECT  Cast(n.hora_saida as interval) As hora_saida, n.* FROM nota n WHERE n.empresa_id = " + Empresa.ToString() + @" AND n.uso = 6 and n.motivo_erro_retorno_nfe <> ''").Tables[0], true, MissingSchemaAction.Add);
             Table_nota_erros.Clear();
             try
             {
@@ -316,8 +316,8 @@ namespace nota
 
             // Both sides of this filter test the same column against different values, so it can
             // never match any row.
-            DataRow[] ffg3 = Table_lote.Select("tipo_emissao = 3 and tipo_emissao = 1 AND integra = true");
-            if (ffg3.Length > 0)
+            DataRow[] linhas_mistas = Table_lote.Select("tipo_emissao = 3 and tipo_emissao = 1 AND integra = true");
+            if (linhas_mistas.Length > 0)
             {
                 MessageBox.Show("Não é possível enviar nota em ambiente normal e em contingência no mesmo lote! Selecione separadamente!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -499,18 +499,18 @@ namespace nota
         {
             nf_e.cVersaoDados = cbVersaoXML.Text;
             nf_e.utilizar_ssl = ckUtilizarSSL.Checked;
-            string qry = padrao.utilitarios.RemoverAcentos(nf_e.VerStatusServico());
-            if (qry == "SERVICO EM OPERACAO")
+            string status_servico = padrao.utilitarios.RemoverAcentos(nf_e.VerStatusServico());
+            if (status_servico == "SERVICO EM OPERACAO")
             {
                 if (nf_e.TpEmis == 1) btn_status.Image = imageList1.Images[0];
                 if (nf_e.TpEmis == 3) btn_status_scan.Image = imageList1.Images[0];
-                MessageBox.Show(qry, "Situação do serviço da NFe é:", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(status_servico, "Situação do serviço da NFe é:", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
                 if (nf_e.TpEmis == 1) btn_status.Image = imageList1.Images[1];
                 if (nf_e.TpEmis == 3) btn_status_scan.Image = imageList1.Images[1];
-                MessageBox.Show(qry, "Situação do serviço da NFe é:", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(status_servico, "Situação do serviço da NFe é:", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
