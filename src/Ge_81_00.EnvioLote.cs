@@ -330,13 +330,13 @@ namespace nota
 
             #region Confere quantidades de notas
 
-            bool esta_sugerida = false;
+            bool ha_nota_marcada = false;
 
             foreach (DataRow dr in Table_lote.Rows)
             {
                 if ((bool)dr["integra"] == true)
                 {
-                    esta_sugerida = true;
+                    ha_nota_marcada = true;
                     quantidadeDeNotas++;
                 }
             }
@@ -349,7 +349,7 @@ namespace nota
                 return;
             }
 
-            if (esta_sugerida == true)
+            if (ha_nota_marcada == true)
             {
 
                 List<int> nota = new List<int>();

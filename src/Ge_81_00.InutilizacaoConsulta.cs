@@ -49,7 +49,7 @@ namespace nota
                 }
                 else
                 {
-                    bool bo_inieio = false;
+                    bool bo_nota_faltando = false;
                     var conexao = new Mestre.classes.comandos_sql();
 
                     // Reloads model-9 invoices for this company so the protocol checks below see
@@ -145,24 +145,24 @@ namespace nota
                                 // both the request ID and the request itself.
                                 xSerieNota = ((DataRowView)notaBindingSource.Current)["serie"].ToString();
 
-                                // Any gap in the range sets bo_inieio, and the user must confirm
+                                // Any gap in the range sets bo_nota_faltando, and the user must confirm
                                 // voiding numbers that have no database row.
                                 for (int p = Convert.ToInt32(txt_inutilizar_inicio.Text); p <= Convert.ToInt32(txt_inutilizar_final.Text); p++)
                                 {
                                     notaBindingSource.Position = notaBindingSource.Find("nota", p);
                                     if (notaBindingSource.Find("nota", p) < 0)
                                     {
-                                        bo_inieio = true;
+                                        bo_nota_faltando = true;
                                         break;
                                     }
                                 }
                             }
                             else
                             {
-                                bo_inieio = true;
+                                bo_nota_faltando = true;
                             }
 
-                            if (bo_inieio == true)
+                            if (bo_nota_faltando == true)
                             {
                                 if (MessageBox.Show("Há nota(s) que não existe(m) dentro do intervalo no banco de dados!!! Deseja continuar mesmo assim ?", "ATENÇÃO !!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 {

@@ -677,12 +677,12 @@ namespace nota
                         // month, for example ...\enviados\<cnpj>\202405. The file name is the key
                         // followed by a fixed suffix, so a later success for the same key in the
                         // same month overwrites the earlier file.
-                        string pat = Path.Combine(Application.StartupPath, @"nota_eletronica\enviados", Settings.Default.SettingCnpj, DateTime.Now.ToString("yyyyMM")),
+                        string pasta = Path.Combine(Application.StartupPath, @"nota_eletronica\enviados", Settings.Default.SettingCnpj, DateTime.Now.ToString("yyyyMM")),
                             arquivo = txtChaveConc.Text.Trim() + @"_110750_conciliacao.xml";
 
-                        if(!Directory.Exists(pat))
+                        if(!Directory.Exists(pasta))
                         {
-                            Directory.CreateDirectory(pat);
+                            Directory.CreateDirectory(pasta);
                         }
 
                         dsXmlRetorno.ReadXml(reader);
@@ -696,10 +696,10 @@ namespace nota
                             // but not saved.
                             if(dsXmlRetorno.Tables["infEvento"].Rows[0]["cStat"].ToString() == "135")
                             {
-                                StreamWriter danfeWrite = new StreamWriter(Path.Combine(pat, arquivo));
-                                danfeWrite.WriteLine(nf_e.vStrXmlRetorno.Trim());
-                                danfeWrite.Close();
-                                danfeWrite.Dispose();
+                                StreamWriter eventoWrite = new StreamWriter(Path.Combine(pasta, arquivo));
+                                eventoWrite.WriteLine(nf_e.vStrXmlRetorno.Trim());
+                                eventoWrite.Close();
+                                eventoWrite.Dispose();
 
                                 MessageBox.Show("Evento registrado com sucesso!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
