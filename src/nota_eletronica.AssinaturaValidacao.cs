@@ -63,23 +63,23 @@ namespace nota
                             CaminhoExiste(vPastaXMLEnvio);
                             // Every event uses this same fixed file name, so each run overwrites
                             // the previous copy before it is deleted again below.
-                            string ccc = vPastaXMLEnvio + @"\" + "110111-" + ".xml";
-                            xml_retorno.Save(ccc);
+                            string arquivo_retorno_evento = vPastaXMLEnvio + @"\" + "110111-" + ".xml";
+                            xml_retorno.Save(arquivo_retorno_evento);
 
                             CaminhoExiste(vPastaXMLEnviados + @"\" + DateTime.Now.ToString("yyyyMM"));
                             StreamWriter oArquivoTexto;
                             // The month folder comes from the current clock, not the note's date.
                             // "yyyyMM" gives six digits, year then month. The file is named after
                             // the access key with a "-canc.xml" suffix.
-                            string ttt = vPastaXMLEnviados + @"\" + DateTime.Now.ToString("yyyyMM") + @"\" + retorno.Tables["infEvento"].Rows[0]["chNFe"].ToString() + "-canc.xml";
-                            oArquivoTexto = File.CreateText(ttt);
+                            string arquivo_distribuicao = vPastaXMLEnviados + @"\" + DateTime.Now.ToString("yyyyMM") + @"\" + retorno.Tables["infEvento"].Rows[0]["chNFe"].ToString() + "-canc.xml";
+                            oArquivoTexto = File.CreateText(arquivo_distribuicao);
                             oArquivoTexto.Write(xml_distribuicao);
                             oArquivoTexto.Close();
                             // File cleanup errors are ignored so the database step still runs.
                             try
                             {
                                 string path_0 = vPastaXMLEnvio + @"\" + Path.GetFileNameWithoutExtension(vArqXMLRetorno) + ".xml";
-                                File.Delete(ccc);
+                                File.Delete(arquivo_retorno_evento);
                                 File.Delete(vPastaXMLEnvio + @"\" + Path.GetFileNameWithoutExtension(vArqXMLRetorno) + ".xml");
                                 // Path.GetFileName drops the folder, so this path resolves against
                                 // the current working directory.
@@ -118,8 +118,8 @@ namespace nota
                             mensagem = retorno.Tables["infEvento"].Rows[0]["xMotivo"].ToString().Trim();
 
                             CaminhoExiste(vPastaXMLEnvio);
-                            string ccc = vPastaXMLEnvio + @"\" + "110111-" + ".xml";
-                            xml_retorno.Save(ccc);
+                            string arquivo_retorno_evento = vPastaXMLEnvio + @"\" + "110111-" + ".xml";
+                            xml_retorno.Save(arquivo_retorno_evento);
 
                             CaminhoExiste(vPastaXMLEnviados + @"\" + DateTime.Now.ToString("yyyyMM"));
                             // Unlike the success branch, this file is named after vArqXMLRetorno
@@ -129,7 +129,7 @@ namespace nota
                             oArquivoTexto.Close();
                             try
                             {
-                                File.Delete(ccc);
+                                File.Delete(arquivo_retorno_evento);
                                 File.Delete(vPastaXMLEnvio + @"\" + vArqXMLRetorno + ".xml");
                                 File.Delete(vArqXMLRetorno);
                             }
