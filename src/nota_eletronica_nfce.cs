@@ -1203,7 +1203,7 @@ public string ErroRetorno { get; set; }
     /// </summary>
     public string retorna_data_validade_certificado(string certificado_SubjectName)
     {
-        string retorna_expirado = null;
+        string validade = null;
 
         X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
         // OpenExistingOnly throws if the store does not exist, rather than creating it.
@@ -1219,10 +1219,10 @@ public string ErroRetorno { get; set; }
         else
         {
             oCertificado = CertSel[0];
-            retorna_expirado = oCertificado.GetExpirationDateString();
+            validade = oCertificado.GetExpirationDateString();
         }
 
-        return retorna_expirado;
+        return validade;
     }
 
     /// <summary>
@@ -2649,7 +2649,7 @@ public string ErroRetorno { get; set; }
             else
             {
                 x509Cert = collection[0];
-                string A_ = x509Cert.GetKeyAlgorithm().ToString();
+                string chave = x509Cert.GetKeyAlgorithm().ToString();
 
                 //Carregar o arquivo xml a ser assinado
                 XmlDocument xDoc = new XmlDocument();
@@ -2809,7 +2809,7 @@ public string ErroRetorno { get; set; }
             else
             {
                 x509Cert = collection[0];
-                string A_ = x509Cert.GetKeyAlgorithm().ToString();
+                string chave = x509Cert.GetKeyAlgorithm().ToString();
 
                 //Carregar o arquivo xml a ser assinado
                 XmlDocument xDoc = new XmlDocument();
