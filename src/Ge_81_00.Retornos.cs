@@ -555,7 +555,6 @@ namespace nota
         {
             string codigo = string.Empty;
             bool inutilizou_sucesso = false;
-            string extercao_xml;
             int nnfini = 0;
             int nnffin = 0;
 
@@ -575,8 +574,7 @@ namespace nota
                     foreach (XmlNode item in List_idIputNfe)
                     {
                         XmlElement ele = (XmlElement)item;
-                        extercao_xml = ele.GetElementsByTagName("xMotivo")[0].InnerText;
-                        codigo = extercao_xml;
+                        codigo = ele.GetElementsByTagName("xMotivo")[0].InnerText;
                         if (Convert.ToInt32(ele.GetElementsByTagName("cStat")[0].InnerText) == 102) inutilizou_sucesso = true;
 
                         try
