@@ -373,17 +373,13 @@ namespace nota
             }
 
             int x2 = pPastaArq.ToUpper().IndexOf(pFinalArq.ToUpper());
-            string vNomeArq = pPastaArq.Substring(x1, x2 - x1);
-
-            return vNomeArq;
+            return pPastaArq.Substring(x1, x2 - x1);
         }
 
         private string GerarXMLCabecMsg(string pVersaoDados)
         {
             // The namespace is fixed for all services. Only versaoDados changes.
-            string vXMLCabecMsg = "<nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/sce/wsdl/nfeStatusServicoNF2\"><versaoDados>" + pVersaoDados + "</versaoDados></nfeCabecMsg>";
-
-            return vXMLCabecMsg;
+            return "<nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/sce/wsdl/nfeStatusServicoNF2\"><versaoDados>" + pVersaoDados + "</versaoDados></nfeCabecMsg>";
         }
 
         /// <summary>

@@ -1253,8 +1253,7 @@ public string ErroRetorno { get; set; }
         // If pFinalArq does not occur in the path, IndexOf gives -1 and Substring throws
         // ArgumentOutOfRangeException.
         int iFinalArq = pPastaArq.ToUpper().IndexOf(pFinalArq.ToUpper());
-        string cNomeArq = pPastaArq.Substring(iFim, iFinalArq - iFim);
-        return cNomeArq;
+        return pPastaArq.Substring(iFim, iFinalArq - iFim);
     }
 
     /// <summary>
@@ -1264,9 +1263,7 @@ public string ErroRetorno { get; set; }
     private string GerarXMLCabecMsg(string pVersaoDados)
     {
         //Cria string do cabeçalho da mensagem
-        string cDadosCabc = @"<nfeCabecMsg xmlns=""http://www.portalfiscal.inf.br/sce/wsdl/nfeStatusServicoNF2""><versaoDados>" + pVersaoDados + "</versaoDados></nfeCabecMsg>";
-
-        return cDadosCabc;
+        return @"<nfeCabecMsg xmlns=""http://www.portalfiscal.inf.br/sce/wsdl/nfeStatusServicoNF2""><versaoDados>" + pVersaoDados + "</versaoDados></nfeCabecMsg>";
     }
 
     /// <summary>
