@@ -77,7 +77,7 @@ public partial class Ns_04_00 : Form
                 // the check.
                 if (nome_form == "Ge_23_23")
                 {
-                    ge_23_00 = (financeiro.Ge_23_23)(object)Ge_00_00.mestre.MdiChildren[i];
+                    ge_23_00 = (financeiro.Ge_23_23)Ge_00_00.mestre.MdiChildren[i];
                 }
                 return true;
             }
@@ -306,7 +306,7 @@ public partial class Ns_04_00 : Form
                 throw new Exception("Selecione o Tomador!");
             }
             Ns_01_30 ns_01_ = new Ns_01_30();
-            ReportDocument relatorio = (ReportDocument)(object)ns_01_;
+            ReportDocument relatorio = (ReportDocument)ns_01_;
             void Parametro(string nome, object valor) => relatorio.DataDefinition.ParameterFields[nome].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(valor));
             // Blank amounts are sent as "0", so the report receives a value for every tax field.
             string ValorOuZero(string texto) => string.IsNullOrEmpty(texto.Trim()) ? "0" : texto.Trim();
@@ -371,7 +371,7 @@ public partial class Ns_04_00 : Form
             Parametro("total_servico", ConverteDouble(txtTotalServico.Text));
             // The source is assigned last, so if any parameter fails, the viewer keeps showing the
             // previous report.
-            crPre.ReportSource = (object)ns_01_;
+            crPre.ReportSource = ns_01_;
         }
         catch (Exception ex)
         {

@@ -70,8 +70,8 @@ namespace nota
       {
         if (!string.IsNullOrEmpty(nf_s.XMLRetorno))
         {
-          string numero_RPS = (string) null;
-          string str2 = (string) null;
+          string numero_RPS = null;
+          string str2 = null;
           int num2 = 0;
           int num3 = 0;
           XmlDocument xmlDocument = new XmlDocument();
@@ -79,7 +79,7 @@ namespace nota
           // For that generator xmlDocument stays empty.
           if (Ns_04_00.ns_04_00.GeradorXML != 8)
           {
-            xmlDocument.Load((TextReader) new StringReader(nf_s.XMLRetorno));           // load da string do XML
+            xmlDocument.Load(new StringReader(nf_s.XMLRetorno));           // load da string do XML
           }
           // Each case reads the same reply layout with a different tag prefix (ns4:, none, tc:).
           // Cases 2, 3, 4 and 7 do nothing, so for them only the grid sort and colouring at the
@@ -134,7 +134,7 @@ namespace nota
                   // swallowed on purpose.
                   XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("ns4:InfNfse");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32((object) xmlElement.GetElementsByTagName("ns4:NfseSubstituida")[0].InnerText);
+                  int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("ns4:NfseSubstituida")[0].InnerText);
                   if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
                   {
                     DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
@@ -158,7 +158,7 @@ namespace nota
                   fileInfo.Delete();
 
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 // Clears any earlier rejection reason and stores the NFS-e number and verification
                 // code. numero is written as a quoted string.
                 comandosSql.RetornaUpdate(str1);
@@ -171,9 +171,9 @@ namespace nota
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
-                  dataRowArray[0]["situacao"] = (object) "FECHADA";
-                  dataRowArray[0]["numero"] = (object) numero_RPS;
-                  dataRowArray[0]["protocolo_nfe"] = (object) str2;
+                  dataRowArray[0]["situacao"] = "FECHADA";
+                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["protocolo_nfe"] = str2;
                 }
                 // Archiving is best effort. Any I/O error is swallowed after the database and grid
                 // are already updated, so a missing archive file does not mean the note failed.
@@ -189,7 +189,7 @@ namespace nota
                   // 13 strip '/'.
                   using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
                   {
-                    StreamWriter streamWriter = new StreamWriter((Stream) streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
@@ -213,7 +213,7 @@ namespace nota
                 // Re-parses the raw reply through DataSet so each element becomes a table. If the
                 // reply is not valid XML this throws out of ConsultaLote, because the catch has no
                 // guard of its own.
-                XmlTextReader xmlReader = new XmlTextReader((TextReader) new StringReader(nf_s.XMLRetorno));
+                XmlTextReader xmlReader = new XmlTextReader(new StringReader(nf_s.XMLRetorno));
                 dataSet.ReadXml((XmlReader) xmlReader);
                 if (dataSet.Tables["MensagemRetorno"] != null)
                 {
@@ -240,7 +240,7 @@ namespace nota
                       {
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) ("Tentando novamente " + (num_tentativa + 1).ToString());
+                          dataRowArray[0]["situacao"] = "Tentando novamente " + (num_tentativa + 1).ToString();
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                         tentar_novamente = true;
@@ -256,8 +256,8 @@ namespace nota
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
                         {
-                          dataRowArray[0]["situacao"] = (object) "ERRO TRANSMISSÃO";
-                          dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) (str3 + "-" + str4 + " " + str5);
+                          dataRowArray[0]["situacao"] = "ERRO TRANSMISSÃO";
+                          dataRowArray[0]["motivo_erro_retorno_nfe"] = str3 + "-" + str4 + " " + str5;
                         }
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
@@ -281,7 +281,7 @@ namespace nota
                         // the row marked may differ from the note updated above.
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + Ns_04_00.ns_04_00.numero_RPS.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) "ERRO AO PROTOCOLAR";
+                          dataRowArray[0]["situacao"] = "ERRO AO PROTOCOLAR";
                       }
                     }
                   }
@@ -336,7 +336,7 @@ namespace nota
                 {
                   XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("NfseSubstituicao");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32((object) xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
+                  int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
                   if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
                   {
                     DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
@@ -355,7 +355,7 @@ namespace nota
                 if (fileInfo.Exists)
                   fileInfo.Delete();
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando;// atualiza a variavel que vai ser usada no relatório.
                 // mostra baloon na tela de monitoração
@@ -363,9 +363,9 @@ namespace nota
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
-                  dataRowArray[0]["situacao"] = (object) "FECHADA";
-                  dataRowArray[0]["numero"] = (object) numero_RPS;
-                  dataRowArray[0]["protocolo_nfe"] = (object) str2;
+                  dataRowArray[0]["situacao"] = "FECHADA";
+                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["protocolo_nfe"] = str2;
                 }
                 try
                 {
@@ -376,7 +376,7 @@ namespace nota
                   // guarda copia do arquivo xml na pasta enviados
                   using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                   {
-                    StreamWriter streamWriter = new StreamWriter((Stream) streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
@@ -394,7 +394,7 @@ namespace nota
               catch (Exception ex)
               {
                 DataSet dataSet = new DataSet();
-                XmlTextReader xmlReader = new XmlTextReader((TextReader) new StringReader(nf_s.XMLRetorno));
+                XmlTextReader xmlReader = new XmlTextReader(new StringReader(nf_s.XMLRetorno));
                 dataSet.ReadXml((XmlReader) xmlReader);
                 // Same rejection handling as case 1: E4 leaves the note pending, E89 retries, and
                 // other codes mark the note numero=-1.
@@ -415,7 +415,7 @@ namespace nota
                       {
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) ("Tentando novamente " + (num_tentativa + 1).ToString());
+                          dataRowArray[0]["situacao"] = "Tentando novamente " + (num_tentativa + 1).ToString();
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                         tentar_novamente = true;
@@ -429,8 +429,8 @@ namespace nota
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
                         {
-                          dataRowArray[0]["situacao"] = (object) "ERRO TRANSMISSÃO";
-                          dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) (str3 + "-" + str4 + " " + str5);
+                          dataRowArray[0]["situacao"] = "ERRO TRANSMISSÃO";
+                          dataRowArray[0]["motivo_erro_retorno_nfe"] = str3 + "-" + str4 + " " + str5;
                         }
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
@@ -448,7 +448,7 @@ namespace nota
                         Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + Ns_04_00.ns_04_00.numero_RPS.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) "ERRO AO PROTOCOLAR";
+                          dataRowArray[0]["situacao"] = "ERRO AO PROTOCOLAR";
                       }
                     }
                   }
@@ -475,7 +475,7 @@ namespace nota
                   // result. Write errors are ignored.
                   using (FileStream streamReader = System.IO.File.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "nota_servico\\envio\\retornoXMLConsLote.xml")))
                   {
-                    StreamWriter streamWriter = new StreamWriter((Stream) streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
@@ -545,7 +545,7 @@ namespace nota
                   fileInfo.Delete();
 
                 // Atualiza informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando; // atualiza a varivale que vai ser usada no relatório.
 
@@ -554,9 +554,9 @@ namespace nota
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
-                  dataRowArray[0]["situacao"] = (object) "FECHADA";
-                  dataRowArray[0]["numero"] = (object) numero_RPS;
-                  dataRowArray[0]["protocolo_nfe"] = (object) str2;
+                  dataRowArray[0]["situacao"] = "FECHADA";
+                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["protocolo_nfe"] = str2;
                 }
 
                 try
@@ -569,7 +569,7 @@ namespace nota
                   // guarda copia do arquivo xml na pasta enviados
                   using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml"))
                   {
-                    StreamWriter streamWriter = new StreamWriter((Stream) streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
@@ -588,7 +588,7 @@ namespace nota
               catch (Exception ex)
               {
                 DataSet dataSet = new DataSet();
-                XmlTextReader xmlReader = new XmlTextReader((TextReader) new StringReader(nf_s.XMLRetorno));
+                XmlTextReader xmlReader = new XmlTextReader(new StringReader(nf_s.XMLRetorno));
                 dataSet.ReadXml((XmlReader) xmlReader);
                 if (dataSet.Tables["MensagemRetorno"] != null)
                 {
@@ -609,7 +609,7 @@ namespace nota
                       {
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) ("Tentando novamente " + (num_tentativa + 1).ToString());
+                          dataRowArray[0]["situacao"] = "Tentando novamente " + (num_tentativa + 1).ToString();
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                         tentar_novamente = true;
@@ -624,8 +624,8 @@ namespace nota
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                         if (dataRowArray.Length != 0)
                         {
-                          dataRowArray[0]["situacao"] = (object) "ERRO TRANSMISSÃO";
-                          dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) (str3 + "-" + str4 + " " + str5);
+                          dataRowArray[0]["situacao"] = "ERRO TRANSMISSÃO";
+                          dataRowArray[0]["motivo_erro_retorno_nfe"] = str3 + "-" + str4 + " " + str5;
                         }
                         else
                           Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
@@ -643,7 +643,7 @@ namespace nota
                         Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                         DataRow[] dataRowArray = monitoracao.Select("nota = " + Ns_04_00.ns_04_00.numero_RPS.ToString());
                         if (dataRowArray.Length != 0)
-                          dataRowArray[0]["situacao"] = (object) "ERRO AO PROTOCOLAR";
+                          dataRowArray[0]["situacao"] = "ERRO AO PROTOCOLAR";
                       }
                     }
                   }
@@ -678,16 +678,16 @@ namespace nota
                   // The returned NFS-e number must be numeric. A non-numeric part throws, and the
                   // empty catch drops it silently.
                   Convert.ToInt32(numero_RPS);
-                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                   long num4 = comandosSql.RetornaUpdate(str1);
                   rps_protocolado = RPS_enviando;
                   Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
                   DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                   if (dataRowArray.Length != 0)
                   {
-                    dataRowArray[0]["situacao"] = (object) "FECHADA";
-                    dataRowArray[0]["numero"] = (object) numero_RPS;
-                    dataRowArray[0]["protocolo_nfe"] = (object) str2;
+                    dataRowArray[0]["situacao"] = "FECHADA";
+                    dataRowArray[0]["numero"] = numero_RPS;
+                    dataRowArray[0]["protocolo_nfe"] = str2;
                   }
                   tentar_novamente = false;
                 }
@@ -702,8 +702,8 @@ namespace nota
                   DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                   if (dataRowArray.Length != 0)
                   {
-                    dataRowArray[0]["situacao"] = (object) "ERRO TRANSMISSÃO";
-                    dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) msg_erro;
+                    dataRowArray[0]["situacao"] = "ERRO TRANSMISSÃO";
+                    dataRowArray[0]["motivo_erro_retorno_nfe"] = msg_erro;
                     Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", msg_erro, ToolTipIcon.Error);
                   }
                   else
@@ -726,7 +726,7 @@ namespace nota
               if (xmlNodeList1.Count <= 0)
               {
                 DataSet dataSet = new DataSet();
-                XmlTextReader xmlReader = new XmlTextReader((TextReader) new StringReader(nf_s.XMLRetorno));
+                XmlTextReader xmlReader = new XmlTextReader(new StringReader(nf_s.XMLRetorno));
                 dataSet.ReadXml((XmlReader) xmlReader);
                 // Unlike the other cases, every MensagemRetorno row is joined with line breaks
                 // into one reason. If there is no such table, the break leaves the note unchanged.
@@ -747,8 +747,8 @@ namespace nota
                   DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                   if (dataRowArray.Length != 0)
                   {
-                    dataRowArray[0]["situacao"] = (object) "ERRO TRANSMISSÃO";
-                    dataRowArray[0]["motivo_erro_retorno_nfe"] = (object) string.Join(Environment.NewLine, (IEnumerable<string>) stringList);
+                    dataRowArray[0]["situacao"] = "ERRO TRANSMISSÃO";
+                    dataRowArray[0]["motivo_erro_retorno_nfe"] = string.Join(Environment.NewLine, (IEnumerable<string>) stringList);
                   }
                   else
                     Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", string.Join(Environment.NewLine, (IEnumerable<string>) stringList), ToolTipIcon.Error);
@@ -793,16 +793,16 @@ namespace nota
               FileInfo fileInfo1 = new FileInfo(AppDomain.CurrentDomain.BaseDirectory.ToString() + "nota_servico\\pendente\\" + nome_arquivo_pendente);
               if (fileInfo1.Exists)
                 fileInfo1.Delete();
-              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + (object) RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
               comandosSql.RetornaUpdate(str1);
               rps_protocolado = RPS_enviando;
               Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
               DataRow[] dataRowArray1 = monitoracao.Select("nota = " + RPS_enviando.ToString());
               if (dataRowArray1.Length != 0)
               {
-                dataRowArray1[0]["situacao"] = (object) "FECHADA";
-                dataRowArray1[0]["numero"] = (object) numero_RPS;
-                dataRowArray1[0]["protocolo_nfe"] = (object) str2;
+                dataRowArray1[0]["situacao"] = "FECHADA";
+                dataRowArray1[0]["numero"] = numero_RPS;
+                dataRowArray1[0]["protocolo_nfe"] = str2;
               }
               try
               {
@@ -812,7 +812,7 @@ namespace nota
                 // as in case 5.
                 using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                 {
-                  StreamWriter streamWriter = new StreamWriter((Stream) streamReader, Encoding.UTF8);
+                  StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
                   streamWriter.Write(nf_s.XMLRetorno);
                   streamWriter.Flush();
                   streamWriter.Close();
