@@ -187,13 +187,13 @@ namespace nota
                   // The file name embeds the verification code as returned. A code containing path
                   // characters makes Create throw, and that is silently skipped here. Cases 5 and
                   // 13 strip '/'.
-                  using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
                   {
-                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
-                    streamReader.Close();
+                    arquivo.Close();
                   }
 
                   // Apaga o xml da pasta envios
@@ -374,13 +374,13 @@ namespace nota
                     Directory.CreateDirectory(caminho_enviados);
                  
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                   {
-                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
-                    streamReader.Close();
+                    arquivo.Close();
                   }
                   // apaga arquivo xml da pasta envio
                   if (System.IO.File.Exists(Path.Combine(caminho_envio, RPS_enviando.ToString() + "-env-RPS.xml")))
@@ -473,13 +473,13 @@ namespace nota
                 {
                   // Always overwrites a single fixed file with the latest raw reply, whatever the
                   // result. Write errors are ignored.
-                  using (FileStream streamReader = System.IO.File.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "nota_servico\\envio\\retornoXMLConsLote.xml")))
+                  using (FileStream arquivo = System.IO.File.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), "nota_servico\\envio\\retornoXMLConsLote.xml")))
                   {
-                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
-                    streamReader.Close();
+                    arquivo.Close();
                   }
                 }
                 catch
@@ -567,13 +567,13 @@ namespace nota
                  
                   
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml"))
                   {
-                    StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
+                    StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
                     streamWriter.Flush();
                     streamWriter.Close();
-                    streamReader.Close();
+                    arquivo.Close();
                   }
 
                   // apaga xml da pasta envio
@@ -810,13 +810,13 @@ namespace nota
                   Directory.CreateDirectory(caminho_enviados);
                 // '/' is removed from the verification code to keep the archive file name valid,
                 // as in case 5.
-                using (FileStream streamReader = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                 {
-                  StreamWriter streamWriter = new StreamWriter(streamReader, Encoding.UTF8);
+                  StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                   streamWriter.Write(nf_s.XMLRetorno);
                   streamWriter.Flush();
                   streamWriter.Close();
-                  streamReader.Close();
+                  arquivo.Close();
                 }
                 if (System.IO.File.Exists(Path.Combine(caminho_envio, RPS_enviando.ToString() + "-env-RPS.xml")))
                   System.IO.File.Delete(Path.Combine(caminho_envio, RPS_enviando.ToString() + "-env-RPS.xml"));
