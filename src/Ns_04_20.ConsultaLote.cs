@@ -72,8 +72,8 @@ namespace nota
         {
           string numero_RPS = null;
           string str2 = null;
-          int num2 = 0;
-          int num3 = 0;
+          int nota_substituida = 0;
+          int caixa_substituida = 0;
           XmlDocument xmlDocument = new XmlDocument();
           // Generator 8 answers with a '¢'-separated string, not XML, so loading it would throw.
           // For that generator xmlDocument stays empty.
@@ -134,16 +134,16 @@ namespace nota
                   // swallowed on purpose.
                   XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("ns4:InfNfse");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("ns4:NfseSubstituida")[0].InnerText);
-                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
+                  int nfse_substituida = Convert.ToInt32(xmlElement.GetElementsByTagName("ns4:NfseSubstituida")[0].InnerText);
+                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + nfse_substituida.ToString()) > 0L)
                   {
-                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
+                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + nfse_substituida.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
                     if (table.Rows.Count > 0)
                     {
-                      num2 = Convert.ToInt32(table.Rows[0]["nota"]);
-                      num3 = Convert.ToInt32(table.Rows[0]["caixa_id"]);
-                      rps_substituido = num2;
-                      id_caixa_substituido = num3;
+                      nota_substituida = Convert.ToInt32(table.Rows[0]["nota"]);
+                      caixa_substituida = Convert.ToInt32(table.Rows[0]["caixa_id"]);
+                      rps_substituido = nota_substituida;
+                      id_caixa_substituido = caixa_substituida;
                     }
                   }
                 }
@@ -330,20 +330,20 @@ namespace nota
                 }
                 if (string.IsNullOrEmpty(numero_RPS))
                   throw new Exception(msg_erro);
-                // Substitution handling as in case 1: failures are ignored, and num2/num3 are not
+                // Substitution handling as in case 1: failures are ignored, and nota_substituida/caixa_substituida are not
                 // used later.
                 try
                 {
                   XmlNodeList xmlNodeList = xmlDocument.GetElementsByTagName("NfseSubstituicao");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
-                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
+                  int nfse_substituida = Convert.ToInt32(xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
+                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + nfse_substituida.ToString()) > 0L)
                   {
-                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
+                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + nfse_substituida.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
                     if (table.Rows.Count > 0)
                     {
-                      num2 = Convert.ToInt32(table.Rows[0]["nota"]);
-                      num3 = Convert.ToInt32(table.Rows[0]["caixa_id"]);
+                      nota_substituida = Convert.ToInt32(table.Rows[0]["nota"]);
+                      caixa_substituida = Convert.ToInt32(table.Rows[0]["caixa_id"]);
                     }
                   }
                 }
@@ -524,14 +524,14 @@ namespace nota
                 {
                   xmlNodeList = xmlDocument.GetElementsByTagName("tc:NfseSubstituicao");
                   XmlElement xmlElement = (XmlElement) xmlNodeList[0];
-                  int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("tc:NfseSubstituidora")[0].InnerText);
-                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
+                  int nfse_substituida = Convert.ToInt32(xmlElement.GetElementsByTagName("tc:NfseSubstituidora")[0].InnerText);
+                  if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + nfse_substituida.ToString()) > 0L)
                   {
-                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
+                    DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + nfse_substituida.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
                     if (table.Rows.Count > 0)
                     {
-                      num2 = Convert.ToInt32(table.Rows[0]["nota"]);
-                      num3 = Convert.ToInt32(table.Rows[0]["caixa_id"]);
+                      nota_substituida = Convert.ToInt32(table.Rows[0]["nota"]);
+                      caixa_substituida = Convert.ToInt32(table.Rows[0]["caixa_id"]);
                     }
                   }
                 }
@@ -776,14 +776,14 @@ namespace nota
               {
                 XmlNodeList xmlNodeList2 = xmlDocument.GetElementsByTagName("NfseSubstituicao");
                 XmlElement xmlElement = (XmlElement) xmlNodeList2[0];
-                int num5 = Convert.ToInt32(xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
-                if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + num5.ToString()) > 0L)
+                int nfse_substituida = Convert.ToInt32(xmlElement.GetElementsByTagName("NfseSubstituidora")[0].InnerText);
+                if (ConsultaSQL.RetornaUpdate("UPDATE nota SET status = false WHERE uso = 12 AND empresa_id =  " + Empresa.ToString() + " AND numero = " + nfse_substituida.ToString()) > 0L)
                 {
-                  DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + num5.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
+                  DataTable table = comandosSql.RetornaDataSet("SELECT n.nota, cx.caixa_id, n.numero " + " FROM nota n, caixa_movimento cx " + " WHERE cx.nota = n.nota AND cx.empresa_id = n.empresa_id AND n.modelo_nota = cx.modelo_nota AND n.numero = " + nfse_substituida.ToString() + " AND n.uso = 12 AND n.empresa_id = " + Empresa.ToString()).Tables[0];
                   if (table.Rows.Count > 0)
                   {
-                    num2 = Convert.ToInt32(table.Rows[0]["nota"]);
-                    num3 = Convert.ToInt32(table.Rows[0]["caixa_id"]);
+                    nota_substituida = Convert.ToInt32(table.Rows[0]["nota"]);
+                    caixa_substituida = Convert.ToInt32(table.Rows[0]["caixa_id"]);
                   }
                 }
               }
