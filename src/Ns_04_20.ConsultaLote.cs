@@ -70,7 +70,7 @@ namespace nota
       {
         if (!string.IsNullOrEmpty(nf_s.XMLRetorno))
         {
-          string numero_RPS = null;
+          string numero_nfse = null;
           string str2 = null;
           int nota_substituida = 0;
           int caixa_substituida = 0;
@@ -94,7 +94,7 @@ namespace nota
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("ns4:InfNfse"))
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
-                  numero_RPS = xmlElement.GetElementsByTagName("ns4:Numero")[0].InnerText;
+                  numero_nfse = xmlElement.GetElementsByTagName("ns4:Numero")[0].InnerText;
                   str2 = xmlElement.GetElementsByTagName("ns4:CodigoVerificacao")[0].InnerText;
                 }
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("ns4:IdentificacaoRps"))
@@ -123,7 +123,7 @@ namespace nota
               
                 // With no NFS-e number, the reply is treated as a rejection. The throw sends it to
                 // the catch below, which reads the codes again through a DataSet.
-                if (string.IsNullOrEmpty(numero_RPS))
+                if (string.IsNullOrEmpty(numero_nfse))
                   throw new Exception(msg_erro);
                 // conferir substituição
                 try
@@ -158,21 +158,21 @@ namespace nota
                   fileInfo.Delete();
 
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 // Clears any earlier rejection reason and stores the NFS-e number and verification
                 // code. numero is written as a quoted string.
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando; // atualiza a variavel que vai ser usada no relatório.
 
                 // Mostra baloon na tela de monitoração
-                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
+                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
                 // The grid row is found by the echoed RPS number. If no row matches, only the tray
                 // notice reflects the success.
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
-                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["numero"] = numero_nfse;
                   dataRowArray[0]["protocolo_nfe"] = str2;
                 }
                 // Archiving is best effort. Any I/O error is swallowed after the database and grid
@@ -187,7 +187,7 @@ namespace nota
                   // The file name embeds the verification code as returned. A code containing path
                   // characters makes Create throw, and that is silently skipped here. Cases 5 and
                   // 13 strip '/'.
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -307,7 +307,7 @@ namespace nota
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("InfNfse"))
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
-                  numero_RPS = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
+                  numero_nfse = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
                   str2 = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
                 }
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("IdentificacaoRps"))
@@ -328,7 +328,7 @@ namespace nota
                 catch (Exception ex)
                 {
                 }
-                if (string.IsNullOrEmpty(numero_RPS))
+                if (string.IsNullOrEmpty(numero_nfse))
                   throw new Exception(msg_erro);
                 // Substitution handling as in case 1: failures are ignored, and nota_substituida/caixa_substituida are not
                 // used later.
@@ -355,16 +355,16 @@ namespace nota
                 if (fileInfo.Exists)
                   fileInfo.Delete();
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando;// atualiza a variavel que vai ser usada no relatório.
                 // mostra baloon na tela de monitoração
-                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
+                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
-                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["numero"] = numero_nfse;
                   dataRowArray[0]["protocolo_nfe"] = str2;
                 }
                 try
@@ -374,7 +374,7 @@ namespace nota
                     Directory.CreateDirectory(caminho_enviados);
                  
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -492,7 +492,7 @@ namespace nota
                 foreach (XmlNode xmlNode in xmlNodeList)
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
-                  numero_RPS = xmlElement.GetElementsByTagName("tc:Numero")[0].InnerText;
+                  numero_nfse = xmlElement.GetElementsByTagName("tc:Numero")[0].InnerText;
                   str2 = xmlElement.GetElementsByTagName("tc:CodigoVerificacao")[0].InnerText;
                 }
 
@@ -516,7 +516,7 @@ namespace nota
                 {
                 }
                
-                if (string.IsNullOrEmpty(numero_RPS))
+                if (string.IsNullOrEmpty(numero_nfse))
                   throw new Exception(msg_erro);
 
                 // Nota fiscal substituida
@@ -545,17 +545,17 @@ namespace nota
                   fileInfo.Delete();
 
                 // Atualiza informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando; // atualiza a varivale que vai ser usada no relatório.
 
                 // mostra baloon na tela de monitoração
-                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
+                Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
                 DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                 if (dataRowArray.Length != 0)
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
-                  dataRowArray[0]["numero"] = numero_RPS;
+                  dataRowArray[0]["numero"] = numero_nfse;
                   dataRowArray[0]["protocolo_nfe"] = str2;
                 }
 
@@ -567,7 +567,7 @@ namespace nota
                  
                   
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2 + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2 + ".xml"))
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -673,20 +673,20 @@ namespace nota
                 }
                 else if (strArray.Length == 3)
                 {
-                  numero_RPS = strArray[1];
+                  numero_nfse = strArray[1];
                   str2 = strArray[2];
                   // The returned NFS-e number must be numeric. A non-numeric part throws, and the
                   // empty catch drops it silently.
-                  Convert.ToInt32(numero_RPS);
-                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                  Convert.ToInt32(numero_nfse);
+                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                   long num4 = comandosSql.RetornaUpdate(str1);
                   rps_protocolado = RPS_enviando;
-                  Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
+                  Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
                   DataRow[] dataRowArray = monitoracao.Select("nota = " + RPS_enviando.ToString());
                   if (dataRowArray.Length != 0)
                   {
                     dataRowArray[0]["situacao"] = "FECHADA";
-                    dataRowArray[0]["numero"] = numero_RPS;
+                    dataRowArray[0]["numero"] = numero_nfse;
                     dataRowArray[0]["protocolo_nfe"] = str2;
                   }
                   tentar_novamente = false;
@@ -760,7 +760,7 @@ namespace nota
               foreach (XmlNode xmlNode in xmlNodeList1)
               {
                 XmlElement xmlElement = (XmlElement) xmlNode;
-                numero_RPS = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
+                numero_nfse = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
                 str2 = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
               }
               foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("IdentificacaoRps"))
@@ -770,7 +770,7 @@ namespace nota
               }
               // If InfNfse exists but yields an empty number, this throw is not caught inside the
               // method.
-              if (string.IsNullOrEmpty(numero_RPS))
+              if (string.IsNullOrEmpty(numero_nfse))
                 throw new Exception(msg_erro);
               try
               {
@@ -793,15 +793,15 @@ namespace nota
               FileInfo fileInfo1 = new FileInfo(AppDomain.CurrentDomain.BaseDirectory.ToString() + "nota_servico\\pendente\\" + nome_arquivo_pendente);
               if (fileInfo1.Exists)
                 fileInfo1.Delete();
-              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_RPS.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
               comandosSql.RetornaUpdate(str1);
               rps_protocolado = RPS_enviando;
-              Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_RPS + ".\n", ToolTipIcon.Info);
+              Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
               DataRow[] dataRowArray1 = monitoracao.Select("nota = " + RPS_enviando.ToString());
               if (dataRowArray1.Length != 0)
               {
                 dataRowArray1[0]["situacao"] = "FECHADA";
-                dataRowArray1[0]["numero"] = numero_RPS;
+                dataRowArray1[0]["numero"] = numero_nfse;
                 dataRowArray1[0]["protocolo_nfe"] = str2;
               }
               try
@@ -810,7 +810,7 @@ namespace nota
                   Directory.CreateDirectory(caminho_enviados);
                 // '/' is removed from the verification code to keep the archive file name valid,
                 // as in case 5.
-                using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_RPS + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
                 {
                   StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                   streamWriter.Write(nf_s.XMLRetorno);
