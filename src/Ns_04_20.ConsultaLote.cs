@@ -71,7 +71,7 @@ namespace nota
         if (!string.IsNullOrEmpty(nf_s.XMLRetorno))
         {
           string numero_nfse = null;
-          string str2 = null;
+          string codigo_verificacao = null;
           int nota_substituida = 0;
           int caixa_substituida = 0;
           XmlDocument xmlDocument = new XmlDocument();
@@ -95,7 +95,7 @@ namespace nota
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
                   numero_nfse = xmlElement.GetElementsByTagName("ns4:Numero")[0].InnerText;
-                  str2 = xmlElement.GetElementsByTagName("ns4:CodigoVerificacao")[0].InnerText;
+                  codigo_verificacao = xmlElement.GetElementsByTagName("ns4:CodigoVerificacao")[0].InnerText;
                 }
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("ns4:IdentificacaoRps"))
                 {
@@ -158,7 +158,7 @@ namespace nota
                   fileInfo.Delete();
 
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + codigo_verificacao.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 // Clears any earlier rejection reason and stores the NFS-e number and verification
                 // code. numero is written as a quoted string.
                 comandosSql.RetornaUpdate(str1);
@@ -173,7 +173,7 @@ namespace nota
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
                   dataRowArray[0]["numero"] = numero_nfse;
-                  dataRowArray[0]["protocolo_nfe"] = str2;
+                  dataRowArray[0]["protocolo_nfe"] = codigo_verificacao;
                 }
                 // Archiving is best effort. Any I/O error is swallowed after the database and grid
                 // are already updated, so a missing archive file does not mean the note failed.
@@ -187,7 +187,7 @@ namespace nota
                   // The file name embeds the verification code as returned. A code containing path
                   // characters makes Create throw, and that is silently skipped here. Cases 5 and
                   // 13 strip '/'.
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2 + ".xml")) // copia xml retornado para a pasta enviados
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + codigo_verificacao + ".xml")) // copia xml retornado para a pasta enviados
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -308,7 +308,7 @@ namespace nota
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
                   numero_nfse = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
-                  str2 = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
+                  codigo_verificacao = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
                 }
                 foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("IdentificacaoRps"))
                 {
@@ -355,7 +355,7 @@ namespace nota
                 if (fileInfo.Exists)
                   fileInfo.Delete();
                 // Ajusta informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + codigo_verificacao.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando;// atualiza a variavel que vai ser usada no relatório.
                 // mostra baloon na tela de monitoração
@@ -365,7 +365,7 @@ namespace nota
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
                   dataRowArray[0]["numero"] = numero_nfse;
-                  dataRowArray[0]["protocolo_nfe"] = str2;
+                  dataRowArray[0]["protocolo_nfe"] = codigo_verificacao;
                 }
                 try
                 {
@@ -374,7 +374,7 @@ namespace nota
                     Directory.CreateDirectory(caminho_enviados);
                  
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + codigo_verificacao.Replace("/", "") + ".xml"))
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -493,7 +493,7 @@ namespace nota
                 {
                   XmlElement xmlElement = (XmlElement) xmlNode;
                   numero_nfse = xmlElement.GetElementsByTagName("tc:Numero")[0].InnerText;
-                  str2 = xmlElement.GetElementsByTagName("tc:CodigoVerificacao")[0].InnerText;
+                  codigo_verificacao = xmlElement.GetElementsByTagName("tc:CodigoVerificacao")[0].InnerText;
                 }
 
 
@@ -545,7 +545,7 @@ namespace nota
                   fileInfo.Delete();
 
                 // Atualiza informações no sistema
-                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + codigo_verificacao.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                 comandosSql.RetornaUpdate(str1);
                 rps_protocolado = RPS_enviando; // atualiza a varivale que vai ser usada no relatório.
 
@@ -556,7 +556,7 @@ namespace nota
                 {
                   dataRowArray[0]["situacao"] = "FECHADA";
                   dataRowArray[0]["numero"] = numero_nfse;
-                  dataRowArray[0]["protocolo_nfe"] = str2;
+                  dataRowArray[0]["protocolo_nfe"] = codigo_verificacao;
                 }
 
                 try
@@ -567,7 +567,7 @@ namespace nota
                  
                   
                   // guarda copia do arquivo xml na pasta enviados
-                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2 + ".xml"))
+                  using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + codigo_verificacao + ".xml"))
                   {
                     StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                     streamWriter.Write(nf_s.XMLRetorno);
@@ -674,11 +674,11 @@ namespace nota
                 else if (strArray.Length == 3)
                 {
                   numero_nfse = strArray[1];
-                  str2 = strArray[2];
+                  codigo_verificacao = strArray[2];
                   // The returned NFS-e number must be numeric. A non-numeric part throws, and the
                   // empty catch drops it silently.
                   Convert.ToInt32(numero_nfse);
-                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+                  str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + codigo_verificacao.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
                   long num4 = comandosSql.RetornaUpdate(str1);
                   rps_protocolado = RPS_enviando;
                   Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
@@ -687,7 +687,7 @@ namespace nota
                   {
                     dataRowArray[0]["situacao"] = "FECHADA";
                     dataRowArray[0]["numero"] = numero_nfse;
-                    dataRowArray[0]["protocolo_nfe"] = str2;
+                    dataRowArray[0]["protocolo_nfe"] = codigo_verificacao;
                   }
                   tentar_novamente = false;
                 }
@@ -761,7 +761,7 @@ namespace nota
               {
                 XmlElement xmlElement = (XmlElement) xmlNode;
                 numero_nfse = xmlElement.GetElementsByTagName("Numero")[0].InnerText;
-                str2 = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
+                codigo_verificacao = xmlElement.GetElementsByTagName("CodigoVerificacao")[0].InnerText;
               }
               foreach (XmlNode xmlNode in xmlDocument.GetElementsByTagName("IdentificacaoRps"))
               {
@@ -793,7 +793,7 @@ namespace nota
               FileInfo fileInfo1 = new FileInfo(AppDomain.CurrentDomain.BaseDirectory.ToString() + "nota_servico\\pendente\\" + nome_arquivo_pendente);
               if (fileInfo1.Exists)
                 fileInfo1.Delete();
-              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + str2.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
+              str1 = "UPDATE nota SET motivo_erro_retorno_nfe = '', numero='" + numero_nfse.Replace("'", "''") + "',protocolo_nfe='" + codigo_verificacao.Replace("'", "''") + "'  WHERE modelo_nota=12 AND nota=" + RPS_enviando + " AND empresa_id= " + Empresa.ToString();
               comandosSql.RetornaUpdate(str1);
               rps_protocolado = RPS_enviando;
               Ns_04_00.ns_04_00.nfIcon.ShowBalloonTip(5000, "Situação do RPS", "RPS protocolado com sucesso! Número da NFS-e gerada: " + numero_nfse + ".\n", ToolTipIcon.Info);
@@ -802,7 +802,7 @@ namespace nota
               {
                 dataRowArray1[0]["situacao"] = "FECHADA";
                 dataRowArray1[0]["numero"] = numero_nfse;
-                dataRowArray1[0]["protocolo_nfe"] = str2;
+                dataRowArray1[0]["protocolo_nfe"] = codigo_verificacao;
               }
               try
               {
@@ -810,7 +810,7 @@ namespace nota
                   Directory.CreateDirectory(caminho_enviados);
                 // '/' is removed from the verification code to keep the archive file name valid,
                 // as in case 5.
-                using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + str2.Replace("/", "") + ".xml"))
+                using (FileStream arquivo = System.IO.File.Create(caminho_enviados + "RPS_" + RPS_enviando.ToString() + "_NFSe_" + numero_nfse + "_Verificacao_" + codigo_verificacao.Replace("/", "") + ".xml"))
                 {
                   StreamWriter streamWriter = new StreamWriter(arquivo, Encoding.UTF8);
                   streamWriter.Write(nf_s.XMLRetorno);
