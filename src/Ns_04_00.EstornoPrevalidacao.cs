@@ -27,8 +27,7 @@ namespace nota
         /// </summary>
         public string AtualizaParametro(int item, int valor)
         {
-            string sql = "UPDATE empresa_parametro SET campo_valor = " + valor.ToString() + " WHERE item = " + item.ToString() + " AND empresa_id = " + this.Empresa.ToString();
-            return sql;
+            return "UPDATE empresa_parametro SET campo_valor = " + valor.ToString() + " WHERE item = " + item.ToString() + " AND empresa_id = " + this.Empresa.ToString();
         }
         /// <summary>
         /// Retorna a lista de formas de pagamentos top na geração da nota
