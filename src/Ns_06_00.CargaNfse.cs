@@ -244,10 +244,10 @@ namespace nota
                         {
                             XmlElement tribMun = (XmlElement)tribNfse.GetElementsByTagName("tribNac")[0];
 
-                            XmlElement piscofisn = (XmlElement)tribMun.GetElementsByTagName("piscofins")[0];
+                            XmlElement piscofins = (XmlElement)tribMun.GetElementsByTagName("piscofins")[0];
 
-                            string cstPisCofins = piscofisn.GetElementsByTagName("CST")[0].InnerText.PadLeft(2, '0');
-                            string tpRetPisCofins = piscofisn.GetElementsByTagName("tpRetPisCofins")[0].InnerText;
+                            string cstPisCofins = piscofins.GetElementsByTagName("CST")[0].InnerText.PadLeft(2, '0');
+                            string tpRetPisCofins = piscofins.GetElementsByTagName("tpRetPisCofins")[0].InnerText;
 
                             for (int i = 0; i < cbCSTPISCOFINS.Items.Count; i++)
                             {
@@ -265,11 +265,11 @@ namespace nota
                                 }
                             }
 
-                            txtBCPISCofins.Text = piscofisn.GetElementsByTagName("vBCPisCofins")[0].InnerText;
-                            txtAliquotaPIS.Text = piscofisn.GetElementsByTagName("pAliqPis")[0].InnerText;
-                            txtValorPIS.Text = piscofisn.GetElementsByTagName("pAliqPis")[0].InnerText;
-                            txtAliquotaCofins.Text = piscofisn.GetElementsByTagName("pAliqCofins")[0].InnerText;
-                            txtValorCofins.Text = piscofisn.GetElementsByTagName("vCofins")[0].InnerText;
+                            txtBCPISCofins.Text = piscofins.GetElementsByTagName("vBCPisCofins")[0].InnerText;
+                            txtAliquotaPIS.Text = piscofins.GetElementsByTagName("pAliqPis")[0].InnerText;
+                            txtValorPIS.Text = piscofins.GetElementsByTagName("pAliqPis")[0].InnerText;
+                            txtAliquotaCofins.Text = piscofins.GetElementsByTagName("pAliqCofins")[0].InnerText;
+                            txtValorCofins.Text = piscofins.GetElementsByTagName("vCofins")[0].InnerText;
                             
                         }
                         catch (Exception)

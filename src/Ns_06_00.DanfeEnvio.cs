@@ -348,13 +348,13 @@ namespace nota
                             {
                                 e.Handled = true;
                             }
-                            var indiceSeperador = 0;
+                            var indiceSeparador = 0;
                             // A comma is refused when the text already has one, so "12,5" cannot
                             // take a second comma. For the exact text "0,00" the index stays 0,
                             // which refuses the comma as well.
                             if (gridServicos.CurrentCell.EditedFormattedValue.ToString() != "0,00")
-                                indiceSeperador = gridServicos.CurrentCell.EditedFormattedValue.ToString().IndexOf(',');
-                            if ((e.KeyChar == ',') && indiceSeperador > -1)
+                                indiceSeparador = gridServicos.CurrentCell.EditedFormattedValue.ToString().IndexOf(',');
+                            if ((e.KeyChar == ',') && indiceSeparador > -1)
                             {
                                 e.Handled = true;
                             }
@@ -373,10 +373,10 @@ namespace nota
                             {
                                 e.Handled = true;
                             }
-                            var indiceSeperador = 0;
+                            var indiceSeparador = 0;
                             if (gridServAtividade.CurrentCell.EditedFormattedValue.ToString() != "0,00")
-                                indiceSeperador = gridServAtividade.CurrentCell.EditedFormattedValue.ToString().IndexOf(',');
-                            if ((e.KeyChar == ',') && indiceSeperador > -1)
+                                indiceSeparador = gridServAtividade.CurrentCell.EditedFormattedValue.ToString().IndexOf(',');
+                            if ((e.KeyChar == ',') && indiceSeparador > -1)
                             {
                                 e.Handled = true;
                             }

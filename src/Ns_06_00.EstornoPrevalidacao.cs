@@ -564,13 +564,13 @@ namespace nota
             dtValidarServico.Columns.Add("descricao_servico", typeof(string));
             dtValidarServico.Columns.Add("nbs", typeof(string));
 
-            string NBS_operosa = "";
+            string nbs_servico = "";
 
             for (int i = 0; i < dtServicos.Rows.Count; i++)
             {
                 if (dtServicos.Rows[i].RowState != DataRowState.Deleted && dtServicos.Rows[i].RowState != DataRowState.Detached)
                 {
-                    NBS_operosa = dtServicos.Rows[i]["nbs"].ToString();
+                    nbs_servico = dtServicos.Rows[i]["nbs"].ToString();
                 }
             }
 
@@ -578,7 +578,7 @@ namespace nota
             linha["codigo_servico"] = cbCodServico.Text.Substring(0, cbCodServico.Text.IndexOf('-') - 1).Trim();
             linha["produto"] = txtDescServico.Text;
             linha["descricao_servico"] = cbCodServico.Text.Split('-')[1].Trim();
-            linha["nbs"] = NBS_operosa;
+            linha["nbs"] = nbs_servico;
 
             dtValidarServico.Rows.Add(linha);
 
@@ -603,10 +603,10 @@ namespace nota
 
             int intCodigoLC116 = 0;
 
-            DataTable dtFis = ConsultaSQL.RetornaDataSet("SELECT * FROM classificacao_fiscal WHERE empresa_id = 1 and cf = '2' AND codigo in ('" + NBS_operosa + "') AND uf = '" + dtEmitente.Rows[0]["estado"] + "'").Tables[0];
-            decimal aliquotaICMS = RetornaAliquotaNCM(NBS_operosa, 0, dtFis);
-            decimal aliquotaICMSST = RetornaAliquotaNCM(NBS_operosa, 1, dtFis);
-            decimal aliquotaIPI = RetornaAliquotaNCM(NBS_operosa, 2, dtFis);
+            DataTable dtFis = ConsultaSQL.RetornaDataSet("SELECT * FROM classificacao_fiscal WHERE empresa_id = 1 and cf = '2' AND codigo in ('" + nbs_servico + "') AND uf = '" + dtEmitente.Rows[0]["estado"] + "'").Tables[0];
+            decimal aliquotaICMS = RetornaAliquotaNCM(nbs_servico, 0, dtFis);
+            decimal aliquotaICMSST = RetornaAliquotaNCM(nbs_servico, 1, dtFis);
+            decimal aliquotaIPI = RetornaAliquotaNCM(nbs_servico, 2, dtFis);
 
             XMLGerado = monta_xml_municipio.CriarXMLNFSeNacional(false);
 

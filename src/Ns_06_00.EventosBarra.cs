@@ -489,12 +489,12 @@ namespace nota
 
                 System.IO.Stream stream = responseObjGet.GetResponseStream();
                 StreamReader sr = new StreamReader(stream);
-                string strting = sr.ReadToEnd();
+                string json = sr.ReadToEnd();
                 // The response is closed so the connection goes back to the pool; two open ones
                 // would block every later call to the same host.
                 responseObjGet.Close();
 
-                var result = JsonConvert.DeserializeObject<dynamic>(strting);
+                var result = JsonConvert.DeserializeObject<dynamic>(json);
 
                 return result;
             }
