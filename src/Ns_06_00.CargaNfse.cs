@@ -236,8 +236,8 @@ namespace nota
 
                         XmlNodeList root = xmldoc.GetElementsByTagName("DPS"); // fBuscar o documento
                         XmlElement child = (XmlElement)root[0];
-                        XmlElement infNFSe = (XmlElement)child.GetElementsByTagName("infDPS")[0];
-                        XmlElement valoresNFSe = (XmlElement)infNFSe.GetElementsByTagName("valores")[0];
+                        XmlElement infDPS = (XmlElement)child.GetElementsByTagName("infDPS")[0];
+                        XmlElement valoresNFSe = (XmlElement)infDPS.GetElementsByTagName("valores")[0];
                         XmlElement tribNfse = (XmlElement)valoresNFSe.GetElementsByTagName("trib")[0];
 
                         try
@@ -301,7 +301,7 @@ namespace nota
                       
                         try
                         {
-                            string motivo = infNFSe.GetElementsByTagName("cMotivoEmisTI")[0].InnerText;
+                            string motivo = infDPS.GetElementsByTagName("cMotivoEmisTI")[0].InnerText;
                             for (int i = 0; i < cbMotvEmissao.Items.Count; i++)
                             {
                                 if (cbMotvEmissao.Items[i].ToString().Substring(0, 1) == motivo)
@@ -317,7 +317,7 @@ namespace nota
 
                         try
                         {
-                            txtChaveRejeitada.Text = infNFSe.GetElementsByTagName("chNFSeRej")[0].InnerText;                           
+                            txtChaveRejeitada.Text = infDPS.GetElementsByTagName("chNFSeRej")[0].InnerText;                           
                         }
                         catch
                         {
@@ -327,11 +327,11 @@ namespace nota
                         try
                         {
 
-                            XmlElement obra = (XmlElement)child.GetElementsByTagName("lsadppu")[0];                           
+                            XmlElement locacao = (XmlElement)child.GetElementsByTagName("lsadppu")[0];                           
 
                             try
                             {
-                                string cat = obra.GetElementsByTagName("categ")[0].InnerText;
+                                string cat = locacao.GetElementsByTagName("categ")[0].InnerText;
                                 for (int l = 0; l < cbCategServico.Items.Count; l++)
                                 {
                                     if (cbCategServico.Items[l].ToString().Substring(0, 1) == cat)
@@ -344,7 +344,7 @@ namespace nota
                                  
                             try
                             {
-                                string objeto = obra.GetElementsByTagName("objeto")[0].InnerText;
+                                string objeto = locacao.GetElementsByTagName("objeto")[0].InnerText;
                                 for (int l = 0; l < cbTipoObjetoServico.Items.Count; l++)
                                 {
                                     if (cbTipoObjetoServico.Items[l].ToString().Substring(0, 1) == objeto)
@@ -531,13 +531,13 @@ namespace nota
                         
                         if (!string.IsNullOrEmpty(dtRPS.Rows[0]["inscricao_estadual_t"].ToString()))
                         {
-                            string[] cidadeiest = dtRPS.Rows[0]["inscricao_estadual_t"].ToString().Split(new char[] { '|' });
+                            string[] uf_cidade = dtRPS.Rows[0]["inscricao_estadual_t"].ToString().Split(new char[] { '|' });
 
-                            cbUFIncIBS.Text = cidadeiest[0];
+                            cbUFIncIBS.Text = uf_cidade[0];
 
                             cbCidadeIncIBS.Items.Clear();
-                            cbCidadeIncIBS.Items.Add(cidadeiest[1]);
-                            cbCidadeIncIBS.Text = cidadeiest[1];
+                            cbCidadeIncIBS.Items.Add(uf_cidade[1]);
+                            cbCidadeIncIBS.Text = uf_cidade[1];
                         }
 
                         rps_fechado = !nota_estornada;

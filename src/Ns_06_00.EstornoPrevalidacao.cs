@@ -35,10 +35,10 @@ namespace nota
         public List<int> PegaFormas()
         {
             List<int> valores = new List<int>();
-            var scoreQuery = from score in dtFinanceiro.AsEnumerable().AsQueryable() select score["tipo"];
-            foreach (int score in scoreQuery.Distinct().ToList())
+            var tiposQuery = from linha in dtFinanceiro.AsEnumerable().AsQueryable() select linha["tipo"];
+            foreach (int tipo in tiposQuery.Distinct().ToList())
             {
-                valores.Add(score);
+                valores.Add(tipo);
             }
             return valores;
         }

@@ -45,7 +45,7 @@ namespace nota
 
             //Obter informações adicionais e validar se a nota está cancelada
             DataTable dtInfo = new DataTable();
-            string atenca_qrcode = "";
+            string situacao_nota = "";
 
             // The invoice must have a row in the nota table with uso 39, matched on the nDPS
             // number from the XML. Without that row the method stops before building anything.
@@ -58,7 +58,7 @@ namespace nota
                 // the report's situacao_nota parameter further down. An active invoice passes an
                 // empty string.
                 if (!Convert.ToBoolean(dtInfo.Rows[0]["status"]))
-                    atenca_qrcode = "Cancelada";
+                    situacao_nota = "Cancelada";
             }
             else
             {
@@ -286,7 +286,7 @@ namespace nota
 
             // The parameter must be set after SetDataSource and before the report is shown or
             // exported, otherwise it prints unset.
-            cr.DataDefinition.ParameterFields["situacao_nota"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(atenca_qrcode));
+            cr.DataDefinition.ParameterFields["situacao_nota"].ApplyCurrentValues(CrystalFuncoes.DefinirParametros(situacao_nota));
 
             if (!pdf)
             {
