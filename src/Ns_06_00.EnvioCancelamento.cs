@@ -117,8 +117,7 @@ namespace nota {
                                                                " AND tipo_nota = '31' "
                                                            + "AND numero = " + numero_dps).Tables[0];
             if (dtDps.Rows.Count > 0) {
-                string envioResposta = nota_nacional.EnviarDPS(dtDps.Rows[0]["xml"].ToString(), ambiente_nfse, numero_dps);
-                return envioResposta;
+                return nota_nacional.EnviarDPS(dtDps.Rows[0]["xml"].ToString(), ambiente_nfse, numero_dps);
             } else {
                 MessageBox.Show("XML não encontrado!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return "";

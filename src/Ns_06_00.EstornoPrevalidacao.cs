@@ -28,8 +28,7 @@ namespace nota
 
         public string AtualizaParametro(int item, int valor)
         {
-            string sSQL = "UPDATE empresa_parametro SET campo_valor = " + valor + " WHERE item = " + item + " AND empresa_id = " + Empresa;
-            return sSQL;
+            return "UPDATE empresa_parametro SET campo_valor = " + valor + " WHERE item = " + item + " AND empresa_id = " + Empresa;
         }
 
         public List<int> PegaFormas()
@@ -59,17 +58,15 @@ namespace nota
                                       string tipo, int pedido, bool contra, bool situacao, int titulo, int baixa, int nrocomum, DateTime data)
         {
 
-            string sSQL = "INSERT INTO CORRENTE(empresa_id,historico_id,valor,data,status,complemento,caixa_id,auxiliar_conta,diversos_id,auxiliar_centrocusto,historico,  hora,nome_conta,lancamento,numero,tipo,numero_banco,cartao,operacao,convenio_id,pedido,contra,situacao,titulo,baixa,nrocomum, nota, uso, modelo_nota) VALUES(" + Empresa + "," + historico_id + "," + valor.ToString().Replace(".", "").Replace(",", ".") + ",'" + data + "'," +
+            return "INSERT INTO CORRENTE(empresa_id,historico_id,valor,data,status,complemento,caixa_id,auxiliar_conta,diversos_id,auxiliar_centrocusto,historico,  hora,nome_conta,lancamento,numero,tipo,numero_banco,cartao,operacao,convenio_id,pedido,contra,situacao,titulo,baixa,nrocomum, nota, uso, modelo_nota) VALUES(" + Empresa + "," + historico_id + "," + valor.ToString().Replace(".", "").Replace(",", ".") + ",'" + data + "'," +
                           status + ",'" + EscapaTexto(complemento) + "'," + caixa_id + "," + aux_conta + "," + id_diversos +
                           "," + auxCentroCusto + ",'" + EscapaTexto(historico) + "','" + System.DateTime.Now.Hour.ToString("00") + ":" + System.DateTime.Now.Minute.ToString("00") + "','" + EscapaTexto(nome_conta.Length > 50 ? nome_conta.Substring(0, 50) : nome_conta) + "','" + System.DateTime.Now + "'," + numero + "," + tipo +
                           ",0, 0, 0, 0, " + pedido + "," + contra + "," + situacao + "," + titulo + "," + baixa + "," + nrocomum + ", " + numero_nfse + "," + uso_nfse_nacional + "," + uso_nfse_nacional + ")";
-            return sSQL;
         }
 
         public string CriaSQLContraPartida(int partida, int contra, long nrocomum)
         {
-            string sSQL = "INSERT INTO contrapartida(empresa_id, conta, nrocomum, contra)  VALUES(" + Empresa + ", " + partida + ", " + nrocomum + ", " + contra + ")";
-            return sSQL;
+            return "INSERT INTO contrapartida(empresa_id, conta, nrocomum, contra)  VALUES(" + Empresa + ", " + partida + ", " + nrocomum + ", " + contra + ")";
         }
 
         public string CriaSQLTitulos(int nrocomum, int seq_titulo,
@@ -78,13 +75,12 @@ namespace nota
                                      int seq_duplicata, int pedido, int parcelas)
         {
 
-            string sSQL = "INSERT INTO titulos(origem,vencimento,saldo,comissao,empresa_id,valor,situacao,baixas,complemento,nrocomum,titulo,posicao,sispag,sequencia_duplicata, pedido, nota, uso, modelo_nota) VALUES(" +
+            return "INSERT INTO titulos(origem,vencimento,saldo,comissao,empresa_id,valor,situacao,baixas,complemento,nrocomum,titulo,posicao,sispag,sequencia_duplicata, pedido, nota, uso, modelo_nota) VALUES(" +
             nrocomum + ",'" + vencimento + "'," + valor.ToString().Replace(".", "").Replace(",", ".")
             + ",0," + Empresa + "," + valor.ToString().Replace(".", "").Replace(",", ".") + ",true "
             + ",0,'" + (pedido > 0 ? "Venda - " + pedido + " " : "") + "DPS nº " + numero_nfse + " - Parc: " + parcela + "/" + parcelas
             + "', " + nrocomum + "," + seq_titulo + ",true,false,0," + pedido + ", " + numero_nfse + "," + uso_nfse_nacional + "," + uso_nfse_nacional + ")";
 
-            return sSQL;
         }
 
         public string CriaSQLCaixaMovimento(int Pedido, double total, long nrocomum, int nota, int cupom,
@@ -94,12 +90,11 @@ namespace nota
         {
 
 
-            string sSQL = "INSERT INTO caixa_movimento(empresa_id, caixa_id,tipo,vencimento,pedido,uso,parcela,parcelas,cnpj_cic,valor,  auxiliar,diversos_id,nome_conta, hora,nota,cupom,data,status,numero,nrocomum, titulo,modelo_nota,historico, banco, agencia,conta,cheque) VALUES( " + Empresa + "," + caixa_id +
+            return "INSERT INTO caixa_movimento(empresa_id, caixa_id,tipo,vencimento,pedido,uso,parcela,parcelas,cnpj_cic,valor,  auxiliar,diversos_id,nome_conta, hora,nota,cupom,data,status,numero,nrocomum, titulo,modelo_nota,historico, banco, agencia,conta,cheque) VALUES( " + Empresa + "," + caixa_id +
                                     "," + tipo + "," +
                                     "'" + vencimento + "'" + "," + Pedido + "," + 1 + "," + parcela + "," + dtFinanceiro.Rows.Count + ",'" + padrao.utilitarios.RetornaNumeros(lblCNPJTomador.Text) + "'," + total.ToString().Replace(".", "").Replace(",", ".") + "," + auxiliar +
                                     ",'" + tomador_id + "','" + (lblNomeTomador.Text.Length > 50 ? lblNomeTomador.Text.Substring(0, 50) : lblNomeTomador.Text).Replace("'", "''") + "','" + System.DateTime.Now.ToString("HH:mm") + "'" + "," + nota + "," + cupom + ",'" + System.DateTime.Now + "'" + ",false," + nrocomum + "," + nrocomum + "," + titulo + "," + uso_nfse_nacional +
                                     ",1, '" + EscapaTexto(banco) + "','" + EscapaTexto(agencia) + "','" + EscapaTexto(conta) + "','" + EscapaTexto(cheque) + "')";
-            return sSQL;
         }
 
         private static string EscapaTexto(string valor)

@@ -326,8 +326,7 @@ namespace nota
         public string TrataCompet(string data)
         {
             string[] sep = data.Split('T');
-            string data2 = Convert.ToDateTime(sep[0]).ToString("dd/MM/yyyy");
-            return data2;
+            return Convert.ToDateTime(sep[0]).ToString("dd/MM/yyyy");
         }
 
         public string RetornaSimples(string codigo_simples)
