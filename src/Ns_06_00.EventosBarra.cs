@@ -461,7 +461,7 @@ namespace nota
             StringBuilder sb = new StringBuilder();
 
             sb.Append(drEmitente["codigo_municipio"].ToString());
-            sb.Append(drEmitente["cgc_cic"].ToString().ToString().Length == 11 ? "1" : "2");
+            sb.Append(drEmitente["cgc_cic"].ToString().Length == 11 ? "1" : "2");
             sb.Append(drEmitente["cgc_cic"].ToString().PadLeft(14, '0'));
             sb.Append(txtSerie.Text.Trim().PadLeft(5, '0'));
             sb.Append(txtDPS.Text.Trim().PadLeft(15, '0'));

@@ -22,11 +22,11 @@ namespace nota
             {
                 // The code is sent as typed with no length check, unlike txtCEPImovel. Each key
                 // must exist in the returned result.
-                var endObra = this.ConsultarCEP(this.txtCEPObra.Text.ToString());
+                var endObra = this.ConsultarCEP(this.txtCEPObra.Text);
                 this.txtEndPostObra.Text = endObra["logradouro"];
                 this.txtBairroObra.Text = endObra["bairro"];
                 txtComplementoObra.Text = endObra["complemento"];
-                txtCidadeLocalObra.Text = Convert.ToString(endObra["localidade"]).ToString();
+                txtCidadeLocalObra.Text = Convert.ToString(endObra["localidade"]);
             }
         }
         #endregion
@@ -46,7 +46,7 @@ namespace nota
                 }
 
                 // The address from this code goes into the property fields of the Imóvel tab.
-                var endObra = this.ConsultarCEP(this.txtCEPImovel.Text.ToString());
+                var endObra = this.ConsultarCEP(this.txtCEPImovel.Text);
                 this.txtEnderecoImovel.Text = endObra["logradouro"];
                 this.txtBairroImovel.Text = endObra["bairro"];
                 txtComplImovel.Text = endObra["complemento"];

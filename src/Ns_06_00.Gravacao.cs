@@ -331,7 +331,7 @@ namespace nota
                                     if (Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]) == 1 || Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]) == 4) caixa_movimento_sequencia2 = 0;
                                     else caixa_movimento_sequencia2 = Convert.ToInt32(pedido_sequencia);
 
-                                    sql = CriaSQLCaixaMovimento(pedido, Convert.ToDouble(dvForma.ToTable().Rows[y]["valor"]), nota_sequencia, Convert.ToInt32(numero_nfse), 0, Convert.ToDateTime(dvForma.ToTable().Rows[y]["vencimento"]), caixa_id, Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]), caixa_movimento_sequencia2, Convert.ToInt32(dvForma.ToTable().Rows[y]["auxiliar"]), Convert.ToInt32(dvForma.ToTable().Rows[y]["parcela"]), dvForma.ToTable().Rows[y]["banco"].ToString(), dvForma.ToTable().Rows[y]["agencia"].ToString(), dvForma.ToTable().Rows[y]["conta"].ToString(), dvForma.ToTable().Rows[y]["cheque"].ToString());
+                                    sql = CriaSQLCaixaMovimento(pedido, Convert.ToDouble(dvForma.ToTable().Rows[y]["valor"]), nota_sequencia, numero_nfse, 0, Convert.ToDateTime(dvForma.ToTable().Rows[y]["vencimento"]), caixa_id, Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]), caixa_movimento_sequencia2, Convert.ToInt32(dvForma.ToTable().Rows[y]["auxiliar"]), Convert.ToInt32(dvForma.ToTable().Rows[y]["parcela"]), dvForma.ToTable().Rows[y]["banco"].ToString(), dvForma.ToTable().Rows[y]["agencia"].ToString(), dvForma.ToTable().Rows[y]["conta"].ToString(), dvForma.ToTable().Rows[y]["cheque"].ToString());
                                     listaSQLsSalvar.Add(sql);
 
                                     if (Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]) != 1 && Convert.ToInt32(dvForma.ToTable().Rows[y]["tipo"]) != 4)
@@ -347,7 +347,7 @@ namespace nota
                         }
                         else
                         {
-                            sql = CriaSQLCaixaMovimento(pedido, Convert.ToDouble(txtTotalReceber.Text), con_deb, Convert.ToInt32(numero_nfse), 0, System.DateTime.Now, -1, 1, 0, 0, 1, "", "", "", "");
+                            sql = CriaSQLCaixaMovimento(pedido, Convert.ToDouble(txtTotalReceber.Text), con_deb, numero_nfse, 0, System.DateTime.Now, -1, 1, 0, 0, 1, "", "", "", "");
                             listaSQLsSalvar.Add(sql);
                         }
                         if (dtPedido.Rows.Count > 0)

@@ -572,7 +572,7 @@ namespace nota
 			xmlTW.WriteElementString("NaoGerarFinanceiro", ckNaoGerarFinanceiroPadrao.Checked.ToString());
 			xmlTW.WriteElementString("ImprimeValorProduto", ckImprimeDescValor.Checked.ToString());
 			xmlTW.WriteElementString("ImprimeUnidadeQuantidade", ckDiscUnidQtd.Checked.ToString());
-			xmlTW.WriteElementString("textoPadrao", txtTexoPadraoServicos.Text.Trim().ToString());
+			xmlTW.WriteElementString("textoPadrao", txtTexoPadraoServicos.Text.Trim());
 			xmlTW.WriteElementString("financeiro_especifico", ckFinanceiroEspecifico.Checked.ToString());
 			xmlTW.WriteElementString("NaoGerarPedido", ckNaoPedido.Checked.ToString());
 			xmlTW.WriteElementString("reterIssValor", txtReterISSApartir.Text.Trim());

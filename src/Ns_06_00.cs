@@ -469,7 +469,7 @@ namespace nota
                     // An empty string still splits into one element, so the flag becomes false and
                     // the index 3 read throws, which leads to the invalid e-mail warning instead
                     // of closing the form.
-                    empresa_possui_email_config = !Convert.ToBoolean(string.IsNullOrEmpty(par[0]["campo_string"].ToString()));
+                    empresa_possui_email_config = !string.IsNullOrEmpty(par[0]["campo_string"].ToString());
                     csEmail.Email = ConfigEmail[3];
                     csEmail.Smtp = ConfigEmail[0];
                     csEmail.Porta = Convert.ToInt32(ConfigEmail[1]);
