@@ -266,7 +266,7 @@ namespace nota
         {
             if (e.ColumnIndex == colContaFinEsp.Index || e.ColumnIndex == colNomeConEsp.Index)
             {
-                financeiro2.Fn_02_00 Tela = new financeiro2.Fn_02_00(this.Name, 39);
+                financeiro2.Fn_02_00 Tela = new financeiro2.Fn_02_00(this.Name, uso_nfse_nacional);
                 Tela.ShowDialog();
             }
         }
