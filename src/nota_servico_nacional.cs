@@ -321,7 +321,6 @@ namespace nota
         {
 
 
-            var utf8Sem = new UTF8Encoding(false);
 
 
             // Files are grouped into a folder per year and month of the moment they are saved, not
@@ -642,7 +641,6 @@ namespace nota
         {
             xml_resp = DescompactarGZip(xml_resp);
 
-            var utf8Sem = new UTF8Encoding(false);
 
 
             string baseFolder = Path.Combine(
