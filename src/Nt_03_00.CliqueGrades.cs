@@ -72,7 +72,7 @@ namespace nota
                                     ((DataRowView)bsSubst.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridSubstTrib).Columns[e.ColumnIndex].Name == "colProdSubst")
+                            if (gridSubstTrib.Columns[e.ColumnIndex].Name == "colProdSubst")
                             {
                                 // The picker gets the grid's current row, and campo_enviado_dado
                                 // gets the clicked column's Name. In every branch these two names
@@ -89,7 +89,7 @@ namespace nota
                                 this.bsICMSporCFO.EndEdit();
                                 this.gridSubstTrib.EndEdit();
                             }
-                            else if (((DataGridView)gridSubstTrib).Columns[e.ColumnIndex].Name == "colNCMSub")
+                            else if (gridSubstTrib.Columns[e.ColumnIndex].Name == "colNCMSub")
                             {
                                 // The NCM autocomplete list is loaded on first use and shared by
                                 // every grid's NCM picker. A count of zero is the only trigger, so
@@ -113,7 +113,7 @@ namespace nota
                                 this.bsICMSporCFO.EndEdit();
                                 this.gridSubstTrib.EndEdit();
                             }
-                            else if (((DataGridView)gridSubstTrib).Columns[e.ColumnIndex].Name == "colClienteSubst")
+                            else if (gridSubstTrib.Columns[e.ColumnIndex].Name == "colClienteSubst")
                             {
                                 // The customer picker leaves drRetorno null when closed without a
                                 // choice. In that case the cell keeps its old value.
@@ -146,7 +146,7 @@ namespace nota
                             }
                             // Column 0 is the remove column in this grid as well. The named-column
                             // checks below run after it whether or not a row was removed.
-                            if (((DataGridView)gridCFOPIPI).Columns[e.ColumnIndex].Name == "produto")
+                            if (gridCFOPIPI.Columns[e.ColumnIndex].Name == "produto")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridCFOPIPI.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -157,7 +157,7 @@ namespace nota
                                 this.bsCFOPIPI.EndEdit();
                                 this.gridCFOPIPI.EndEdit();
                             }
-                            else if (((DataGridView)gridCFOPIPI).Columns[e.ColumnIndex].Name == "ncmDataGridViewTextBoxColumn3")
+                            else if (gridCFOPIPI.Columns[e.ColumnIndex].Name == "ncmDataGridViewTextBoxColumn3")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -192,7 +192,7 @@ namespace nota
                                     ((DataRowView)bsICMSporCFO.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridICMSporCFO).Columns[e.ColumnIndex].Name == "cod_produto")
+                            if (gridICMSporCFO.Columns[e.ColumnIndex].Name == "cod_produto")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridICMSporCFO.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -203,7 +203,7 @@ namespace nota
                                 this.bsICMSporCFO.EndEdit();
                                 this.gridICMSporCFO.EndEdit();
                             }
-                            else if (((DataGridView)gridICMSporCFO).Columns[e.ColumnIndex].Name == "ncmDataGridViewTextBoxColumn4")
+                            else if (gridICMSporCFO.Columns[e.ColumnIndex].Name == "ncmDataGridViewTextBoxColumn4")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -229,7 +229,7 @@ namespace nota
                                     ((DataRowView)bsIBS.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridIBS).Columns[e.ColumnIndex].Name == "codprodibs2")
+                            if (gridIBS.Columns[e.ColumnIndex].Name == "codprodibs2")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridIBS.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -240,7 +240,7 @@ namespace nota
                                 this.bsIBS.EndEdit();
                                 this.gridIBS.EndEdit();
                             }
-                            else if (((DataGridView)gridIBS).Columns[e.ColumnIndex].Name == "colncmibs")
+                            else if (gridIBS.Columns[e.ColumnIndex].Name == "colncmibs")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -266,7 +266,7 @@ namespace nota
                                     ((DataRowView)bsCBS.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridCBS).Columns[e.ColumnIndex].Name == "codprodcbs")
+                            if (gridCBS.Columns[e.ColumnIndex].Name == "codprodcbs")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridCBS.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -277,7 +277,7 @@ namespace nota
                                 this.bsCBS.EndEdit();
                                 this.gridCBS.EndEdit();
                             }
-                            else if (((DataGridView)gridCBS).Columns[e.ColumnIndex].Name == "colncmcbs")
+                            else if (gridCBS.Columns[e.ColumnIndex].Name == "colncmcbs")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -303,7 +303,7 @@ namespace nota
                                     ((DataRowView)bsIS.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridImpSel).Columns[e.ColumnIndex].Name == "colProdIS")
+                            if (gridImpSel.Columns[e.ColumnIndex].Name == "colProdIS")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridImpSel.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -314,7 +314,7 @@ namespace nota
                                 this.bsIS.EndEdit();
                                 this.gridImpSel.EndEdit();
                             }
-                            else if (((DataGridView)gridImpSel).Columns[e.ColumnIndex].Name == "colNCMIS")
+                            else if (gridImpSel.Columns[e.ColumnIndex].Name == "colNCMIS")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -340,7 +340,7 @@ namespace nota
                                     ((DataRowView)bsMensagens.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridMsgCFOP).Columns[e.ColumnIndex].Name == "nCMDataGridViewTextBoxColumn")
+                            if (gridMsgCFOP.Columns[e.ColumnIndex].Name == "nCMDataGridViewTextBoxColumn")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -361,7 +361,7 @@ namespace nota
                                 this.gridMsgCFOP.EndEdit();
 
                             }
-                            if (((DataGridView)gridMsgCFOP).Columns[e.ColumnIndex].Name == "cnpj")
+                            if (gridMsgCFOP.Columns[e.ColumnIndex].Name == "cnpj")
                             {
                                 var promo02 = new Ge_63_00(this.Name);
                                 promo02.ShowDialog();
@@ -372,7 +372,7 @@ namespace nota
                                     gridMsgCFOP.CurrentRow.Cells["cnpj"].Value = promo02.drRetorno["cgc_cic"].ToString();
                                 }
                             }
-                            if (((DataGridView)gridMsgCFOP).Columns[e.ColumnIndex].Name == "mensagemDataGridViewTextBoxColumn")
+                            if (gridMsgCFOP.Columns[e.ColumnIndex].Name == "mensagemDataGridViewTextBoxColumn")
                             {
                                 // The message row is found by its "item" key, read from the grid,
                                 // and the first match is handed to the editor as drItem. The
@@ -465,14 +465,14 @@ namespace nota
                         case "gridCSTs":
                             // This grid routes on column Names rather than on index 0, so
                             // reordering its columns does not change which click deletes.
-                            if (((DataGridView)gridCSTs).Columns[e.ColumnIndex].Name == "colExcluirCSt")
+                            if (gridCSTs.Columns[e.ColumnIndex].Name == "colExcluirCSt")
                             {
                                 if (DialogResult.Yes == MessageBox.Show("Deseja remover esta CST?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                                 {
                                     ((DataRowView)bsCST.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridCSTs).Columns[e.ColumnIndex].Name == "nCMDataGridViewTextBoxColumn1")
+                            if (gridCSTs.Columns[e.ColumnIndex].Name == "nCMDataGridViewTextBoxColumn1")
                             {
                                 if (autoNCM.Count == 0)
                                     this.CarregaNCM();
@@ -492,7 +492,7 @@ namespace nota
                             }
                             // The product picker here is tied to a column whose Name is the
                             // designer default, "dataGridViewButtonColumn1".
-                            if (((DataGridView)gridCSTs).Columns[e.ColumnIndex].Name == "dataGridViewButtonColumn1")
+                            if (gridCSTs.Columns[e.ColumnIndex].Name == "dataGridViewButtonColumn1")
                             {
                                 var fCod = new Nt_02_10("tabDados", "SELECIONE O PRODUTO", gridCSTs.CurrentRow);
                                 fCod.lblDado.Text = "Código do Produto";
@@ -537,18 +537,18 @@ namespace nota
                         case "gridFormulas":
                             // The three text columns all open the same formula editor, and the
                             // remove column confirms first. Other columns do nothing.
-                            if (((DataGridView)gridFormulas).Columns[e.ColumnIndex].Name == "colRemFormula")
+                            if (gridFormulas.Columns[e.ColumnIndex].Name == "colRemFormula")
                             {
                                 if (DialogResult.Yes == MessageBox.Show("Deseja remover esta fórmula?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
                                 {
                                     ((DataRowView)bsFormula.Current).Delete();
                                 }
                             }
-                            else if (((DataGridView)gridFormulas).Columns[e.ColumnIndex].Name == "colFormula" ||
-                                ((DataGridView)gridFormulas).Columns[e.ColumnIndex].Name == "nomeDataGridViewTextBoxColumn1" ||
-                                ((DataGridView)gridFormulas).Columns[e.ColumnIndex].Name == "condicao")
+                            else if (gridFormulas.Columns[e.ColumnIndex].Name == "colFormula" ||
+                                gridFormulas.Columns[e.ColumnIndex].Name == "nomeDataGridViewTextBoxColumn1" ||
+                                gridFormulas.Columns[e.ColumnIndex].Name == "condicao")
                             {
-                                DataRow[] dr = dsConfig.dtFormula.Select("item = " + ((DataGridView)gridFormulas).CurrentRow.Cells["colItemFormula"].Value.ToString());
+                                DataRow[] dr = dsConfig.dtFormula.Select("item = " + gridFormulas.CurrentRow.Cells["colItemFormula"].Value.ToString());
 
                                 // "ITEM" and "item" reach the same column, because DataRow's name
                                 // indexer ignores case when only one column matches.
@@ -567,7 +567,7 @@ namespace nota
                                     ((DataRowView)bsOpcoes.Current).Delete();
                                 }
                             }
-                            if (((DataGridView)gridOpcoes).Columns[e.ColumnIndex].Name == "colCNPJOpt")
+                            if (gridOpcoes.Columns[e.ColumnIndex].Name == "colCNPJOpt")
                             {
                                 // The customer picker receives this form's Name, as in the other
                                 // grids. Only the customer's cgc_cic is written into colCNPJOpt.
@@ -575,7 +575,7 @@ namespace nota
                                 promo02.ShowDialog();
                                 if (promo02.drRetorno != null)
                                 {
-                                    ((DataGridView)gridOpcoes).CurrentRow.Cells["colCNPJOpt"].Value = promo02.drRetorno["cgc_cic"].ToString();
+                                    gridOpcoes.CurrentRow.Cells["colCNPJOpt"].Value = promo02.drRetorno["cgc_cic"].ToString();
                                 }
                             }
 
