@@ -489,7 +489,7 @@ namespace nota
             {
                 if (MessageBox.Show("DESEJA DEFINIR ESSE CERTIFICADO COMO PADRÃO ?", "ATENÇÃO !!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    Settings.Default["certificado_nfe"] = n_e.oCertificado.Subject.ToString();
+                    Settings.Default["certificado_nfe"] = n_e.oCertificado.Subject;
                     Settings.Default.Save();
                 }
             }

@@ -22,7 +22,7 @@ namespace nota
         }
 
         // a tela de emissão em que esta aba está (a que a criou); sem ela, a NFC-e aberta
-        dynamic Tela { get { return (object)ParentForm ?? Nt_08_00.nt_08_00; } }
+        dynamic Tela { get { return ParentForm ?? Nt_08_00.nt_08_00; } }
 
         // o grupo específico escolhido carrega os itens da nota no grid dele
         private void cbTipo_SelectedIndexChanged(object sender, EventArgs e)

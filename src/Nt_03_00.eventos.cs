@@ -301,7 +301,7 @@ namespace nota
             nota_eletronica nfe = new nota_eletronica();
             if (nfe.SelecionarCertificado())
             {
-                Mestre.Properties.Settings.Default["certificado_nfe"] = nfe.oCertificado.Subject.ToString();
+                Mestre.Properties.Settings.Default["certificado_nfe"] = nfe.oCertificado.Subject;
                 Mestre.Properties.Settings.Default.Save();
                 txtCertificado.Text = Mestre.Properties.Settings.Default.certificado_nfe;
                 try

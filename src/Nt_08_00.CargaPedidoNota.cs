@@ -177,7 +177,7 @@ namespace nota
             // Ge_23_23 is already open, it also keeps a reference to that form in ge_23_00.
             for (int i = 0; i < Mestre.Ge_00_00.mestre.MdiChildren.GetLength(0); i++)
             {
-                if (Mestre.Ge_00_00.mestre.MdiChildren[i].Name.ToString() == nome_form)
+                if (Mestre.Ge_00_00.mestre.MdiChildren[i].Name == nome_form)
                 {
                     if (nome_form == "Ge_23_23")
                     {

@@ -167,7 +167,7 @@ namespace nota
             {
                 if (MessageBox.Show("DESEJA DEFINIR ESSE CERTIFICADO COMO PADRÃO ?", "ATENÇÃO !!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Mestre.Properties.Settings.Default["certificado_nfe"] = nfe.oCertificado.Subject.ToString();
+                    Mestre.Properties.Settings.Default["certificado_nfe"] = nfe.oCertificado.Subject;
                     Mestre.Properties.Settings.Default.Save();
                 }
             }
