@@ -441,7 +441,6 @@ namespace nota
                                 FileInfo fi3 = new FileInfo(filename);
 
                                 int número = Convert.ToInt32(fi3.Name.Replace("CFe", "").Trim().Substring(31, 6));
-                                int nota_r = Convert.ToInt32(dtNota.Rows[0]["nota"]);
                                 if (número - 1 == Convert.ToInt32(dtNota.Rows[0]["nota"]))
                                 {
                                     String serie_sat = dtNota.Rows[0]["serie_sat"].ToString();

@@ -378,7 +378,6 @@ namespace nota
 
         public String SalvarEmailEnvio()
         {
-            string retun = "";
             erro_email = false;
             try
             {

@@ -1297,7 +1297,6 @@ namespace nota
 
                                         string xMotivo = string.Empty;
                                         bool bInutilizada = false;
-                                        string comparar = "";
                                         try
                                         {
                                             // The reply is read from retorno\<id>-inu.xml. A
@@ -1381,7 +1380,6 @@ namespace nota
 
                                         string xMotivo = string.Empty;
                                         bool bInutilizada = false;
-                                        string comparar = "";
                                         try
                                         {
                                             string strArqXml = AppDomain.CurrentDomain.BaseDirectory.ToString() + "nfce\\retorno\\" + nfeInut.ToString() + "-inu.xml";
@@ -1666,8 +1664,6 @@ namespace nota
                             {
                                 try
                                 {
-                                    bool bEnviado = false;
-
                                     if (Chamando == "Nt_02_00")
                                     {
                                         MailAddress Des = new MailAddress(Nt_02_00.nt_02_00.ConfigEmail.Email);

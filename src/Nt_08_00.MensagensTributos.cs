@@ -27,14 +27,12 @@ namespace nota
             bool pessoa = true;
             bool contribuinte = true;
 
-            double aliq_pis = 0;
             // Only an 11-digit document gives 1. Any other digit count, including none, gives 2.
             int CNPJ_CPF = utilitarios.RetornaNumeros(drCliente[0]["cgc_cic"].ToString()).Length == 11 ? 1 : 2;
             string regimeEmpresa = cbCRT.Text.Substring(0, 1);
             string regimeNota = "0";
             string ncm_nota = "";
             string cfop_estado_nota = "";
-            string cfop_outro_estado_nota = "";
             List<string> EstadosNordeste = new List<string>(new string[] { "04", "06", "07", "08", "09" });
             List<string> Estados = new List<string>(new string[] { "AC", "AL", "AM", "AP", "BA", "CE", "DF", "ES", "GO", "MA", "MG", "MS", "MT", "PA", "PB", "PE", "PI", "PR", "RJ", "RN", "RO", "RR", "RS", "SC", "SE", "SP", "TO" });
 
@@ -42,12 +40,6 @@ namespace nota
             monta_nfe montaNFe = new monta_nfe();
 
             decimal totalOutrasDespesas = Convert.ToDecimal( dr["item_frete"]) + Convert.ToDecimal(dr["item_seguro"])+ Convert.ToDecimal(dr["item_outras"]);
-            decimal valorICMS_item;
-            decimal valorPIS_item;
-            decimal valorCofins_item;
-            valorICMS_item = default(decimal);
-            valorPIS_item = default(decimal);
-            valorCofins_item = default(decimal);
             if (Configuracoes.DsConfig.dtCST.Rows.Count > 0)
             {
                 // Every rule row is tested in table order, and each matching row overwrites the
