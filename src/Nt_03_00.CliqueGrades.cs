@@ -117,13 +117,13 @@ namespace nota
                             {
                                 // The customer picker leaves drRetorno null when closed without a
                                 // choice. In that case the cell keeps its old value.
-                                var promo02 = new Ge_63_00(this.Name);
-                                promo02.ShowDialog();
-                                if (promo02.drRetorno != null)
+                                var fCliente = new Ge_63_00(this.Name);
+                                fCliente.ShowDialog();
+                                if (fCliente.drRetorno != null)
                                 {
                                     // The cell stores id and name joined by a dash. For example,
                                     // record_id 15 and nome "LOJA" give "15-LOJA".
-                                    gridSubstTrib.CurrentRow.Cells["colClienteSubst"].Value = promo02.drRetorno["record_id"].ToString() + "-" + promo02.drRetorno["nome"].ToString();
+                                    gridSubstTrib.CurrentRow.Cells["colClienteSubst"].Value = fCliente.drRetorno["record_id"].ToString() + "-" + fCliente.drRetorno["nome"].ToString();
                                 }
                             }
                             break;
@@ -363,13 +363,13 @@ namespace nota
                             }
                             if (gridMsgCFOP.Columns[e.ColumnIndex].Name == "cnpj")
                             {
-                                var promo02 = new Ge_63_00(this.Name);
-                                promo02.ShowDialog();
-                                if (promo02.drRetorno != null)
+                                var fCliente = new Ge_63_00(this.Name);
+                                fCliente.ShowDialog();
+                                if (fCliente.drRetorno != null)
                                 {
                                     // Here only the customer's cgc_cic goes into the cell, without
                                     // the id or name used in the substitution grid.
-                                    gridMsgCFOP.CurrentRow.Cells["cnpj"].Value = promo02.drRetorno["cgc_cic"].ToString();
+                                    gridMsgCFOP.CurrentRow.Cells["cnpj"].Value = fCliente.drRetorno["cgc_cic"].ToString();
                                 }
                             }
                             if (gridMsgCFOP.Columns[e.ColumnIndex].Name == "mensagemDataGridViewTextBoxColumn")
@@ -571,11 +571,11 @@ namespace nota
                             {
                                 // The customer picker receives this form's Name, as in the other
                                 // grids. Only the customer's cgc_cic is written into colCNPJOpt.
-                                var promo02 = new Ge_63_00(base.Name);
-                                promo02.ShowDialog();
-                                if (promo02.drRetorno != null)
+                                var fCliente = new Ge_63_00(base.Name);
+                                fCliente.ShowDialog();
+                                if (fCliente.drRetorno != null)
                                 {
-                                    gridOpcoes.CurrentRow.Cells["colCNPJOpt"].Value = promo02.drRetorno["cgc_cic"].ToString();
+                                    gridOpcoes.CurrentRow.Cells["colCNPJOpt"].Value = fCliente.drRetorno["cgc_cic"].ToString();
                                 }
                             }
 
