@@ -66,8 +66,8 @@ namespace nota
                 {
                     // A UF is accepted only if it exists in dtEstados. The quote is doubled to
                     // keep the filter expression valid.
-                    DataRow[] ess = Nt_03_00.nt_03_00.dtEstados.Select("uf = '" + txtNCMDestino.Text.Trim().Replace("'", "''") + "'");
-                    if (ess.Length == 0)
+                    DataRow[] estado = Nt_03_00.nt_03_00.dtEstados.Select("uf = '" + txtNCMDestino.Text.Trim().Replace("'", "''") + "'");
+                    if (estado.Length == 0)
                     {
                         podeAdicionar = false;
                         MessageBox.Show("Esse estado não existe!",
