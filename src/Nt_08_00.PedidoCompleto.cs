@@ -867,19 +867,19 @@ namespace nota
               // Sequence 24 stores the screen options as a semicolon list in this order: model,
               // purpose, destination, consumer presence, exit-date option, generate financial,
               // manual calculations. The list is applied only when it has more than 5 fields.
-              string[] deta = dtTabelasNota.Rows[x]["descricao"].ToString().Split(new char[] { ';' });
-              if (deta.Length > 5)
+              string[] partes = dtTabelasNota.Rows[x]["descricao"].ToString().Split(new char[] { ';' });
+              if (partes.Length > 5)
               {
-                modelo_banco_dados = Convert.ToInt32(deta[0]);
-                cbModelo.SelectedIndex = Convert.ToInt32(deta[0]);
-                cbFinalidade.SelectedIndex = Convert.ToInt32(deta[1]);
-                cbDestinoOperacao.SelectedIndex = Convert.ToInt32(deta[2]);
-                cbPresencaConsumidor.SelectedIndex = Convert.ToInt32(deta[3]);
-                cbDataSaida.SelectedIndex = Convert.ToInt32(deta[4]);
-                ckGerarFinanceiro.Checked = Convert.ToBoolean(deta[5]);
-                if (deta.Length > 6)
+                modelo_banco_dados = Convert.ToInt32(partes[0]);
+                cbModelo.SelectedIndex = Convert.ToInt32(partes[0]);
+                cbFinalidade.SelectedIndex = Convert.ToInt32(partes[1]);
+                cbDestinoOperacao.SelectedIndex = Convert.ToInt32(partes[2]);
+                cbPresencaConsumidor.SelectedIndex = Convert.ToInt32(partes[3]);
+                cbDataSaida.SelectedIndex = Convert.ToInt32(partes[4]);
+                ckGerarFinanceiro.Checked = Convert.ToBoolean(partes[5]);
+                if (partes.Length > 6)
                 {
-                  ckCalculosManuais.Checked = Convert.ToBoolean(deta[6]);
+                  ckCalculosManuais.Checked = Convert.ToBoolean(partes[6]);
                   if (ckCalculosManuais.Checked)
                     ckCalculosManuais_Click(ckCalculosManuais, new EventArgs());
                 }
