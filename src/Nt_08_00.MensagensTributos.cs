@@ -139,11 +139,11 @@ namespace nota
                     // each pass.
                     if (!string.IsNullOrEmpty(Configuracoes.DsConfig.dtCST.Rows[i]["contribuinteICMS"].ToString()))
                     {
-                        string treatContribuinte = Configuracoes.DsConfig.dtCST.Rows[i]["contribuinteICMS"].ToString().Substring(0, 1);
+                        string contribuinteRegra = Configuracoes.DsConfig.dtCST.Rows[i]["contribuinteICMS"].ToString().Substring(0, 1);
                         // A rule code of "9" is compared as "0" against the customer's
                         // contribuinte flag.
-                        if (treatContribuinte == "9") treatContribuinte = "0";
-                        if (treatContribuinte == drCliente[0]["contribuinte"].ToString()) contribuinte = true;
+                        if (contribuinteRegra == "9") contribuinteRegra = "0";
+                        if (contribuinteRegra == drCliente[0]["contribuinte"].ToString()) contribuinte = true;
                         else contribuinte = false;
                     }
                     if (estado && ncm && nacional && cfop && produto && pessoa && regime && contribuinte)
