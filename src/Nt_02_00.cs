@@ -36,7 +36,7 @@ namespace nota
         {
             try
             {
-                bool desti = false;
+                bool exterior = false;
                 lblNotaCancelada.Visible = false;
 
                 assinaturaQRCodeTeste = "";
@@ -814,7 +814,7 @@ namespace nota
                     // customer. Near the end this adds the import tab, turns on manual
                     // calculations and shows the import-tax columns.
                     if (drCliente[0]["pais"].ToString().ToLower() != "brasil")
-                        desti = true;
+                        exterior = true;
 
                     // Customer id 233 gets a smaller destination panel with the IE field hidden
                     // and the name field moved to its left position. The same id also keeps
@@ -1879,7 +1879,7 @@ namespace nota
 
                 pedido_carregado = true;
 
-                if (desti)
+                if (exterior)
                 {
                     if (!tabMae.Contains(tabImportacao))
                         tabMae.TabPages.Add(tabImportacao);
