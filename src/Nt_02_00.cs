@@ -1153,9 +1153,9 @@ namespace nota
                                 // is treated as manual data.
                                 if (dtTabelasNota.Rows[x]["descricao"].ToString().Contains("¥"))
                                 {
-                                    string[] dtAdd = dtTabelasNota.Rows[x]["descricao"].ToString().Split('¥');
-                                    txtDadosAdicionais.Text = dtAdd[0];
-                                    txtDadosManuais.Text = dtAdd[1];
+                                    string[] adicionais = dtTabelasNota.Rows[x]["descricao"].ToString().Split('¥');
+                                    txtDadosAdicionais.Text = adicionais[0];
+                                    txtDadosManuais.Text = adicionais[1];
                                 }
                                 else
                                 {
