@@ -289,11 +289,11 @@ namespace nota
                 // when there is no context, so this method must be called from the UI thread.
                 // Everything after Parallel.Invoke reads dtNota, dsNotas and dtTabelasNota, which
                 // these loaders fill, so this call has to finish before any of that code runs.
-                var paralelAssync = new ParallelOptions();
-                paralelAssync.TaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
+                var opcoes = new ParallelOptions();
+                opcoes.TaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
                 Parallel.Invoke(
-                    paralelAssync,
+                    opcoes,
                     () => new Action(CarregarPedidoItem)(),
                     () => new Action(CarregaDiversos)(),
                     () => new Action(CarregarNota)(),
