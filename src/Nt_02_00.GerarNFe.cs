@@ -347,7 +347,7 @@ namespace nota
 
                     String[] conteudosRetorno = SAT.CancelarCupom(chave_acesso, StrXMLTXT).Split('|');
 
-                    string codigoaSessao = conteudosRetorno[0];
+                    string codigoSessao = conteudosRetorno[0];
 
                     if (ConfigSAT.modelo_sat == "1")
                     {
@@ -405,7 +405,7 @@ namespace nota
                                 " VALUES(" + NumCFeRetorno.ToString() + ", " + Empresa.ToString() + ", 0, 0, 0, 0, 0, 0, 0, " + cliente_id.ToString() + ", '" + DateTime.Now.ToString() + "', false, '', 0, 0, 0, 0, '', 0, " +
                                 serie + ", 0, 0, 0," + " 0, "
                                 + total_nota + "," + total_seguro + "," + total_outras + ", 0, " +
-                                gerou_financeiro.ToString() + ", 0,'',0, '" + chave_acesso.Trim() + "', '', '', '" + codigoaSessao.Replace("'", "''") + "', '', false, true, false, " + rbEstoque.Checked + ", 0, '', '', 0, 99, " +
+                                gerou_financeiro.ToString() + ", 0,'',0, '" + chave_acesso.Trim() + "', '', '', '" + codigoSessao.Replace("'", "''") + "', '', false, true, false, " + rbEstoque.Checked + ", 0, '', '', 0, 99, " +
                                 " false, '" + DateTime.Now.ToString() + "', 0, '" + (drCliente[0]["fone"].ToString().Trim().Length > 30 ? drCliente[0]["fone"].ToString().Substring(0, 30) : drCliente[0]["fone"].ToString().Trim()).Replace("'", "''") + "', 0, 0, 0, " + total_produtos + ", 0, 0, 0, " + def_uso_nota + ", " + numero_nota
                                 + ", '', '', '', 0, '', '', 0, 0, '" + DateTime.Now.TimeOfDay.ToString() + "', '" + data_saida + "', '" + data_emissao + "', " + dtPedido.Rows[0]["pedido"] + ",'" + serie_sat.Replace("'", "''") + "')";
 
@@ -477,7 +477,7 @@ namespace nota
                                         " VALUES(" + número.ToString() + ", " + Empresa.ToString() + ", 0, 0, 0, 0, 0, 0, 0, " + cliente_id.ToString() + ", '" + DateTime.Now.ToString() + "', false, '', 0, 0, 0, 0, '', 0, " +
                                         serie + ", 0, 0, 0," + " 0, "
                                         + total_nota + "," + total_seguro + "," + total_outras + ", 0, " +
-                                        gerou_financeiro.ToString() + ", 0,'',0, '" + chave_acesso.Trim() + "', '', '', '" + codigoaSessao.Replace("'", "''") + "', '', false, true, false, " + rbEstoque.Checked + ", 0, '', '', 0, 99, " +
+                                        gerou_financeiro.ToString() + ", 0,'',0, '" + chave_acesso.Trim() + "', '', '', '" + codigoSessao.Replace("'", "''") + "', '', false, true, false, " + rbEstoque.Checked + ", 0, '', '', 0, 99, " +
                                         " false, '" + DateTime.Now.ToString() + "', 0, '" + (drCliente[0]["fone"].ToString().Trim().Length > 30 ? drCliente[0]["fone"].ToString().Substring(0, 30) : drCliente[0]["fone"].ToString().Trim()).Replace("'", "''") + "', 0, 0, 0, " + total_produtos + ", 0, 0, 0, " + def_uso_nota + ", " + numero_nota
                                         + ", '', '', '', 0, '', '', 0, 0, '" + DateTime.Now.TimeOfDay.ToString() + "', '" + data_saida + "', '" + data_emissao + "', " + dtPedido.Rows[0]["pedido"] + ",'" + serie_sat.Replace("'", "''") + "')";
 
