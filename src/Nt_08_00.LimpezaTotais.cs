@@ -207,11 +207,11 @@ namespace nota
             decimal desc_cond = 0;
             decimal desc_incon = 0;
             decimal val_retido = 0;
-            decimal gridTotalII = 0;
+            decimal total_ii = 0;
             valor_total_icms_desonerado = 0;
             decimal total_base_importacao = 0;
-            decimal gridDespAduaneiras = 0;
-            decimal gridValIOF = 0;
+            decimal total_desp_aduaneiras = 0;
+            decimal total_iof = 0;
 
             total_qBCMono = 0;
             total_icms_mono = 0;
@@ -273,7 +273,7 @@ namespace nota
                 // total_peso is reset at the start of this method, so each call sums the item
                 // weights afresh. LimpaDados with campos_gerais also sets it back to 0.
                 total_peso += Convert.ToDecimal(dsNotas.Rows[i]["peso"]);
-                gridTotalII += Convert.ToDecimal(dsNotas.Rows[i]["imp_vii"]);
+                total_ii += Convert.ToDecimal(dsNotas.Rows[i]["imp_vii"]);
                 valor_total_icms_desonerado += Convert.ToDecimal(dsNotas.Rows[i]["vICMSDeson"]);
                 val_deducoes += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["val_deducoes"]));
                 val_outras_ret += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["outras_retencoes"]));
@@ -281,8 +281,8 @@ namespace nota
                 desc_incon += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["desc_indcond"]));
                 val_retido += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["val_retido"]));
                 total_base_importacao += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vBCII"]));
-                gridDespAduaneiras += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vDespAdu"]));
-                gridValIOF += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vIOF"]));
+                total_desp_aduaneiras += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vDespAdu"]));
+                total_iof += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vIOF"]));
                 // The selective-tax label total is the tax (vImpSel); its base (vBCImpSel) feeds
                 // total_bc_is.
                 total_imposto_seletivo += Convert.ToDecimal(RetornaZero(dsNotas.Rows[i]["vImpSel"]));
@@ -348,10 +348,10 @@ namespace nota
             lblTotalIBS.Text = total_ibs.ToString("n2");
             lblTotalCBS.Text = total_cbs.ToString("n2");
             txtTotalNota.Text = total_nota.ToString("n2");
-            nt_02_30.txtDespAduaneiras.Text = gridDespAduaneiras.ToString("n2");
-            nt_02_30.txtValIOF.Text = gridValIOF.ToString("n2");
+            nt_02_30.txtDespAduaneiras.Text = total_desp_aduaneiras.ToString("n2");
+            nt_02_30.txtValIOF.Text = total_iof.ToString("n2");
             nt_02_30.txtValBaseImp.Text = total_base_importacao.ToString("n2");
-            nt_02_30.txtValorTotalII.Text = gridTotalII.ToString("n2");
+            nt_02_30.txtValorTotalII.Text = total_ii.ToString("n2");
         }
         private void VerificaNotaGridItens(int indice, int tipo)
         {
