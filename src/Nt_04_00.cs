@@ -964,11 +964,11 @@ namespace nota
 
                     // Cancelled rows are matched by numero and mapped to the nota number that the
                     // calling form loads.
-                    DataTable ok = ConsultaSQL.RetornaDataSet("SELECT numero,nota FROM nota WHERE uso = 22 and numero = " + Convert.ToInt32(gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value) + " and empresa_id = " + Empresa).Tables[0];
+                    DataTable dtCancelados = ConsultaSQL.RetornaDataSet("SELECT numero,nota FROM nota WHERE uso = 22 and numero = " + Convert.ToInt32(gridArquivos.CurrentRow.Cells["notaDataGridViewTextBoxColumn"].Value) + " and empresa_id = " + Empresa).Tables[0];
 
-                    if (ok.Rows.Count > 0)
+                    if (dtCancelados.Rows.Count > 0)
                     {
-                        nNota = Convert.ToInt32(ok.Rows[0]["nota"]);
+                        nNota = Convert.ToInt32(dtCancelados.Rows[0]["nota"]);
                         if (nNota != Convert.ToInt32(string.IsNullOrEmpty(Nt_02_00.nt_02_00.txtNota.Text.Trim()) ? "0" : Nt_02_00.nt_02_00.txtNota.Text.Trim()))
                         {
                             Nt_02_00.nt_02_00.txtNota.Text = nNota.ToString();
