@@ -28,8 +28,8 @@ namespace nota
     public partial class Cp_06_00 : Meus_Controles.Form_pai3
     {
         /// <summary>
-        /// The three state drop-downs share ds and "dtEstado.uf"; the start and end drop-downs
-        /// keep their own binding position, so choosing a state in one leaves the others.
+        /// The three state drop-downs share ds and "dtEstado.uf" here; Cp_06_00_Shown gives each
+        /// its own binding position, so choosing a state in one leaves the others.
         /// </summary>
         private void InitializeComponentPart3()
         {
@@ -333,7 +333,6 @@ namespace nota
             // cbUFInicio
             // 
             this.cbUFInicio.BackColor = System.Drawing.Color.White;
-            this.cbUFInicio.BindingContext = new System.Windows.Forms.BindingContext();
             this.cbUFInicio.DataSource = this.ds;
             this.cbUFInicio.DisplayMember = "dtEstado.uf";
             this.cbUFInicio.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -350,7 +349,6 @@ namespace nota
             // cbUFFim
             // 
             this.cbUFFim.BackColor = System.Drawing.Color.White;
-            this.cbUFFim.BindingContext = new System.Windows.Forms.BindingContext();
             this.cbUFFim.DataSource = this.ds;
             this.cbUFFim.DisplayMember = "dtEstado.uf";
             this.cbUFFim.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

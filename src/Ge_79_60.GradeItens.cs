@@ -370,6 +370,8 @@ namespace nota
             gridItens.EndEdit();
             for (int i = 0; i < dtICMSUFDest.Rows.Count; i++)
             {
+                // Any row whose poverty-fund percentage is above 2 stops the save and keeps the
+                // dialog open. A null or DBNull cell is read as 0, so that row passes the check.
                 if (ValorDecimal(this.dtICMSUFDest.Rows[i]["pFCPUFDest"]) > 2)
                 {
                     MessageBox.Show("Percentual de Fundo de Combate à Pobreza não pode ser maior que 2%!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -387,14 +389,6 @@ namespace nota
             gridItens.EndEdit();
             for (int i = 0; i < dtICMSUFDest.Rows.Count; i++)
             {
-                // Any row whose poverty-fund percentage is above 2 stops the save and keeps the
-                // dialog open. A null or DBNull cell is read as 0, so that row
-                // passes the check.
-                if (ValorDecimal(this.dtICMSUFDest.Rows[i]["pFCPUFDest"]) > 2)
-                {
-                    MessageBox.Show("Percentual de Fundo de Combate à Pobreza não pode ser maior que 2%!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
                 Ge_79_00.frmGe_79_00.totalICMSCombPobre += ValorDecimal(dtICMSUFDest.Rows[i]["vFCPUFDest"]);
                 Ge_79_00.frmGe_79_00.totalICMSPartUFDest += ValorDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFDest"]);
                 Ge_79_00.frmGe_79_00.totalICMSPartUFRem += ValorDecimal(this.dtICMSUFDest.Rows[i]["vICMSUFRemet"]);

@@ -567,8 +567,6 @@ namespace nota.Tests
             });
         }
 
-        // ---------- consertos (issue 32) ----------
-
         [Fact]
         public void ProcNFeAntigoNaPastaNaoDerrubaORetornoDoLote()
         {
