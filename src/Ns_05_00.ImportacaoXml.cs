@@ -791,11 +791,11 @@ namespace nota
                         {
                             MessageBox.Show("Fornecedor não cadastrado e/ou sem vínculo! Por favor, cadastre-o e/ou vincule-o e importe o arquivo XML novamente!", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             // The registration form type lives in padrao.dll and is created by
-                            // reflection. The path is relative, so the file is looked up from the
-                            // process's current directory.
+                            // reflection. The file is taken from the program's folder, not from the
+                            // current directory (the file dialog may have left it at the XML's folder).
                             padrao.Ge_04_00 frm;
 
-                            System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom("padrao.dll");
+                            System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "padrao.dll"));
 
                             frm = (padrao.Ge_04_00)padraoDLL.CreateInstance("padrao.Ge_04_00");
 
@@ -906,7 +906,7 @@ namespace nota
                                 MessageBox.Show("Fornecedor não cadastrado e/ou sem vínculo! Por favor, cadastre-o e/ou vincule-o e importe o arquivo XML novamente!", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 padrao.Ge_04_00 frm;
 
-                                System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom("padrao.dll");
+                                System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "padrao.dll"));
 
                                 frm = (padrao.Ge_04_00)padraoDLL.CreateInstance("padrao.Ge_04_00");
 
@@ -1665,9 +1665,9 @@ namespace nota
                             padrao.Ge_04_00 frm;
 
                             // Same registration flow as in the prefixed layout: padrao.dll is
-                            // loaded from a relative path and the form is only shown when
+                            // loaded from the program's folder and the form is only shown when
                             // verifica_form allows it.
-                            System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom("padrao.dll");
+                            System.Reflection.Assembly padraoDLL = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "padrao.dll"));
 
                             frm = (padrao.Ge_04_00)padraoDLL.CreateInstance("padrao.Ge_04_00");
 
