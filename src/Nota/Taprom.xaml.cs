@@ -93,7 +93,7 @@ namespace Nota
             if (indice < 0)
                 return;
             // Removes by position rather than by text, because two rows can show the same reading.
-            L_tas.Items.Remove(L_tas.Items[indice]);
+            L_tas.Items.RemoveAt(indice);
             sistolicam.RemoveAt(indice);
             diastolicam.RemoveAt(indice);
         }
@@ -102,7 +102,7 @@ namespace Nota
             int indice = L_tast.SelectedIndex;
             if (indice < 0)
                 return;
-            L_tast.Items.Remove(L_tast.Items[indice]);
+            L_tast.Items.RemoveAt(indice);
             sistolicat.RemoveAt(indice);
             diastolicat.RemoveAt(indice);
         }
