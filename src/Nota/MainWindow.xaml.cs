@@ -72,9 +72,10 @@ namespace Nota
             }
         }
 
-        private void descarga_Ap(object sender, RoutedEventArgs e)
+        private async void descarga_Ap(object sender, RoutedEventArgs e)
         {
             string mydoc = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            System.Threading.Tasks.Task descarga;
             using (System.Net.WebClient client = new System.Net.WebClient())
             {
                 client.DownloadFileCompleted += (s, by) => { Console.WriteLine("Descarga completa"); };
@@ -83,12 +84,12 @@ namespace Nota
                     Console.WriteLine($"Downloading {ch.ProgressPercentage}%");
                 };
 
-                client.DownloadFileAsync(new Uri("https://notas-descargas.example/src/Descargas/Extras.zip"), mydoc + @"\NotasMf\Extras.zip");
+                descarga = client.DownloadFileTaskAsync(new Uri("https://notas-descargas.example/src/Descargas/Extras.zip"), mydoc + @"\NotasMf\Extras.zip");
 
             }
             try
             {
-                Thread.Sleep(5000);
+                await descarga;
                 string destino = System.IO.Path.GetFullPath(mydoc + @"\NotasMf\");
                 using (Stream stream = File.OpenRead(mydoc + @"\NotasMf\Extras.zip"))
                 using (var reader = ReaderFactory.Open(stream, null))
