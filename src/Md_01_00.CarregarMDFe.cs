@@ -51,8 +51,8 @@ namespace nota
                         // closing city, 3 receipt, 4 cancel reason, 5 loading city code, and an
                         // optional 6 with the last send error. Example:
                         // "x|SP|Campinas|R1|J|3509502" fills fields 1 to 5 and skips the error.
-                        // Only Length > 1 is checked, so a value with two to five parts throws
-                        // IndexOutOfRange here, outside the try block.
+                        // A value with fewer parts (two to five) fills only the fields it has;
+                        // the others keep what LimparDados gave them.
                         string[] nome_calculo = dtMDFe.Rows[0]["nome_calculo"].ToString().Split('|');
                         if (nome_calculo.Length > 1)
                         {
@@ -60,11 +60,11 @@ namespace nota
                             cbCidadeEncerramento.Items.Clear();
                             // The closing city combo gets just this single saved city, so
                             // SelectedIndex 0 always points to it.
-                            cbCidadeEncerramento.Items.Add(nome_calculo[2]);
+                            cbCidadeEncerramento.Items.Add(nome_calculo.Length > 2 ? nome_calculo[2] : "");
                             cbCidadeEncerramento.SelectedIndex = 0;
-                            recibo_mdfe = nome_calculo[3];
-                            justificativa_cancelamento = nome_calculo[4];
-                            codigo_municipio_carregamento3 = nome_calculo[5];
+                            if (nome_calculo.Length > 3) recibo_mdfe = nome_calculo[3];
+                            if (nome_calculo.Length > 4) justificativa_cancelamento = nome_calculo[4];
+                            if (nome_calculo.Length > 5) codigo_municipio_carregamento3 = nome_calculo[5];
                             if (nome_calculo.Length > 6)
                             {
                                 ErroEnvio = nome_calculo[6];
