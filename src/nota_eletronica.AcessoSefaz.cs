@@ -718,8 +718,8 @@ namespace nota
                                 }
                                 else if (cVersaoDados == "4.00")
                                 {
-                                    wsContStatus400.Proxy = proxy_;
-                                    vStrXmlRetorno = wsContStatus400.nfeStatusServicoNF(oRoot).OuterXml;
+                                    wsContCons400.Proxy = proxy_;
+                                    vStrXmlRetorno = wsContCons400.nfeConsultaNF(oRoot).OuterXml;
                                 }
                             }
                             else
@@ -731,8 +731,8 @@ namespace nota
                                 }
                                 else if (cVersaoDados == "4.00")
                                 {
-                                    wsContStatus400.Proxy = proxy_;
-                                    vStrXmlRetorno = wsContStatus400.nfeStatusServicoNF(oRoot).OuterXml;
+                                    wsContCons400.Proxy = proxy_;
+                                    vStrXmlRetorno = wsContCons400.nfeConsultaNF(oRoot).OuterXml;
                                 }
 
                             }

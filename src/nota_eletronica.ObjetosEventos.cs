@@ -168,6 +168,12 @@ namespace nota
                     // The TpEmis 6 and 7 branches call the same lookup and differ only in its last
                     // argument. That argument chooses which contingency host is returned.
                     this.SVCR_AN_ConsultaP.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "1");
+                    if (cVersaoDados == "4.00")
+                    {
+                        wsContCons400 = new nota.wsContConsulta400.NFeConsultaProtocolo4();
+                        wsContCons400.ClientCertificates.Add(oCertificado);
+                        wsContCons400.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "1");
+                    }
                 }
                 else if (TpEmis == 7)
                 {
@@ -178,6 +184,12 @@ namespace nota
                     this.SVCR_ConsultaP.ClientCertificates.Add(oCertificado);
                     this.SVCR_ConsultaP.nfeCabecMsgValue = this.SVCR_ConsultaP_cabeca;
                     this.SVCR_ConsultaP.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "2");
+                    if (cVersaoDados == "4.00")
+                    {
+                        wsContRsCons400 = new nota.wsContRSConsulta400.NFeConsultaProtocolo4();
+                        wsContRsCons400.ClientCertificates.Add(oCertificado);
+                        wsContRsCons400.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "2");
+                    }
                 }
                 else
                 {
@@ -233,6 +245,12 @@ namespace nota
                     this.SVCR_AN_ConsultaH.ClientCertificates.Add(oCertificado);
                     this.SVCR_AN_ConsultaH.nfeCabecMsgValue = this.SVCR_AN_ConsultaH_cabeca;
                     this.SVCR_AN_ConsultaH.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "1");
+                    if (cVersaoDados == "4.00")
+                    {
+                        wsContCons400 = new nota.wsContConsulta400.NFeConsultaProtocolo4();
+                        wsContCons400.ClientCertificates.Add(oCertificado);
+                        wsContCons400.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "1");
+                    }
                 }
                 else if (TpEmis == 7)
                 {
@@ -243,6 +261,12 @@ namespace nota
                     this.SVCR_ConsultaH.ClientCertificates.Add(oCertificado);
                     this.SVCR_ConsultaH.nfeCabecMsgValue = this.SVCR_ConsultaH_cabeca;
                     this.SVCR_ConsultaH.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "2");
+                    if (cVersaoDados == "4.00")
+                    {
+                        wsContRsCons400 = new nota.wsContRSConsulta400.NFeConsultaProtocolo4();
+                        wsContRsCons400.ClientCertificates.Add(oCertificado);
+                        wsContRsCons400.Url = RetornaWebServiceScan(this.vUF.ToString(), this.vAmbiente.ToString(), this.cVersaoDados, "0", "2");
+                    }
                 }
                 else
                 {
