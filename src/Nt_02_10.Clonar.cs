@@ -392,11 +392,11 @@ namespace nota
                                         drtemp["perc_subst"] = dr1["perc_subst"];
                                         drtemp["red_base_icms_venda"] = dr1["red_base_icms_venda"];
                                         drtemp["icms_venda"] = dr1["icms_venda"];
-                                        drtemp["contribuinte"] = dr1["contribuinte"];
-                                        drtemp["pessoa"] = dr1["pessoa"];
-                                        drtemp["regime"] = dr1["regime"];
-                                        drtemp["estado"] = dr1["estado"];
                                     }
+                                    drtemp["contribuinte"] = dr1["contribuinte"];
+                                    drtemp["pessoa"] = dr1["pessoa"];
+                                    drtemp["regime"] = dr1["regime"];
+                                    drtemp["estado"] = dr1["estado"];
                                     Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Rows.Add(drtemp);
                                 }
                             }
