@@ -607,6 +607,7 @@ namespace nota
             cbCampoClonar.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             cbCampoClonar.ForeColor = System.Drawing.Color.Navy;
             cbCampoClonar.FormattingEnabled = true;
+            cbCampoClonar.Items.AddRange(new object[] { "NCM", "CFOP", "Produto", "UF" });
             cbCampoClonar.Location = new System.Drawing.Point(108, 42);
             cbCampoClonar.Name = "cbCampoClonar";
             cbCampoClonar.Size = new System.Drawing.Size(109, 21);
