@@ -110,9 +110,9 @@ namespace nota
 
 							if (ge_63_00.drRetorno != null)
 							{
-								// The duplicate check for trailer owners looks in dtCondutor, the
-								// drivers table, not in the trailer table.
-								DataRow[] Rows = dtCondutor.Select("CPF = '" + ge_63_00.drRetorno["cgc_cic"].ToString() + "'");
+								// Rejects an owner whose CPF/CNPJ is already on a trailer in
+								// dtReboque; a driver may also own a trailer.
+								DataRow[] Rows = dtReboque.Select("CNPJ = '" + ge_63_00.drRetorno["cgc_cic"].ToString() + "'");
 								if (Rows.Length == 0)
 								{
 									gridReboques.CurrentRow.Cells["colCNPJReb"].Value = ge_63_00.drRetorno["cgc_cic"];
