@@ -1068,9 +1068,8 @@ financeiro.Ge_23_23.ge_23_00.dts4.pedido.Rows[0]["caixa"] && Ge_79_00.frmGe_79_0
 
                         // The FCI codes are laid out in 80-character slices according to the total
                         // length: under 80 goes to mensagem5 alone, under 160 to mensagem5 and 6,
-                        // under 240 to mensagem4 to 6, and under 320 to mensagem4 to 7. At 320
-                        // characters or more no box is written, and the boxes keep their earlier
-                        // text.
+                        // under 240 to mensagem4 to 6, and from 240 on to mensagem4 to 7, with
+                        // mensagem7 taking everything from character 240 on.
                         if (resultado.Length < 80)
                         {
 
@@ -1105,7 +1104,7 @@ financeiro.Ge_23_23.ge_23_00.dts4.pedido.Rows[0]["caixa"] && Ge_79_00.frmGe_79_0
 
                         }
 
-                        else if (resultado.Length < 320)
+                        else
                         {
                             int sobra = resultado.Length - 240;
 

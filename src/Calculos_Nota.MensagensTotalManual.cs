@@ -284,8 +284,8 @@ namespace nota
                     }
 
                     // The FCI codes are joined with ", " and cut into 80-character pieces, one
-                    // message box per piece. If there are no codes, the boxes are left as they
-                    // were.
+                    // message box per piece (the fourth box takes the rest). If there are no
+                    // codes, the boxes are left as they were.
                     if (lista_fci_produtos.Count > 0)
                     {
 
@@ -293,8 +293,8 @@ namespace nota
 
                         // With a joined length of 100, message5 gets "FCI: " plus the first 80
                         // characters, and message6 gets the remaining 20. At 240 characters or
-                        // more the text starts in message4 so that it can reach message7. At 320
-                        // or more no box is written.
+                        // more the text starts in message4 so that it can reach message7, which
+                        // takes everything from character 240 on.
                         if (codigoFci.Length < 80)
                         {
                             Ge_79_00.frmGe_79_00.textBox_mensagem5.Text = "FCI: " + codigoFci;
@@ -315,7 +315,6 @@ namespace nota
                             Ge_79_00.frmGe_79_00.textBox_mensagem6.Text = codigoFci.Substring(160, valor_Restante);
                         }
                         else
-                        if (codigoFci.Length < 320)
                         {
                             var valor_Restante = codigoFci.Length - 240;
                             Ge_79_00.frmGe_79_00.textBox_mensagem4.Text = "FCI: " + codigoFci.Substring(0, 80);
