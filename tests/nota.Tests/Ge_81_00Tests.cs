@@ -630,6 +630,25 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ConsultaEmContingenciaSvcAnVaiAoServicoDeConsulta()
+        {
+            Tela.Roda(() =>
+            {
+                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 2, vUF = 35, TpEmis = 6 };
+                nfe.oCertificado = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+                // o status do SVC-AN e, em seguida, a consulta de uma chave
+                nfe.VerStatusServico();
+                nfe.Consulta(Nota.Chave(8221, "10000001"));
+
+                Assert.Contains("<retConsSitNFe", nfe.vStrXmlRetorno);
+                string pedido = File.ReadAllLines(Path.Combine(Base, "servidor", "servidor.log")).Last(l => l.Contains("consSitNFe"));
+                Assert.Contains("/NFeConsultaProtocolo4/NFeConsultaProtocolo4.asmx", pedido);
+            });
+        }
+
+        [Fact]
         public void EmpresaSemOAmbienteDaNotaAvisaEFechaATela()
         {
             Tela.Roda(() =>

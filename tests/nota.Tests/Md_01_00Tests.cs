@@ -46,9 +46,10 @@ namespace nota.Tests
 
         static void ClicaBarra(object tela, string botao) { Campo<ToolStripButton>(tela, botao).PerformClick(); }
 
-        // Faz a ação respondendo às perguntas (Sim ou Não), fechando os avisos e digitando `texto` na caixa de
-        // entrada (InputBox); devolve o texto de cada caixa de mensagem.
-        static List<string> Responde(Action acao, bool sim = true, string texto = null)
+        // Faz a ação respondendo às perguntas (Sim ou Não), fechando os avisos, digitando `texto` na caixa de
+        // entrada (InputBox) e escolhendo `cadastro` (pelo nome) na pesquisa Ge_63_00; devolve o texto de cada
+        // caixa de mensagem.
+        static List<string> Responde(Action acao, bool sim = true, string texto = null, string cadastro = null)
         {
             List<string> vistas = new List<string>();
             Timer timer = new Timer { Interval = 50 };
@@ -65,6 +66,14 @@ namespace nota.Tests
                     {
                         Campo<TextBox>(f, "txtValor").Text = texto;
                         Campo<Button>(f, "btnOK").PerformClick();
+                    }
+                    else if (f.Modal && f is padrao.Ge_63_00 && cadastro != null && f.Visible)
+                    {
+                        DataGridView g = Campo<DataGridView>(f, "grid31");
+                        DataGridViewRow linha = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((DataRowView)r.DataBoundItem)["nome"].ToString() == cadastro);
+                        if (linha == null) continue;
+                        g.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Campo<Button>(f, "btnSelecionar").PerformClick();
                     }
             };
             timer.Start();
@@ -299,6 +308,48 @@ namespace nota.Tests
             tela.txtMDFe.Text = numero.ToString();
             tela.txtMDFe_PreviewKeyDown(tela.txtMDFe, new PreviewKeyDownEventArgs(Keys.Enter));
             Tela.Eventos();
+        }
+
+        [Fact]
+        public void NomeCalculoComMenosCamposCarregaOQueTem()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                int numero = tela.numero_mdfe;
+                // gravado só até o recibo (quatro partes)
+                Banco.Executa("UPDATE nota_calculos SET nome_calculo = '01/01/2026 10:00:00|MG|Uberlândia|351000000000123' WHERE empresa_id = 1 AND tipo_nota = 12 AND numero = @p0", numero);
+                Carrega(tela, numero);
+                Assert.Equal("MG", tela.cbUFEncerramento.Text);
+                Assert.Equal("Uberlândia", tela.cbCidadeEncerramento.Text);
+                Assert.Equal("351000000000123", tela.recibo_mdfe);
+                Assert.Equal("", tela.justificativa_cancelamento);
+            });
+        }
+
+        [Fact]
+        public void CondutorPodeSerProprietarioDoReboqueMasNaoDeDoisReboques()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                DataGridView reboques = Campo<DataGridView>(tela, "gridReboques");
+                List<string> msgs = new List<string>();
+                for (int i = 0; i < 2; i++)
+                {
+                    Clica(tela, "btnAddReboque");
+                    reboques.CurrentCell = reboques.Rows[i].Cells["colCNPJReb"];
+                    // a lupa do proprietário (coluna 9) e o condutor padrão JOAO DA SILVA escolhido
+                    msgs.AddRange(Responde(() => Evento(tela, "gridLocCarr_CellClick", new DataGridViewCellEventArgs(9, i), reboques), true, null, "JOAO DA SILVA"));
+                }
+                Assert.Equal("52998224725", tela.dtReboque.Rows[0]["CNPJ"]);
+                Assert.Equal(DBNull.Value, tela.dtReboque.Rows[1]["CNPJ"]);
+                Assert.Equal(1, msgs.Count(m => m.Contains("já existe")));
+            });
         }
 
         [Fact]

@@ -440,5 +440,42 @@ namespace nota.Tests
                 Assert.Equal("#TOTAL_PRODUTOS * 2", configuracao.dsConfig.dtFormula.Rows.Cast<DataRow>().Single()["descricao"]);
             });
         }
+
+        [Fact]
+        public void Clonar_substituicao_sem_valores_padroes_copia_pessoa_regime_estado_e_contribuinte()
+        {
+            Tela.Roda(() =>
+            {
+                Janela();
+                Nt_03_00 configuracao = new Nt_03_00();
+                DataTable subst = configuracao.dsConfig.dtSubstituicao;
+                DataRow origem = subst.NewRow();
+                origem["ncm"] = "22021000=";
+                origem["pessoa"] = "2-Jurídica";
+                origem["regime"] = "2-Simples Nacional";
+                origem["estado"] = "BA";
+                origem["contribuinte"] = true;
+                origem["MVA"] = "40";
+                subst.Rows.Add(origem);
+                // Clonar da aba de substituição: NCM 22021000= para 22029000, sem os valores padrões
+                Responde(() => Evento(configuracao, "btnClonarSubst_Click", EventArgs.Empty), modal: f =>
+                {
+                    Nt_02_10 clone = (Nt_02_10)f;
+                    Campo<CheckBox>(clone, "ckClonePadroes").Checked = false;
+                    clone.cbCampoClonar.SelectedItem = "NCM";
+                    clone.cbNCMOrigem.SelectedItem = "22021000=";
+                    clone.txtNCMDestino.Text = "22029000";
+                    Evento(clone, "btnAddNCMDest_Click", EventArgs.Empty);
+                    clone.btnClonar.PerformClick();
+                    clone.Close();
+                });
+                DataRow copia = subst.Select("ncm = '22029000'").Single();
+                Assert.Equal("2-Jurídica", copia["pessoa"]);
+                Assert.Equal("2-Simples Nacional", copia["regime"]);
+                Assert.Equal("BA", copia["estado"]);
+                Assert.Equal(true, copia["contribuinte"]);
+                Assert.Equal("40", copia["MVA"]);
+            });
+        }
     }
 }
