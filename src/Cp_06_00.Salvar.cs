@@ -269,9 +269,10 @@ namespace nota
                     {
                         //atualizando os parametros do cte
                         Sqls.Add("UPDATE empresa_parametro SET campo_valor = " + numero_cte.ToString() + " WHERE empresa_id = " + Empresa.ToString() + " AND item = 110");
-                        Sqls.Add("UPDATE empresa_parametro SET campo_valor = " + NSequencia_conta.ToString() + " WHERE empresa_id = " + Empresa.ToString() + " AND item = 19");
-                        Sqls.Add("UPDATE empresa_parametro SET campo_valor = " + Nseq_caixa.ToString() + " WHERE empresa_id = " + Empresa.ToString() + " AND item = 31");
                     }
+                    //as sequências dos lançamentos e dos títulos usadas acima, também no CT-e já existente
+                    Sqls.Add("UPDATE empresa_parametro SET campo_valor = " + NSequencia_conta.ToString() + " WHERE empresa_id = " + Empresa.ToString() + " AND item = 19");
+                    Sqls.Add("UPDATE empresa_parametro SET campo_valor = " + Nseq_caixa.ToString() + " WHERE empresa_id = " + Empresa.ToString() + " AND item = 31");
 
                     //salvando os dados no banco
                     long gravou = ConsultaSQL.RetornaUpdate(Sqls);
