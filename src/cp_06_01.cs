@@ -294,6 +294,14 @@ namespace nota
 
         private void tbrXML_Click(object sender, EventArgs e)
         {
+            // The same exclusion as tbrAddNota_Click: invoices from XML files are refused once
+            // earlier transport documents were entered.
+            if (dtEmiDocAnt.Rows.Count > 0)
+            {
+                MessageBox.Show("Não é possível informar notas fiscais, pois já foram informados documentos anteriores!","Atenção!",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+                return;
+            }
+
             OpenFileDialog dialog = new OpenFileDialog();
 
             dialog.Multiselect = true;
