@@ -378,7 +378,7 @@ namespace nota
         {
             // The chNFe grid column is bound to chCTe, so this checks that the selected previous
             // document has a key before a partial invoice is attached to it.
-            if (gridEmiDocAnt.CurrentRow.Cells["chNFe"].Value == null)
+            if (gridEmiDocAnt.CurrentRow == null || gridEmiDocAnt.CurrentRow.Cells["chNFe"].Value == null)
             {
                 MessageBox.Show("Escolha um documento anterior primeiro!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -536,8 +536,9 @@ namespace nota
                         }
                         
                         // This runs after a possible delete. If the last row was just removed,
-                        // CurrentRow may be null here.
-                        bsNotaParcial.Filter = "sequencial_nfe_ant = " + gridEmiDocAnt.CurrentRow.Cells["sequencial"].Value.ToString();
+                        // CurrentRow is null and the filter is left as it is.
+                        if (gridEmiDocAnt.CurrentRow != null)
+                            bsNotaParcial.Filter = "sequencial_nfe_ant = " + gridEmiDocAnt.CurrentRow.Cells["sequencial"].Value.ToString();
                         break;
                     case "gridNotasParciais":
                         if (e.ColumnIndex == 0)
@@ -969,7 +970,7 @@ namespace nota
             // As in tbrAddNotaParcial_Click, a previous document with a key must be selected
             // before XML partial invoices are attached. All chosen files attach to that one
             // document.
-            if (gridEmiDocAnt.CurrentRow.Cells["chNFe"].Value == null)
+            if (gridEmiDocAnt.CurrentRow == null || gridEmiDocAnt.CurrentRow.Cells["chNFe"].Value == null)
             {
                 MessageBox.Show("Escolha um documento anterior primeiro!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
