@@ -298,11 +298,11 @@ namespace nota
         /// </summary>
         private void cbcClassTrib_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The first six characters of the classification text are used as the lookup code, so
-            // a value shorter than six characters makes Substring throw
-            // ArgumentOutOfRangeException before any lookup. The text goes straight into the
-            // filter string, so a quote in it changes the expression.
-            System.Data.DataRow[] dr = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, 6) + "'");
+            // The first six characters of the classification text are used as the lookup code. A
+            // shorter or empty text (a saved value that is not in the list) is looked up whole and
+            // matches no code, so nothing is changed. The text goes straight into the filter
+            // string, so a quote in it changes the expression.
+            System.Data.DataRow[] dr = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, Math.Min(6, cbcClassTrib.Text.Length)) + "'");
             if (dr.Length > 0)
             {
                 // The reduction fields are filled from the reference row, replacing whatever the
@@ -349,7 +349,7 @@ namespace nota
             // Recalculation runs only when the parent invoice holds the item's IBS/CBS row, which
             // it keeps from the moment the item is opened.
             if (Cp_01_00.cp_01_00.dtIBSCBS.Rows.Count > 0) {
-                System.Data.DataRow[] dr2 = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, 6) + "'");
+                System.Data.DataRow[] dr2 = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, Math.Min(6, cbcClassTrib.Text.Length)) + "'");
                 if (dr2.Length > 0) {
                     Double total = Convert.ToDouble(txtBCIBSCBS.Text);
                     Double aliq = Convert.ToDouble(txtpIBSUF.Text);
