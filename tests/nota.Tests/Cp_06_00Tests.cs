@@ -80,6 +80,34 @@ namespace nota.Tests
             };
         }
 
+        // faz a ação respondendo Sim às caixas de mensagem que ela abrir
+        static void Sim(Action acao)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Tela.FormsAbertas().ToList())
+                    if (f.Modal && f.Visible && f.GetType().Name == "MessageBoxForm")
+                        f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+            };
+            timer.Start();
+            try { acao(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        // responde a janela de arquivos do Mono: o caminho no nome do arquivo e o botão Abrir
+        static Action<Form> Arquivo(string caminho)
+        {
+            return f =>
+            {
+                FieldInfo dono = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                FileDialog dialogo = dono.DeclaringType.IsInstanceOfType(f) ? dono.GetValue(f) as FileDialog : null;
+                if (dialogo == null) return;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialogo)).Text = caminho;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialogo)).PerformClick();
+            };
+        }
+
         // clique numa célula: ela fica a atual e o evento CellClick da grade corre
         static void Celula(DataGridView grid, int coluna, int linha)
         {
@@ -185,6 +213,12 @@ namespace nota.Tests
         static int ProximoCTe()
         {
             return Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 110").Rows[0][0]) + 1;
+        }
+
+        // valor guardado de um parâmetro da empresa (19: lançamentos, 31: títulos)
+        static int Parametro(int item)
+        {
+            return Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = @p0", item).Rows[0][0]);
         }
 
         static List<string> Salva(Cp_06_00 tela)
@@ -524,6 +558,106 @@ namespace nota.Tests
                 Assert.Equal("3,60", nota.txtTotalCBS.Text);
                 // reaberto: a linha salva volta
                 Responde(() => nota.btnIBSCBS.PerformClick(), f => { Assert.Equal("0,40", Campo<TextBox>(f, "txtvIBSUF").Text); f.Close(); });
+            });
+        }
+
+        [Fact]
+        public void CTeEstornadoESalvoDeNovoGuardaAsSequenciasDoFinanceiro()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                int n = ProximoCTe();
+                Assert.Empty(Salva(tela));
+                Responde(() => tela.tbrEstornarCTe.PerformClick());
+                Assert.Equal("Aberto", tela.lblSituacaoCTe.Text);
+
+                // o mesmo CT-e, com o plano de pagamento de novo, salvo outra vez
+                Assert.Empty(Responde(() => tela.btnFinanceiro.PerformClick(), f =>
+                {
+                    Campo<ComboBox>(f, "cbForma").SelectedValue = 2;
+                    Campo<ComboBox>(f, "cbConta").SelectedValue = 1201L;
+                    Campo<Button>(f, "btnConfirmar").PerformClick();
+                }));
+                Assert.Empty(Salva(tela));
+                Assert.Equal("Fechado", tela.lblSituacaoCTe.Text);
+                Assert.Equal(1, Banco.Consulta("SELECT * FROM titulos WHERE uso = 37 AND situacao").Rows.Count);
+                // os números usados ficam para trás das sequências: o próximo salvamento não os repete
+                Assert.True(Parametro(19) >= Convert.ToInt32(Banco.Consulta("SELECT max(numero) FROM corrente WHERE historico_id = 27 AND pedido = @p0", n).Rows[0][0]));
+                Assert.True(Parametro(31) >= Convert.ToInt32(Banco.Consulta("SELECT max(titulo) FROM titulos WHERE uso = 37").Rows[0][0]));
+            });
+        }
+
+        [Fact]
+        public void NotaDeXMLRecusadaNaEntregaComDocumentoAnterior()
+        {
+            string arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados", "nfe.xml");
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                AdicionaEntrega(tela, "Campinas");
+                List<string> mensagens = null;
+                Cp_06_01 entrega = null;
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    if (!(f is Cp_06_01)) return;
+                    entrega = (Cp_06_01)f;
+                    Campo<ToolStripButton>(entrega, "tbrAddDocAnt").PerformClick();
+                    // a janela de arquivos, se abrir, recebe o XML de uma NF-e
+                    mensagens = Responde(() => Campo<ToolStripButton>(entrega, "tbrXML").PerformClick(), Arquivo(arquivo));
+                    entrega.Close();
+                });
+                Assert.Equal(new[] { "Atenção!: Não é possível informar notas fiscais, pois já foram informados documentos anteriores!" }, mensagens);
+                Assert.Empty(entrega.dtNotas.Rows);
+            });
+        }
+
+        [Fact]
+        public void UnicoDocumentoAnteriorParcialRemovidoDaEntrega()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                AdicionaEntrega(tela, "Campinas");
+                Exception erro = null;
+                int documentos = -1;
+                List<string> mensagens = new List<string>();
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    Cp_06_01 entrega = (Cp_06_01)f;
+                    Campo<ToolStripButton>(entrega, "tbrAddDocAnt").PerformClick();
+                    entrega.dtEmiDocAnt.Rows[0]["tpPrest"] = "2 - Parcial";
+                    Celula(entrega.gridEmiDocAnt, Campo<DataGridViewColumn>(entrega, "chNFe").Index, 0);
+                    try
+                    {
+                        // removido o único documento, as notas parciais (botões ainda ligados) pedem outro
+                        Sim(() => Celula(entrega.gridEmiDocAnt, Campo<DataGridViewColumn>(entrega, "colRemEmiDocAnt").Index, 0));
+                        documentos = entrega.dtEmiDocAnt.Rows.Count;
+                        foreach (string botao in new[] { "tbrAddNotaParcial", "tbrXMLNotaParcial" })
+                            mensagens.AddRange(Responde(() => Campo<ToolStripButton>(entrega, botao).PerformClick()));
+                    }
+                    catch (Exception e) { erro = e; }
+                    entrega.Close();
+                });
+                Assert.Null(erro);
+                Assert.Equal(0, documentos);
+                Assert.Equal(new[] { "Atenção!: Escolha um documento anterior primeiro!", "Atenção!: Escolha um documento anterior primeiro!" }, mensagens);
+            });
+        }
+
+        [Fact]
+        public void ClassificacaoTributariaVaziaNaLinhaSalvaAbreOItem()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_01_00 nota = new Cp_01_00();
+                nota.Show();
+                nota.dtIBSCBS.Rows[0]["cClassTrib"] = "";
+                nota.dtIBSCBS.Rows[0]["vBC_gIBSCBS"] = "1.000,00";
+                string baseLida = null;
+                Responde(() => nota.btnIBSCBS.PerformClick(), f => { baseLida = Campo<TextBox>(f, "txtBCIBSCBS").Text; f.Close(); });
+                Assert.Equal("1.000,00", baseLida);
             });
         }
     }
