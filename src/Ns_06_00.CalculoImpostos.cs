@@ -363,12 +363,11 @@ namespace nota
                     txtAliquotaIRRF.Text = "0,00";
                     txtValorIRRF.Text = "0,00";
                 }
-                // Unchecking ISS also zeroes the INSS value, not only the ISS fields.
                 if (!ckCalculaISS.Checked)
                 {
                     txtAliquotaISS.Text = "0,00";
                     txtValorISSRetido.Text = "0,00";
-                    txtValorINSS.Text = "0,00";
+                    txtValorAlqISS.Text = "0,00";
                 }
                 if (!ckCalculaPIS.Checked)
                 {
