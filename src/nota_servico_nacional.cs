@@ -238,10 +238,9 @@ namespace nota
 
                 if (dt2.Rows.Count > 0)
                 {
-                    // If no replaced note matches, `nota_subt` is `DBNull` and `Convert.ToInt32`
-                    // throws. The catch below then returns that message and none of the queued
-                    // updates run.
-                    int nota_subt = Convert.ToInt32(dt2.Rows[0]["nota_subt"]);
+                    // If no replaced note matches, `nota_subt` is `DBNull` and counts as 0:
+                    // only this note's updates run.
+                    int nota_subt = dt2.Rows[0]["nota_subt"] == DBNull.Value ? 0 : Convert.ToInt32(dt2.Rows[0]["nota_subt"]);
                     if (nota_subt > 0)
                     {
                         // The replaced note is deactivated and marked 3, the same as a
