@@ -181,13 +181,13 @@ namespace nota
                     if (Verifica_Aberto("Ge_23_23"))
                     {
                         if (dtPedido.Rows.Count > 0) ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = 1 AND empresa_id = " + Empresa + " AND pedido = " + dtPedido.Rows[0]["pedido"]);
-                        caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
+                        if (dtPedido.Rows.Count > 0) caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         Mestre.classes.estorno fForm = new Mestre.classes.estorno("Ns_06_00", txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
 
                     }
                     else
                     {
-                        caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
+                        if (dtPedido.Rows.Count > 0) caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         Mestre.classes.estorno fForm = new Mestre.classes.estorno("Ns_06_00", txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
                     }
 
