@@ -76,7 +76,7 @@ namespace nota
             this.txtEndPostalTomador.Font = new System.Drawing.Font("Verdana", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtEndPostalTomador.ForeColor = System.Drawing.Color.RoyalBlue;
             this.txtEndPostalTomador.Location = new System.Drawing.Point(616, 153);
-            this.txtEndPostalTomador.MaxLength = 11;
+            this.txtEndPostalTomador.MaxLength = 255;
             this.txtEndPostalTomador.Name = "txtEndPostalTomador";
             this.txtEndPostalTomador.Size = new System.Drawing.Size(225, 18);
             this.txtEndPostalTomador.TabIndex = 370;

@@ -843,7 +843,7 @@ namespace nota
             this.txtEndeIntermed.Font = new System.Drawing.Font("Verdana", 6.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtEndeIntermed.ForeColor = System.Drawing.Color.RoyalBlue;
             this.txtEndeIntermed.Location = new System.Drawing.Point(617, 150);
-            this.txtEndeIntermed.MaxLength = 11;
+            this.txtEndeIntermed.MaxLength = 255;
             this.txtEndeIntermed.Name = "txtEndeIntermed";
             this.txtEndeIntermed.Size = new System.Drawing.Size(225, 18);
             this.txtEndeIntermed.TabIndex = 399;
