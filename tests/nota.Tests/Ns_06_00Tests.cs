@@ -398,6 +398,78 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void EstornarDpsSemLinhasDePedidoNaTelaDesfazOsLancamentos()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Salva(tela);
+                string dps = tela.txtDPS.Text;
+                // o DPS na tela sem pedido vinculado: a tabela do pedido fica sem linhas
+                tela.dtPedido.Rows.Clear();
+                Atende(() => tela.tbrEstornarNFSe.PerformClick());
+                Assert.True(Convert.ToBoolean(Nota(dps)["estornada"]));
+                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows);
+            });
+        }
+
+        [Fact]
+        public void IssNaoCalculadoNaoERetidoEOInssContinuaCalculado()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                tela.ckCalculaISS.Checked = false;
+                tela.ckCalculaINSS.Checked = true;
+                tela.txtInssPadrao.Text = "11,00";
+                tela.cbISSRetido.SelectedIndex = 1;
+                tela.ChamandoValidacao_Validating(tela, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("0,00", tela.txtValorAlqISS.Text);
+                Assert.Equal("0,00", tela.txtValorISSRetido.Text);
+                Assert.Equal("25,30", tela.txtValorINSS.Text);
+                Assert.Equal("204,70", tela.txtValorLiquido.Text);
+            });
+        }
+
+        [Fact]
+        public void EnderecoNoExteriorDigitadoFicaInteiro()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = AbreTela();
+                Digita(tela.txtEndeIntermed, "AVENUE DES CHAMPS ELYSEES 120");
+                Digita(tela.txtEndPostalTomador, "AVENUE DES CHAMPS ELYSEES 120");
+                Assert.Equal("AVENUE DES CHAMPS ELYSEES 120", tela.txtEndeIntermed.Text);
+                Assert.Equal("AVENUE DES CHAMPS ELYSEES 120", tela.txtEndPostalTomador.Text);
+            });
+        }
+
+        // Letra a letra, como o teclado manda à caixa (WM_CHAR), que respeita o MaxLength.
+        static void Digita(TextBox caixa, string texto)
+        {
+            MethodInfo wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char c in texto)
+                wndProc.Invoke(caixa, new object[] { Message.Create(caixa.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+        }
+
+        [Fact]
+        public void SubstitutaDeNfseQueNaoEstaNoBancoGuardaAChaveRecebida()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                tela.cbTipoNFSe.SelectedIndex = 1;
+                tela.txtChavesubst.Text = "35503082211222333000181000000000999926010123456789";
+                tela.cbMotivoSubst.SelectedIndex = 1;
+                tela.ChamandoValidacao_Validating(tela, new System.ComponentModel.CancelEventArgs());
+                Envia(tela);
+                DataRow nota = Nota(tela.txtDPS.Text);
+                Assert.Equal(50, nota["nfe_chave_acesso"].ToString().Length);
+                Assert.Equal("", nota["motivo_erro_retorno_nfe"].ToString());
+            });
+        }
+
+        [Fact]
         public void SemTomadorOuComTomadorSemDocumentoADpsNaoSeGrava()
         {
             Tela.Roda(() =>
