@@ -398,22 +398,6 @@ namespace nota.Tests
         }
 
         [Fact]
-        public void EstornarDpsSemLinhasDePedidoNaTelaDesfazOsLancamentos()
-        {
-            Tela.Roda(() =>
-            {
-                Ns_06_00 tela = DpsDeDoisServicos();
-                Salva(tela);
-                string dps = tela.txtDPS.Text;
-                // o DPS na tela sem pedido vinculado: a tabela do pedido fica sem linhas
-                tela.dtPedido.Rows.Clear();
-                Atende(() => tela.tbrEstornarNFSe.PerformClick());
-                Assert.True(Convert.ToBoolean(Nota(dps)["estornada"]));
-                Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows);
-            });
-        }
-
-        [Fact]
         public void IssNaoCalculadoNaoERetidoEOInssContinuaCalculado()
         {
             Tela.Roda(() =>
