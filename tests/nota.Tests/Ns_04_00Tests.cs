@@ -557,6 +557,22 @@ namespace nota.Tests
             });
         }
 
+        // apóstrofo na obra e no complemento do endereço da prestação vai para o RPS como digitado
+        [Fact]
+        public void RpsComApostrofoNaObraENoEndereco()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                tela.txtCodigoObra.Text = "OB D'AGUA";
+                tela.txtComplementoPrestacao.Text = "SALA D'ARC";
+                DataRow nota = Nota(Salva(tela));
+                Assert.EndsWith("¥OB D'AGUA¥", nota["local_embarque"].ToString());
+                Assert.Contains("¢SALA D'ARC¢", nota["telefone"].ToString());
+            });
+        }
+
         [Fact]
         public void CertificadoDeOutroCnpjNaoEnviaORps()
         {
