@@ -235,7 +235,7 @@ ORDER BY parcela
                         for (int i = 0; i < dtServicos.Rows.Count; i++)
                         {
                             if (dtServicos.Rows[i].RowState == DataRowState.Deleted | dtServicos.Rows[i].RowState == DataRowState.Detached) continue;
-                            DataRow[] insercao = dtEspProduto.Select("codigo = '" + dtServicos.Rows[i]["codigo_servico"].ToString() + "' and imposto = 'Total Serviço'");
+                            DataRow[] insercao = dtEspProduto.Select("codigo = '" + dtServicos.Rows[i]["codigo_servico"].ToString().Replace("'", "''") + "' and imposto = 'Total Serviço'");
                             if (insercao.Length > 0)
                                 dtServicos.Rows[i]["operador"] = insercao[0]["operador"];
                             else

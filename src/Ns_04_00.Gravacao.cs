@@ -139,13 +139,17 @@ namespace nota
             {
               if (Convert.ToInt32(this.dtServicos.Rows[index]["record_id"]) < 0)
               {
-                sql = "INSERT INTO pedido_item(atualizou_estoque, centro_custo, cfo, codigo, cofins, conta_despesa, custo, desconto, despesa, empresa_id, estoque_id, grade, imp_vii, ipi, item, lotes, marca, n_os, observacao, operacao, pedido,  pis, produto, produto_id, quantidade, status, tabela, teto, tipo, tipo_produto, unidade, unidade_nro, unitario, uso) VALUES(false, 0, '5101', '" + this.dtServicos.Rows[index]["Codigo_servico"]?.ToString() + "', 0, 0, false, 0, 0, " + this.Empresa + ", " + this.dtServicos.Rows[index]["Estoque_id"]?.ToString() + ", 0, 0, 0, " + (index + 1) + ", '', '', 0, '', false, " + pedido + ", 0, '" + this.dtServicos.Rows[index]["Produto"].ToString().Replace("'", "''") + "', " + this.dtServicos.Rows[index]["estoque_id"]?.ToString() + ", " + this.dtServicos.Rows[index]["quantidade"]?.ToString() + ", true, 1, 0, 1, 3, '" + this.dtServicos.Rows[index]["unidade"]?.ToString() + "', " + this.dtServicos.Rows[index]["unidade_nro"]?.ToString() + ", " + this.ConverteValor(this.dtServicos.Rows[index]["valor"].ToString()) + ", 1)";
-                comandos.Add(new NpgsqlCommand(sql));
+                sql = "INSERT INTO pedido_item(atualizou_estoque, centro_custo, cfo, codigo, cofins, conta_despesa, custo, desconto, despesa, empresa_id, estoque_id, grade, imp_vii, ipi, item, lotes, marca, n_os, observacao, operacao, pedido,  pis, produto, produto_id, quantidade, status, tabela, teto, tipo, tipo_produto, unidade, unidade_nro, unitario, uso) VALUES(false, 0, '5101', @codigo, 0, 0, false, 0, 0, " + this.Empresa + ", " + this.dtServicos.Rows[index]["Estoque_id"]?.ToString() + ", 0, 0, 0, " + (index + 1) + ", '', '', 0, '', false, " + pedido + ", 0, '" + this.dtServicos.Rows[index]["Produto"].ToString().Replace("'", "''") + "', " + this.dtServicos.Rows[index]["estoque_id"]?.ToString() + ", " + this.dtServicos.Rows[index]["quantidade"]?.ToString() + ", true, 1, 0, 1, 3, '" + this.dtServicos.Rows[index]["unidade"]?.ToString() + "', " + this.dtServicos.Rows[index]["unidade_nro"]?.ToString() + ", " + this.ConverteValor(this.dtServicos.Rows[index]["valor"].ToString()) + ", 1)";
+                NpgsqlCommand comandoItem = new NpgsqlCommand(sql);
+                comandoItem.Parameters.AddWithValue("codigo", this.dtServicos.Rows[index]["codigo_servico"].ToString());
+                comandos.Add(comandoItem);
               }
               else
               {
-                sql = "UPDATE pedido_item  SET unitario = " + this.dtServicos.Rows[index]["valor"].ToString().Replace(".", "").Replace(",", ".") + ", quantidade = " + this.dtServicos.Rows[index]["quantidade"].ToString().Replace(".", "").Replace(",", ".") + " WHERE pedido = " + this.dtPedido.Rows[0]["pedido"]?.ToString() + " AND uso = 1 AND empresa_id = " + this.Empresa + " AND codigo = '" + this.dtServicos.Rows[index]["codigo_servico"]?.ToString() + "'";
-                comandos.Add(new NpgsqlCommand(sql));
+                sql = "UPDATE pedido_item  SET unitario = " + this.dtServicos.Rows[index]["valor"].ToString().Replace(".", "").Replace(",", ".") + ", quantidade = " + this.dtServicos.Rows[index]["quantidade"].ToString().Replace(".", "").Replace(",", ".") + " WHERE pedido = " + this.dtPedido.Rows[0]["pedido"]?.ToString() + " AND uso = 1 AND empresa_id = " + this.Empresa + " AND codigo = @codigo";
+                NpgsqlCommand comandoItem = new NpgsqlCommand(sql);
+                comandoItem.Parameters.AddWithValue("codigo", this.dtServicos.Rows[index]["codigo_servico"].ToString());
+                comandos.Add(comandoItem);
               }
             }
           }

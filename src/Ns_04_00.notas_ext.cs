@@ -123,7 +123,7 @@ namespace nota
                 {
                     // A per-tax rule for the service code overrides the item's own operator. Only
                     // the first matching rule counts.
-                    DataRow[] drr = dtEspProduto.Select("imposto = '" + imposto + "' AND codigo = '" + dtServicos.Rows[i]["codigo_servico"].ToString() + "'");
+                    DataRow[] drr = dtEspProduto.Select("imposto = '" + imposto + "' AND codigo = '" + dtServicos.Rows[i]["codigo_servico"].ToString().Replace("'", "''") + "'");
 
                     if (drr.Length > 0)
                     {

@@ -233,7 +233,7 @@ namespace nota
             {
                 // Any failure, such as no current row or no match in dtEstoque, is swallowed by
                 // the outer catch, so the double-click then does nothing.
-                DataRow[] dr = re_05_00.dtEstoque.Select("codigo='" + re_05_00.grid31.Rows[re_05_00.grid31.CurrentRow.Index].Cells[0].Value.ToString() + "'");
+                DataRow[] dr = re_05_00.dtEstoque.Select("codigo='" + re_05_00.grid31.Rows[re_05_00.grid31.CurrentRow.Index].Cells[0].Value.ToString().Replace("'", "''") + "'");
 
                 if (tipo_busca_servico == 0)
                 {
@@ -330,7 +330,7 @@ namespace nota
 
                     // A matching 'Total Serviço' rule in dtEspProduto sets the item's operator.
                     // Without one, the item adds to the total ("+").
-                    DataRow[] dr = dtEspProduto.Select("codigo = '" + codigo + "' and imposto = 'Total Serviço'");
+                    DataRow[] dr = dtEspProduto.Select("codigo = '" + codigo.Replace("'", "''") + "' and imposto = 'Total Serviço'");
 
                     if (dr.Length > 0)
                         drItem["operador"] = dr[0]["operador"];

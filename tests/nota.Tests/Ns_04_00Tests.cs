@@ -573,6 +573,37 @@ namespace nota.Tests
             });
         }
 
+        // serviço com apóstrofo no código: o RPS é gerado; estornado só na nota (título já baixado),
+        // volta com a obra digitada e é gerado de novo sobre a mesma nota e o mesmo pedido
+        [Fact]
+        public void RpsDeServicoComApostrofoEstornadoSoNaNotaEGeradoDeNovo()
+        {
+            Banco.Executa("INSERT INTO estoque (empresa_id, codigo, nome, tipo, nbs, codigo_servico, unidade) VALUES (1, 'SRV''108', 'SERVICO D''AGUA', 3, '115013000', '107', 1)");
+            Banco.Executa("INSERT INTO estoque_venda (empresa_id, codigo, tabela, valor) VALUES (1, 'SRV''108', 1, 50)");
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_04_00 tela = AbreTela();
+                    NovoRps(tela, "SRV'108");
+                    Assert.Equal(2, tela.dtServicos.Rows.Count);
+                    int rps = Salva(tela);
+                    Banco.Executa("UPDATE titulos SET baixas = 1 WHERE empresa_id = 1 AND modelo_nota = 12 AND nota = @p0", rps);
+                    Responde(() => { Clica(tela, "tbrEstornarRPS_Click"); Tela.Eventos(); });
+                    Assert.True(tela.tbrSalvarRPS.Enabled);
+                    tela.txtCodigoObra.Text = "OB D'AGUA";
+                    Assert.Equal(rps, Salva(tela));
+                    Assert.EndsWith("¥OB D'AGUA¥", Nota(rps)["local_embarque"].ToString());
+                    Assert.Single(Banco.Consulta("SELECT * FROM pedido_item WHERE empresa_id = 1 AND uso = 1 AND codigo = 'SRV''108'").Rows.Cast<DataRow>());
+                });
+            }
+            finally
+            {
+                Banco.Executa("DELETE FROM estoque_venda WHERE codigo = 'SRV''108'");
+                Banco.Executa("DELETE FROM estoque WHERE codigo = 'SRV''108'");
+            }
+        }
+
         [Fact]
         public void CertificadoDeOutroCnpjNaoEnviaORps()
         {
