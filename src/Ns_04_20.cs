@@ -474,6 +474,8 @@ namespace nota
 
 		private void grid_monitoracao_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.ColumnIndex < 0 || e.RowIndex < 0)
+				return;
 			if (this.grid_monitoracao.Columns[e.ColumnIndex].Name != "selecionar")
 			{
 				this.grid_monitoracao.EndEdit();

@@ -557,6 +557,26 @@ namespace nota.Tests
             });
         }
 
+        // clique no cabeçalho da coluna Estornar (linha -1) e no cabeçalho da linha (coluna -1) do
+        // monitor: nem estorna o RPS da linha atual nem derruba a tela
+        [Fact]
+        public void CliqueNosCabecalhosDoMonitor()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                int rps = Salva(tela);
+                Ns_04_20 monitor = Monitor(tela);
+                DataGridView grid = Campo<DataGridView>(monitor, "grid_monitoracao");
+                DataGridViewRow linha = Linhas(monitor).Single(r => Convert.ToInt32(r.Cells["nota"].Value) == rps);
+                grid.CurrentCell = linha.Cells["nota"];
+                Responde(() => { Chama(monitor, "grid_monitoracao_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["colEstornar"].Index, -1)); Tela.Eventos(); });
+                Chama(monitor, "grid_monitoracao_CellClick", grid, new DataGridViewCellEventArgs(-1, linha.Index));
+                Assert.False(Convert.ToBoolean(Nota(rps)["estornada"]));
+            });
+        }
+
         // apóstrofo na obra e no complemento do endereço da prestação vai para o RPS como digitado
         [Fact]
         public void RpsComApostrofoNaObraENoEndereco()
