@@ -375,6 +375,27 @@ namespace nota.Tests
             };
         }
 
+        // O diálogo de arquivo do Windows deixa a pasta atual na do XML escolhido: o cadastro do
+        // fornecedor (padrao.dll) abre assim mesmo, carregado da pasta do programa.
+        [Fact]
+        public void XmlDeFornecedorSemVinculoEmOutraPastaAbreOCadastro()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ns05_xml");
+            System.IO.Directory.CreateDirectory(pasta);
+            string xml = System.IO.Path.Combine(pasta, "fornecedor_novo.xml");
+            System.IO.File.WriteAllText(xml, System.IO.File.ReadAllText(System.IO.Path.Combine("dados", "nfse_abrasf.xml")).Replace("45678901000155", "11444777000161"));
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                string programa = System.IO.Directory.GetCurrentDirectory();
+                List<string> m = Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty),
+                    f => { System.IO.Directory.SetCurrentDirectory(pasta); Arquivo(xml)(f); });
+                System.IO.Directory.SetCurrentDirectory(programa);
+                Assert.Equal(new[] { "Atenção: Fornecedor não cadastrado e/ou sem vínculo! Por favor, cadastre-o e/ou vincule-o e importe o arquivo XML novamente!" }, m);
+                Assert.Equal("11.444.777/0001-61", Ge_00_00.mestre.MdiChildren.OfType<padrao.Ge_04_00>().Single().txtCgcCic.Text);
+            });
+        }
+
         static IEnumerable<Control> Todos(Control c)
         {
             foreach (Control f in c.Controls)
