@@ -212,10 +212,10 @@ namespace nota.Tests
         // número que o próximo CT-e recebe (o servidor substituto guarda os autorizados de todos os testes)
         static int ProximoCTe()
         {
-            return Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = 110").Rows[0][0]) + 1;
+            return Parametro(110) + 1;
         }
 
-        // valor guardado de um parâmetro da empresa (19: lançamentos, 31: títulos)
+        // valor guardado de um parâmetro da empresa (19: lançamentos, 31: títulos, 110: último CT-e)
         static int Parametro(int item)
         {
             return Convert.ToInt32(Banco.Consulta("SELECT campo_valor FROM empresa_parametro WHERE empresa_id = 1 AND item = @p0", item).Rows[0][0]);
