@@ -1054,14 +1054,14 @@ namespace nota
                         String CpfCnpjPrestador2 = "";
                         String CpfPrestador = "";
 
-                        // Here the number is cut from the start of all text under Prestador, so it
-                        // must come first in that block. With text of 20 characters, the first 14
-                        // become the candidate number. Text shorter than 14 characters makes
-                        // Substring throw, and the outer catch shows the load error.
+                        // Here the number is the first text under Prestador (its Cnpj or Cpf, inside
+                        // CpfCnpj or not), without the InscricaoMunicipal that follows it: 14
+                        // characters are taken as a CNPJ, and a CPF leaves only its 11.
                         foreach (XmlNode relatorio in elemListPrestador2)
                         {
-                            CpfCnpjPrestador2 = relatorio.InnerText.Substring(0, 14);
-                            CpfPrestador = relatorio.InnerText.Substring(0, 11);
+                            string numeroPrestador = relatorio.SelectSingleNode("descendant::text()")?.Value ?? "";
+                            CpfCnpjPrestador2 = numeroPrestador.Length >= 14 ? numeroPrestador.Substring(0, 14) : "";
+                            CpfPrestador = numeroPrestador.Length >= 11 ? numeroPrestador.Substring(0, 11) : "";
                         }
 
                         // The number from IdentificacaoPrestador wins. The value cut from

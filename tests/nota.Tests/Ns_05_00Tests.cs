@@ -396,6 +396,33 @@ namespace nota.Tests
             });
         }
 
+        // Prestador de CPF, com ou sem a inscrição municipal depois do número, no leiaute sem prefixos.
+        [Theory]
+        [InlineData("")]
+        [InlineData("<InscricaoMunicipal>777</InscricaoMunicipal>")]
+        public void XmlDePrestadorComCpfAchaOFornecedor(string inscricao)
+        {
+            Banco.Executa("INSERT INTO diversos (record_id, nome, cgc_cic) VALUES (505, 'JOAO DA SILVA', '12345678909') ON CONFLICT DO NOTHING");
+            foreach (string t in new[] { "diversos_enderecos", "diversos_juridica" })
+                Banco.Executa("DELETE FROM " + t + " WHERE empresa_id = 505");
+            Banco.Executa("DELETE FROM empresa_clientes WHERE cliente_id = 505");
+            Banco.Executa("INSERT INTO diversos_enderecos (empresa_id, tipo_endereco, cep, endereco, numero_imovel, bairro, cidade, estado) VALUES (505, 1, '13560-000', 'RUA XV', '10', 'CENTRO', 'SAO CARLOS', 'SP')");
+            Banco.Executa("INSERT INTO diversos_juridica (empresa_id, inscricao_municipal, tipo_empresa) VALUES (505, '777', 1)");
+            Banco.Executa("INSERT INTO empresa_clientes (empresa_id, cliente_id, tipo_cadastro) VALUES (1, 505, 2)");
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ns05_xml");
+            System.IO.Directory.CreateDirectory(pasta);
+            string xml = System.IO.Path.Combine(pasta, "prestador_cpf.xml");
+            System.IO.File.WriteAllText(xml, System.IO.File.ReadAllText(System.IO.Path.Combine("dados", "nfse_sem_prefixo.xml"))
+                .Replace("<Cnpj>45678901000155</Cnpj></CpfCnpj>", "<Cpf>12345678909</Cpf></CpfCnpj>" + inscricao));
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Assert.Empty(Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo(xml)));
+                Assert.Equal("JOAO DA SILVA", tela.lblRazaoSocialPrestador.Text);
+                Assert.Equal("9003", tela.txtNNFSe.Text);
+            });
+        }
+
         static IEnumerable<Control> Todos(Control c)
         {
             foreach (Control f in c.Controls)
