@@ -195,6 +195,10 @@ namespace nota
             Invoke(dc);
           
             tvCentro.Enabled = true;
+            // The caller merges its split into dtCentros after the constructor, so the totals that
+            // Save checks are computed here.
+            lblTotalCentro.Text = TotalCentro();
+            lblRestoCentro.Text = (Convert.ToDouble(lblTotalNota.Text) - Convert.ToDouble(lblTotalCentro.Text)).ToString("n2");
         }
 
         #region Métodos
@@ -504,8 +508,8 @@ namespace nota
 
 
 
-                    // TotalCentros was read before the cell was changed, so this compares against
-                    // the sum from before the current edit.
+                    // TotalCentros was read after the EndEdit above committed the typed value, and
+                    // before an empty or zero cell was filled with what was left, which cannot go over.
                     if (TotalNota < TotalCentros)
                     {
                         e.Cancel = true;

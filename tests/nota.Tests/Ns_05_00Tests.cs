@@ -528,6 +528,18 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void RateioAbertoESalvoSemCentroPedeORestante()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                tela.txtValorLiquido.Text = "1.000,00";
+                List<string> m = Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), Rateio(new string[0], null));
+                Assert.Contains(m, x => x.Contains("O centro de custo não está completo. É necessário lançar 1.000,00"));
+            });
+        }
+
+        [Fact]
         public void RateioMostraGradeETotaisDentroDoDialogo()
         {
             Tela.Roda(() =>
