@@ -323,10 +323,10 @@ namespace nota
                 DataSet ds = new DataSet();
                 ds.Clear();
 
-                ds.ReadXml(reader, XmlReadMode.Auto);
-
                 try
                 {
+                    ds.ReadXml(reader, XmlReadMode.Auto);
+
                     DataRow dr = dtNotas.NewRow();
                     // The file counts as an invoice only if it has an ide table with nNF and an
                     // infNFe table with Id. A missing table or row throws, and the catch lists the
@@ -918,10 +918,10 @@ namespace nota
                 DataSet ds = new DataSet();
                 ds.Clear();
 
-                ds.ReadXml(reader, XmlReadMode.Auto);
-
                 try
                 {
+                    ds.ReadXml(reader, XmlReadMode.Auto);
+
                     try
                     {
                         // The throw is caught by the inner empty catch, so an NF-e file still goes
@@ -1001,10 +1001,10 @@ namespace nota
                 DataSet ds = new DataSet();
                 ds.Clear();
 
-                ds.ReadXml(reader, XmlReadMode.Auto);
-
                 try
                 {
+                    ds.ReadXml(reader, XmlReadMode.Auto);
+
                     DataRow dr = dtNotaParcial.NewRow();
                     // Partial invoices are read from the infNFe Id alone. A file without that
                     // table or row is reported as invalid.

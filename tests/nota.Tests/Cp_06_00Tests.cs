@@ -647,6 +647,38 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ArquivoQueNaoEXMLListadoComoInvalidoNasNotasEDocumentosDaEntrega()
+        {
+            string arquivo = Path.Combine(Path.GetTempPath(), "nao_e_xml.xml");
+            File.WriteAllText(arquivo, "isto não é um XML");
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                AdicionaEntrega(tela, "Campinas");
+                List<string> mensagens = new List<string>();
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    if (!(f is Cp_06_01)) return;
+                    Cp_06_01 entrega = (Cp_06_01)f;
+                    try
+                    {
+                        foreach (string botao in new[] { "tbrXML", "tbrAddXMLAnterior" })
+                            mensagens.AddRange(Responde(() => Campo<ToolStripButton>(entrega, botao).PerformClick(), Arquivo(arquivo)));
+                        // as notas parciais do documento anterior com chave
+                        Campo<ToolStripButton>(entrega, "tbrAddDocAnt").PerformClick();
+                        entrega.dtEmiDocAnt.Rows[0]["chCTe"] = ChaveNFe2002;
+                        entrega.gridEmiDocAnt.CurrentCell = entrega.gridEmiDocAnt.Rows[0].Cells["chNFe"];
+                        mensagens.AddRange(Responde(() => Campo<ToolStripButton>(entrega, "tbrXMLNotaParcial").PerformClick(), Arquivo(arquivo)));
+                    }
+                    finally { entrega.Close(); }
+                });
+                string invalido = "Atenção!: O seguintes arquivos são inválidos!" + Environment.NewLine + arquivo;
+                Assert.Equal(new[] { invalido, invalido, invalido }, mensagens);
+            });
+            File.Delete(arquivo);
+        }
+
+        [Fact]
         public void ClassificacaoTributariaVaziaNaLinhaSalvaAbreOItem()
         {
             Tela.Roda(() =>
