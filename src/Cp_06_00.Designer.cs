@@ -489,7 +489,7 @@ namespace nota
                             cp_06_00.txtICMSCombPobreza.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["pFCPUFFim"].ToString().Replace(".", ",")).ToString("n2");
                             cp_06_00.txtAliqIntUFFim.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["pICMSUFFim"].ToString().Replace(".", ",")).ToString("n2");
                             cp_06_00.txtAliqInterUF.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["pICMSInter"].ToString().Replace(".", ",")).ToString("n2");
-                            cp_06_00.txtPartilhaICMS.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMSUFFim", "pICMSInterPart", "0,00")).ToString("n2");
+                            cp_06_00.txtPartilhaICMS.Text = Convert.ToDouble(VerificaCampo(dsCTe, "ICMSUFFim", "pICMSInterPart", "0,00").Replace(".", ",")).ToString("n2");
                             cp_06_00.txtValICMSCombPobreza.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["vFCPUFFim"].ToString().Replace(".", ",")).ToString("n2");
                             cp_06_00.txtValICMSPartFim.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["vICMSUFFim"].ToString().Replace(".", ",")).ToString("n2");
                             cp_06_00.txtValIcmsPartInicio.Text = Convert.ToDouble(dsCTe.Tables["ICMSUFFim"].Rows[0]["vICMSUFIni"].ToString().Replace(".", ",")).ToString("n2");

@@ -679,6 +679,25 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void PartilhaDoICMSComPontoDecimalNoXMLCarregadaNoPercentual()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                tela.ckPrestServTransp.Checked = true;
+                tela.txtAliqInterUF.Text = "12,00";
+                int n = ProximoCTe();
+                Assert.Empty(Salva(tela));
+                // CT-e guardado com o percentual provisório da partilha (pICMSInterPart)
+                Banco.Executa("UPDATE nota_calculos SET descricao = replace(descricao, '</pICMSInter>', '</pICMSInter><pICMSInterPart>80.00</pICMSInterPart>') WHERE tipo_nota = 33 AND numero = @p0", n);
+                Carrega(tela, n.ToString());
+                Assert.Equal("12,00", tela.txtAliqInterUF.Text);
+                Assert.Equal("80,00", tela.txtPartilhaICMS.Text);
+            });
+        }
+
+        [Fact]
         public void ClassificacaoTributariaVaziaNaLinhaSalvaAbreOItem()
         {
             Tela.Roda(() =>
