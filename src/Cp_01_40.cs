@@ -346,9 +346,9 @@ namespace nota
                 }
             }
 
-            // Recalculation runs only when the parent invoice holds the item's IBS/CBS row, which
-            // it keeps from the moment the item is opened.
-            if (Cp_01_00.cp_01_00.dtIBSCBS.Rows.Count > 0) {
+            // Recalculation runs only when the parent invoice holds the classification table the
+            // code is looked up in, whether or not an IBS/CBS row was saved for the item.
+            if (Cp_01_00.cp_01_00.dtDadosIBSCBS.Rows.Count > 0) {
                 System.Data.DataRow[] dr2 = Cp_01_00.cp_01_00.dtDadosIBSCBS.Select("codigo = '" + cbcClassTrib.Text.Substring(0, Math.Min(6, cbcClassTrib.Text.Length)) + "'");
                 if (dr2.Length > 0) {
                     Double total = Convert.ToDouble(txtBCIBSCBS.Text);

@@ -698,6 +698,29 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ClassificacaoTributariaDeItemSemLinhaSalvaRecalculaOsValores()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_01_00 nota = new Cp_01_00();
+                nota.Show();
+                // item novo: a nota ainda não guarda linha de IBS/CBS para ele
+                nota.dtIBSCBS.Rows.Clear();
+                string[] valores = null;
+                Responde(() => nota.btnIBSCBS.PerformClick(), f =>
+                {
+                    Campo<TextBox>(f, "txtBCIBSCBS").Text = "1.000,00";
+                    Campo<TextBox>(f, "txtpIBSUF").Text = "0,10";
+                    ComboBox classificacao = Campo<ComboBox>(f, "cbcClassTrib");
+                    classificacao.SelectedIndex = classificacao.FindString("200001");
+                    valores = new[] { "txtpAliqEfetUF", "txtvIBSUF" }.Select(c => Campo<TextBox>(f, c).Text).ToArray();
+                    f.Close();
+                });
+                Assert.Equal(new[] { "0,04", "0,40" }, valores);
+            });
+        }
+
+        [Fact]
         public void ClassificacaoTributariaVaziaNaLinhaSalvaAbreOItem()
         {
             Tela.Roda(() =>
