@@ -604,7 +604,9 @@ namespace nota
             // input.
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
+                e.Control.KeyPress -= grid_KeyPress;
                 e.Control.KeyPress += grid_KeyPress;
+                e.Control.KeyUp -= grid_KeyUp;
                 e.Control.KeyUp += grid_KeyUp;
             }
         }
