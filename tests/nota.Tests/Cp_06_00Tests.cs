@@ -647,6 +647,80 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ArquivoQueNaoEXMLListadoComoInvalidoNasNotasEDocumentosDaEntrega()
+        {
+            string arquivo = Path.Combine(Path.GetTempPath(), "nao_e_xml.xml");
+            File.WriteAllText(arquivo, "isto não é um XML");
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                AdicionaEntrega(tela, "Campinas");
+                List<string> mensagens = new List<string>();
+                Responde(() => Celula(tela.gridEntregas, tela.gridEntregas.Columns["colEditarNotas"].Index, 0), f =>
+                {
+                    if (!(f is Cp_06_01)) return;
+                    Cp_06_01 entrega = (Cp_06_01)f;
+                    try
+                    {
+                        foreach (string botao in new[] { "tbrXML", "tbrAddXMLAnterior" })
+                            mensagens.AddRange(Responde(() => Campo<ToolStripButton>(entrega, botao).PerformClick(), Arquivo(arquivo)));
+                        // as notas parciais do documento anterior com chave
+                        Campo<ToolStripButton>(entrega, "tbrAddDocAnt").PerformClick();
+                        entrega.dtEmiDocAnt.Rows[0]["chCTe"] = ChaveNFe2002;
+                        entrega.gridEmiDocAnt.CurrentCell = entrega.gridEmiDocAnt.Rows[0].Cells["chNFe"];
+                        mensagens.AddRange(Responde(() => Campo<ToolStripButton>(entrega, "tbrXMLNotaParcial").PerformClick(), Arquivo(arquivo)));
+                    }
+                    finally { entrega.Close(); }
+                });
+                string invalido = "Atenção!: O seguintes arquivos são inválidos!" + Environment.NewLine + arquivo;
+                Assert.Equal(new[] { invalido, invalido, invalido }, mensagens);
+            });
+            File.Delete(arquivo);
+        }
+
+        [Fact]
+        public void PartilhaDoICMSComPontoDecimalNoXMLCarregadaNoPercentual()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                PreencheCTe(tela);
+                tela.ckPrestServTransp.Checked = true;
+                tela.txtAliqInterUF.Text = "12,00";
+                int n = ProximoCTe();
+                Assert.Empty(Salva(tela));
+                // CT-e guardado com o percentual provisório da partilha (pICMSInterPart)
+                Banco.Executa("UPDATE nota_calculos SET descricao = replace(descricao, '</pICMSInter>', '</pICMSInter><pICMSInterPart>80.00</pICMSInterPart>') WHERE tipo_nota = 33 AND numero = @p0", n);
+                Carrega(tela, n.ToString());
+                Assert.Equal("12,00", tela.txtAliqInterUF.Text);
+                Assert.Equal("80,00", tela.txtPartilhaICMS.Text);
+            });
+        }
+
+        [Fact]
+        public void ClassificacaoTributariaDeItemSemLinhaSalvaRecalculaOsValores()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_01_00 nota = new Cp_01_00();
+                nota.Show();
+                // item novo: a nota ainda não guarda linha de IBS/CBS para ele
+                nota.dtIBSCBS.Rows.Clear();
+                string[] valores = null;
+                Responde(() => nota.btnIBSCBS.PerformClick(), f =>
+                {
+                    Campo<TextBox>(f, "txtBCIBSCBS").Text = "1.000,00";
+                    Campo<TextBox>(f, "txtpIBSUF").Text = "0,10";
+                    ComboBox classificacao = Campo<ComboBox>(f, "cbcClassTrib");
+                    classificacao.SelectedIndex = classificacao.FindString("200001");
+                    valores = new[] { "txtpAliqEfetUF", "txtvIBSUF" }.Select(c => Campo<TextBox>(f, c).Text).ToArray();
+                    f.Close();
+                });
+                Assert.Equal(new[] { "0,04", "0,40" }, valores);
+            });
+        }
+
+        [Fact]
         public void ClassificacaoTributariaVaziaNaLinhaSalvaAbreOItem()
         {
             Tela.Roda(() =>
