@@ -299,9 +299,14 @@ namespace nota
                         base.Close();
                         break;
                     case "substituicao":
-                        // Substitution rows are always looked up by NCM, whatever key
-                        // cbCampoClonar shows. No UF branch writes a target estado here.
-                        dr = Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Select("ncm = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                        if (cbCampoClonar.Text == "NCM")
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Select("ncm = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                        else if (cbCampoClonar.Text == "CFOP")
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Select("cfop = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                        else if (cbCampoClonar.Text == "Produto")
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Select("produto = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
+                        else if (cbCampoClonar.Text == "UF")
+                            dr = Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Select("estado = '" + cbNCMOrigem.Text.Trim().Replace("'", "''") + "'");
 
                         if (dr.Length > 0)
                         {
@@ -396,7 +401,9 @@ namespace nota
                                     drtemp["contribuinte"] = dr1["contribuinte"];
                                     drtemp["pessoa"] = dr1["pessoa"];
                                     drtemp["regime"] = dr1["regime"];
-                                    drtemp["estado"] = dr1["estado"];
+                                    if (cbCampoClonar.Text == "UF")
+                                        drtemp["estado"] = lstDestino.Items[i].ToString();
+                                    else drtemp["estado"] = dr1["estado"];
                                     Nt_03_00.nt_03_00.dsConfig.dtSubstituicao.Rows.Add(drtemp);
                                 }
                             }

@@ -477,5 +477,39 @@ namespace nota.Tests
                 Assert.Equal("40", copia["MVA"]);
             });
         }
+
+        [Fact]
+        public void Clonar_substituicao_pela_CFOP_e_pela_UF()
+        {
+            Tela.Roda(() =>
+            {
+                Janela();
+                Nt_03_00 configuracao = new Nt_03_00();
+                DataTable subst = configuracao.dsConfig.dtSubstituicao;
+                DataRow origem = subst.NewRow();
+                origem["cfop"] = "5405";
+                origem["ncm"] = "22021000=";
+                origem["estado"] = "BA";
+                origem["MVA"] = "40";
+                subst.Rows.Add(origem);
+                typeof(Nt_03_00).GetMethod("CarregarUF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(configuracao, null); // como ao mostrar a tela
+                // a regra da CFOP 5405 vai para a 6405, depois as da BA para SP
+                foreach (string[] clonar in new[] { new[] { "CFOP", "5405", "6405" }, new[] { "UF", "BA", "SP" } })
+                    Responde(() => Evento(configuracao, "btnClonarSubst_Click", EventArgs.Empty), modal: f =>
+                    {
+                        Nt_02_10 clone = (Nt_02_10)f;
+                        clone.cbCampoClonar.SelectedItem = clonar[0];
+                        clone.cbNCMOrigem.SelectedItem = clonar[1];
+                        clone.txtNCMDestino.Text = clonar[2];
+                        Evento(clone, "btnAddNCMDest_Click", EventArgs.Empty);
+                        clone.btnClonar.PerformClick();
+                        clone.Close();
+                    });
+                DataRow copia = subst.Select("cfop = '6405' AND estado = 'BA'").Single();
+                Assert.Equal("22021000=", copia["ncm"]);
+                Assert.Equal("40", copia["MVA"]);
+                Assert.Equal(new[] { "5405", "6405" }, subst.Select("estado = 'SP'", "cfop").Select(r => r["cfop"].ToString()));
+            });
+        }
     }
 }
