@@ -2024,6 +2024,7 @@ namespace nota
                 case "NF-e":
                     envio = envio_nfe;
                     enviado = enviado_nfe;
+                    pasta_erros = pasta_erros_nfe;
                     cbTipoMonitoracao.Items.Clear();
                     cbTipoMonitoracao.Items.Add("Enviar");
                     cbTipoMonitoracao.Items.Add("Enviados");
@@ -2040,6 +2041,7 @@ namespace nota
                 case "NFC-e":
                     envio = envio_nfce;
                     enviado = enviado_nfce;
+                    pasta_erros = pasta_erros_nfce;
                     cbTipoMonitoracao.Items.Clear();
                     cbTipoMonitoracao.Items.Add("Enviar");
                     cbTipoMonitoracao.Items.Add("Enviados");

@@ -94,6 +94,19 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ListaAsNFCeComErro()
+        {
+            Tela.Roda(() =>
+            {
+                Arquivo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nfce", "erros", "notas"), 32, true);
+                Nt_08_00Tests.AbreTela();
+                Nt_04_00 monitor = Nt_04_00.nt_04_00;
+                monitor.cbTipoMonitoracao.Text = "Notas com erro";
+                Assert.Contains(monitor.gridArquivos.Rows.Cast<DataGridViewRow>(), r => r.Cells["chave"].Value.ToString() == Chave(32));
+            });
+        }
+
+        [Fact]
         public void EnviaOZipDoMesAoContador()
         {
             Tela.Roda(() =>
