@@ -179,34 +179,35 @@ namespace nota
                 }
                 //Campos reforma tributária
                 #region Campos reforma tributária
-                dr["cst_imp_sel"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["cst_imp_sel"].ToString();
-                // The tax-reform fields always come from the Ge_79_00 stock binding, whatever form
-                // is in use. Their percentages are copied here, and every value field starts at
-                // zero for the later calculation or manual entry to fill.
-                dr["cod_class_imp_sel"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["cod_class_imp_sel"].ToString();
+                DataRowView estoque_atual = formulario == "Ge_76_00" ? (DataRowView)Ge_76_00.frmGe_76_00.estoqueBindingSource.Current : (DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current;
+                dr["cst_imp_sel"] = estoque_atual["cst_imp_sel"].ToString();
+                // The tax-reform fields come from the stock binding of the form in use. Their
+                // percentages are copied here, and every value field starts at zero for the later
+                // calculation or manual entry to fill.
+                dr["cod_class_imp_sel"] = estoque_atual["cod_class_imp_sel"].ToString();
                 dr["vBCImpSel"] = 0;
-                dr["perc_imp_sel"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["perc_imp_sel"].ToString();
-                dr["perc_imp_sel_especifico"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["perc_imp_sel_especifico"].ToString();
+                dr["perc_imp_sel"] = estoque_atual["perc_imp_sel"].ToString();
+                dr["perc_imp_sel_especifico"] = estoque_atual["perc_imp_sel_especifico"].ToString();
                 dr["uTrib"] = row["unidade"].ToString();
                 dr["qTrib"] = row["quantidade"].ToString();
                 dr["valor_imposto_seletivo"] = 0;
-                dr["cst_ibs_cbs"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["cst_ibs_cbs"].ToString();
-                dr["cod_class_ibs_cbs"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["cod_class_ibs_cbs"].ToString();
+                dr["cst_ibs_cbs"] = estoque_atual["cst_ibs_cbs"].ToString();
+                dr["cod_class_ibs_cbs"] = estoque_atual["cod_class_ibs_cbs"].ToString();
                 dr["bc_ibs_cbs"] = 0;
-                dr["perc_ibs_uf"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["perc_ibs_uf"].ToString();
+                dr["perc_ibs_uf"] = estoque_atual["perc_ibs_uf"].ToString();
                 dr["pRedAliqEstadual"] = 0;
                 dr["pAliqEfetEstadual"] = 0;
                 dr["pRedAliqMunicipal"] = 0;
                 dr["pAliqEfetMunicipal"] = 0;
                 dr["valor_ibs_uf"] = 0;
-                dr["perc_ibs_municipio"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["perc_ibs_municipal"].ToString();
+                dr["perc_ibs_municipio"] = estoque_atual["perc_ibs_municipal"].ToString();
                 dr["valor_ibs_municipio"] = 0;
                 // The credit type is fixed at "1"; the comment beside it gives the meaning of
                 // codes 1 and 2.
                 dr["cCredPres"] = "1"; //1 - Credito presumido de IBS ZFM; 2 - Credito presumido de IBS ZFM de Redução da BC
                 dr["pCredPres"] = 0;
                 dr["vCredPres"] = 0;
-                dr["perc_cbs"] = ((DataRowView)Ge_79_00.frmGe_79_00.estoqueBindingSource.Current)["perc_cbs"].ToString();
+                dr["perc_cbs"] = estoque_atual["perc_cbs"].ToString();
                 dr["valor_cbs"] = 0;
                 dr["pDifEstadualIBS"] = 0;
                 dr["pDifMunicipalIBS"] = 0;
