@@ -368,7 +368,7 @@ namespace nota
 		{
 			if (!string.IsNullOrEmpty(cbCidadeDesc.Text))
 			{
-				DataRow[] Rows = dtLocDesc.Select("UF = '" + cbUFDesc.Text + "' AND cidade = '" + cbCidadeDesc.Text + "'");
+				DataRow[] Rows = dtLocDesc.Select("UF = '" + cbUFDesc.Text + "' AND cidade = '" + cbCidadeDesc.Text.Replace("'", "''") + "'");
 				if (Rows.Length == 0)
 				{
 					//verifica se existe cidades de outro estado inseridos
@@ -384,7 +384,7 @@ namespace nota
 						if (dtCidade2.Rows.Count > 0)
 						{
 							DataRow[] foundRows;
-							foundRows = dtCidade2.Select("nome_cidade = '" + cbCidadeDesc.Text + "'");
+							foundRows = dtCidade2.Select("nome_cidade = '" + cbCidadeDesc.Text.Replace("'", "''") + "'");
 							
 							if (foundRows.Length != 0)
 								codigo_municipio_carregamento2 = foundRows[0]["codigo_municipio"].ToString();
@@ -580,8 +580,9 @@ namespace nota
 					txtCapM3padrao.Text = VerificaCampo(dsConfigRegraXML, "parametros", "capm3_padrao", "0,00");
 					cbTipoTransportador.Text = VerificaCampo(dsConfigRegraXML, "parametros", "tpTransp", "0 - Nenhum");
 					// The stored orientation is one-based and SelectedIndex is zero-based. The
-					// default "0" gives -1, which clears the selection.
-					cbOrientacao.SelectedIndex = Convert.ToInt32(VerificaCampo(dsConfigRegraXML, "parametros", "orientacao", "0")) - 1;
+					// default "0", also used for an empty value, gives -1, which clears the selection.
+					string orientacao = VerificaCampo(dsConfigRegraXML, "parametros", "orientacao", "0").Trim();
+					cbOrientacao.SelectedIndex = Convert.ToInt32(orientacao == "" ? "0" : orientacao) - 1;
 					txtEmailContador.Text = VerificaCampo(dsConfigRegraXML, "parametros", "emailContador", "");
 					txtApoliceSeguro.Text = VerificaCampo(dsConfigRegraXML, "parametros", "apoliceSeguro", "");
 					txtRNTRCPadrao.Text = VerificaCampo(dsConfigRegraXML, "parametros", "RNTRCPadrao", "");

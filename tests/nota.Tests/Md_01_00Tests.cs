@@ -31,9 +31,9 @@ namespace nota.Tests
             Banco.Executa("DELETE FROM nota_calculos WHERE empresa_id = 1 AND (tipo_nota = 12 OR (tipo_nota = 11 AND numero = 51))");
         }
 
-        static void Configura()
+        static void Configura(string xml = configuracao)
         {
-            Banco.Executa("INSERT INTO nota_calculos(empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 11, 'CONFIG_MDFE', true, 0, 51, true, @p0)", configuracao);
+            Banco.Executa("INSERT INTO nota_calculos(empresa_id, tipo_nota, nome_calculo, ativo, percentual, numero, selecionado, descricao) VALUES (1, 11, 'CONFIG_MDFE', true, 0, 51, true, @p0)", xml);
         }
 
         static void Evento(object tela, string metodo, EventArgs e, object remetente = null)
@@ -296,6 +296,41 @@ namespace nota.Tests
                 Assert.Equal(1, tela.cbOrientacao.SelectedIndex);
                 Assert.True(tela.ckQRCode.Checked);
             });
+        }
+
+        [Fact]
+        public void ConfiguracaoComOrientacaoVaziaCarregaOsDemaisCampos()
+        {
+            Tela.Roda(() =>
+            {
+                Configura(configuracao.Replace("<orientacao>1 </orientacao>", "<orientacao></orientacao>"));
+                Md_01_00 tela = AbreTela();
+                Assert.Equal("12345678", tela.txtRNTRCPadrao.Text);
+                Assert.True(tela.ckQRCode.Checked);
+            });
+        }
+
+        [Fact]
+        public void MunicipioDeDescarregamentoComApostrofo()
+        {
+            Banco.Executa("INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) SELECT 13, 'Olhos-d''Água', 3145455 WHERE NOT EXISTS (SELECT 1 FROM cidades WHERE codigo_municipio = 3145455)");
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Configura();
+                    Md_01_00 tela = AbreTela();
+                    Responde(() =>
+                    {
+                        tela.cbUFDesc.Text = "MG";
+                        Evento(tela, "cbCidadeDesc_Click", EventArgs.Empty);
+                        tela.cbCidadeDesc.Text = "Olhos-d'Água";
+                        Clica(tela, "btnAddLocDesc");
+                    });
+                    Assert.Equal("3145455", tela.dtLocDesc.Rows.Cast<DataRow>().Single(r => r["cidade"].ToString() == "Olhos-d'Água")["codigo_municipio"].ToString());
+                });
+            }
+            finally { Banco.Executa("DELETE FROM cidades WHERE codigo_municipio = 3145455"); }
         }
 
         static DataRow Manifesto(int numero)
