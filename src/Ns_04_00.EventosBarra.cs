@@ -424,7 +424,7 @@ namespace nota
                         var cidades = dtCidade.Select("nome_cidade = '" + cbCidadeInc.Text.Replace("'", "''") + "' and uf = '" + cbUFInc.Text.Replace("'", "''") + "'");
                         if (cidades.Length > 0)
                         {
-                            codigo_municipio_servico_prestado = cidades[0]["codigo_municipio"].ToString();
+                            codigo_municipio_incidencia = cidades[0]["codigo_municipio"].ToString();
                         }
                         else
                         {
@@ -434,9 +434,9 @@ namespace nota
                             if (dtCidade.Rows.Count > 0)
                             {
                                 if (!string.IsNullOrEmpty(dtCidade.Rows[0]["codigo_municipio"].ToString()))
-                                    codigo_municipio_servico_prestado = dtCidade.Rows[0]["codigo_municipio"].ToString().Trim();
+                                    codigo_municipio_incidencia = dtCidade.Rows[0]["codigo_municipio"].ToString().Trim();
                                 else
-                                    codigo_municipio_servico_prestado = "";
+                                    codigo_municipio_incidencia = "";
                             }
                             else
                                 InserirErro("Cidade não encontrada: " + cbCidadeInc.Text, cbCidadeInc, tabRPS, null, null);

@@ -577,6 +577,22 @@ namespace nota.Tests
             });
         }
 
+        // a cidade de incidência escolhida (Campinas) não troca o município da prestação (SAO PAULO, do tomador)
+        [Fact]
+        public void CidadeDeIncidenciaNaoTrocaOMunicipioDaPrestacao()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_04_00 tela = AbreTela();
+                NovoRps(tela);
+                Clica(tela, "cbCidadeInc_Click");
+                tela.cbCidadeInc.Text = "Campinas";
+                Tela.Eventos();
+                Assert.Equal("3550308", tela.codigo_municipio_servico_prestado);
+                Assert.Equal("3509502", tela.codigo_municipio_incidencia);
+            });
+        }
+
         // apóstrofo na obra e no complemento do endereço da prestação vai para o RPS como digitado
         [Fact]
         public void RpsComApostrofoNaObraENoEndereco()
