@@ -272,7 +272,9 @@ namespace Nota
 
                 }
             }
-            catch {
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message);
             }
             
         }
