@@ -456,12 +456,13 @@ namespace nota
             if (ckRemontarFinanceiro.Checked)
             {
                 // With a customer payment plan, the installments are rebuilt from scratch, one per
-                // planos_condicoes row. A plan with no condition rows makes total_parcela zero,
-                // and the decimal division throws.
+                // planos_condicoes row. A plan with no condition rows gives one installment due
+                // today, as the payment plan screen (Ns_04_10) does.
                 if (plano_pagto_cliente > 0)
                 {
                     dtFinanceiro.Rows.Clear();
                     DataTable dtcondpag = ConsultaSQL.RetornaDataSet("SELECT dias FROM planos_condicoes WHERE plano_id = " + this.plano_pagto_cliente).Tables[0];
+                    if (dtcondpag.Rows.Count == 0) dtcondpag.Rows.Add(0);
                     int total_parcela = dtcondpag.Rows.Count;
                     var valor_total = Convert.ToDecimal(txtTotalReceber.Text);
                     // The rounding remainder goes into the first installment. For example, 100,00

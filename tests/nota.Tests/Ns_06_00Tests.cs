@@ -243,6 +243,31 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void PlanoDoTomadorSemCondicoesDaUmaParcelaDoValorAReceber()
+        {
+            int plano = Convert.ToInt32(Banco.Consulta("INSERT INTO planos (descricao) VALUES ('A COMBINAR') RETURNING record_id").Rows[0][0]);
+            Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = @p0 WHERE empresa_id = 1 AND cliente_id = 11", plano);
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_06_00 tela = Configurada();
+                    tela.ckRemontarFinanceiro.Checked = true;
+                    Atende(() => tela.tbrNovo.PerformClick());
+                    Atende(() => tela.btnLocServico.PerformClick());
+                    Assert.Equal("230,00", tela.txtTotalReceber.Text);
+                    Assert.Equal(1, tela.dtFinanceiro.Rows.Count);
+                    Assert.Equal(230m, Convert.ToDecimal(tela.dtFinanceiro.Rows[0]["valor"]));
+                });
+            }
+            finally
+            {
+                Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = 0 WHERE empresa_id = 1 AND cliente_id = 11");
+                Banco.Executa("DELETE FROM planos WHERE record_id = @p0", plano);
+            }
+        }
+
+        [Fact]
         public void CidadeDePrestacaoComApostrofoGravaADps()
         {
             Banco.Executa("INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) SELECT 26, 'SANTA BARBARA D''OESTE', 3545803 WHERE NOT EXISTS (SELECT 1 FROM cidades WHERE codigo_municipio = 3545803)");
