@@ -213,12 +213,13 @@ namespace nota {
                         }
 
                         // The caixa is taken from the linked order when there is one; otherwise the
-                        // current caixa_id is kept. The estorno instance is
-                        // built only for its constructor, which performs the reversal for this DPS
-                        // and caixa.
+                        // current caixa_id is kept. The estorno constructor performs the reversal
+                        // for this DPS and caixa; it reverses nothing when a title already has a
+                        // payment, and the user is told.
                         if (dtPedido.Rows.Count > 0)
                             caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         estorno estorno = new estorno("Ns_06_00", this.txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
+                        if (estorno.erro_ja_baixado) MessageBox.Show("Não foi possível estornar pois o financeiro do DPS já possui baixas!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     } else {
                         MessageBox.Show("Falha ao cancelar NFS-e.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

@@ -183,18 +183,20 @@ namespace nota
                         if (dtPedido.Rows.Count > 0) ConsultaSQL.RetornaUpdate("UPDATE pedido SET em_uso = false WHERE uso = 1 AND empresa_id = " + Empresa + " AND pedido = " + dtPedido.Rows[0]["pedido"]);
                         if (dtPedido.Rows.Count > 0) caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         Mestre.classes.estorno fForm = new Mestre.classes.estorno("Ns_06_00", txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
+                        if (fForm.erro_ja_baixado) MessageBox.Show("Não foi possível estornar pois o financeiro do DPS já possui baixas!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     }
                     else
                     {
                         if (dtPedido.Rows.Count > 0) caixa_id = Convert.ToInt32(dtPedido.Rows[0]["id_caixa"]);
                         Mestre.classes.estorno fForm = new Mestre.classes.estorno("Ns_06_00", txtDPS.Text, uso_nfse_nacional, Empresa, caixa_id);
+                        if (fForm.erro_ja_baixado) MessageBox.Show("Não foi possível estornar pois o financeiro do DPS já possui baixas!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }

@@ -423,6 +423,29 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void DpsComTituloJaBaixadoNaoEEstornadoNemNoCancelamentoEAvisa()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Salva(tela);
+                string dps = tela.txtDPS.Text;
+                Banco.Executa("UPDATE titulos SET baixas = 1 WHERE uso = 39 AND nota = " + dps);
+                string aviso = "Atenção!: Não foi possível estornar pois o financeiro do DPS já possui baixas!";
+                Assert.Contains(aviso, Atende(() => tela.tbrEstornarNFSe.PerformClick()));
+                Assert.False(Convert.ToBoolean(Nota(dps)["estornada"]));
+
+                Envia(tela);
+                tela.tbrCancelarNFSe.PerformClick();
+                tela.txtCancelar.Text = "Servico cobrado em duplicidade";
+                Assert.Contains(aviso, Atende(() => tela.btnConfirmaCanc.PerformClick()));
+                DataRow nota = Nota(dps);
+                Assert.False(Convert.ToBoolean(nota["status"]));
+                Assert.False(Convert.ToBoolean(nota["estornada"]));
+            });
+        }
+
+        [Fact]
         public void IssNaoCalculadoNaoERetidoEOInssContinuaCalculado()
         {
             Tela.Roda(() =>
