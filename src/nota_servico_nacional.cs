@@ -577,8 +577,17 @@ namespace nota
                     conteudo_retorno = reader.ReadToEnd();
 
 
-                    // A non-JSON error body makes this parse throw out of the method.
-                    JObject resultObj = JObject.Parse(conteudo_retorno);
+                    // A non-JSON error body, such as a gateway page, is shown as it came.
+                    JObject resultObj;
+                    try
+                    {
+                        resultObj = JObject.Parse(conteudo_retorno);
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show(conteudo_retorno, "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return conteudo_retorno;
+                    }
                     string msg_erro = "";
 
                     // Error formats are tried in order: a top-level "message", then an "erro"

@@ -387,6 +387,29 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void CancelamentoRespondidoComErroQueNaoEJsonMostraOTexto()
+        {
+            string endereco = Mestre.Properties.Settings.Default.servidor_substituto;
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Envia(tela);
+                string dps = tela.txtDPS.Text;
+                tela.tbrCancelarNFSe.PerformClick();
+                tela.txtCancelar.Text = "Servico cobrado em duplicidade";
+                try
+                {
+                    // no endereço responde outro serviço, com uma falha SOAP (HTTP 500, XML)
+                    Mestre.Properties.Settings.Default["servidor_substituto"] = endereco.TrimEnd('/') + "/soap";
+                    List<string> msgs = Atende(() => tela.btnConfirmaCanc.PerformClick());
+                    Assert.Contains(msgs, m => m.Contains("XML mal formado"));
+                }
+                finally { Mestre.Properties.Settings.Default["servidor_substituto"] = endereco; }
+                Assert.True(Convert.ToBoolean(Nota(dps)["status"]));
+            });
+        }
+
+        [Fact]
         public void SubstituirEmiteNovaNfseQueDesativaASubstituida()
         {
             Tela.Roda(() =>
