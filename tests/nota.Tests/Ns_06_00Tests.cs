@@ -243,6 +243,31 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void PlanoDoTomadorSemCondicoesDaUmaParcelaDoValorAReceber()
+        {
+            int plano = Convert.ToInt32(Banco.Consulta("INSERT INTO planos (descricao) VALUES ('A COMBINAR') RETURNING record_id").Rows[0][0]);
+            Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = @p0 WHERE empresa_id = 1 AND cliente_id = 11", plano);
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_06_00 tela = Configurada();
+                    tela.ckRemontarFinanceiro.Checked = true;
+                    Atende(() => tela.tbrNovo.PerformClick());
+                    Atende(() => tela.btnLocServico.PerformClick());
+                    Assert.Equal("230,00", tela.txtTotalReceber.Text);
+                    Assert.Equal(1, tela.dtFinanceiro.Rows.Count);
+                    Assert.Equal(230m, Convert.ToDecimal(tela.dtFinanceiro.Rows[0]["valor"]));
+                });
+            }
+            finally
+            {
+                Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = 0 WHERE empresa_id = 1 AND cliente_id = 11");
+                Banco.Executa("DELETE FROM planos WHERE record_id = @p0", plano);
+            }
+        }
+
+        [Fact]
         public void CidadeDePrestacaoComApostrofoGravaADps()
         {
             Banco.Executa("INSERT INTO cidades (estado_id, nome_cidade, codigo_municipio) SELECT 26, 'SANTA BARBARA D''OESTE', 3545803 WHERE NOT EXISTS (SELECT 1 FROM cidades WHERE codigo_municipio = 3545803)");
@@ -362,6 +387,29 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void CancelamentoRespondidoComErroQueNaoEJsonMostraOTexto()
+        {
+            string endereco = Mestre.Properties.Settings.Default.servidor_substituto;
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Envia(tela);
+                string dps = tela.txtDPS.Text;
+                tela.tbrCancelarNFSe.PerformClick();
+                tela.txtCancelar.Text = "Servico cobrado em duplicidade";
+                try
+                {
+                    // no endereço responde outro serviço, com uma falha SOAP (HTTP 500, XML)
+                    Mestre.Properties.Settings.Default["servidor_substituto"] = endereco.TrimEnd('/') + "/soap";
+                    List<string> msgs = Atende(() => tela.btnConfirmaCanc.PerformClick());
+                    Assert.Contains(msgs, m => m.Contains("XML mal formado"));
+                }
+                finally { Mestre.Properties.Settings.Default["servidor_substituto"] = endereco; }
+                Assert.True(Convert.ToBoolean(Nota(dps)["status"]));
+            });
+        }
+
+        [Fact]
         public void SubstituirEmiteNovaNfseQueDesativaASubstituida()
         {
             Tela.Roda(() =>
@@ -394,6 +442,29 @@ namespace nota.Tests
                 Atende(() => tela.tbrEstornarNFSe.PerformClick());
                 Assert.True(Convert.ToBoolean(Nota(dps)["estornada"]));
                 Assert.Empty(Banco.Consulta("SELECT * FROM caixa_movimento WHERE modelo_nota = 39 AND nota = " + dps).Rows);
+            });
+        }
+
+        [Fact]
+        public void DpsComTituloJaBaixadoNaoEEstornadoNemNoCancelamentoEAvisa()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_06_00 tela = DpsDeDoisServicos();
+                Salva(tela);
+                string dps = tela.txtDPS.Text;
+                Banco.Executa("UPDATE titulos SET baixas = 1 WHERE uso = 39 AND nota = " + dps);
+                string aviso = "Atenção!: Não foi possível estornar pois o financeiro do DPS já possui baixas!";
+                Assert.Contains(aviso, Atende(() => tela.tbrEstornarNFSe.PerformClick()));
+                Assert.False(Convert.ToBoolean(Nota(dps)["estornada"]));
+
+                Envia(tela);
+                tela.tbrCancelarNFSe.PerformClick();
+                tela.txtCancelar.Text = "Servico cobrado em duplicidade";
+                Assert.Contains(aviso, Atende(() => tela.btnConfirmaCanc.PerformClick()));
+                DataRow nota = Nota(dps);
+                Assert.False(Convert.ToBoolean(nota["status"]));
+                Assert.False(Convert.ToBoolean(nota["estornada"]));
             });
         }
 
