@@ -25,6 +25,7 @@ namespace nota
                     dtFinanceiro.Rows.Clear();
 
                     DataTable pagamentos = ConsultaSQL.RetornaDataSet("SELECT dias FROM planos_condicoes WHERE plano_id = " + plano_pagto_cliente).Tables[0];
+                    if (pagamentos.Rows.Count == 0) pagamentos.Rows.Add(0);
 
                     int num_parc = pagamentos.Rows.Count;
 
@@ -32,8 +33,8 @@ namespace nota
 
                     // Rounds each installment to cents; the rounding remainder is added to the
                     // first one below. Example: 100.00 over 3 conditions gives 33.33 each, a
-                    // remainder of 0.01, and a first installment of 33.34. The plan must have at
-                    // least one condition row, or this division throws.
+                    // remainder of 0.01, and a first installment of 33.34. A plan with no condition
+                    // rows gives one installment due today, as the payment plan screen (Ns_04_10) does.
                     valor_parcela = Math.Round(valor_parcela / num_parc, 2);
 
                     decimal valor_diferenca = System.Convert.ToDecimal(txtTotalReceber.Text) - (valor_parcela * ((decimal)num_parc));

@@ -213,6 +213,30 @@ namespace nota.Tests
             });
         }
 
+        // plano de pagamento do tomador sem condições, com "Remontar financeiro pelo plano"
+        [Fact]
+        public void PlanoDoTomadorSemCondicoesDaUmaParcelaDoValorAReceber()
+        {
+            int plano = Convert.ToInt32(Banco.Consulta("INSERT INTO planos (descricao) VALUES ('A COMBINAR') RETURNING record_id").Rows[0][0]);
+            Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = @p0 WHERE empresa_id = 1 AND cliente_id = 401", plano);
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_04_00 tela = AbreTela();
+                    tela.ckRemontarFinanceiro.Checked = true;
+                    NovoRps(tela);
+                    Assert.Equal(1, tela.dtFinanceiro.Rows.Count);
+                    Assert.Equal(Convert.ToDecimal(tela.txtTotalReceber.Text), Convert.ToDecimal(tela.dtFinanceiro.Rows[0]["valor"]));
+                });
+            }
+            finally
+            {
+                Banco.Executa("UPDATE empresa_clientes SET plano_pagamento = 0 WHERE empresa_id = 1 AND cliente_id = 401");
+                Banco.Executa("DELETE FROM planos WHERE record_id = @p0", plano);
+            }
+        }
+
         [Fact]
         public void SalvaORpsComItensCaixaELancamentosNumaSoTransacao()
         {
