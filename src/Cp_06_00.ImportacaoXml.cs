@@ -380,7 +380,8 @@ namespace nota
 
         private void btnFinanceiro_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtValReceber.Text) || Convert.ToDouble(txtValReceber.Text) <= 0)
+            double valor_receber;
+            if (!double.TryParse(txtValReceber.Text, out valor_receber) || valor_receber <= 0)
             {
                 MessageBox.Show("O Valor a Receber precisa ser maior que zero!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtValReceber.Focus();

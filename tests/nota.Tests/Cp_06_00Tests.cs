@@ -679,6 +679,18 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ValorAReceberQueNaoENumeroAvisadoNoFinanceiroPeloF7()
+        {
+            Tela.Roda(() =>
+            {
+                Cp_06_00 tela = AbreTela();
+                tela.txtValReceber.Text = "1-2";
+                Message msg = new Message();
+                Assert.Equal(new[] { "Atenção!: O Valor a Receber precisa ser maior que zero!" }, Responde(() => Chama(tela, "ProcessCmdKey", msg, Keys.F7)));
+            });
+        }
+
+        [Fact]
         public void PartilhaDoICMSComPontoDecimalNoXMLCarregadaNoPercentual()
         {
             Tela.Roda(() =>
