@@ -724,7 +724,7 @@ public string ErroRetorno { get; set; }
         CriaLinhaWebService("31", @"", retorno, ambiente, versao);
         CriaLinhaWebService("41", @"", retorno, ambiente, versao);
         CriaLinhaWebService("13", @"", retorno, ambiente, versao);
-        CriaLinhaWebService("29", @"https://nfe.sefaz.ba.gov.br/webservices/NFeStatusServico4/NFeStatusServico4.asmx", retorno, ambiente, versao);
+        CriaLinhaWebService("29", @"https://nfe.sefaz.ba.gov.br/webservices/NFeInutilizacao4/NFeInutilizacao4.asmx", retorno, ambiente, versao);
         CriaLinhaWebService("23", @"", retorno, ambiente, versao);
         CriaLinhaWebService("52", @"", retorno, ambiente, versao);
         CriaLinhaWebService("51", @"https://nfe.sefaz.mt.gov.br/nfews/v2/services/NfeInutilizacao4?wsdl", retorno, ambiente, versao);

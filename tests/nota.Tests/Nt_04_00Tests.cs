@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -142,6 +143,22 @@ namespace nota.Tests
                 Assert.Contains(msgs, m => m.Contains("Inutilizacao de numero homologado"));
                 string estado = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "estado.xml"));
                 Assert.Contains("nNFIni=\"90\"", estado);
+            });
+        }
+
+        [Fact]
+        public void InutilizacaoEmProducaoNaBahiaVaiAoServicoDeInutilizacao()
+        {
+            Tela.Roda(() =>
+            {
+                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                nota_eletronica_nfce nfce = new nota_eletronica_nfce("4.00") { vAmbiente = 1, vUF = 29 };
+                nfce.oCertificado = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+                nfce.inutilizacao("29" + DateTime.Now.ToString("yy") + Cnpj + "65001000000091000000091", "001", "91", "91", "NUMERO PULADO POR FALHA NA EMISSAO");
+
+                string pedido = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "servidor", "servidor.log")).Last(l => l.Contains("inutNFe"));
+                Assert.Contains("/NFeInutilizacao4/NFeInutilizacao4.asmx", pedido);
             });
         }
 
