@@ -12,9 +12,9 @@ namespace nota
         /// layout version and service type, then calls CriaColunasWebServiceScan. The columns are
         /// added here too, so the method can run only once per table. A second call throws
         /// DuplicateNameException at the first Columns.Add, because "uf" already exists. There are
-        /// 626 calls in all: 2 versions × 6 types × 2 environments make 24 blocks. Twenty-two
-        /// blocks list 26 states and the two production consult blocks list 27, so 22 × 26 + 2 × 27
-        /// = 626.
+        /// 636 calls in all: 2 versions × 6 types × 2 environments make 24 blocks. The twelve
+        /// homologation blocks list 26 states and the twelve production blocks list 27, so 12 × 26
+        /// + 12 × 27 = 636.
         /// </summary>
         private void CriaColunasWebService()
         {
@@ -156,6 +156,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx ", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://www.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://www.sefazvirtual.fazenda.gov.br/NfeAutorizacao/NfeAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao.asmx", tipo, Bambiente, Bversao);
@@ -229,6 +230,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NfeRetAutorizacao/NfeRetAutorizacao.asmx ", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://www.sefazvirtual.fazenda.gov.br/NfeRetAutorizacao/NfeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://www.sefazvirtual.fazenda.gov.br/NfeRetAutorizacao/NfeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao.asmx", tipo, Bambiente, Bversao);
@@ -299,6 +301,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NfeStatusServico2/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://www.sefazvirtual.fazenda.gov.br/NfeStatusServico2/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://www.sefazvirtual.fazenda.gov.br/NfeStatusServico2/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico2.asmx", tipo, Bambiente, Bversao);
@@ -369,6 +372,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NfeInutilizacao2/NfeInutilizacao2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://www.sefazvirtual.fazenda.gov.br/NfeInutilizacao2/NfeInutilizacao2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://www.sefazvirtual.fazenda.gov.br/NfeInutilizacao2/NfeInutilizacao2.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao2.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao2.asmx", tipo, Bambiente, Bversao);
@@ -441,6 +445,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/RecepcaoEvento/RecepcaoEvento.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://www.sefazvirtual.fazenda.gov.br/RecepcaoEvento/RecepcaoEvento.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://www.sefazvirtual.fazenda.gov.br/RecepcaoEvento/RecepcaoEvento.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento.asmx", tipo, Bambiente, Bversao);
@@ -595,6 +600,7 @@ namespace nota
             // return, status, voiding and events. State 21 stays on sefazvirtual.fazenda.gov.br.
             CriaLinhaWebService("22", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeAutorizacao/NFeAutorizacao4.asmx", tipo, Bambiente, Bversao);
@@ -665,6 +671,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NFeRetAutorizacao4/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeRetAutorizacao/NFeRetAutorizacao4.asmx", tipo, Bambiente, Bversao);
@@ -735,6 +742,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NFeStatusServico4/NFeStatusServico4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/NfeStatusServico/NfeStatusServico4.asmx", tipo, Bambiente, Bversao);
@@ -808,6 +816,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NFeInutilizacao4/NFeInutilizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/nfeinutilizacao/nfeinutilizacao4.asmx", tipo, Bambiente, Bversao);
@@ -879,6 +888,7 @@ namespace nota
             CriaLinhaWebService("21", "https://www.sefazvirtual.fazenda.gov.br/NFeRecepcaoEvento4/NFeRecepcaoEvento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("22", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("15", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
+            CriaLinhaWebService("12", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("27", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("16", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
             CriaLinhaWebService("53", "https://nfe.svrs.rs.gov.br/ws/recepcaoevento/recepcaoevento4.asmx", tipo, Bambiente, Bversao);
@@ -924,7 +934,7 @@ namespace nota
             CriaLinhaWebService("42", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("28", "", tipo, Bambiente, Bversao);
             CriaLinhaWebService("17", "", tipo, Bambiente, Bversao);
-            // Runs once, after all 626 row calls. If any of those calls throws, it is not reached.
+            // Runs once, after all 636 row calls. If any of those calls throws, it is not reached.
             CriaColunasWebServiceScan();
         }
 

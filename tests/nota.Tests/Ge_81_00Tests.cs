@@ -649,6 +649,22 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void StatusEmProducaoNoAcreVaiAoSvrs()
+        {
+            Tela.Roda(() =>
+            {
+                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadOnly);
+                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 1, vUF = 12, TpEmis = 1 };
+                nfe.oCertificado = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+
+                Assert.Equal("SERVICO EM OPERACAO", nfe.VerStatusServico());
+                string pedido = File.ReadAllLines(Path.Combine(Base, "servidor", "servidor.log")).Last(l => l.Contains("consStatServ"));
+                Assert.Contains("/ws/NfeStatusServico/NfeStatusServico4.asmx", pedido);
+            });
+        }
+
+        [Fact]
         public void EmpresaSemOAmbienteDaNotaAvisaEFechaATela()
         {
             Tela.Roda(() =>
