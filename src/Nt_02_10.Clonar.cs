@@ -408,6 +408,7 @@ namespace nota
                                 }
                             }
                         }
+                        base.Close();
                         break;
                     case "cst":
                         if (cbCampoClonar.Text == "NCM")

@@ -493,7 +493,8 @@ namespace nota.Tests
                 origem["MVA"] = "40";
                 subst.Rows.Add(origem);
                 typeof(Nt_03_00).GetMethod("CarregarUF", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(configuracao, null); // como ao mostrar a tela
-                // a regra da CFOP 5405 vai para a 6405, depois as da BA para SP
+                // a regra da CFOP 5405 vai para a 6405, depois as da BA para SP; o diálogo se fecha ao clonar
+                bool fechou = true;
                 foreach (string[] clonar in new[] { new[] { "CFOP", "5405", "6405" }, new[] { "UF", "BA", "SP" } })
                     Responde(() => Evento(configuracao, "btnClonarSubst_Click", EventArgs.Empty), modal: f =>
                     {
@@ -502,9 +503,13 @@ namespace nota.Tests
                         clone.cbNCMOrigem.SelectedItem = clonar[1];
                         clone.txtNCMDestino.Text = clonar[2];
                         Evento(clone, "btnAddNCMDest_Click", EventArgs.Empty);
+                        bool fechada = false;
+                        clone.FormClosing += (s, e) => fechada = true;
                         clone.btnClonar.PerformClick();
+                        fechou &= fechada;
                         clone.Close();
                     });
+                Assert.True(fechou);
                 DataRow copia = subst.Select("cfop = '6405' AND estado = 'BA'").Single();
                 Assert.Equal("22021000=", copia["ncm"]);
                 Assert.Equal("40", copia["MVA"]);
