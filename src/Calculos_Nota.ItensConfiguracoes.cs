@@ -1510,9 +1510,8 @@ namespace nota
                     }
                 }
 
-                // The value uses the unreduced line total, while vDifCBS below uses the reduced
-                // base.
-                valor_cbs = Convert.ToDouble(dr["total"]) * (percentual_efetivo_cbs / 100);
+                // The value uses the reduced base, as IBS and vDifCBS below do.
+                valor_cbs = total_despesa * (percentual_efetivo_cbs / 100);
                 valor_cbs -= vDevTribCBS;
 
                 dr["pRedAliqCBS"] = perc_red_fed;
@@ -1690,7 +1689,7 @@ namespace nota
                             }
                         }
 
-                        valor_cbs = Convert.ToDouble(dr["total"]) * (percentual_efetivo_cbs / 100);
+                        valor_cbs = total_despesa * (percentual_efetivo_cbs / 100);
                         valor_cbs -= vDevTribCBS;
 
                         dr["pRedAliqCBS"] = perc_red_fed;
