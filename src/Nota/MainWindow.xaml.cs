@@ -810,29 +810,36 @@ namespace Nota
             {
                 if (pediatria)
                 {
-                    if (int.Parse(horas) == 6)
+                    try
                     {
+                        if (int.Parse(horas) == 6)
+                        {
 
-                        double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 4, 2);
-                        ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
-                        double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
-                        resultado.Text = "Mg: " + temporal.ToString();
-                    }
-                    if (int.Parse(horas) == 8)
-                    {
-                        double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 3, 2);
-                        ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
-                        double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
-                        resultado.Text = "Mg: " + temporal.ToString();
-                    }
-                    if (int.Parse(horas) == 12)
-                    {
-                        double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 2, 2);
-                        ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
-                        double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
-                        resultado.Text = "Mg: " + temporal.ToString();
-                    }
+                            double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 4, 2);
+                            ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
+                            double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
+                            resultado.Text = "Mg: " + temporal.ToString();
+                        }
+                        if (int.Parse(horas) == 8)
+                        {
+                            double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 3, 2);
+                            ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
+                            double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
+                            resultado.Text = "Mg: " + temporal.ToString();
+                        }
+                        if (int.Parse(horas) == 12)
+                        {
+                            double md = Math.Round((double.Parse(kg.Text) * (double.Parse(Dosis.Text)) * double.Parse(Mililitro.Text)) / double.Parse(Miligramo.Text) / 2, 2);
+                            ManejoTextbox.Text = ManejoTextbox.Text.Insert(0, b.Sal + " Tomar  " + md.ToString() + "ml cada  " + horas + "hrs por " + Dias.Text + " Dias. \r\n");
+                            double temporal = (double.Parse(b.Dosis) * double.Parse(kg.Text));
+                            resultado.Text = "Mg: " + temporal.ToString();
+                        }
 
+                    }
+                    catch(Exception err)
+                    {
+                        MessageBox.Show("Ocurrio un error: "+err.Message);
+                    }
                 }
                 else
                 {
