@@ -707,7 +707,7 @@ ni.quantidade, ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.
 
         private void gridObras_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (gridObras.Columns[e.ColumnIndex].Name == "colRemObra")
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && gridObras.Columns[e.ColumnIndex].Name == "colRemObra")
             {
                 // apagar fisicamente
                 if (Convert.ToInt32(gridObras.CurrentRow.Cells["colIDObras"].Value) > 0)
@@ -756,7 +756,7 @@ ni.quantidade, ni.unidade, ni.unidade_nro, ni.dados_issqn as operador, e.nbs, e.
 
         private void gridEspServ_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (gridEspServ.Columns[e.ColumnIndex].Name == "colRemServEsp")
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && gridEspServ.Columns[e.ColumnIndex].Name == "colRemServEsp")
             {
                 ((DataRowView)bsEspProd.Current).Delete();
             }

@@ -601,6 +601,30 @@ namespace nota.Tests
             });
         }
 
+        // clique no cabeçalho da coluna Excluir (linha -1) e no cabeçalho da linha (coluna -1) das
+        // grades de obras e de serviços específicos: nem apaga a obra gravada nem derruba a tela
+        [Fact]
+        public void CliqueNosCabecalhosDasObrasEDosServicosEspecificos()
+        {
+            Banco.Executa("INSERT INTO mensagens (empresa_id, tipo, descricao) VALUES (1, 23, 'OB-2|ART-2|OBRA NOVA')");
+            try
+            {
+                Tela.Roda(() =>
+                {
+                    Ns_04_00 tela = AbreTela();
+                    foreach (string[] g in new[] { new[] { "gridObras", "colRemObra" }, new[] { "gridEspServ", "colRemServEsp" } })
+                    {
+                        DataGridView grid = Campo<DataGridView>(tela, g[0]);
+                        Chama(tela, g[0] + "_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns[g[1]].Index, -1));
+                        Chama(tela, g[0] + "_CellClick", grid, new DataGridViewCellEventArgs(-1, 0));
+                    }
+                    Assert.Equal(1, Campo<DataTable>(tela, "dtObras").Rows.Count);
+                });
+                Assert.Equal(1L, Convert.ToInt64(Banco.Consulta("SELECT count(*) FROM mensagens WHERE empresa_id = 1 AND tipo = 23").Rows[0][0]));
+            }
+            finally { Banco.Executa("DELETE FROM mensagens WHERE empresa_id = 1 AND tipo = 23"); }
+        }
+
         // a cidade de incidência escolhida (Campinas) não troca o município da prestação (SAO PAULO, do tomador)
         [Fact]
         public void CidadeDeIncidenciaNaoTrocaOMunicipioDaPrestacao()
