@@ -1289,14 +1289,14 @@ namespace nota
 
                                             foreach (XmlNode deducao in elemListValores)
                                             {
-                                                if (string.IsNullOrEmpty(deducao["Deducoes"].InnerText))
+                                                if (string.IsNullOrEmpty(deducao["ValorDeducoes"].InnerText))
                                                 {
                                                     txtDeducao.Text = "0,00";
 
                                                 }
                                                 else
                                                 {
-                                                    vDeducao = Convert.ToDouble(relatorio["Deducoes"].InnerText.Replace(".", ","));
+                                                    vDeducao = Convert.ToDouble(deducao["ValorDeducoes"].InnerText.Replace(".", ","));
                                                     txtDeducao.Text = vDeducao.ToString("n2");
                                                 }
 

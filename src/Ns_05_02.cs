@@ -742,7 +742,7 @@ namespace nota
         /// </summary>
         private void grid33_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (gridCentros.CurrentCell.ColumnIndex == colValorCentro.Index)
+            if (gridCentros.CurrentCell != null && gridCentros.CurrentCell.ColumnIndex == colValorCentro.Index)
             {
                 if (!Char.IsNumber(e.KeyChar) & !(e.KeyChar == '\b')
                     & !(e.KeyChar == ','))

@@ -423,6 +423,23 @@ namespace nota.Tests
             });
         }
 
+        // a dedução (ValorDeducoes em Valores) do leiaute sem prefixos vem para a nota
+        [Fact]
+        public void XmlSemPrefixoComDeducaoPreencheADeducao()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ns05_xml");
+            System.IO.Directory.CreateDirectory(pasta);
+            string xml = System.IO.Path.Combine(pasta, "deducao.xml");
+            System.IO.File.WriteAllText(xml, System.IO.File.ReadAllText(System.IO.Path.Combine("dados", "nfse_sem_prefixo.xml"))
+                .Replace("</ValorServicos>", "</ValorServicos><ValorDeducoes>100.00</ValorDeducoes>"));
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Assert.Empty(Com(() => Chama(tela, "importarXMLToolStripMenuItem_Click", tela, EventArgs.Empty), Arquivo(xml)));
+                Assert.Equal("100,00", tela.txtDeducao.Text);
+            });
+        }
+
         static IEnumerable<Control> Todos(Control c)
         {
             foreach (Control f in c.Controls)
@@ -552,6 +569,24 @@ namespace nota.Tests
                     f.Close();
                 });
                 Assert.InRange(Math.Max(direitas[0], direitas[1]), 0, direitas[2]);
+            });
+        }
+
+        // tecla na grade do rateio ainda sem centros não derruba o diálogo
+        [Fact]
+        public void TeclaNaGradeDoRateioSemCentros()
+        {
+            Tela.Roda(() =>
+            {
+                Ns_05_00 tela = AbreTela();
+                Exception erro = null;
+                Com(() => Campo<Button>(tela, "btnCentroCusto").PerformClick(), f =>
+                {
+                    try { Chama(Campo<DataGridView>(f, "gridCentros"), "OnKeyPress", new KeyPressEventArgs('5')); }
+                    catch (Exception e) { erro = e; }
+                    f.Close();
+                });
+                Assert.Null(erro);
             });
         }
 
