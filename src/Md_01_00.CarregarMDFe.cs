@@ -102,11 +102,12 @@ namespace nota
                         try
                         {
                             dtEmissao.Value = Convert.ToDateTime(VerificaCampo(dsMDFe, "ide", "dhEmi", DateTime.Now.ToString()));
-                            // tpEmit and tpEmis are 1-based codes while the combos are 0-based;
+                            // tpEmit, tpEmis and modal are 1-based codes while the combos are 0-based;
                             // for example tpEmis "2" selects index 1. A code beyond the item count
                             // throws and is handled by the catch below.
                             cbTipoEmitente.SelectedIndex = Convert.ToInt16(VerificaCampo(dsMDFe, "ide", "tpEmit", "1")) - 1;
                             cbTipoEmissao.SelectedIndex = Convert.ToInt16(VerificaCampo(dsMDFe, "ide", "tpEmis", "1")) - 1;
+                            cbModal.SelectedIndex = Convert.ToInt16(VerificaCampo(dsMDFe, "ide", "modal", "1")) - 1;
                             txtSerie.Text = VerificaCampo(dsMDFe, "ide", "serie", "0");
                             txtNMDFe.Text = VerificaCampo(dsMDFe, "ide", "nMDF", "0");
 
@@ -195,25 +196,33 @@ namespace nota
                             }
                             txtRNTCRodo.Text = VerificaCampo(dsMDFe, "infAntt", "RNTRC", "");
 
+                            // Each CIOT and contractor is a row of its own; one with a CPF has an
+                            // empty CNPJ column when another row has a CNPJ.
                             if (dsMDFe.Tables.Contains("infCiot"))
                             {
-                                DataRow DR = dtCiot.NewRow();
-                                DR["ciot"] = VerificaCampo(dsMDFe, "infCiot", "ciot", "");
-                                if (dsMDFe.Tables["infCiot"].Columns.Contains("CNPJ"))
-                                    DR["CNPJ"] = VerificaCampo(dsMDFe, "infCiot", "CNPJ", "");
-                                else if (dsMDFe.Tables["infCiot"].Columns.Contains("CPF"))
-                                    DR["CNPJ"] = VerificaCampo(dsMDFe, "infCiot", "CPF", "");
-                                dtCiot.Rows.Add(DR);
+                                for (int b = 0; b < dsMDFe.Tables["infCiot"].Rows.Count; b++)
+                                {
+                                    DataRow DR = dtCiot.NewRow();
+                                    DR["ciot"] = VerificaCampo(dsMDFe, "infCiot", "ciot", "", b);
+                                    if (VerificaCampo(dsMDFe, "infCiot", "CNPJ", "", b) != "")
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infCiot", "CNPJ", "", b);
+                                    else if (dsMDFe.Tables["infCiot"].Columns.Contains("CPF"))
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infCiot", "CPF", "", b);
+                                    dtCiot.Rows.Add(DR);
+                                }
                             }
 
                             if (dsMDFe.Tables.Contains("infContratante"))
                             {
-                                DataRow DR = dtContratante.NewRow();
-                                if (dsMDFe.Tables["infContratante"].Columns.Contains("CNPJ"))
-                                    DR["CNPJ"] = VerificaCampo(dsMDFe, "infContratante", "CNPJ", "");
-                                else if (dsMDFe.Tables["infContratante"].Columns.Contains("CPF"))
-                                    DR["CNPJ"] = VerificaCampo(dsMDFe, "infContratante", "CPF", "");
-                                dtContratante.Rows.Add(DR);
+                                for (int b = 0; b < dsMDFe.Tables["infContratante"].Rows.Count; b++)
+                                {
+                                    DataRow DR = dtContratante.NewRow();
+                                    if (VerificaCampo(dsMDFe, "infContratante", "CNPJ", "", b) != "")
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infContratante", "CNPJ", "", b);
+                                    else if (dsMDFe.Tables["infContratante"].Columns.Contains("CPF"))
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infContratante", "CPF", "", b);
+                                    dtContratante.Rows.Add(DR);
+                                }
                             }
 
                             txtCodIntRodo.Text = VerificaCampo(dsMDFe, "veicTracao", "cInt", "");
@@ -245,8 +254,9 @@ namespace nota
                                         ckProp.Checked = false;
                                         drProprietarioVeicPrincipal = dtProprietarioVeicPrincipal.NewRow();
                                         // The owner is identified by CNPJ or CPF; the column
-                                        // exists only if some prop in the XML had that tag.
-                                        if (dsMDFe.Tables["prop"].Columns.Contains("CNPJ"))
+                                        // exists if some prop in the XML (a trailer's too) had
+                                        // that tag, so an owner with a CPF has it empty.
+                                        if (dsMDFe.Tables["prop"].Columns.Contains("CNPJ") && propVeic[0]["CNPJ"].ToString() != "")
                                         {
                                             drProprietarioVeicPrincipal["cgc_cic"] = propVeic[0]["CNPJ"];
                                         }
@@ -303,18 +313,17 @@ namespace nota
                                 for (int b = 0; b < dsMDFe.Tables["veicReboque"].Rows.Count; b++)
                                 {
                                     DataRow DR = dtReboque.NewRow();
-                                    // cInt, capKG, capM3, tpCar and UF go through VerificaCampo,
-                                    // which is not given the row index b, while placa and tara
-                                    // read row b directly. With more than one trailer these fields
-                                    // may not come from trailer b.
-                                    DR["cInt"] = VerificaCampo(dsMDFe, "veicReboque", "cInt", "");
+                                    // cInt, capKG, capM3, tpCar and UF go through VerificaCampo
+                                    // with the row index b, as they may be missing from the XML,
+                                    // while placa and tara read row b directly.
+                                    DR["cInt"] = VerificaCampo(dsMDFe, "veicReboque", "cInt", "", b);
                                     DR["placa"] = dsMDFe.Tables["veicReboque"].Rows[b]["placa"].ToString();
                                     // Decimal points from the XML become commas to match the
                                     // grid's comma-decimal display; this applies to every value
                                     // column below.
                                     DR["tara"] = dsMDFe.Tables["veicReboque"].Rows[b]["tara"].ToString().Replace(".", ",");
-                                    DR["capKG"] = VerificaCampo(dsMDFe, "veicReboque", "capKG", "0");
-                                    DR["capM3"] = VerificaCampo(dsMDFe, "veicReboque", "capM3", "0");
+                                    DR["capKG"] = VerificaCampo(dsMDFe, "veicReboque", "capKG", "0", b);
+                                    DR["capM3"] = VerificaCampo(dsMDFe, "veicReboque", "capM3", "0", b);
                                     DR["proprietario"] = true;
                                     string carroce = "";
                                     for (int i = 0; i < coCarro.Items.Count; i += 1)
@@ -322,7 +331,7 @@ namespace nota
                                         // Trailer combo items start with the 2-digit body type
                                         // code, so the item is matched on its first two
                                         // characters; if no item matches, tpCar stays empty.
-                                        if (VerificaCampo(dsMDFe, "veicReboque", "tpCar", "0") == coCarro.Items[i].ToString().Substring(0, 2))
+                                        if (VerificaCampo(dsMDFe, "veicReboque", "tpCar", "0", b) == coCarro.Items[i].ToString().Substring(0, 2))
                                         {
                                             carroce = coCarro.Items[i].ToString();
                                         }
@@ -330,7 +339,7 @@ namespace nota
                                     DR["tpCar"] = carroce;
                                     // When the trailer has no UF, the issuer's state is used;
                                     // drEmitente must already hold a row.
-                                    DR["UF"] = VerificaCampo(dsMDFe, "veicReboque", "UF", drEmitente[0]["estado"].ToString());
+                                    DR["UF"] = VerificaCampo(dsMDFe, "veicReboque", "UF", drEmitente[0]["estado"].ToString(), b);
                                     if (dsMDFe.Tables.Contains("prop"))
                                     {
                                         if (dsMDFe.Tables["prop"].Columns.Contains("veicReboque_id"))
@@ -443,7 +452,9 @@ namespace nota
                                 {
                                     DataRow DR = dtiInfPag.NewRow();
 
-                                    if (dsMDFe.Tables["infPag"].Columns.Contains("CNPJ"))
+                                    // A payee with a CPF has an empty CNPJ column when another
+                                    // payee has a CNPJ.
+                                    if (VerificaCampo(dsMDFe, "infPag", "CNPJ", "", ii) != "")
                                     {
                                         DR["cnpj"] = dsMDFe.Tables["infPag"].Rows[ii]["CNPJ"];
                                     }
@@ -456,7 +467,9 @@ namespace nota
                                         DR["cnpj"] = dsMDFe.Tables["infPag"].Rows[ii]["idEstrangeiro"];
                                     }
 
-                                    DR["nome"] = dsMDFe.Tables["infPag"].Rows[ii]["xNome"];
+                                    // xNome and xComp are optional in the XML, so a column may be
+                                    // missing when no payment or component has it.
+                                    DR["nome"] = VerificaCampo(dsMDFe, "infPag", "xNome", "", ii);
                                     DR["vContrato"] = dsMDFe.Tables["infPag"].Rows[ii]["vContrato"].ToString().Replace(".", ",");
                                     // Any indPag other than "1", including a missing one, is shown
                                     // as payment in cash.
@@ -506,7 +519,8 @@ namespace nota
                                         }
 
                                         DR2["vComp"] = drComp[jj]["vComp"].ToString().Replace(".", ",");
-                                        DR2["xComp"] = drComp[jj]["xComp"];
+                                        if (dsMDFe.Tables["Comp"].Columns.Contains("xComp"))
+                                            DR2["xComp"] = drComp[jj]["xComp"];
                                         DR2["id_reg"] = drComp[jj]["infPag_id"];
                                         dtComp.Rows.Add(DR2);
                                     }
@@ -576,6 +590,7 @@ namespace nota
                             if (dsMDFe.Tables.Contains("trem"))
                             {
                                 txtPrefixoTrem.Text = VerificaCampo(dsMDFe, "trem", "xPref", "");
+                                dtDataLibTrem.Value = Convert.ToDateTime(VerificaCampo(dsMDFe, "trem", "dhTrem", DateTime.Now.ToString()));
                                 txtOrigemTrem.Text = VerificaCampo(dsMDFe, "trem", "xOri", "");
                                 txtDestinoTrem.Text = VerificaCampo(dsMDFe, "trem", "xDest", "");
                                 txtQtdVagoes.Text = VerificaCampo(dsMDFe, "trem", "qVag", "0");
@@ -588,13 +603,13 @@ namespace nota
                                 for (int ii = 0; ii < dsMDFe.Tables["vag"].Rows.Count; ii++)
                                 {
                                     DataRow DR = dtVagoes.NewRow();
-                                    DR["pesoBC"] = dsMDFe.Tables["vag"].Rows[ii]["pesoBC"];
-                                    DR["pesoR"] = dsMDFe.Tables["vag"].Rows[ii]["pesoR"];
-                                    DR["tpVag"] = VerificaCampo(dsMDFe, "vag", "tpVag", "");
+                                    DR["pesoBC"] = dsMDFe.Tables["vag"].Rows[ii]["pesoBC"].ToString().Replace(".", ",");
+                                    DR["pesoR"] = dsMDFe.Tables["vag"].Rows[ii]["pesoR"].ToString().Replace(".", ",");
+                                    DR["tpVag"] = VerificaCampo(dsMDFe, "vag", "tpVag", "", ii);
                                     DR["serie"] = dsMDFe.Tables["vag"].Rows[ii]["serie"];
                                     DR["nVag"] = dsMDFe.Tables["vag"].Rows[ii]["nVag"];
-                                    DR["nSeq"] = VerificaCampo(dsMDFe, "vag", "nSeq", "");
-                                    DR["TU"] = dsMDFe.Tables["vag"].Rows[ii]["TU"];
+                                    DR["nSeq"] = VerificaCampo(dsMDFe, "vag", "nSeq", "", ii);
+                                    DR["TU"] = dsMDFe.Tables["vag"].Rows[ii]["TU"].ToString().Replace(".", ",");
                                     dtVagoes.Rows.Add(DR);
                                 }
                             }
@@ -681,7 +696,7 @@ namespace nota
                                     // The linked manifest number comes from the same key positions
                                     // as for CTe and NFe.
                                     DR["mdfe"] = Convert.ToInt32(dsMDFe.Tables["infMDFeTransp"].Rows[j]["chMDFe"].ToString().Substring(25, 9));
-                                    DR["indReentrega"] = VerificaCampo(dsMDFe, "infMDFeTransp", "indReentrega", "");
+                                    DR["indReentrega"] = VerificaCampo(dsMDFe, "infMDFeTransp", "indReentrega", "", j);
                                     dtMDFeDocs.Rows.Add(DR);
                                     DataRow[] localizaCidade = dtCteNoXML.Select("chave = '" + dsMDFe.Tables["infMDFeTransp"].Rows[j]["chMDFe"].ToString() + "'");
                                     if (localizaCidade.Length > 0)
@@ -699,19 +714,19 @@ namespace nota
                                     // Only "1" selects the issuer; any other value, including the
                                     // "1- Emitente" default used when the field is missing,
                                     // selects the contractor.
-                                    if (VerificaCampo(dsMDFe, "infResp", "respSeg", "1- Emitente do MDF-e") == "1")
+                                    if (VerificaCampo(dsMDFe, "infResp", "respSeg", "1- Emitente do MDF-e", ii) == "1")
                                         DR["respSeg"] = "1-Emitente do MDF-e";
                                     else
                                         DR["respSeg"] = "2-Responsável pela contratação do serviço de transporte (contratante)";
-                                    // Each seg row reads infResp and infSeg through VerificaCampo
-                                    // without the row index ii, so every row gets the same
-                                    // responsible party and insurer data.
-                                    if (dsMDFe.Tables["infResp"].Columns.Contains("CNPJ"))
-                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infResp", "CNPJ", "");
+                                    // Each seg has one infResp and one infSeg, so row ii of those
+                                    // tables belongs to seg row ii. A CPF responsible party has an
+                                    // empty CNPJ column when another row has a CNPJ.
+                                    if (VerificaCampo(dsMDFe, "infResp", "CNPJ", "", ii) != "")
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infResp", "CNPJ", "", ii);
                                     else if (dsMDFe.Tables["infResp"].Columns.Contains("CPF"))
-                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infResp", "CPF", "");
-                                    DR["xSeg"] = VerificaCampo(dsMDFe, "infSeg", "xSeg", "");
-                                    DR["CNPJ_Seguradora"] = VerificaCampo(dsMDFe, "infSeg", "CNPJ", "");
+                                        DR["CNPJ"] = VerificaCampo(dsMDFe, "infResp", "CPF", "", ii);
+                                    DR["xSeg"] = VerificaCampo(dsMDFe, "infSeg", "xSeg", "", ii);
+                                    DR["CNPJ_Seguradora"] = VerificaCampo(dsMDFe, "infSeg", "CNPJ", "", ii);
                                     dtSeguroCarga.Rows.Add(DR);
                                 }
                                 txtApoliceSeg.Text = VerificaCampo(dsMDFe, "seg", "nApol", "");

@@ -619,18 +619,18 @@ namespace nota
 			}
 		}
 		/// <summary>
-		/// Returns the field from the first row of the given table. The default is returned when
-		/// the table, the column or any row is missing. A DBNull value comes back as an empty
-		/// string, not as the default.
+		/// Returns the field from the given row (the first by default) of the given table. The
+		/// default is returned when the table, the column or that row is missing. A DBNull value
+		/// comes back as an empty string, not as the default.
 		/// </summary>
-		public string VerificaCampo(DataSet ds, string tabela, string campo, string padrao)
+		public string VerificaCampo(DataSet ds, string tabela, string campo, string padrao, int linha = 0)
 		{
 			if (ds.Tables.Contains(tabela))
 			{
 				if (ds.Tables[tabela].Columns.Contains(campo))
 				{
-					if (ds.Tables[tabela].Rows.Count > 0)
-						return ds.Tables[tabela].Rows[0][campo].ToString();
+					if (ds.Tables[tabela].Rows.Count > linha)
+						return ds.Tables[tabela].Rows[linha][campo].ToString();
 					else return padrao;
 				}
 				else

@@ -685,9 +685,12 @@ namespace nota
             dtErrosXML.Rows.Clear();
             dtAvisos.Rows.Clear();
 
-            // Requires drEmitente to hold the emitter row loaded in Shown.
+            // Requires drEmitente to hold the emitter row loaded in Shown. Each list is cleared
+            // first, so it holds only the emitter's town.
+            cbCidadeDestinatario.Items.Clear();
             cbCidadeDestinatario.Items.Add(drEmitente[0]["cidade"].ToString());
             cbCidadeDestinatario.SelectedIndex = 0;
+            cbCidadeDesc.Items.Clear();
             cbCidadeDesc.Items.Add(drEmitente[0]["cidade"].ToString());
             cbCidadeDesc.SelectedIndex = 0;
             cbUFEncerramento.Text = "SP";

@@ -388,6 +388,108 @@ namespace nota.Tests
         }
 
         [Fact]
+        public void ReboquesSegurosContratantesPagamentosEProprietarioVoltamAoRecarregar()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                // a tração de JOAO DA SILVA (CPF) e o segundo reboque de uma empresa (CNPJ)
+                tela.ckProp.Checked = false;
+                Responde(() => Evento(tela, "ckProp_Click", EventArgs.Empty), true, null, "JOAO DA SILVA");
+                tela.txtRNTCOutroProp.Text = "87654321";
+                tela.dtReboque.Rows[0]["cInt"] = "R1";
+                Clica(tela, "btnAddReboque");
+                tela.dtReboque.Rows[1].ItemArray = new object[] { "R2", "QWE4567", 3000, 18000, 45, "02 = Fechada/Baú", "MG", false, "11444777000161", "11223344", "TRANSPORTADORA PROPRIETARIA LTDA", "244555666777", "SP", "1 - TAC-Independente" };
+                // seguros, contratantes, CIOT e pagamentos: um de CNPJ e outro de CPF
+                Clica(tela, "btnAddSeguro");
+                Clica(tela, "btnAddSeguro");
+                tela.dtSeguroCarga.Rows[0].ItemArray = new object[] { "1-Emitente do MDF-e", "11222333000181", "11111111000191", "SEGURADORA UM" };
+                tela.dtSeguroCarga.Rows[1].ItemArray = new object[] { "2-Responsável pela contratação do serviço de transporte (contratante)", "52998224725", "22222222000191", "SEGURADORA DOIS" };
+                Clica(tela, "btnAddContratante");
+                Clica(tela, "btnAddContratante");
+                tela.dtContratante.Rows[0]["CNPJ"] = "11444777000161";
+                tela.dtContratante.Rows[1]["CNPJ"] = "52998224725";
+                Clica(tela, "btnAddCiot");
+                Clica(tela, "btnAddCiot");
+                tela.dtCiot.Rows[0].ItemArray = new object[] { "123456789012", "11444777000161" };
+                tela.dtCiot.Rows[1].ItemArray = new object[] { "210987654321", "52998224725" };
+                // os componentes do pagamento sem descrição
+                foreach (string doc in new[] { "11444777000161", "52998224725" })
+                {
+                    Clica(tela, "btnAddInfPag");
+                    DataRow pag = tela.dtiInfPag.Rows[tela.dtiInfPag.Rows.Count - 1];
+                    pag["cnpj"] = doc;
+                    pag["nome"] = "PAGADOR";
+                    tela.dtComp.Rows.Add("01 - Vale Pedágio", 100, null, pag["id_reg"]);
+                    tela.dtInfBanc.Rows.Add("001", "1234", null, pag["id_reg"]);
+                }
+                // MDF-e vinculados, só o primeiro de reentrega
+                tela.dtMDFeDocs.Rows.Add(1, "35240111222333000181580010000000011000000011", "1", "Belo Horizonte/MG");
+                tela.dtMDFeDocs.Rows.Add(2, "35240111222333000181580010000000021000000022", "", "Uberlândia/MG");
+                Valida(tela);
+                Assert.Empty(tela.dtErrosXML.Rows);
+                // salvar recarrega o MDF-e pelo número
+                Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Assert.Equal(new[] { "R1|20000|60|00 = Não aplicável|SP|", "R2|18000|45|02 = Fechada/Baú|MG|11444777000161" },
+                    tela.dtReboque.Rows.Cast<DataRow>().Select(r => r["cInt"] + "|" + r["capKG"] + "|" + r["capM3"] + "|" + r["tpCar"] + "|" + r["UF"] + "|" + r["CNPJ"]));
+                Assert.Equal("52998224725", tela.drProprietarioVeicPrincipal["cgc_cic"]);
+                Assert.Equal(new[] { "1|11222333000181|SEGURADORA UM|11111111000191", "2|52998224725|SEGURADORA DOIS|22222222000191" },
+                    tela.dtSeguroCarga.Rows.Cast<DataRow>().Select(r => r["respSeg"].ToString().Substring(0, 1) + "|" + r["CNPJ"] + "|" + r["xSeg"] + "|" + r["CNPJ_Seguradora"]));
+                Assert.Equal(new[] { "11444777000161", "52998224725" }, tela.dtContratante.Rows.Cast<DataRow>().Select(r => r["CNPJ"].ToString()));
+                Assert.Equal(new[] { "123456789012|11444777000161", "210987654321|52998224725" }, tela.dtCiot.Rows.Cast<DataRow>().Select(r => r["CIOT"] + "|" + r["CNPJ"]));
+                Assert.Equal(new[] { "11444777000161", "52998224725" }, tela.dtiInfPag.Rows.Cast<DataRow>().Select(r => r["cnpj"].ToString()));
+                Assert.Equal(new[] { "1", "" }, tela.dtMDFeDocs.Rows.Cast<DataRow>().Select(r => r["indReentrega"].ToString()));
+
+                // um manifesto novo depois de abertas as listas de municípios volta ao município do emitente
+                Evento(tela, "cbCidadeDestinatario_Click", EventArgs.Empty);
+                Evento(tela, "cbCidadeDesc_Click", EventArgs.Empty);
+                Responde(() => ClicaBarra(tela, "tbrNovo"));
+                Assert.Equal("SAO PAULO", tela.cbCidadeDestinatario.Text);
+                Assert.Equal("SAO PAULO", tela.cbCidadeDesc.Text);
+            });
+        }
+
+        [Fact]
+        public void FerroviarioRecarregadoComTremEVagoes()
+        {
+            Tela.Roda(() =>
+            {
+                Configura();
+                Md_01_00 tela = AbreTela();
+                Preenche(tela);
+                DateTime liberacao = new DateTime(2026, 3, 2, 8, 30, 0);
+                Responde(() =>
+                {
+                    tela.cbModal.SelectedIndex = 3;
+                    tela.txtPrefixoTrem.Text = "PX01";
+                    tela.dtDataLibTrem.Value = liberacao;
+                    tela.txtOrigemTrem.Text = "SPO";
+                    tela.txtDestinoTrem.Text = "BHZ";
+                    tela.txtQtdVagoes.Text = "2";
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Clica(tela, "btnAddVagoes");
+                        tela.dtVagoes.Rows[i].ItemArray = new object[] { 10, 12, "TV" + i, "001", 1000 + i, i + 1, 5 };
+                    }
+                    Valida(tela);
+                });
+                // salvar recarrega: o modal, o trem e cada vagão como gravados (os pesos vão no XML com ponto)
+                Responde(() => ClicaBarra(tela, "tbrSalvarMDFe"));
+                Assert.Equal("Ferroviário", tela.cbModal.Text);
+                Assert.Equal("PX01", tela.txtPrefixoTrem.Text);
+                Assert.Equal(liberacao, tela.dtDataLibTrem.Value);
+                Assert.Equal(new[] { "TV0|1000|1|10|12|5,000", "TV1|1001|2|10|12|5,000" },
+                    tela.dtVagoes.Rows.Cast<DataRow>().Select(r => r["tpVag"] + "|" + r["nVag"] + "|" + r["nSeq"] + "|" + r["pesoBC"] + "|" + r["pesoR"] + "|" + r["TU"]));
+                // estornado volta a editar sem condutores (o XML só os leva no rodoviário) e pode ser salvo de novo
+                Responde(() => ClicaBarra(tela, "tbrEstornarMDFe"));
+                Assert.Empty(tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
+                Assert.True(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
+            });
+        }
+
+        [Fact]
         public void RodoviarioAutorizadoRecarregadoEncerradoComDamdfe()
         {
             Tela.Roda(() =>
