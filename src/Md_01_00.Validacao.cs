@@ -382,8 +382,7 @@ namespace nota
 			{
 				this.InserirErro("Informar municípios de descarregamento.", this.cbUFDesc, this.tabMDFe, null, null);
 			}
-			// Drivers go in the XML only with the road vehicle, so only that modal asks for them.
-			if (this.dtCondutor.Rows.Count == 0 && this.cbModal.Text == "Rodoviário")
+			if (this.dtCondutor.Rows.Count == 0)
 			{
 				this.InserirErro("Informar os condutores do veículo!", this.gridCondutores, this.tabMDFe, this.tabCondutores, null);
 			}

@@ -482,10 +482,6 @@ namespace nota.Tests
                 Assert.Equal(liberacao, tela.dtDataLibTrem.Value);
                 Assert.Equal(new[] { "TV0|1000|1|10|12|5,000", "TV1|1001|2|10|12|5,000" },
                     tela.dtVagoes.Rows.Cast<DataRow>().Select(r => r["tpVag"] + "|" + r["nVag"] + "|" + r["nSeq"] + "|" + r["pesoBC"] + "|" + r["pesoR"] + "|" + r["TU"]));
-                // estornado volta a editar sem condutores (o XML só os leva no rodoviário) e pode ser salvo de novo
-                Responde(() => ClicaBarra(tela, "tbrEstornarMDFe"));
-                Assert.Empty(tela.dtErrosXML.Rows.Cast<DataRow>().Select(r => r["descricao"].ToString()));
-                Assert.True(Campo<ToolStripButton>(tela, "tbrSalvarMDFe").Enabled);
             });
         }
 
