@@ -74,12 +74,18 @@ namespace nota.Tests
                 return doc;
             }
 
-            // Assinatura da NF-e: enveloped + C14N, RSA-SHA1/SHA1, com o certificado da empresa
-            public static void Assina(XmlElement pai, XmlElement assinado)
+            // o certificado de teste da empresa, no repositório My do usuário
+            public static X509Certificate2 Certificado()
             {
                 X509Store store = new X509Store("My", StoreLocation.CurrentUser);
                 store.Open(OpenFlags.ReadOnly);
-                X509Certificate2 cert = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+                return store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+            }
+
+            // Assinatura da NF-e: enveloped + C14N, RSA-SHA1/SHA1, com o certificado da empresa
+            public static void Assina(XmlElement pai, XmlElement assinado)
+            {
+                X509Certificate2 cert = Certificado();
                 SignedXml signed = new SignedXml(pai.OwnerDocument) { SigningKey = cert.PrivateKey };
                 signed.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
                 Reference r = new Reference("#" + assinado.GetAttribute("Id")) { DigestMethod = SignedXml.XmlDsigSHA1Url };
@@ -634,10 +640,7 @@ namespace nota.Tests
         {
             Tela.Roda(() =>
             {
-                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
-                store.Open(OpenFlags.ReadOnly);
-                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 2, vUF = 35, TpEmis = 6 };
-                nfe.oCertificado = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 2, vUF = 35, TpEmis = 6, oCertificado = Nota.Certificado() };
                 // o status do SVC-AN e, em seguida, a consulta de uma chave
                 nfe.VerStatusServico();
                 nfe.Consulta(Nota.Chave(8221, "10000001"));
@@ -653,10 +656,7 @@ namespace nota.Tests
         {
             Tela.Roda(() =>
             {
-                X509Store store = new X509Store("My", StoreLocation.CurrentUser);
-                store.Open(OpenFlags.ReadOnly);
-                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 1, vUF = 12, TpEmis = 1 };
-                nfe.oCertificado = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, "CN=EMPRESA TESTE LTDA:" + Cnpj, false)[0];
+                nota_eletronica nfe = new nota_eletronica("4.00") { vAmbiente = 1, vUF = 12, TpEmis = 1, oCertificado = Nota.Certificado() };
 
                 Assert.Equal("SERVICO EM OPERACAO", nfe.VerStatusServico());
                 string pedido = File.ReadAllLines(Path.Combine(Base, "servidor", "servidor.log")).Last(l => l.Contains("consStatServ"));
